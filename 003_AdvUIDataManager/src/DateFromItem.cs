@@ -1,0 +1,9 @@
+namespace AdvUIDataManager
+{
+    /// <summary>
+    /// Marks the lower end of a date range.
+    /// </summary>
+    public class DateFromItem : DateItem
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace AdvUIDataManager.List
+{
+    public enum DetailsScrollMode
+    {
+        NEXT_PREV, 
+        INDEX
+    }
+}

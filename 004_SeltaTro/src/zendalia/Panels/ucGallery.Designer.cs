@@ -1,0 +1,96 @@
+namespace zendalia.Panels
+{
+    partial class ucGallery
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.headerControl1 = new SeltaTro.Controls.HeaderControl();
+            this.galleryControl1 = new SeltaTro.Controls.GalleryControl();
+            this.SuspendLayout();
+            // 
+            // headerControl1
+            // 
+            this.headerControl1.ArrowColor = System.Drawing.Color.Green;
+            this.headerControl1.ArrowColorDisabled = System.Drawing.Color.DarkGray;
+            this.headerControl1.ArrowColorPressed = System.Drawing.Color.Chartreuse;
+            this.headerControl1.BackColor = System.Drawing.Color.FromArgb(48, 48, 48);
+            this.headerControl1.BorderColor = System.Drawing.Color.Black;
+            this.headerControl1.BorderWidth = 0;
+            this.headerControl1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.headerControl1.Font = new System.Drawing.Font("Arial", 20F, System.Drawing.FontStyle.Bold);
+            this.headerControl1.ForeColor = System.Drawing.Color.White;
+            this.headerControl1.HighlightColor = System.Drawing.Color.White;
+            this.headerControl1.Icon = null;
+            this.headerControl1.Location = new System.Drawing.Point(0, 0);
+            this.headerControl1.Name = "headerControl1";
+            this.headerControl1.Offset = 1;
+            this.headerControl1.Orientation = SeltaTro.Controls.HeaderControl.ButtonBarOrientation.Horizontal;
+            this.headerControl1.SelectedItemIndex = 0;
+            this.headerControl1.ShadowColor = System.Drawing.Color.DimGray;
+            this.headerControl1.ShowCloseButton = false;
+            this.headerControl1.Size = new System.Drawing.Size(693, 67);
+            this.headerControl1.TabIndex = 0;
+            this.headerControl1.Text = "headerControl1";
+            this.headerControl1.TextStyle = SeltaTro.TextStyle.Shadow;
+            this.headerControl1.OnIconClicked += new SeltaTro.Controls.HeaderControl.IconClickedEventHandler(this.headerControl1_OnIconClicked);
+            // 
+            // galleryControl1
+            // 
+            this.galleryControl1.ArrowColor = System.Drawing.Color.Black;
+            this.galleryControl1.ArrowColorDisabled = System.Drawing.Color.DarkGray;
+            this.galleryControl1.ArrowColorPressed = System.Drawing.Color.Green;
+            this.galleryControl1.BackColor = System.Drawing.Color.Gainsboro;
+            this.galleryControl1.BorderColor = System.Drawing.Color.Black;
+            this.galleryControl1.BorderWidth = 0;
+            this.galleryControl1.ButtonBorderColor = System.Drawing.Color.Black;
+            this.galleryControl1.ButtonBorderWidth = 1;
+            this.galleryControl1.ButtonColor = System.Drawing.Color.White;
+            this.galleryControl1.ButtonColorPressed = System.Drawing.Color.Black;
+            this.galleryControl1.Columns = 4;
+            this.galleryControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.galleryControl1.Font = new System.Drawing.Font("Arial", 14F, System.Drawing.FontStyle.Bold);
+            this.galleryControl1.ForeColor = System.Drawing.Color.Black;
+            this.galleryControl1.HighlightColor = System.Drawing.Color.White;
+            this.galleryControl1.Images = null;
+            this.galleryControl1.Location = new System.Drawing.Point(0, 67);
+            this.galleryControl1.MultiSelect = false;
+            this.galleryControl1.Name = "galleryControl1";
+            this.galleryControl1.Rows = 2;
+            this.galleryControl1.SelectedPage = 0;
+            this.galleryControl1.ShadowColor = System.Drawing.Color.Empty;
+            this.galleryControl1.ShadowDepth = 0;
+            this.galleryControl1.Size = new System.Drawing.Size(693, 383);
+            this.galleryControl1.Spacing = 4;
+            this.galleryControl1.TabIndex = 1;
+            this.galleryControl1.Text = "galleryControl1";
+            this.galleryControl1.TextColor = System.Drawing.Color.Black;
+            this.galleryControl1.TextColorPressed = System.Drawing.Color.White;
+            this.galleryControl1.TextStyle = SeltaTro.TextStyle.Flat;
+            this.galleryControl1.ItemClicked += new SeltaTro.Controls.GalleryControl.ItemClickedHandler(this.galleryControl1_ItemClicked);
+            // 
+            // ucGallery
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.Controls.Add(this.galleryControl1);
+            this.Controls.Add(this.headerControl1);
+            this.Name = "ucGallery";
+            this.Size = new System.Drawing.Size(693, 450);
+            this.ResumeLayout(false);
+        }
+
+        private SeltaTro.Controls.HeaderControl headerControl1;
+        private SeltaTro.Controls.GalleryControl galleryControl1;
+    }
+}

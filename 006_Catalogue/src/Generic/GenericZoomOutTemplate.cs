@@ -1,0 +1,17 @@
+using Renvaren.UIElements;
+using AdvUIControls;
+using AdvUIControls.Drawing;
+
+namespace Catalogue.Generic
+{
+    /// <summary>
+    /// Zoomed-out template bound to the Generic manager. It requires Windows CE.
+    /// </summary>
+    public class GenericZoomOutTemplate : Catalogue.CodeDescImg.CodeDescImgZoomOutTemplate<Generic>
+    {
+        public GenericZoomOutTemplate()
+            : base(GenericDbManager.Manager)
+        {
+        }
+    }
+}

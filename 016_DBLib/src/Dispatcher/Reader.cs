@@ -1,0 +1,20 @@
+namespace DBLib.Dispatcher
+{
+    #region Usings
+
+
+    #endregion
+
+    public class Reader
+    {
+        #region Properties
+
+        public string Name { get; set; }
+
+        public string Type { get; set; }
+
+        public string Port { get; set; }
+
+        #endregion
+    }
+}

@@ -1,0 +1,35 @@
+using CbScaleCommunication;
+using CbScaleCommunication.Protocol.CommandProtocol;
+using CbScaleDefine;
+using DorteTor.AdvUIControls;
+using DorteTor.AdvUIControls.Messagebox;
+using DorteTor.Log;
+using CbScaleConfiguration.Common;
+using Renvaren.UIElements;
+
+
+namespace CbScaleConfiguration.Form.Scale.SumScale
+{
+    partial class SumStabilityForm : System.Windows.Forms.Form
+    {
+        #region Event
+
+        internal SumStabilityForm()
+        {
+            InitializeComponent();
+        }
+        public void Init(CbScaleCommunication.Scale scale)
+        {
+            stabilityPanel1.Init(scale);
+
+            stabilityPanel1.pLblTitle.Text += scale.InstanceName.ToString();
+        }
+
+        private void pBtnClose_Click(object sender, UIMouseEventArgs e)
+        {
+            this.Close();
+        }
+
+        #endregion
+    }
+}

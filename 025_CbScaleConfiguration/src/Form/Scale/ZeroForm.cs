@@ -1,0 +1,42 @@
+using System.Windows.Forms;
+
+using Renvaren.UIElements;
+using Renvaren.UIResources;
+using Renvaren.UIElements.Controls;
+using Renvaren.UIElements.Keyboard;
+
+using DorteTor.AdvUIControls;
+using CbScaleCommunication;
+using CbScaleConfiguration.Panel;
+
+namespace CbScaleConfiguration.Form.Scale
+{
+    partial class ZeroForm : System.Windows.Forms.Form
+    {
+        #region Methods
+
+        /// <summary>
+        /// Call once with a non-null scale: the title is appended to, so a second call repeats the
+        /// name.
+        /// </summary>
+        public void Init(CbScaleCommunication.Scale scale)
+        {
+            // Init DataContext
+            this.zeroPanel1.DataContext = scale;
+            // This form attaches no on-screen keyboard to the panel.
+            this.zeroPanel1.Init();
+            this.zeroPanel1.pLblTitle.Text += scale.InstanceName.ToString();
+        }
+
+        #endregion
+
+        #region Event Handlers
+
+        private void pBtnClose_Click(object sender, UIMouseEventArgs e)
+        {
+            Close();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+namespace ManagedFramework.Device.Printer
+{
+	/// <summary>
+	/// Normal is the default (0).
+	/// </summary>
+	public enum Font
+	{
+		Normal,
+		Small,
+		Large,
+	}
+}

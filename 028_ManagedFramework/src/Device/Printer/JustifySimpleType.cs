@@ -1,0 +1,11 @@
+namespace ManagedFramework.Device.Printer
+{
+	/// <summary>
+	/// Left is 0, Right is 1.
+	/// </summary>
+	public enum JustifySimpleType
+	{
+		Left,
+		Right
+	}
+}

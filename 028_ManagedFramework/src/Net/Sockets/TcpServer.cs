@@ -1,0 +1,98 @@
+using System;
+using System.Net.Sockets;
+using ManagedFramework.ClientServer;
+using ManagedFramework.Sys;
+
+namespace ManagedFramework.Net.Sockets
+{
+   /// <summary>
+   /// Serves one accepted connection on its own thread: reads requests, answers each through the
+   /// protocol manager and reports the end via ServiceClosed.
+   /// </summary>
+   internal class TcpServer
+   {
+      public event CloseService ServiceClosed;
+      public delegate void CloseService(TcpServer sender, string remoteIpAddress);
+
+      private System.Net.Sockets.TcpClient tcpClient;
+      private TcpOperation operation = new TcpOperation();
+      private IProtocolManager protocolManager;
+
+      private readonly object syncObject = new object();
+      private string pName = string.Empty;
+
+      public TcpServer(System.Net.Sockets.TcpClient tcpClient, IProtocolManager protocolManager, string thName)
+      {
+         this.tcpClient = tcpClient;
+         this.protocolManager = protocolManager;
+         pName = thName;
+         tcpClient.Client.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.KeepAlive, 1);
+         System.Threading.Thread myThread = new System.Threading.Thread(ServerServiceThread) { Name = thName };
+         myThread.Start();
+      }
+
+      public bool Close()
+      {
+         return operation.Close(tcpClient);
+      }
+
+      private void ServerServiceThread()
+      {
+         while (true)
+         {
+            try
+            {
+               string requestMessage = null;
+
+               // Null means the connection ended or failed; an empty string only means nothing has
+               // arrived yet.
+               requestMessage = operation.Read(tcpClient);
+               //wait for incoming message
+               if (requestMessage == null)
+               {
+                  //deregister connection
+                  EventManager.Instance.Unregister(((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Address.ToString(), ((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Port);
+                  Log.LogFile.StoreMessage(pName + " " + operation.ErrorMessage, Log.DebugLVL.OVERVIEW);
+                  if (ServiceClosed != null)
+                  {
+                     ServiceClosed(this, pName);
+                  }
+                  break;
+               }
+
+               //string.empty? -> wait
+               if (requestMessage != string.Empty)
+               {
+                  var response = string.Empty;
+                  
+                  //process message and response
+                  lock (syncObject)
+                  {
+                     // A non-empty Parse result is sent as the answer as it is; only an empty one
+                     // passes the request on to Process.
+                     response = protocolManager.Parse(requestMessage);
+                     if (response == string.Empty)
+                        response = protocolManager.Process(requestMessage);
+
+                     if (!operation.Write(tcpClient, response))
+                     {
+                        Log.LogFile.StoreMessage(pName + " " + operation.ErrorMessage, Log.DebugLVL.OVERVIEW);
+                        // A failed write ends the thread without raising ServiceClosed, so the
+                        // listener keeps this key and refuses further connections from that host.
+                        break;
+                     }
+                  }
+               }
+               else
+               {
+                  System.Threading.Thread.Sleep(200);
+               }
+            }
+            catch (Exception ex)
+            {
+               Log.LogFile.StoreError(ex);
+            }
+         }
+      }
+   }
+}

@@ -1,0 +1,48 @@
+using DBLib.DataManager;
+using AdvUIDataManager;
+using ManagedFramework.Device.IO;
+using System.Collections.Generic;
+using AdvUIDataManager.Editor;
+
+namespace IO_Manager.Output.CardAccept.Configuration
+{
+    /// <summary>
+    /// Touch-screen editor for the single card-accept settings row.
+    /// </summary>
+    public class CardAcceptEditor
+    {
+        public static void Show()
+        {
+            EditorManager<CardAcceptCfg> editor = new EditorManager<CardAcceptCfg>();
+            // This may be null when loading failed; the value is passed on to the editor as it is.
+            editor.DataSource = CardAcceptCfgDbManager.CardAcceptCfgDbMgr.Configuration;
+            editor.EditorCaption = CardAcceptCfgDbManager.CardAcceptCfgDbMgr.TextHeader;
+            editor.DataManager = CardAcceptCfgDbManager.CardAcceptCfgDbMgr;
+            editor.RowsNumber = 5;
+
+            // A null output list leaves StringData null rather than giving an empty array.
+            List<string> outputList = IOManager.OutputList();
+
+            string[] stringItems = null;
+            if (outputList != null)
+            {
+                stringItems = outputList.ToArray();
+            }
+
+            ListItem outputItem = new ListItem();
+            outputItem.BindingDataMember = "OutputNumber";
+            outputItem.StringData = stringItems;
+            editor.AddItem(outputItem);
+
+            TextBoxItem secondsItem = new TextBoxItem();
+            secondsItem.BindingDataMember = "ActivationTimeSec";
+            // A minimum of 0 together with the unsigned keypad keeps the seconds value from going
+            // negative.
+            secondsItem.MinValue = 0;
+            secondsItem.VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.UnsignedInteger;
+            editor.AddItem(secondsItem);
+
+            editor.ShowWindow();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+using Renvaren.UIElements;
+using AdvUIControls;
+using AdvUIControls.Media;
+
+namespace IO_Manager.Output.ScaleSelected.Configuration {
+	public partial class ScaleSelectedTemplate : UIUserPanel {
+       
+		public ScaleSelectedTemplate() {
+			//
+			// Required for designer support
+			//
+			InitializeComponent();
+		}
+
+
+		/// <summary>
+		/// Beeps on every touch of the list row before normal mouse handling runs.
+		/// </summary>
+		protected override void OnMouseDown(UIMouseEventArgs e) {
+			Beeper.Instance.Play();
+			base.OnMouseDown(e);
+		}
+
+	}
+}

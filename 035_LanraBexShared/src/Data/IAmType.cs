@@ -1,0 +1,12 @@
+namespace LanraBex.Shared.Data
+{
+    /// <summary>
+    /// Role of a party on the link.
+    /// </summary>
+    public enum IAmType
+    {
+        Device,
+        Client,
+        Server
+    }
+}
