@@ -5,7 +5,7 @@ using Renvaren.UIElements;
 using System.Threading;
 using System.Security.Cryptography;
 using AdvUIControls;
-using AdvUIControls.Log;
+using Log;
 
 namespace AdvUIControls
 {

@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
-using DorteTor.Log;
+using Log;
 
 namespace CbCommunication
 {

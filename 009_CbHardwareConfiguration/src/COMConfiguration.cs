@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using DorteTor.TaskManager;
+using TaskManager;
 using DorteTor.Path;
 using CbHardwareConfiguration.Localization;
 using System.IO;

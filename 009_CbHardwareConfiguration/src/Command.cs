@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using DorteTor.Log;
+using Log;
 using DorteTor.Path;
-using DorteTor.TaskManager;
+using TaskManager;
 using System.IO;
 
 namespace CbHardwareConfiguration

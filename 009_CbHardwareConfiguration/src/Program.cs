@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using DorteTor.Path;
-using DorteTor.TaskManager;
+using TaskManager;
 
 namespace CbHardwareConfiguration
 {
@@ -17,9 +17,9 @@ namespace CbHardwareConfiguration
             // On the device the native service must be running before the form asks it for ports;
             // it is started hidden and given three seconds to start up before the first command.
             if (Environment.OSVersion.Platform == PlatformID.WinCE && 
-                !TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
+                !TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
             {
-                TaskManager.StartEXE(EnvironmentInfo.Instance.NativeFrameworkFullPath, global::CbHardwareConfiguration.Properties.Resources.CMD_ARG_HIDE);
+                TaskManager.TaskManager.StartEXE(EnvironmentInfo.Instance.NativeFrameworkFullPath, global::CbHardwareConfiguration.Properties.Resources.CMD_ARG_HIDE);
                 Thread.Sleep(3000);
             }
             var form = new COMConfigurationListForm();

@@ -195,7 +195,7 @@ namespace CbScaleCommunication
                     // The error is logged and then rethrown. Because of the rethrow, the
                     // flag-clearing line below is skipped, so the value stays marked as modified
                     // and a later Save will try again.
-                    DorteTor.Log.LogFile.ShowError(exception);
+                    Log.LogFile.ShowError(exception);
                     throw;
                 }
                 this.IsModified = false;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Threading;
 using CSV.DBStore.WeighingExport;
 using DesignPatterns;
-using DevInstall;
 using CSV.Resources;
 using AdvUIControls.Messagebox;
 using System.Windows.Forms;
@@ -209,7 +208,7 @@ namespace CSV
                 if (YesNoMessage.ShowDialog(Resource.err_device_not_found) != DialogResult.Yes)
                     return;
                 else
-                    Path = DevInstall.Path.EnvironmentInfo.Instance.ExternFolder;
+                    Path = global::Path.EnvironmentInfo.Instance.ExternFolder;
 
             string name;
             int? exportNumbersToSplit = DBStore.WeighingExport.Manager.Record.ExportNumbersToSplit;

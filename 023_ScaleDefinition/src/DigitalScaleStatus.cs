@@ -18,7 +18,12 @@ namespace ScaleDefinition
 		UNKNOWN,
 		PRIVITEC50,
 		PRIVITEC100,
-		PRIVITEC120
+		PRIVITEC120,
+		PC,
+		DD70,
+		DD90,
+		Barcode,
+		Dualdisplay
 	}
 	
 	/// <summary>

@@ -204,7 +204,16 @@ namespace ScaleDefinition
 		///<summary>
 		///Mini-Dalvito locked.
 		///</summary>
-		S_EVDELIX_LOCKED                 
+		S_EVDELIX_LOCKED,
+		CriticalError1,
+		CriticalError2,
+		CriticalError3,
+		Unidentified3rdFrame,
+		// Names used by other parts
+		EVDELIX_SUCCESS = OK, EVDELIX_OK = OK, Good = OK, Verified = OK,
+		EVDELIX_ERR_NEW = S_STORE_ERROR, EVDELIX_ERR_SHOW_TABLE = S_EVDELIX_SHOW_GEN_ERR,
+		DataCheckSum = G_DATACHK_ERRO, GlobalCheckSum = G_GLOBALCHK_ERROR, IDError = G_INVALID_ID, SearchError = G_ID_NOT_FOUND,
+		ValueChanging = G_INVALID_VALUES, NoStableWeight = S_WEIGHT_LOCK_TIMEOUT
 	}
 
 }

@@ -9,7 +9,9 @@ namespace ScaleDefinition
 		GROSS,
 		TARE,
 		TAREP1,
-		TAREP2
+		TAREP2,
+		// Names used by other parts
+		Net = NET, Gross = GROSS, Tare = TARE, TareP1 = TAREP1, TareP2 = TAREP2
 	}
 
 	/// <summary>
@@ -44,7 +46,20 @@ namespace ScaleDefinition
 		REMOTE,
 		SUM_STD,
 		SUM_CFG,
-		UNKNOWN
+		UNKNOWN,
+		Virtual,
+		Indicator,
+		TrafficLight,
+		IND431,
+		MettlerToledoSICS,
+		A8155,
+		CB551,
+		CB552,
+		// Names used by other parts
+		Internal = INTERNAL, Serial = REPEATER, Network = REMOTE, Remote = REMOTE,
+		Sum = SUM_STD, SumAB = SUM_STD, INTERNALSUMSCALE = SUM_STD, TotalScale = SUM_STD, KG_D = SUM_STD,
+		SumEx = SUM_CFG, SumCFG = SUM_CFG, CONFIGSUMSCALE = SUM_CFG, Summing = SUM_CFG, KG_SD = SUM_CFG,
+		TerminaleMulti = CB551, Terminale9213 = CB552
 	}
 
 	/// <summary>
@@ -65,7 +80,11 @@ namespace ScaleDefinition
 	{
 		CURRENT,
 		MAIN,
-		SECONDARY
+		SECONDARY,
+		Unknown,
+		Grams,
+		// Names used by other parts
+		MainUnit = MAIN, SecondaryUnit = SECONDARY
 	}
 
 	/// <summary>
@@ -75,7 +94,11 @@ namespace ScaleDefinition
 	{
 		MAIN,
 		P1,
-		P2
+		P2,
+		// Names used by other parts
+		Tare = MAIN, Zero = MAIN, Manual = MAIN, Weight = MAIN, PresetTare = MAIN,
+		Preset1 = P1, PresetTare1 = P1, Tare1 = P1, Variable = P1,
+		Preset2 = P2, PresetTare2 = P2, Tare2 = P2, Preset = P2
 	}
 
 	/// <summary>
@@ -86,7 +109,12 @@ namespace ScaleDefinition
 		T,
 		PT,
 		P,
-		NONE
+		NONE,
+		// Names used by other parts
+		Tare = T, TareTare = T, Preset = T, AutoTare = T, DYNAMIC = T,
+		PresetTare = PT, TareTareP = PT, PresetPT = PT, STATIC = PT,
+		Set = P, PredTare = P, Predicted = P,
+		NoTare = NONE, NotExist = NONE, Absent = NONE, NetSet = NONE
 	}
 
 	/// <summary>
@@ -95,7 +123,8 @@ namespace ScaleDefinition
 	public enum VolumeUoM
 	{
 		L,
-		ML
+		ML,
+		mL = ML
 	}
 
 	/// <summary>
@@ -106,7 +135,9 @@ namespace ScaleDefinition
 		W1,
 		W2,
 		W3,
-		NONE
+		NONE,
+		// Names used by other parts
+		R1 = W1, Range1 = W1, R2 = W2, Range2 = W2, R3 = W3, Range3 = W3, NoRange = NONE, NotExist = NONE
 	}
 
 	/// <summary>
@@ -128,6 +159,8 @@ namespace ScaleDefinition
 		LB,
 		TN,
 		OZ,
-		T
+		T,
+		// Names used by other parts
+		g = G, Gram = G, Kg = KG, Kilogram = KG, Lb = LB, Pound = LB, Ton = TN, Oz = OZ, Ounce = OZ, Tonne = T
 	}
 }

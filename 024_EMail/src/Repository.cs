@@ -5,7 +5,7 @@ namespace EMail
     using EMail.Configuration;
     using DBLib;
     using System.Data.SQLite;
-    using EMail.Log;
+    using Log;
     using EMail.Test;
 
     /// <summary>

@@ -5,7 +5,7 @@ using CbScaleCommunication.Command;
 using CbScaleCommunication.Data;
 using CbScaleCommunication.Protocol;
 
-using DorteTor.Log;
+using Log;
 using DorteTor.Path;
 
 namespace CbScaleConfiguration

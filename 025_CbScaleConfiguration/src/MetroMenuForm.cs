@@ -4,7 +4,7 @@ using Renvaren.UIElements;
 using CbScaleCommunication.Command;
 using CbScaleCommunication.Data;
 using CbScaleCommunication.Protocol;
-using DorteTor.Log;
+using Log;
 using DorteTor.Path;
 
 namespace CbScaleConfiguration

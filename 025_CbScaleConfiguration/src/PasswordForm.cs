@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using DorteTor.Log;
+using Log;
 using DorteTor.AdvUIControls;
 using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;

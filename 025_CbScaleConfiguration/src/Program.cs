@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DorteTor.AdvUIControls;
 using DorteTor.AdvUIControls.Drawing;
 using DorteTor.Path;
-using DorteTor.TaskManager;
+using TaskManager;
 using CbScaleConfiguration;
 using CbScaleConfiguration.Resource;
 using CbScaleConfiguration.Form;
@@ -26,11 +26,11 @@ namespace CbScaleConfiguration
             {
                 // The base software is started only on Windows CE and only if it is not already
                 // running.
-                if (!TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
+                if (!TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
                 {
                     using (new LoadingObject())
                     {
-                        TaskManager.StartEXE(EnvironmentInfo.Instance.NativeFrameworkFullPath, "");
+                        TaskManager.TaskManager.StartEXE(EnvironmentInfo.Instance.NativeFrameworkFullPath, "");
                         // The fixed five-second wait gives the base software time to start before
                         // a form opens; nothing checks that it is ready.
                         Thread.Sleep(5000);

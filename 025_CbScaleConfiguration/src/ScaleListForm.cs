@@ -8,7 +8,7 @@ using CbWeightViewer.GraphicControls;
 using DorteTor.AdvUIControls;
 using DorteTor.AdvUIControls.Messagebox;
 using CbWeightViewer;
-using DorteTor.Log;
+using Log;
 using CbScaleCommunication;
 using DorteTor.AdvUIControls.Drawing;
 

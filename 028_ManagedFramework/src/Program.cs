@@ -18,14 +18,14 @@ using ManagedFramework.Metrology;
 using ManagedFramework.Device.Printer.LayoutV2;
 using ManagedFramework.Device.Reader;
 using ManagedFramework.Net.Sockets;
-using ManagedFramework.Path;
+using Path;
 using ManagedFramework.Plugin;
 using ManagedFramework.Sys;
 using ManagedFramework.Localization.Resources;
 using Microsoft.Win32;
 using AccessLvl.Configuration;
 using OpenNETCF.WindowsCE;
-using TaskManager = ManagedFramework.Utility.TaskManager.TaskManager;
+using TaskManager;
 using Network;
 
 namespace ManagedFramework
@@ -59,7 +59,7 @@ namespace ManagedFramework
                         EnvironmentInfo.Instance.MFServerPortNumber));
                 // The native Framework starts only if no Framework.exe process is running, so a
                 // running instance is reused.
-                if (!TaskManager.IsRunning("Framework.exe"))
+                if (!TaskManager.TaskManager.IsRunning("Framework.exe"))
                 {
                     // Framework thread
                     ManagedFramework.Load.Start.Instance.ProcessName = Resource.stStartingFramework;

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using DorteTor.Log;
+using Log;
 using DorteTor.Path;
 
 namespace CbWeightViewer

@@ -1,5 +1,5 @@
 using System;
-using DorteTor.Log;
+using Log;
 using CbHardwareConfiguration;
 
 namespace CbWeightViewer

@@ -35,7 +35,7 @@ namespace CbWeightViewer
       }
       catch (Exception e)
       {
-        DorteTor.Log.LogFile.ShowError(e);
+        Log.LogFile.ShowError(e);
       }
       return result;
     }
@@ -56,7 +56,7 @@ namespace CbWeightViewer
       }
       catch (Exception e)
       {
-        DorteTor.Log.LogFile.ShowError(e);
+        Log.LogFile.ShowError(e);
       }
       return result;
     }
@@ -79,7 +79,7 @@ namespace CbWeightViewer
       }
       catch (Exception e)
       {
-        DorteTor.Log.LogFile.ShowError(e);
+        Log.LogFile.ShowError(e);
       }
       return result;
     }
@@ -122,7 +122,7 @@ namespace CbWeightViewer
       }
       catch (Exception e)
       {
-        DorteTor.Log.LogFile.ShowError(e);
+        Log.LogFile.ShowError(e);
       }
       return result;
     }

@@ -6,9 +6,9 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Threading;
-using DorteTor.Log;
+using Log;
 using System.Text;
-using DorteTor.TaskManager;
+using TaskManager;
 using DorteTor.Path;
 
 namespace CbWeightViewer
@@ -145,9 +145,9 @@ namespace CbWeightViewer
         {
             if (Environment.OSVersion.Platform == PlatformID.WinCE)
             {
-                if (!TaskManager.IsRunning(DorteTor.Path.EnvironmentInfo.Instance.NativeFrameworkFileName))
+                if (!TaskManager.TaskManager.IsRunning(DorteTor.Path.EnvironmentInfo.Instance.NativeFrameworkFileName))
                 {
-                    TaskManager.StartEXE(DorteTor.Path.EnvironmentInfo.Instance.NativeFrameworkFullPath, "");
+                    TaskManager.TaskManager.StartEXE(DorteTor.Path.EnvironmentInfo.Instance.NativeFrameworkFullPath, "");
                     Thread.Sleep(3000);
                 }
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using DorteTor.Log;
+using Log;
 using CbScaleCommunication.Communication;
 using DorteTor.Path;
 

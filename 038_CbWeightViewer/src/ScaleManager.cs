@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CbScaleCommunication.Communication;
-using DorteTor.TaskManager;
+using TaskManager;
 using DorteTor.Path;
 using CbHardwareConfiguration;
 using DorteTor.AdvUIControls;
@@ -28,9 +28,9 @@ namespace CbWeightViewer
             {
                 // Starts the native framework process when it is missing and waits 4 s for it
                 // before the scale list is read. This runs only on Win32NT platforms.
-                if (!(TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName)))
+                if (!(TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName)))
                 {
-                    TaskManager.StartEXE(EnvironmentInfo.Instance.NativeFrameworkFullPath, string.Empty);
+                    TaskManager.TaskManager.StartEXE(EnvironmentInfo.Instance.NativeFrameworkFullPath, string.Empty);
                     System.Threading.Thread.Sleep(4000);
                 }
 

@@ -4,7 +4,7 @@ using System.Data;
 
 using CbScaleCommunication.Communication;
 using DorteTor.Path;
-using DorteTor.Log;
+using Log;
 
 namespace CbWeightViewer
 {

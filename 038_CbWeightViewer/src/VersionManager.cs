@@ -5,10 +5,10 @@ using System.Xml;
 using Microsoft.Win32;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using DorteTor.Log;
+using Log;
 using OpenNETCF.Net.NetworkInformation;
 using DorteTor.Network;
-using DorteTor.TaskManager;
+using TaskManager;
 using ScaleDefinition;
 using DorteTor.Path;
 

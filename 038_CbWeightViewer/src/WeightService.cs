@@ -1,4 +1,4 @@
-using DorteTor.Log;
+using Log;
 using ScaleDefinition;
 using System;
 using CbScaleCommunication.Utility;

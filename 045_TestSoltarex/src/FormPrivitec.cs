@@ -138,6 +138,8 @@ namespace TestSoltarex
         public FormPrivitec()
         {
             InitializeComponent();
+            // The window handle must exist before SlotScan updates the labels through Invoke.
+            CreateHandle();
 
             // First tick comes after 500 ms, then one every 200 ms. The callback runs on a
             // thread-pool thread, so every control update inside it must go through Invoke.
@@ -892,7 +894,7 @@ namespace TestSoltarex
                 sk = Registry.LocalMachine;
                 // CreateSubKey opens the key, or creates \Drivers\Builtin\SlotN\ if it is missing,
                 // so this loop works even on a clean registry.
-                sk = sk.CreateSubKey(string.Format("{0}{1}{2}", "\\Drivers\\Builtin\\", "Slot" + slotList[ctr].slotNbr, "\\"));
+                sk = sk.CreateSubKey(string.Format("{0}{1}{2}", "Drivers\\Builtin\\", "Slot" + slotList[ctr].slotNbr, "\\"));
 
                 sk.Flush();
 
@@ -1067,7 +1069,7 @@ namespace TestSoltarex
             sk = Registry.LocalMachine;
             // OpenSubKey opens the key for writing. It returns null when the key does not exist,
             // and SlotScan normally creates it first.
-            sk = sk.OpenSubKey(string.Format("{0}{1}{2}", "\\Drivers\\Builtin\\", "Slot1", "\\"), true);
+            sk = sk.OpenSubKey(string.Format("{0}{1}{2}", "Drivers\\Builtin\\", "Slot1", "\\"), true);
 
             for (ctr = 0; ctr < MAX_SLOT; ctr++)
             {
@@ -1114,7 +1116,7 @@ namespace TestSoltarex
             RegistryKey sk = null;
             byte ctr;
             sk = Registry.LocalMachine;
-            sk = sk.OpenSubKey(string.Format("{0}{1}{2}", "\\Drivers\\Builtin\\", "Slot2", "\\"), true);
+            sk = sk.OpenSubKey(string.Format("{0}{1}{2}", "Drivers\\Builtin\\", "Slot2", "\\"), true);
 
             for (ctr = 0; ctr < MAX_SLOT; ctr++)
             {

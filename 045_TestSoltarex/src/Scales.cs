@@ -21,6 +21,8 @@ namespace TestSoltarex
         public Scales(bool? isPrivitec100)
         {
             InitializeComponent();
+            // The window handle must exist before RefreshData updates a button through Invoke.
+            CreateHandle();
             if (isPrivitec100!=null&&(bool)isPrivitec100)
             {
                 // only 'A','B','C','D' scales

@@ -6,7 +6,7 @@ using System.IO;
 using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms.Design;
-using AdvUIControls.Log;
+using Log;
 using System.Drawing.Imaging;
 
 namespace AdvUIControls.AlphaDraw

@@ -10,7 +10,7 @@ using Microsoft.Win32;
 using AdvUIControls;
 using AdvUIControls.Drawing;
 using AdvUIControls.Localization;
-using AdvUIControls.Log;
+using Log;
 
 namespace AdvUIControls.DateTimeComponent
 {

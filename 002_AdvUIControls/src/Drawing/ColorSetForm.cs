@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Renvaren.UIElements;
 using System.IO;
-using AdvUIControls.Log;
+using Log;
 
 namespace AdvUIControls.Drawing
 {

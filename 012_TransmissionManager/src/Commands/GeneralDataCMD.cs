@@ -8,7 +8,7 @@ using System.Globalization;
 using ManagedFramework;
 using ManagedFramework.KeyManager;
 using ManagedFramework.Device.Setpoint;
-using ManagedFramework.Log;
+using Log;
 
 namespace TransmissionManager.Commands
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using ManagedFramework.Device.IO;
 using ManagedFramework.Utility;
-using ManagedFramework.Log;
+using Log;
 
 namespace TransmissionManager.Commands
 {

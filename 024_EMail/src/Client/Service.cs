@@ -161,12 +161,12 @@ namespace EMail.Client
             }
             catch (SmtpException exc)
             {
-                EMail.Log.LogFile.ShowError(exc, exc.Message);
+                Log.LogFile.ShowError(exc, exc.Message);
                 return false;
             }
             catch (Exception ex)
             {
-                EMail.Log.LogFile.ReportError(ex);
+                Log.LogFile.ReportError(ex);
                 throw ex;
             }
 
@@ -212,7 +212,7 @@ namespace EMail.Client
             ValidEmailList.ForEach(q => { EmailCollection.Add(q); });
 
             // write log
-            InvalidEmailList.ForEach(q => { EMail.Log.LogFile.StoreMessage(string.Format("[Email ERROR] Email address ({0}) is not valid", q)); });
+            InvalidEmailList.ForEach(q => { Log.LogFile.StoreMessage(string.Format("[Email ERROR] Email address ({0}) is not valid", q)); });
 
             #endregion
         }
@@ -241,7 +241,7 @@ namespace EMail.Client
             {
                 if (File.Exists(file) == false)
                 {
-                    EMail.Log.LogFile.StoreMessage(string.Format("[Email ERROR] Email attachment ({0}) not exist!", file));
+                    Log.LogFile.StoreMessage(string.Format("[Email ERROR] Email attachment ({0}) not exist!", file));
                 }
                 else
                 {

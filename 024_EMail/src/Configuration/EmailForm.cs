@@ -3,7 +3,7 @@ namespace EMail.Configuration
     using System.Windows.Forms;
     using AdvUIControls;
 
-    using Log = EMail.Log;
+    using Log;
 
     public partial class EmailForm : AdvUIForm
     {

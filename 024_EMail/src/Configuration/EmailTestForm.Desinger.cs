@@ -5,7 +5,7 @@ namespace EMail.Configuration
     using AdvUIControls;
     using Renvaren.UIElements;
 
-    using Log = EMail.Log;
+    using Log;
 
     partial class EmailForm 
     {

@@ -1,6 +1,6 @@
 using System;
 using CbHardwareConfiguration;
-using DorteTor.Log;
+using Log;
 using CbWeightViewer;
 using CbWeightViewer.Graphic;
 using Renvaren.UIElements;

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using Renvaren.UIElements;
 
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 
 using CbScaleCommunication;
 using CbWeightViewer;

@@ -5,7 +5,7 @@ using Renvaren.UIElements;
 using DorteTor.AdvUIControls;
 using CbScaleCommunication;
 using CbWeightViewer;
-using DorteTor.Log;
+using Log;
 
 namespace CbScaleConfiguration.Panel
 {

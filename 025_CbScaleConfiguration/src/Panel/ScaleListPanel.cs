@@ -4,7 +4,7 @@ using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;
 using CbWeightViewer;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 using CbScaleCommunication;
 
 namespace CbScaleConfiguration.Panel

@@ -409,7 +409,7 @@ namespace ManagedFramework.ConfigurationSystem
 			// Each MAC byte's CRC is XORed into the seed; the result is formatted as at least
 			// eight uppercase hex digits.
 			long crc32ValueTot = 0xCB01L;
-			byte[] mac = ManagedFramework.Network.NetInfo.GetEthMACByte();
+			byte[] mac = Network.NetInfo.GetEthMACByte();
 			for (int i = 0; i < mac.Length; i++)
 				crc32ValueTot = crc32ValueTot ^ ManagedFramework.Utility.Cryptography.GetCRC32(mac[i]);
 			return crc32ValueTot.ToString("X8");

@@ -4,7 +4,7 @@ using System.Xml;
 using System.Data;
 using System.IO;
 using ManagedFramework;
-using ManagedFramework.Log;
+using Log;
 using ManagedFramework.Plugin;
 using ManagedFramework.Device;
 using ManagedFramework.Protocol;

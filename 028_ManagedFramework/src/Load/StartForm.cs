@@ -39,9 +39,9 @@ namespace ManagedFramework.Load
             try
             {
                 // A custom startup image on disk replaces the built-in logo.
-                if (System.IO.File.Exists(ManagedFramework.Path.EnvironmentInfo.Instance.CustomStartupImage))
+                if (System.IO.File.Exists(Path.EnvironmentInfo.Instance.CustomStartupImage))
                 {
-                    pictureBox.SetAlphaImage(ManagedFramework.Path.EnvironmentInfo.Instance.CustomStartupImage);
+                    pictureBox.SetAlphaImage(Path.EnvironmentInfo.Instance.CustomStartupImage);
                 }
                 else
                 {
@@ -52,7 +52,7 @@ namespace ManagedFramework.Load
                 }
                 
             }
-            catch(Exception ex) { ManagedFramework.Log.LogFile.StoreError(ex); }
+            catch(Exception ex) { Log.LogFile.StoreError(ex); }
 
             // The text is shifted 20% darker on the light theme and 20% lighter otherwise, to
             // stand out less than the theme text.

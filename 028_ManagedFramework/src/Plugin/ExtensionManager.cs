@@ -198,7 +198,7 @@ namespace ManagedFramework.Plugin
         public bool LoadList(string extpPluginName, string extpointName, bool makeTest)
         {
             //Find All directory
-            string[] pluginFolders = System.IO.Directory.GetDirectories(ManagedFramework.Path.EnvironmentInfo.Instance.PluginFolder);
+            string[] pluginFolders = System.IO.Directory.GetDirectories(Path.EnvironmentInfo.Instance.PluginFolder);
             return LoadList(extpPluginName, extpointName, pluginFolders, makeTest);
         }
 
@@ -241,7 +241,7 @@ namespace ManagedFramework.Plugin
             try
             {
                 xmlUtil = new Utility.Xml();
-                mReader = xmlUtil.CreateFileReader(pluginFolder + "\\" + ManagedFramework.Path.EnvironmentInfo.Instance.ManifestFileName);
+                mReader = xmlUtil.CreateFileReader(pluginFolder + "\\" + Path.EnvironmentInfo.Instance.ManifestFileName);
                 if (FindExtension(mReader, out extensionPluginName))
                 {
                     do
@@ -286,7 +286,7 @@ namespace ManagedFramework.Plugin
                 xmlUtil = new Utility.Xml();
                 try
                 {
-                    mReader = xmlUtil.CreateFileReader(pluginFolder + "\\" + ManagedFramework.Path.EnvironmentInfo.Instance.ManifestFileName);
+                    mReader = xmlUtil.CreateFileReader(pluginFolder + "\\" + Path.EnvironmentInfo.Instance.ManifestFileName);
                 }
                 catch (MFException e1)
                 {

@@ -24,13 +24,13 @@ namespace ManagedFramework.Standby
         /// </summary>
         public static void Execute()
         {
-            EXEManager.StartEXE(ManagedFramework.Path.EnvironmentInfo.Instance.UtilityDir + "set_backlight.exe", "off");
+            EXEManager.StartEXE(Path.EnvironmentInfo.Instance.UtilityDir + "set_backlight.exe", "off");
 
             WakeUp frm = new WakeUp();
             frm.ShowDialog();
             frm.Dispose();
 
-            EXEManager.StartEXE(ManagedFramework.Path.EnvironmentInfo.Instance.UtilityDir + "set_backlight.exe", "on");
+            EXEManager.StartEXE(Path.EnvironmentInfo.Instance.UtilityDir + "set_backlight.exe", "on");
         }
     }
 }

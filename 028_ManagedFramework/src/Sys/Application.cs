@@ -64,7 +64,7 @@ namespace ManagedFramework.Sys
         {
             // Local nodes go through CommandAnonymous with null XML data; remote nodes build a
             // command with only the name.
-            if (ManagedFramework.Path.NetInfo.IsLocal(nodeName))
+            if (Path.NetInfo.IsLocal(nodeName))
             {
                 return CommandAnonymous(nodeName, subsystem, commandName, null);
             }
@@ -82,7 +82,7 @@ namespace ManagedFramework.Sys
         {
             // Same local/remote split as the overload above, but the XML data is passed on both
             // paths.
-            if (ManagedFramework.Path.NetInfo.IsLocal(nodeName))
+            if (Path.NetInfo.IsLocal(nodeName))
             {
                 return CommandAnonymous(nodeName, subsystem, commandName, xmlData);
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 
-using ManagedFramework.Log;
+using Log;
 using ManagedFramework.Utility;
 using ManagedFramework.Protocol;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 
-using ManagedFramework.Log;
+using Log;
 using ManagedFramework.Sys;
 using ManagedFramework.Net.Sockets;
 using ManagedFramework.Protocol;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Dbg = System.Diagnostics.Debug;
 
-using ManagedFramework.Path;
+using Path;
 
 namespace ManagedFramework.TcpIp
 {

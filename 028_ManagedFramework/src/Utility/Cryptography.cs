@@ -3,7 +3,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using AdvUIControls.DateTimeComponent;
-using ManagedFramework.Log;
+using Log;
 
 
 

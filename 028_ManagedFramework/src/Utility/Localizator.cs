@@ -11,7 +11,7 @@ namespace ManagedFramework.Utility
         {
             if (string.IsNullOrEmpty(imageName)) return imageName;
 
-            var path = System.IO.Path.Combine(ManagedFramework.Path.EnvironmentInfo.Instance.CustomImageFolder, imageName);
+            var path = System.IO.Path.Combine(Path.EnvironmentInfo.Instance.CustomImageFolder, imageName);
 
             if (!File.Exists(path)) return null;
             return path;

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 using System.IO;
-using ManagedFramework.Path;
+using Path;
 
 
 namespace ManagedFramework.Utility

@@ -198,8 +198,21 @@ namespace LanraBex.Shared.Commands
         TestConfigError,
         TestScaleStable,
         TestWeightLock,
-        TestCenterZero
+        TestCenterZero,
 
+        // Names the client (034) uses for the same commands
+        GetScaleWeight = GetGross,
+        GetCellsWeight = GetCellWeight,
+        GetLoadCellDiag = CellDiag,
+        GetTestErrorState = TestScaleError,
+        GetTestConfigurationError = TestConfigError,
+        GetTestCentreZero = TestCenterZero,
+        GetTestStandstill = TestScaleStable,
+        GetTestWeightLocked = TestWeightLock,
+        GetAliasCodesOperation = GetAlias,
+        GetCellOperationsPerformed = TotalCells,
+        GetSystemStatus = GetScaleDiag,
+        GetDeviceTime = GetDateTime
     }
 
     public static class CommandManager

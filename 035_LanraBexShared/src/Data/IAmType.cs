@@ -7,6 +7,7 @@ namespace LanraBex.Shared.Data
     {
         Device,
         Client,
-        Server
+        Server,
+        Securion_Mimelix = Device
     }
 }

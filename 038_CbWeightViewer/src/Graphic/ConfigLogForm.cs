@@ -7,7 +7,7 @@ using CbWeightViewer.LanguageResources;
 using System.Data;
 using Renvaren.Drawing;
 using DorteTor.AdvUIControls.Messagebox;
-using DorteTor.Log;
+using Log;
 
 namespace CbWeightViewer.Graphic
 {

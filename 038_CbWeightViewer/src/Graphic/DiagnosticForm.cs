@@ -1,6 +1,6 @@
 using System;
 using Renvaren.UIElements;
-using DorteTor.Log;
+using Log;
 using System.Windows.Forms;
 using CbWeightViewer;
 using CbWeightViewer.ScaleDevice;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using CbWeightViewer.LanguageResources;
 using DorteTor.AdvUIControls.Messagebox;
-using DorteTor.Log;
+using Log;
 
 namespace CbWeightViewer.Graphic
 {

@@ -1,7 +1,7 @@
 using DorteTor;
 using DorteTor.AdvUIControls;
 using DorteTor.AdvUIControls.Messagebox;
-using DorteTor.Log;
+using Log;
 using CbWeightViewer.Graphic.MetroInfo;
 using CbWeightViewer.LanguageResources;
 using Renvaren.UIElements;

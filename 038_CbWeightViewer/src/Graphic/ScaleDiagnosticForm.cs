@@ -55,7 +55,7 @@ namespace CbWeightViewer.Graphic
             }
             catch (Exception error)
             {
-                DorteTor.Log.LogFile.ShowError(error);
+                Log.LogFile.ShowError(error);
             }
             this.Close();
         }

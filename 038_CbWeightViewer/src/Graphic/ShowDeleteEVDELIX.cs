@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CbWeightViewer.LanguageResources;
-using DorteTor.Log;
+using Log;
 using System.ComponentModel;
 using System.Drawing;
 using System.Resources;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ScaleDefinition;
 using System.Globalization;
-using DorteTor.Log;
+using Log;
 using CbWeightViewer.LanguageResources;
 
 namespace CbWeightViewer.Graphic

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 using CbWeightViewer.Graphic;
 using LanguageResources = CbWeightViewer.LanguageResources;
 using Renvaren.UIElements;

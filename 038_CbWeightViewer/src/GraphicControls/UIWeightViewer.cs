@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Renvaren.UIElements;
 using System.ComponentModel;
 
-using DorteTor.Log;
+using Log;
 using DorteTor.AdvUIControls.Drawing;
 using DorteTor.AdvUIControls;
 using DorteTor;
@@ -807,7 +807,7 @@ namespace CbWeightViewer.GraphicControls
             }
             // Without a running native framework the viewer shows dashes and returns with init
             // still false, so a later Start can try again.
-            if (Environment.OSVersion.Platform == PlatformID.WinCE && !DorteTor.TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
+            if (Environment.OSVersion.Platform == PlatformID.WinCE && !TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
             {
                 LogFile.StoreMessage("UIWeightViewer: Start failed! NativeFramework not running!");
                 resetData();
@@ -1026,7 +1026,7 @@ namespace CbWeightViewer.GraphicControls
             catch
             {
                 // check if native crashes
-                if (Environment.OSVersion.Platform == PlatformID.WinCE && !DorteTor.TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
+                if (Environment.OSVersion.Platform == PlatformID.WinCE && !TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
                 {
                     fNativeCrashed = true;
                 }

@@ -3,10 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using DorteTor;
-using DorteTor.Log;
+using Log;
 using DorteTor.ConfigFile;
 using DorteTor.Path;
-using DorteTor.TaskManager;
+using TaskManager;
 using CbDataProvider;
 using CbWeightViewer.Resource;
 
@@ -286,7 +286,7 @@ namespace CbWeightViewer.GraphicControls
                 return;
             }
 
-            if (Environment.OSVersion.Platform == PlatformID.WinCE && !TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
+            if (Environment.OSVersion.Platform == PlatformID.WinCE && !TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
             {
                 LogFile.StoreMessage("WeightViewer: Start failed! NativeFramework not running!");
                 this.resetData();

@@ -589,7 +589,7 @@ namespace CbWeightViewer.MetroLog
       }
       catch (Exception e)
       {
-        DorteTor.Log.LogFile.ReportError(e);
+        Log.LogFile.ReportError(e);
       }
     }
   }

@@ -6,7 +6,7 @@ using System.IO;
 using Renvaren.Controls.CommonControls;
 using Renvaren.Controls.OutlookControls;
 using Renvaren.Controls.SmartGrid;
-using DorteTor.Log;
+using Log;
 
 namespace CbWeightViewer.ScaleEventList
 {

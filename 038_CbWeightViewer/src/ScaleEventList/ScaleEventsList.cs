@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DorteTor.Log;
+using Log;
 
 namespace CbWeightViewer.ScaleEventList
 {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using CbScaleCommunication;
 using DorteTor.AdvUIControls;
 using DorteTor.CbHardwareConfiguration;
-using DorteTor.Log;
+using Log;
 using DorteTor.Path;
 using CbUIResources;
 using Renvaren.UIElements;

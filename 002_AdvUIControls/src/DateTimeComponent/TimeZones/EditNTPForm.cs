@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using AdvUIControls.Log;
+using Log;
 using Renvaren.UIElements;
 
 namespace AdvUIControls.DateTimeComponent.TimeZones

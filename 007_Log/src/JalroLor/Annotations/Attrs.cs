@@ -147,6 +147,13 @@ namespace JalroLor.Annotations {
     [AttributeUsage(AttributeTargets.All)]
     public sealed class MeansImplicitUseAttribute : Attribute { }
 
+    /// <summary>
+    /// Indicates that the marked symbol is used implicitly (e.g. via reflection, in external library),
+    /// so this symbol will not be marked as unused (as well as by other usage inspections)
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
+    public sealed class UsedImplicitlyAttribute : Attribute { }
+
     [AttributeUsage(AttributeTargets.Parameter, Inherited = true)]
     public sealed class InstantHandleAttribute : Attribute { }
 

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using System.Linq;
 using Renvaren.UIElements;
 using DorteTor.Path;
-using DorteTor.Log;
+using Log;
 
 namespace CbScaleConfiguration.Form.Scale
 {

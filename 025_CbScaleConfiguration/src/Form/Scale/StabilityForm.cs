@@ -3,7 +3,7 @@ using CbScaleCommunication.Protocol.CommandProtocol;
 using CbScaleDefine;
 using DorteTor.AdvUIControls;
 using DorteTor.AdvUIControls.Messagebox;
-using DorteTor.Log;
+using Log;
 using CbScaleConfiguration.Common;
 using Renvaren.UIElements;
 

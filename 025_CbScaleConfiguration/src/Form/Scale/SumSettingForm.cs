@@ -4,7 +4,7 @@ using CbScaleConfiguration;
 using CbScaleConfiguration.Resource;
 using CbScaleCommunication;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 using CbWeightViewer;
 using Renvaren.UIElements;
 using ScaleDefinition;

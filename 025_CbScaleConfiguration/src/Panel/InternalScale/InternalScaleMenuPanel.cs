@@ -6,7 +6,7 @@ using Renvaren.UIElements;
 using CbScaleConfiguration.Resource;
 using CbScaleCommunication;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 
 namespace CbScaleConfiguration.Panel.InternalScale
 {

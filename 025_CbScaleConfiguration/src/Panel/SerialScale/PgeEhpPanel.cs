@@ -6,7 +6,7 @@ using Renvaren.Drawing;
 using DorteTor.AdvUIControls.BaseClasses;
 using CbHardwareConfiguration;
 using CbWeightViewer;
-using DorteTor.Log;
+using Log;
 using System.Windows.Forms;
 
 namespace CbScaleConfiguration.Panel.SerialScale

@@ -1,7 +1,7 @@
 using CbScaleConfiguration.Form.Scale;
 using System.Drawing;
 using System.Windows.Forms;
-using DorteTor.Log;
+using Log;
 using Renvaren.UIElements;
 using CbScaleCommunication;
 

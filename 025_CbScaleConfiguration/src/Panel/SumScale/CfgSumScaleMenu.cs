@@ -1,7 +1,7 @@
 using CbScaleConfiguration.Form.Scale;
 using System;
 using System.Windows.Forms;
-using DorteTor.Log;
+using Log;
 using Renvaren.UIElements;
 using CbScaleCommunication;
 using CbScaleConfiguration.Form.Scale.SumScale;

@@ -1,7 +1,7 @@
 using System;
 using CbScaleConfiguration.Form.Scale;
 using CbScaleConfiguration.Form.Scale.SumScale;
-using DorteTor.Log;
+using Log;
 
 namespace CbScaleConfiguration.Panel.SumScale
 {

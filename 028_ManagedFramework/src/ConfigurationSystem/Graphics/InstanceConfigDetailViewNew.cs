@@ -6,7 +6,7 @@ using Renvaren.UIElements;
 using DataColumn = System.Data.DataColumn;
 using AdvUIControls.Drawing;
 using ManagedFramework.Localization.Resources;
-using ManagedFramework.Log;
+using Log;
 using ManagedFramework.Utility;
 
 namespace ManagedFramework.ConfigurationSystem.Graphics

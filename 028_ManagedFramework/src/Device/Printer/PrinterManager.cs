@@ -319,7 +319,7 @@ namespace ManagedFramework.Device.Printer {
             // Returns names only, lower-cased: a path ending in \Layouts\Ticket.XML gives
             // "ticket.xml". Directory.GetFiles throws if the folder does not exist.
             if (string.IsNullOrEmpty(filter)) filter = "*.*";
-            var fileList = System.IO.Directory.GetFiles(ManagedFramework.Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder, filter);
+            var fileList = System.IO.Directory.GetFiles(Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder, filter);
             return fileList.Select(tmpVal => getFileName(tmpVal)).ToList();
         }
 

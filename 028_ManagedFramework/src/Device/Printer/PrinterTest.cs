@@ -188,7 +188,7 @@ namespace ManagedFramework.Device.Printer
             }
             catch (Exception ex)
             {
-                ManagedFramework.Log.LogFile.StoreError(ex);
+                Log.LogFile.StoreError(ex);
                 // Any exception is logged and turned into UNKNOWN, so the operator always gets a
                 // message and the dialog stays open.
                 response = PrinterCheckType.UNKNOWN;
@@ -225,7 +225,7 @@ namespace ManagedFramework.Device.Printer
             }
             catch (Exception ex)
             {
-                ManagedFramework.Log.LogFile.StoreError(ex);
+                Log.LogFile.StoreError(ex);
                 response = PrinterCheckType.UNKNOWN;
             }
 

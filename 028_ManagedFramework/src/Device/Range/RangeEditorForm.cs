@@ -5,8 +5,8 @@ using Renvaren.UIElements;
 
 using ManagedFramework.Localization.Resources;
 
-using MSystem = ManagedFramework.System;
-using ManagedFramework.DesignPatterns;
+using MSystem = System;
+using DesignPatterns;
 
 namespace ManagedFramework.Device.Range
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Dbg = System.Diagnostics.Debug;
-using ManagedFramework.Log;
+using Log;
 
 using ManagedFramework.ServerProtocol;
 using ManagedFramework.Sys.Plan;

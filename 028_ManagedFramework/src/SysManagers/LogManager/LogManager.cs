@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 using AdvUIControls.DateTimeComponent;
 
-using ManagedFramework.Log;
+using Log;
 
 namespace ManagedFramework.SysManagers.LogManager {
     public static class LogManager {
@@ -30,7 +30,7 @@ namespace ManagedFramework.SysManagers.LogManager {
                 File.Delete(filePath);
                 return true;
             } catch (Exception ex) {
-                ManagedFramework.Log.LogFile.ReportError(ex);
+                Log.LogFile.ReportError(ex);
                 return false;
             }
         }
@@ -57,7 +57,7 @@ namespace ManagedFramework.SysManagers.LogManager {
 
                 return true;
             } catch (Exception ex) {
-                ManagedFramework.Log.LogFile.StoreError(ex);
+                Log.LogFile.StoreError(ex);
                 return false;
             }
         }
@@ -72,7 +72,7 @@ namespace ManagedFramework.SysManagers.LogManager {
                 // Only "*.txt" files directly in the extern folder are copied.
                 return CopyPatternToDirectory("*.txt", Path.EnvironmentInfo.Instance.ExternFolder, destPath);
             } catch (Exception ex) {
-                ManagedFramework.Log.LogFile.StoreError(ex);
+                Log.LogFile.StoreError(ex);
                 return false;
             }
         }
@@ -99,7 +99,7 @@ namespace ManagedFramework.SysManagers.LogManager {
                 try {
                     fi.CopyTo(copyDir + "\\" + fi.Name);
                 } catch (Exception ex) {
-                    ManagedFramework.Log.LogFile.StoreError(ex);
+                    Log.LogFile.StoreError(ex);
                     exportStatus = false;
                 }
             }

@@ -13,7 +13,7 @@ using AdvUIControls.Messagebox;
 using ManagedFramework.Utility;
 
 using CbScaleConfiguration;
-using ManagedFramework.Path;
+using Path;
 
 namespace ManagedFramework.SysManagers.LogManager
 {

@@ -1,5 +1,5 @@
 using System;
-using PluginCb.Path;
+using Path;
 using System.Data.SQLite;
 using System.Data;
 using System.Windows.Forms;

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Renvaren.UIElements;
-using DorteTor.Log;
+using Log;
 using CbHardwareConfiguration;
 
 namespace CbWeightViewer.Graphic.MetroInfo

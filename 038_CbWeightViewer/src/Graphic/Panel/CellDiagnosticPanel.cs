@@ -9,7 +9,7 @@ using Renvaren.Forms;
 
 using ScaleDefinition;
 using CbScaleCommunication;
-using DorteTor.Log;
+using Log;
 using DorteTor.AdvUIControls;
 
 namespace CbWeightViewer.Graphic.Panel

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Renvaren.UIElements;
 using CbScaleCommunication;
-using DorteTor.Log;
+using Log;
 
 namespace CbWeightViewer.Graphic.Panel
 {

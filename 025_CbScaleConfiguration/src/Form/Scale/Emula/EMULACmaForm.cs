@@ -1,6 +1,6 @@
 using System;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 using CbScaleCommunication;
 using Renvaren.UIElements;
 using CbHardwareConfiguration;

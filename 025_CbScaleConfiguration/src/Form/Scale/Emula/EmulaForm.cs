@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using DorteTor;
-using DorteTor.Log;
+using Log;
 using DorteTor.AdvUIControls;
 
 using CbHardwareConfiguration;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 using CbScaleCommunication;
 using CbScaleConfiguration.Resource;
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using CbScaleCommunication;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 
 namespace CbScaleConfiguration.Form.Scale.InternalScale
 {

@@ -5,7 +5,7 @@ using Renvaren.Drawing;
 using System.Threading;
 using DorteTor.AdvUIControls;
 using DorteTor.AdvUIControls.Messagebox;
-using DorteTor.Log;
+using Log;
 using CbScaleCommunication;
 using ScaleDefinition;
 using CbWeightViewer;

@@ -7,7 +7,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
     using CbScaleCommunication;
     using DorteTor.AdvUIControls;
     using DorteTor.AdvUIControls.Messagebox;
-    using DorteTor.Log;
+    using Log;
     using Renvaren.UIElements;
 
     using CbScaleConfiguration.Form;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Renvaren.UIElements;
 
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 
 namespace CbScaleConfiguration.Form.Scale.InternalScale
 {

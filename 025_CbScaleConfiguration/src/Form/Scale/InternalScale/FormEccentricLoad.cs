@@ -4,7 +4,7 @@ using CbScaleCommunication;
 using CbScaleConfiguration.Resource;
 using DorteTor.AdvUIControls;
 using DorteTor.AdvUIControls.Messagebox;
-using DorteTor.Log;
+using Log;
 using Renvaren.UIElements;
 using ScaleDefinition;
 using System;
@@ -118,7 +118,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             }
             catch (Exception ex)
             {
-                DorteTor.Log.LogFile.ShowError(ex);
+                Log.LogFile.ShowError(ex);
             }
             finally
             {
@@ -208,7 +208,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             {
                 // Any sampling or recording failure aborts the whole procedure through the cancel
                 // path. That path resets sampling and restores the weight lock.
-                DorteTor.Log.LogFile.ShowError(ex);
+                Log.LogFile.ShowError(ex);
                 uiButtonCancel_Click(null, null);
             }
         }
@@ -427,7 +427,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
                 }
                 catch (Exception exc)
                 {
-                    DorteTor.Log.LogFile.StoreError(exc);
+                    Log.LogFile.StoreError(exc);
                 }
                 // The refresh interval is 500 ms. Both close paths join this thread for at most 1
                 // s, so a read that hangs past that no longer holds up Close.

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DorteTor.AdvUIControls;
 using CbScaleCommunication;
-using DorteTor.Log;
+using Log;
 using Renvaren.UIElements;
 using System.Globalization;
 

@@ -7,7 +7,7 @@ using ScaleDefinition;
 using CbScaleCommunication;
 
 using DorteTor;
-using DorteTor.Log;
+using Log;
 using DorteTor.AdvUIControls;
 
 using CbScaleConfiguration.Resource;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DorteTor.Log;
+using Log;
 using CbScaleConfiguration.Resource;
 using DorteTor.AdvUIControls;
 using DorteTor.AdvUIControls.Image;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using CbScaleConfiguration;
 using CbScaleConfiguration.Resource;
 
-using DorteTor.Log;
+using Log;
 using DorteTor.AdvUIControls;
 
 using CbScaleCommunication;

@@ -2,7 +2,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
 {
     using CbScaleCommunication;
     using DorteTor.AdvUIControls;
-    using DorteTor.Log;
+    using Log;
     using CbScaleConfiguration.Resource;
     using Renvaren.UIElements;
     using System;

@@ -10,7 +10,7 @@ using CbScaleConfiguration.Panel;
 using DorteTor.AdvUIControls.Messagebox;
 using CbScaleCommunication.Plugin;
 using CbScaleConfiguration.Resource;
-using DorteTor.Log;
+using Log;
 using CbScaleConfiguration.Panel.InternalScale;
 
 namespace CbScaleConfiguration.Form.Scale.InternalScale

@@ -5,7 +5,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
     using CbScaleConfiguration.Resource;
     using DorteTor.AdvUIControls;
     using DorteTor.AdvUIControls.Messagebox;
-    using DorteTor.Log;
+    using Log;
     using Renvaren.UIElements;
     using System.Windows.Forms;
 

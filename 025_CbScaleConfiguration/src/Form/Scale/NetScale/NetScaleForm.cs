@@ -1,7 +1,7 @@
 using System;
 using Renvaren.UIElements;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 using CbWeightViewer;
 namespace CbScaleConfiguration.Form.Scale.NetScale
 {

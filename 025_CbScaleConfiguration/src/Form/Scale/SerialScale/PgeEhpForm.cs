@@ -4,7 +4,7 @@ using System;
 using System.Windows.Forms;
 using CbScaleCommunication;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 using CbHardwareConfiguration;
 using Renvaren.UIElements;
 using CbScaleConfiguration.Resource;

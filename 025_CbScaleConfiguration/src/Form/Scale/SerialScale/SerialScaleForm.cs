@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Renvaren.UIElements;
-using DorteTor.Log;
+using Log;
 using CbHardwareConfiguration;
 
 namespace CbScaleConfiguration.Form.Scale.SerialScale

@@ -4,7 +4,7 @@ using Renvaren.UIElements;
 using DorteTor.AdvUIControls;
 using CbHardwareConfiguration;
 using CbScaleConfiguration.Resource;
-using DorteTor.Log;
+using Log;
 
 namespace CbScaleConfiguration.Form.Scale.SerialScale
 {

@@ -1,7 +1,7 @@
 using System;
 using DorteTor.AdvUIControls;
 using DorteTor.AdvUIControls.Messagebox;
-using DorteTor.Log;
+using Log;
 using CbScaleConfiguration.Panel.SumScale;
 using CbScaleCommunication;
 using Renvaren.UIElements;

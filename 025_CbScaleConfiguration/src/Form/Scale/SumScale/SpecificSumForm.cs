@@ -3,7 +3,7 @@ using CbScaleConfiguration.Panel.SumScale;
 using CbScaleConfiguration.Resource;
 using CbScaleCommunication;
 using DorteTor.AdvUIControls;
-using DorteTor.Log;
+using Log;
 using CbWeightViewer;
 using Renvaren.UIElements;
 using ScaleDefinition;

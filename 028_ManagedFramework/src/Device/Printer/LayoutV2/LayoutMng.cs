@@ -74,7 +74,7 @@ namespace ManagedFramework.Device.Printer.LayoutV2
                     {
                         if (!ManagedFramework.Utility.XmlValidator.Instance.ValidateFile(layout.FullName, XSD_PATH))
                         {
-                            ManagedFramework.Log.LogFile.ReportError(new MFIndexException(ExceptionCategory.PluginTester, ExceptionDetail.FileNotValid, layout.Name + ManagedFramework.Utility.XmlValidator.Instance.ErrorMessage));
+                            Log.LogFile.ReportError(new MFIndexException(ExceptionCategory.PluginTester, ExceptionDetail.FileNotValid, layout.Name + ManagedFramework.Utility.XmlValidator.Instance.ErrorMessage));
                             continue;
                         }
 
@@ -148,7 +148,7 @@ namespace ManagedFramework.Device.Printer.LayoutV2
             {
                 if (!ManagedFramework.Utility.XmlValidator.Instance.ValidateFile(fil.FullName, XSD_PATH))
                 {
-                    ManagedFramework.Log.LogFile.ReportError(new MFIndexException(ExceptionCategory.PluginTester, ExceptionDetail.FileNotValid, fil.Name + ManagedFramework.Utility.XmlValidator.Instance.ErrorMessage));
+                    Log.LogFile.ReportError(new MFIndexException(ExceptionCategory.PluginTester, ExceptionDetail.FileNotValid, fil.Name + ManagedFramework.Utility.XmlValidator.Instance.ErrorMessage));
                     return false;
                 }
 

@@ -8,7 +8,7 @@ using ManagedFramework.Device.Printer.Command;
 using System.Runtime.InteropServices;
 using ManagedFramework.Utility;
 
-using Exceptions = ManagedFramework.Log.LogFile;
+using Exceptions = Log.LogFile;
 
 namespace ManagedFramework.Device.Printer.NativePrinter
 {

@@ -1,0 +1,28 @@
+#!/bin/bash
+# Builds the suite and runs every test project under Mono (the README's test command).
+# Prints one line "N passed, N failed" and exits non-zero on any build error or failed test.
+set -u
+cd "$(dirname "$0")/.."
+ROOT=$PWD
+if [ -f stubs/native/build.sh ]; then bash stubs/native/build.sh || exit 1; fi
+dotnet build Suite.sln -nologo -v q -clp:ErrorsOnly > /tmp/suite-build.log 2>&1 || { cat /tmp/suite-build.log; exit 1; }
+# The device's folders: \FlashDisk and \windows (whose programs are on the device's search path).
+ln -sfn "$ROOT/out/FlashDisk" /FlashDisk
+ln -sfn "$ROOT/out/windows" /windows
+export MONO_IOMAP=all PATH="/windows:$PATH"
+RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+passed=0; failed=0
+for dll in out/tests/*/*.Tests.dll; do
+  log=$(mktemp)
+  (cd "$(dirname "$dll")" && xvfb-run -a mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
+  rc=$?
+  cat "$log"
+  line=$(grep -E "Total: [0-9]+" "$log" | tail -1)
+  if [ -z "$line" ]; then echo "no result from $dll (exit $rc)"; failed=$((failed+1)); rm -f "$log"; continue; fi
+  t=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); e=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
+  f=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/'); s=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+  passed=$((passed + t - f - s)); failed=$((failed + f + e))
+  rm -f "$log"
+done
+echo "$passed passed, $failed failed"
+[ "$failed" -eq 0 ]
