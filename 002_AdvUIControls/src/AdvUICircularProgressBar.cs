@@ -124,11 +124,11 @@ namespace AdvUIControls
             if(pAutoColors){
                 // The wider "2" pens are drawn first under the normal pens, leaving a one-pixel
                 // outline that is lighter on a dark theme and darker on a light one.
-                _mainCirclePen2.Color = _innerCirclePen2.Color = Utility.ChangeColorBrightness(this.ForeColor, (Drawing.ColorSet.Theme == ColorTheme.Dark ? 0.5F : -0.5F));
-                _completeCirclePen2.Color = Utility.ChangeColorBrightness(_completeCirclePen.Color, (Drawing.ColorSet.Theme == ColorTheme.Dark ? 0.5F : -0.5F));
+                _mainCirclePen2.Color = _innerCirclePen2.Color = Utility.ChangeColorBrightness(this.ForeColor, (Drawing.ColorSet.Theme == Drawing.ColorSet.ThemeShade.Dark ? 0.5F : -0.5F));
+                _completeCirclePen2.Color = Utility.ChangeColorBrightness(_completeCirclePen.Color, (Drawing.ColorSet.Theme == Drawing.ColorSet.ThemeShade.Dark ? 0.5F : -0.5F));
             }else{
-                _mainCirclePen2.Color = _innerCirclePen2.Color = Utility.ChangeColorBrightness(this.ForeColor, (Drawing.DefaultColorSet.Theme == ColorTheme.Dark ? 0.5F : -0.5F));
-                _completeCirclePen2.Color = Utility.ChangeColorBrightness(_completeCirclePen.Color, (Drawing.DefaultColorSet.Theme == ColorTheme.Dark ? 0.5F : -0.5F));
+                _mainCirclePen2.Color = _innerCirclePen2.Color = Utility.ChangeColorBrightness(this.ForeColor, (Drawing.DefaultColorSet.Theme == Drawing.ColorSet.ThemeShade.Dark ? 0.5F : -0.5F));
+                _completeCirclePen2.Color = Utility.ChangeColorBrightness(_completeCirclePen.Color, (Drawing.DefaultColorSet.Theme == Drawing.ColorSet.ThemeShade.Dark ? 0.5F : -0.5F));
             }
         }
 

@@ -96,7 +96,7 @@ namespace AdvUIControls
                 ListView.ForeColor = ColorSet.ThemeTextColor;
                 // The list is shifted 5% from the theme background, darker on a dark theme and
                 // lighter on a light one, so it stands out from the page.
-                ListView.BackColor = Utility.ChangeColorBrightness(ColorSet.ThemeBackColor, (ColorSet.Theme == ColorTheme.Dark ? -0.05F : 0.05F));
+                ListView.BackColor = Utility.ChangeColorBrightness(ColorSet.ThemeBackColor, (ColorSet.Theme == ColorSet.ThemeShade.Dark ? -0.05F : 0.05F));
                 ListView.BorderColor = ColorSet.ThemePrimaryDarkColor;
                 ListView.SelectedBackColor = ColorSet.ThemePrimaryColor;
                 ListView.SelectedForeColor = ColorSet.IdealTextColor(ListView.SelectedBackColor);
@@ -110,7 +110,7 @@ namespace AdvUIControls
 
                 //ListView
                 ListView.ForeColor = DefaultColorSet.ThemeTextColor;
-                ListView.BackColor = Utility.ChangeColorBrightness(DefaultColorSet.ThemeBackColor, (DefaultColorSet.Theme == ColorTheme.Dark ? -0.05F : 0.05F));
+                ListView.BackColor = Utility.ChangeColorBrightness(DefaultColorSet.ThemeBackColor, (DefaultColorSet.Theme == ColorSet.ThemeShade.Dark ? -0.05F : 0.05F));
                 ListView.BorderColor = DefaultColorSet.ThemePrimaryDarkColor;
                 ListView.SelectedBackColor = DefaultColorSet.ThemePrimaryColor;
                 // Selected text colour is derived from the selected back colour for contrast in

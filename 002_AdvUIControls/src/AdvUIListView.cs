@@ -56,15 +56,15 @@ namespace AdvUIControls
                 ForeColor = Drawing.ColorSet.ThemeTextColor;
                 // The selected background is the theme background shifted by brightness: darker by
                 // 0.1 on a dark theme, lighter by 0.05 otherwise.
-                SelectedBackColor = Utility.ChangeColorBrightness(Drawing.ColorSet.ThemeBackColor, Drawing.ColorSet.Theme == Drawing.ColorSet.eTheme.Dark ? -0.1f : 0.05f);
-                SelectedForeColor = Drawing.ColorSet.Theme == Drawing.ColorSet.eTheme.Dark ? Drawing.ColorSet.ThemePrimaryColor : Drawing.ColorSet.ThemePrimaryLightColor;
+                SelectedBackColor = Utility.ChangeColorBrightness(Drawing.ColorSet.ThemeBackColor, Drawing.ColorSet.Theme == Drawing.ColorSet.ThemeShade.Dark ? -0.1f : 0.05f);
+                SelectedForeColor = Drawing.ColorSet.Theme == Drawing.ColorSet.ThemeShade.Dark ? Drawing.ColorSet.ThemePrimaryColor : Drawing.ColorSet.ThemePrimaryLightColor;
                 BorderColor = Drawing.ColorSet.ThemeBorderColor;
             }
             else
             {
                 ForeColor = Drawing.DefaultColorSet.ThemeTextColor;
-                SelectedBackColor = Utility.ChangeColorBrightness(Drawing.DefaultColorSet.ThemeBackColor, Drawing.DefaultColorSet.Theme == Drawing.ColorSet.eTheme.Dark ? -0.1f : 0.05f);
-                SelectedForeColor = Drawing.DefaultColorSet.Theme == Drawing.ColorSet.eTheme.Dark ? Drawing.DefaultColorSet.ThemePrimaryColor : Drawing.DefaultColorSet.ThemePrimaryLightColor;
+                SelectedBackColor = Utility.ChangeColorBrightness(Drawing.DefaultColorSet.ThemeBackColor, Drawing.DefaultColorSet.Theme == Drawing.ColorSet.ThemeShade.Dark ? -0.1f : 0.05f);
+                SelectedForeColor = Drawing.DefaultColorSet.Theme == Drawing.ColorSet.ThemeShade.Dark ? Drawing.DefaultColorSet.ThemePrimaryColor : Drawing.DefaultColorSet.ThemePrimaryLightColor;
                 BorderColor = Drawing.DefaultColorSet.ThemeBorderColor;
             }
             // BackColor is forced transparent on every colour refresh, so a value set by hand is

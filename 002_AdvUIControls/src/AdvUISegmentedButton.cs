@@ -105,7 +105,7 @@ namespace AdvUIControls
                 // The disabled text is darkened by 20% on a light theme and brightened by 20%
                 // otherwise, to contrast with the disabled background. This reads the current
                 // theme even when AutoColors is off.
-                this.ItemTemplate.DisabledForeColor = Utility.ChangeColorBrightness(this.ItemTemplate.DisabledBackground.BackColor, (Drawing.ColorSet.Theme == Drawing.ColorSet.StyleTheme.Light) ? -0.2f : 0.2f);
+                this.ItemTemplate.DisabledForeColor = Utility.ChangeColorBrightness(this.ItemTemplate.DisabledBackground.BackColor, (Drawing.ColorSet.Theme == Drawing.ColorSet.ThemeShade.Light) ? -0.2f : 0.2f);
             }
         }
 

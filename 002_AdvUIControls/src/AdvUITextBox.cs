@@ -256,7 +256,7 @@ namespace AdvUIControls
             {
                 switch (this.pDefaultWeightUoM)
                 {
-                    case ScaleDefinition.WeightUoM.None:
+                    case ScaleDefinition.WeightUoM.g:
                         return g;
                     case ScaleDefinition.WeightUoM.Kg:
                         return kg;
@@ -266,7 +266,7 @@ namespace AdvUIControls
                         return tn;
                     case ScaleDefinition.WeightUoM.Oz:
                         return oz;
-                    case ScaleDefinition.WeightUoM.g:
+                    case ScaleDefinition.WeightUoM.T:
                         return t;
                     default:
                         return string.Empty;
@@ -724,25 +724,25 @@ namespace AdvUIControls
             switch (this.pDataType)
             {
                 case DataTypeEnum.NUMERIC:
-                    this.pVirtualKeyboard.Style = KeyboardStyle.NUMERIC_INT;
+                    this.pVirtualKeyboard.Style = Map.NUMERIC_INT;
                     break;
                 case DataTypeEnum.NUMERIC_DEC_MINUS:
-                    this.pVirtualKeyboard.Style = KeyboardStyle.NUMERIC_DEC_MINUS;
+                    this.pVirtualKeyboard.Style = Map.NUMERIC_DEC_MINUS;
                     break;
                 case DataTypeEnum.NUMERIC_MINUS:
-                    this.pVirtualKeyboard.Style = KeyboardStyle.NUMERIC_INT_MINUS;
+                    this.pVirtualKeyboard.Style = Map.NUMERIC_INT_MINUS;
                     break;
                 case DataTypeEnum.NUMERIC_DEC:
-                    this.pVirtualKeyboard.Style = KeyboardStyle.NUMERIC_DEC;
+                    this.pVirtualKeyboard.Style = Map.NUMERIC_DEC;
                     break;
                 case DataTypeEnum.STRING:
-                    this.pVirtualKeyboard.Style = KeyboardStyle.DEFAULT;
+                    this.pVirtualKeyboard.Style = Map.DEFAULT;
                     break;
                 case DataTypeEnum.WEIGHT:
-                    this.pVirtualKeyboard.Style = KeyboardStyle.WEIGHT;
+                    this.pVirtualKeyboard.Style = Map.WEIGHT;
                     break;
                 case DataTypeEnum.VOLUME:
-                    this.pVirtualKeyboard.Style = KeyboardStyle.VOLUME;
+                    this.pVirtualKeyboard.Style = Map.VOLUME;
                     break;
             }
 
@@ -760,12 +760,12 @@ namespace AdvUIControls
                     Rectangle r = Screen.PrimaryScreen.WorkingArea;
                     sz = new Size(r.Width, Screen.PrimaryScreen.WorkingArea.Height);
 
-                    // The keyboard goes at the top when the vertical centre of the box is in the
-                    // upper half of the working area, and at the bottom otherwise. This keeps the
+                    // The keyboard goes at the bottom when the vertical centre of the box is in the
+                    // upper half of the working area, and at the top otherwise. This keeps the
                     // box visible.
                     this.pVirtualKeyboard.PanelPlacement = this.ContentToContainer().Y + (this.Height / 2) < sz.Height / 2
-                                                               ? AdvKeyboard.PanelPlacementType.FormTop
-                                                               : AdvKeyboard.PanelPlacementType.FormBottom;
+                                                               ? AdvKeyboard.PanelPlacementType.FormBottom
+                                                               : AdvKeyboard.PanelPlacementType.FormTop;
                     break;
             }
 

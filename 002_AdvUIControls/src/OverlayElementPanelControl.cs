@@ -3,9 +3,17 @@ using System.Drawing;
 using System.Windows.Forms;
 using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;
+#if DORTETOR
+using DorteTor.AdvUIControls.AlphaDraw;
+#else
 using AdvUIControls.AlphaDraw;
+#endif
 
+#if DORTETOR
+namespace DorteTor.AdvUIControls
+#else
 namespace AdvUIControls
+#endif
 {
     /// <summary>
     /// Represents a user interface container control which has shadow-overlay effect and can contain 

@@ -1,9 +1,17 @@
 using System.ComponentModel;
 using System.Drawing;
+#if DORTETOR
+using DorteTor.AdvUIControls.Base;
+#else
 using AdvUIControls.Base;
+#endif
 using Renvaren.UIElements;
 
+#if DORTETOR
+namespace DorteTor.AdvUIControls
+#else
 namespace AdvUIControls
+#endif
 {
     /// <summary>
     /// Represents a panel with a circular progress bar and a customized loading text.

@@ -89,7 +89,7 @@ namespace DorteTor.Network
 		/// Fills the caller's 6-byte array in place; the size is fixed by GetEthMACByte.
 		/// </summary>
 		[DllImport("frameworklib.dll", SetLastError = true)]
-		private static extern void GetMACByte([In, Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] mac);
+		private static extern void GetMACByte([In, Out, MarshalAs(UnmanagedType.LPArray, SizeConst = 6)] byte[] mac);
 
 		[DllImport("frameworklib.dll", SetLastError = true)]
 		private static extern void GetMAC([In, Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder mac);

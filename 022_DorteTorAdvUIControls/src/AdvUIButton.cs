@@ -1,9 +1,17 @@
 using System;
 using System.Drawing;
 using Renvaren.UIElements;
+#if DORTETOR
 using DorteTor.AdvUIControls.Drawing;
+#else
+using AdvUIControls.Drawing;
+#endif
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls
+#else
+namespace AdvUIControls
+#endif
 {
     /// <summary>
     /// Button whose colours follow ColorSet when AutoColors is on, or DefaultColorSet when off, and

@@ -120,13 +120,13 @@ namespace DorteTor.AdvUIControls
             _brush = new SolidBrush(this.ForeColor);
             if (AutoColors)
             {
-                _mainCirclePen2.Color = _innerCirclePen2.Color = Utility.ChangeColorBrightness(this.ForeColor, ((ColorSet.Theme == Theme.Light)?0.5f:-0.5f));
-                _completeCirclePen2.Color = Utility.ChangeColorBrightness(_completeCirclePen.Color, ((ColorSet.Theme == Theme.Light) ? 0.5f : -0.5f));
+                _mainCirclePen2.Color = _innerCirclePen2.Color = Utility.ChangeColorBrightness(this.ForeColor, ((ColorSet.Theme == ColorSet.ThemeShade.Light)?0.5f:-0.5f));
+                _completeCirclePen2.Color = Utility.ChangeColorBrightness(_completeCirclePen.Color, ((ColorSet.Theme == ColorSet.ThemeShade.Light) ? 0.5f : -0.5f));
             }
             else
             {
-                _mainCirclePen2.Color = _innerCirclePen2.Color = Utility.ChangeColorBrightness(this.ForeColor, ((DefaultColorSet.Theme == Theme.Light) ? 0.5f : -0.5f));
-                _completeCirclePen2.Color = Utility.ChangeColorBrightness(_completeCirclePen.Color, ((DefaultColorSet.Theme  == Theme.Light) ? 0.5f : -0.5f));
+                _mainCirclePen2.Color = _innerCirclePen2.Color = Utility.ChangeColorBrightness(this.ForeColor, ((DefaultColorSet.Theme == ColorSet.ThemeShade.Light) ? 0.5f : -0.5f));
+                _completeCirclePen2.Color = Utility.ChangeColorBrightness(_completeCirclePen.Color, ((DefaultColorSet.Theme  == ColorSet.ThemeShade.Light) ? 0.5f : -0.5f));
             }
         }
 

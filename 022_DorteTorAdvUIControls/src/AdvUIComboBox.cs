@@ -88,7 +88,7 @@ namespace DorteTor.AdvUIControls
                 this.DisabledForeColor = ColorSet.ThemeDisabledColor;
 
                 this.ListView.ForeColor = ColorSet.ThemeTextColor;
-                this.ListView.BackColor = Utility.ChangeColorBrightness(ColorSet.ThemeBackColor, (ColorSet.Theme == Theme.Light)?-0.05f:0.05f);
+                this.ListView.BackColor = Utility.ChangeColorBrightness(ColorSet.ThemeBackColor, (ColorSet.Theme == ColorSet.ThemeShade.Light)?-0.05f:0.05f);
                 this.ListView.BorderColor = ColorSet.ThemePrimaryDarkColor;
                 this.ListView.SelectedBackColor = ColorSet.ThemePrimaryColor;
                 this.ListView.SelectedForeColor = ColorSet.IdealTextColor(this.ListView.SelectedBackColor);
@@ -104,7 +104,7 @@ namespace DorteTor.AdvUIControls
                 this.DisabledForeColor = DefaultColorSet.ThemeDisabledColor;
 
                 this.ListView.ForeColor = DefaultColorSet.ThemeTextColor;
-                this.ListView.BackColor = Utility.ChangeColorBrightness(DefaultColorSet.ThemeBackColor, (DefaultColorSet.Theme == Theme.Light) ? -0.05f : 0.05f);
+                this.ListView.BackColor = Utility.ChangeColorBrightness(DefaultColorSet.ThemeBackColor, (DefaultColorSet.Theme == ColorSet.ThemeShade.Light) ? -0.05f : 0.05f);
                 this.ListView.BorderColor = DefaultColorSet.ThemePrimaryDarkColor;
                 this.ListView.SelectedBackColor = DefaultColorSet.ThemePrimaryColor;
                 this.ListView.SelectedForeColor = ColorSet.IdealTextColor(this.ListView.SelectedBackColor);

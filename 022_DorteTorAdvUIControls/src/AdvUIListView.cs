@@ -53,15 +53,15 @@ namespace DorteTor.AdvUIControls
                 ForeColor = ColorSet.ThemeTextColor;
                 // The selected row is darkened by 0.1 on a dark theme and lightened by 0.05
                 // otherwise, relative to the theme back color.
-                SelectedBackColor = Utility.ChangeColorBrightness(ColorSet.ThemeBackColor, ColorSet.Theme == ThemeType.Dark ? -0.1f : 0.05f);
-                SelectedForeColor = ColorSet.Theme == ThemeType.Dark ? ColorSet.ThemePrimaryColor : ColorSet.ThemePrimaryLightColor;
+                SelectedBackColor = Utility.ChangeColorBrightness(ColorSet.ThemeBackColor, ColorSet.Theme == ColorSet.ThemeShade.Dark ? -0.1f : 0.05f);
+                SelectedForeColor = ColorSet.Theme == ColorSet.ThemeShade.Dark ? ColorSet.ThemePrimaryColor : ColorSet.ThemePrimaryLightColor;
                 BorderColor = ColorSet.ThemeBorderColor;
             }
             else
             {
                 ForeColor = DefaultColorSet.ThemeTextColor;
-                SelectedBackColor = Utility.ChangeColorBrightness(DefaultColorSet.ThemeBackColor, DefaultColorSet.Theme == ThemeType.Dark ? -0.1f : 0.05f);
-                SelectedForeColor = DefaultColorSet.Theme == ThemeType.Dark ? DefaultColorSet.ThemePrimaryColor : DefaultColorSet.ThemePrimaryLightColor;
+                SelectedBackColor = Utility.ChangeColorBrightness(DefaultColorSet.ThemeBackColor, DefaultColorSet.Theme == ColorSet.ThemeShade.Dark ? -0.1f : 0.05f);
+                SelectedForeColor = DefaultColorSet.Theme == ColorSet.ThemeShade.Dark ? DefaultColorSet.ThemePrimaryColor : DefaultColorSet.ThemePrimaryLightColor;
                 BorderColor = DefaultColorSet.ThemeBorderColor;
             }
             BackColor = Color.Transparent;

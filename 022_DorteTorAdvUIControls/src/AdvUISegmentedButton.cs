@@ -103,7 +103,7 @@ namespace DorteTor.AdvUIControls
                 ItemTemplate.PressedText.ForeColor = ColorSet.IdealTextColor(ItemTemplate.PressedBackground.BackColor);
                 // Disabled text is 20% darker than the disabled background on the dark theme and
                 // 20% lighter otherwise.
-                ItemTemplate.DisabledForeColor = Utility.ChangeColorBrightness(ItemTemplate.DisabledBackground.BackColor, ColorSet.Theme == ThemeTypeEnum.DARK ? -0.2f : 0.2f);
+                ItemTemplate.DisabledForeColor = Utility.ChangeColorBrightness(ItemTemplate.DisabledBackground.BackColor, ColorSet.Theme == ColorSet.ThemeShade.Dark ? -0.2f : 0.2f);
             }
         }
         #endregion

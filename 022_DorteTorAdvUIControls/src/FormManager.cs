@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls
+#else
+namespace AdvUIControls
+#endif
 {
 	public class FormManager
 	{

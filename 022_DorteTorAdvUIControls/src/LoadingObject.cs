@@ -1,11 +1,27 @@
+#if DORTETOR
 using DorteTor.AdvUIControls.Base;
+#else
+using AdvUIControls.Base;
+#endif
 using System;
 using System.Windows.Forms;
+#if DORTETOR
 using DorteTor.AdvUIControls.Media;
+#else
+using AdvUIControls.Media;
+#endif
 using System.Threading;
+#if DORTETOR
 using DorteTor.AdvUIControls.Resources;
+#else
+using AdvUIControls.Localization;
+#endif
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls
+#else
+namespace AdvUIControls
+#endif
 {
 	/// <summary>
 	/// Shows a wait overlay on its own UI thread so it keeps repainting while the calling thread is

@@ -1,6 +1,10 @@
 using System.Windows.Forms;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls
+#else
+namespace AdvUIControls
+#endif
 {
     /// <summary>
     /// Selects the on-screen keypad layout; values are ordinals 0 to 6 in declaration order.

@@ -30,7 +30,7 @@ namespace TestSoltarex
             up.Click += (s, e) => StepVolume(1);
             Button down = new Button { Text = "VOL -", Location = new Point(115, 190), Size = new Size(100, 28), BackColor = Color.SteelBlue, ForeColor = Color.White };
             down.Click += (s, e) => StepVolume(-1);
-            volume.Location = new Point(225, 195); volume.Size = new Size(200, 23);
+            volume.Location = new Point(225, 195); volume.Size = new Size(200, 23); volume.Text = "VOLUME: -";
             Controls.AddRange(new Control[] { state, file, play, stop, up, down, volume, buttonExit, label_title });
             BackColor = Color.WhiteSmoke;
             ClientSize = new Size(640, 480);
@@ -44,13 +44,12 @@ namespace TestSoltarex
             for (int n_slot = 1; n_slot <= 3; n_slot++)
                 if (i2c_slot.Instance.I2CReadByte(i2c_slot.Instance.addr_exp(n_slot), 0, sign) == 1 && (sign[0] & 0xF0) == (int)i2c_slot.tipo_espansione.ESPANSIONE_AUDIO)
                     state.Text = string.Format("AUDIO BOARD: SLOT {0} (0x{1:X2})", n_slot, i2c_slot.Instance.addr_exp(n_slot));
-            StepVolume(0);
         }
 
         private void StepVolume(int step)
         {
             int level = Sound.Instance.get_volume() + step;
-            if (step != 0 && level >= 0 && level <= 5)
+            if (level >= 0 && level <= 5)
                 Sound.Instance.set_volume(level);
             volume.Text = "VOLUME: " + Sound.Instance.get_volume();
         }

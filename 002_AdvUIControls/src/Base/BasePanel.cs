@@ -43,14 +43,14 @@ namespace AdvUIControls.Base
 				BackColor = ColorSet.ThemeBackColor;
 				// In the light theme the border matches the background, so no border is visible.
 				// In the dark theme the border uses the card colour.
-				BorderColor = ColorSet.Theme == Theme.Light ? ColorSet.ThemeBackColor : ColorSet.ThemeCardColor;
+				BorderColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? ColorSet.ThemeBackColor : ColorSet.ThemeCardColor;
 			}
 			else
 			{
 				// Without auto colours the panel uses DefaultColorSet, so it ignores the current
 				// theme.
 				BackColor = DefaultColorSet.ThemeBackColor;
-				BorderColor = DefaultColorSet.Theme == Theme.Light ? DefaultColorSet.ThemeBackColor : DefaultColorSet.ThemeCardColor;
+				BorderColor = DefaultColorSet.Theme == ColorSet.ThemeShade.Light ? DefaultColorSet.ThemeBackColor : DefaultColorSet.ThemeCardColor;
 			}
 		}
 

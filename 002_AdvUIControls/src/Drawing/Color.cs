@@ -1,7 +1,11 @@
 using System;
 using System.Drawing;
 
+#if DORTETOR
+namespace DorteTor.AdvUIControls.Drawing
+#else
 namespace AdvUIControls.Drawing
+#endif
 {
   /// <summary>
   /// Controls colors - using library colorsets.

@@ -1,10 +1,10 @@
 using System.Windows.Forms;
-using AdvUIControls.Theme;
-using AdvUIControls.Keyboard;
-using Renvaren.Controls.AdvancedList;
-using AdvUIControls.Common;
 
+#if DORTETOR
+namespace DorteTor.AdvUIControls.Keyboard
+#else
 namespace AdvUIControls.Keyboard
+#endif
 {
     internal class AdvKeyboardSpecialButton : AdvKeyboardButton
     {

@@ -20,7 +20,10 @@ namespace AdvUIControls.Keyboard
         keyBase = 0,//0
         shift = 1, //shift 1
         altCtrl = 2, //ctrl alt 2
-        shiftAltCtrl = 3 //shift+altCtrl 3
+        shiftAltCtrl = 3, //shift+altCtrl 3
+        // The digits of the French layout lie on the shift layer.
+        keyBaseWideSecondRow = shift,
+        keyEnhanced = shift
     }
     internal delegate void KeyboardButtonEventHandler(object source, KeyboardButtonEventArgs arg);
 }

@@ -1,6 +1,10 @@
 using System.Runtime.InteropServices;
 
+#if DORTETOR
+namespace DorteTor.AdvUIControls.Media
+#else
 namespace AdvUIControls.Media
+#endif
 {
     /// <summary>
     /// Class for simple work with buzzer on device.

@@ -11,11 +11,12 @@ namespace ZENDALIA.VersionControl.mimelixSvc {
     [System.Web.Services.WebServiceBindingAttribute(Name="BasicHttpBinding_IDataService", Namespace="http://tempuri.org/")]
     public class DataService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         /// <summary>
-        /// This is only the default endpoint. Every call reads Url, so assigning it on an instance
-        /// before a call sends that call to another server.
+        /// The endpoint is the appSettings value "DataService" of the program's config file, else
+        /// the default below. Every call reads Url, so assigning it on an instance before a call
+        /// sends that call to another server.
         /// </summary>
         public DataService() {
-            this.Url = "http://dataservice.example/services/DataService.svc";
+            this.Url = System.Configuration.ConfigurationManager.AppSettings["DataService"] ?? "http://dataservice.example/services/DataService.svc";
         }
         /// <summary>
         /// Document/literal wrapped: the request element is named after the operation in the

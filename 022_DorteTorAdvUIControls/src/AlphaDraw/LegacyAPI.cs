@@ -2,7 +2,11 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.AlphaDraw
+#else
+namespace AdvUIControls.AlphaDraw
+#endif
 {
     /// <summary>
     /// Tells the imaging API how to free a buffer handed to it: not at all, GlobalFree,

@@ -5,8 +5,16 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Security;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.AlphaDraw {
+#else
+namespace AdvUIControls.AlphaDraw {
+#endif
 internal static class Platform {
+	// SetWindowPos flags and window-style values (as in 042's copy of Platform).
+	private enum SWP : uint { NOSIZE = 0x0001, NOMOVE = 0x0002, NOZORDER = 0x0004, NOACTIVATE = 0x0010 }
+	private enum GWL { EXSTYLE = -20 }
+	private enum WS_EX : uint { TOPMOST = 0x00000008 }
 	/// <summary>
 	/// Special insert-after values for SetWindowPos that move a window into or out of the topmost
 	/// band.
@@ -66,14 +74,14 @@ internal static class Platform {
         if (string.Empty.Equals(m_AppPath))
         {
             Assembly ass = Assembly.GetExecutingAssembly();
-            m_AppPath = Path.GetDirectoryName(ass.GetName().CodeBase);
+            m_AppPath = System.IO.Path.GetDirectoryName(ass.GetName().CodeBase);
         }
         return m_AppPath;
     }
 
     public static string GetRuntimePathForFile(string fileName)
     {
-        return Path.Combine(GetAppPath(), fileName);
+        return System.IO.Path.Combine(GetAppPath(), fileName);
     }
 }
 

@@ -2,7 +2,11 @@ using System;
 using System.Runtime.InteropServices;
 using System.Drawing;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.AlphaDraw
+#else
+namespace AdvUIControls.AlphaDraw
+#endif
 {
     /// <summary>
     /// Contains surface attributes for a bitmap image.

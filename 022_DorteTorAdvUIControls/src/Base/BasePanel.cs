@@ -67,12 +67,12 @@ public class BasePanel : UIUserPanel, IColorSet
       BackColor = ColorSet.ThemeBackColor;
       // In the dark theme the border takes the back color, so it blends in; otherwise it uses the
       // card color.
-      BorderColor = ColorSet.Theme == Drawing.Theme.Dark ? ColorSet.ThemeBackColor : ColorSet.ThemeCardColor;
+      BorderColor = ColorSet.Theme == ColorSet.ThemeShade.Dark ? ColorSet.ThemeBackColor : ColorSet.ThemeCardColor;
     }
     else
     {
       BackColor = DefaultColorSet.ThemeBackColor;
-      BorderColor = DefaultColorSet.Theme == Drawing.Theme.Dark ? DefaultColorSet.ThemeBackColor : DefaultColorSet.ThemeCardColor;
+      BorderColor = DefaultColorSet.Theme == ColorSet.ThemeShade.Dark ? DefaultColorSet.ThemeBackColor : DefaultColorSet.ThemeCardColor;
     }
   }
   #endregion

@@ -3,13 +3,22 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using Renvaren.UIElements;
+#if DORTETOR
 using DorteTor.AdvUIControls.Drawing;
 using DorteTor.AdvUIControls.Media;
+#else
+using AdvUIControls.Drawing;
+using AdvUIControls.Media;
+#endif
 using System.IO;
 using System.Xml;
 using System.Collections;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Keyboard
+#else
+namespace AdvUIControls.Keyboard
+#endif
 {
 	internal class AdvKeyboardButton
 		: UIButton
@@ -47,27 +56,27 @@ namespace DorteTor.AdvUIControls.Keyboard
 
 			// Disabled, system, special and normal keys each use fixed light and dark theme
 			// colours; special keys use the theme primary colour and a bold font.
-			DisabledBackground.BackColor = ColorSet.Theme == AppThemeMode.Light ? Color.FromArgb(190, 190, 190) : Color.FromArgb(40, 40, 40);
+			DisabledBackground.BackColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? Color.FromArgb(190, 190, 190) : Color.FromArgb(40, 40, 40);
 			DisabledText.ForeColor = Color.FromArgb(120, 120, 120);
 
 			if (i_buttonInfo.KeyStyle == KeyStyle.System)
 			{
-				NormalBackground.BackColor = ColorSet.Theme == AppThemeMode.Light ? Color.FromArgb(130, 130, 130) : Color.FromArgb(90, 90, 90);
-				PressedBackground.BackColor = ColorSet.Theme == AppThemeMode.Light ? Color.FromArgb(110, 110, 110) : Color.FromArgb(80, 80, 80);
+				NormalBackground.BackColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? Color.FromArgb(130, 130, 130) : Color.FromArgb(90, 90, 90);
+				PressedBackground.BackColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? Color.FromArgb(110, 110, 110) : Color.FromArgb(80, 80, 80);
 				ForeColor = PressedText.ForeColor = BorderColor = Color.FromArgb(33, 33, 33);
 			}
 			else if (i_buttonInfo.KeyStyle == KeyStyle.Special)
 			{
-				NormalBackground.BackColor = ColorSet.Theme == AppThemeMode.Light ? Color.FromArgb(220, 220, 220) : Color.FromArgb(55, 50, 55);
-				PressedBackground.BackColor = ColorSet.Theme == AppThemeMode.Light ? Color.FromArgb(200, 200, 200) : Color.FromArgb(45, 40, 45);
-				ForeColor = PressedText.ForeColor = BorderColor = ColorSet.Theme == AppThemeMode.Light ? ColorSet.ThemePrimaryDarkColor : ColorSet.ThemePrimaryLightColor;
+				NormalBackground.BackColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? Color.FromArgb(220, 220, 220) : Color.FromArgb(55, 50, 55);
+				PressedBackground.BackColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? Color.FromArgb(200, 200, 200) : Color.FromArgb(45, 40, 45);
+				ForeColor = PressedText.ForeColor = BorderColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? ColorSet.ThemePrimaryDarkColor : ColorSet.ThemePrimaryLightColor;
 				this.Font = new Font("Roboto", 22f, FontStyle.Bold);
 			}
 			else
 			{
-				NormalBackground.BackColor = ColorSet.Theme == AppThemeMode.Light ? Color.FromArgb(220, 220, 220) : Color.FromArgb(55, 50, 55);
-				PressedBackground.BackColor = ColorSet.Theme == AppThemeMode.Light ? Color.FromArgb(200, 200, 200) : Color.FromArgb(45, 40, 45);
-				ForeColor = PressedText.ForeColor = BorderColor = ColorSet.Theme == AppThemeMode.Light ? Color.FromArgb(40, 40, 40) : Color.FromArgb(200, 200, 200);
+				NormalBackground.BackColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? Color.FromArgb(220, 220, 220) : Color.FromArgb(55, 50, 55);
+				PressedBackground.BackColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? Color.FromArgb(200, 200, 200) : Color.FromArgb(45, 40, 45);
+				ForeColor = PressedText.ForeColor = BorderColor = ColorSet.Theme == ColorSet.ThemeShade.Light ? Color.FromArgb(40, 40, 40) : Color.FromArgb(200, 200, 200);
 			}
 
 			// Define the transparency color background

@@ -1,7 +1,11 @@
 using System;
 using System.Globalization;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Keyboard
+#else
+namespace AdvUIControls.Keyboard
+#endif
 {
     /// <summary>
     /// Decimal keypad without a sign key.
@@ -13,7 +17,7 @@ namespace DorteTor.AdvUIControls.Keyboard
 
         protected override void CreateInfoSpecialButtonList()
         {
-            this.Style = AdvKeyboardCB_Layout.Map.NUMERIC_DEC;
+            this.Style = Map.NUMERIC_DEC;
             String s_Com = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             // No sign toggle, so row 0 column 3 keeps a blank value-0 key.
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )0, 0, 3, KeyType.keyBase ) );

@@ -1,7 +1,11 @@
 using System;
 using System.Globalization;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Keyboard
+#else
+namespace AdvUIControls.Keyboard
+#endif
 {
     /// <summary>
     /// Decimal keypad with a sign-toggle key.
@@ -13,7 +17,7 @@ namespace DorteTor.AdvUIControls.Keyboard
 
         protected override void CreateInfoSpecialButtonList()
         {
-            this.Style = AdvKeyboardCB_Layout.Map.NUMERIC_DEC_MINUS;
+            this.Style = Map.NUMERIC_DEC_MINUS;
             // The separator label follows the current culture, so it shows "," or "." to match
             // local number formatting.
             String s_Com = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;

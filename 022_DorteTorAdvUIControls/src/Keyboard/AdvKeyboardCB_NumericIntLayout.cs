@@ -5,9 +5,17 @@ using System.Windows.Forms;
 using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;
 
+#if DORTETOR
 using DorteTor.AdvUIControls.Resources;
+#else
+using AdvUIControls.Localization;
+#endif
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Keyboard
+#else
+namespace AdvUIControls.Keyboard
+#endif
 {
     /// <summary>
     /// Three-row numeric keypad for whole numbers; subclasses only change which keys fill column 3
@@ -60,19 +68,19 @@ namespace DorteTor.AdvUIControls.Keyboard
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "3", ( byte )'3', 0, 2, (m_currentLanguage.Equals("fr", StringComparison.OrdinalIgnoreCase)==true)? KeyType.keyBaseWideSecondRow:KeyType.keyBase ) );
             // Delete sends 8, escape 27 and enter 13, the ASCII backspace, escape and
             // carriage-return codes.
-            this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )8, 0, 4, DorteTor.AdvUIControls.KeyType.keyBase, KeyboardRes.iconDel, KeyStyle.System ) );
-            this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )'q', 0, 5, DorteTor.AdvUIControls.KeyType.keyBase, KeyboardRes.iconClear, KeyStyle.System ) );
+            this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )8, 0, 4, KeyType.keyBase, KeyboardRes.iconDel, KeyStyle.System ) );
+            this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )'q', 0, 5, KeyType.keyBase, KeyboardRes.iconClear, KeyStyle.System ) );
 
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "4", ( byte )'4', 1, 0,(m_currentLanguage.Equals("fr", StringComparison.OrdinalIgnoreCase)==true)? KeyType.keyBaseWideSecondRow:KeyType.keyBase ) );
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "5", ( byte )'5', 1, 1, (m_currentLanguage.Equals("fr", StringComparison.OrdinalIgnoreCase)==true)? KeyType.keyBaseWideSecondRow:KeyType.keyBase ) );
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "6", ( byte )'6', 1, 2, (m_currentLanguage.Equals("fr", StringComparison.OrdinalIgnoreCase)==true)? KeyType.keyBaseWideSecondRow:KeyType.keyBase ) );
-            this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )27, 1, 4, DorteTor.AdvUIControls.KeyType.keyBase, KeyboardRes.iconEsc, KeyStyle.System ) );
+            this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )27, 1, 4, KeyType.keyBase, KeyboardRes.iconEsc, KeyStyle.System ) );
 
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "7", ( byte )'7', 2, 0, (m_currentLanguage.Equals("fr", StringComparison.OrdinalIgnoreCase)==true)? KeyType.keyBaseWideSecondRow:KeyType.keyBase ) );
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "8", ( byte )'8', 2, 1, (m_currentLanguage.Equals("fr", StringComparison.OrdinalIgnoreCase)==true)? KeyType.keyBaseWideSecondRow:KeyType.keyBase ) );
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "9", ( byte )'9', 2, 2, (m_currentLanguage.Equals("fr", StringComparison.OrdinalIgnoreCase)==true)? KeyType.keyBaseWideSecondRow:KeyType.keyBase ) );
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "0", ( byte )'0', 2, 3, (m_currentLanguage.Equals("fr", StringComparison.OrdinalIgnoreCase)==true)? KeyType.keyBaseWideSecondRow:KeyType.keyBase ) );
-            this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )13, 2, 4, DorteTor.AdvUIControls.KeyType.keyBase, KeyboardRes.iconEnter, KeyStyle.System ) );
+            this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )13, 2, 4, KeyType.keyBase, KeyboardRes.iconEnter, KeyStyle.System ) );
 
             //Spezial Buttons
             this.CreateInfoSpecialButtonList();
@@ -85,7 +93,7 @@ namespace DorteTor.AdvUIControls.Keyboard
         /// </summary>
         protected virtual void CreateInfoSpecialButtonList()
         {
-            this.Style = AdvKeyboardCB_Layout.Map.NUMERIC_INT;
+            this.Style = Map.NUMERIC_INT;
             // Blank keys with value 0 occupy the free cells so rows 0 and 1 keep a key in every
             // column.
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )0, 0, 3, KeyType.keyBase ) );

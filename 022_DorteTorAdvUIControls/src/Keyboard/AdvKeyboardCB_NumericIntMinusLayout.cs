@@ -1,4 +1,8 @@
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Keyboard
+#else
+namespace AdvUIControls.Keyboard
+#endif
 {
     /// <summary>
     /// Whole-number keypad with a sign-toggle key.
@@ -10,7 +14,7 @@ namespace DorteTor.AdvUIControls.Keyboard
 
         protected override void CreateInfoSpecialButtonList()
         {
-            this.Style = AdvKeyboardCB_Layout.Map.NUMERIC_INT_MINUS;
+            this.Style = Map.NUMERIC_INT_MINUS;
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "±", ( byte )'r', 0, 3, KeyType.keyBase ) );
             // No separator for whole numbers, so row 1 column 3 keeps a blank value-0 key.
             this.m_buttonsInfoList.Add( new AdvKeyboardButtonInfo( "", ( byte )0, 1, 3, KeyType.keyBase ) );

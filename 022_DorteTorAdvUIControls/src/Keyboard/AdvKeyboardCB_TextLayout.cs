@@ -164,7 +164,7 @@ namespace DorteTor.AdvUIControls.Keyboard
             // Leaving the letters clears an active caps lock first, except for the "it" language.
             // IsCapsLock is reset and key 20 is sent to toggle it off. The letters are then
             // rebuilt so the caps icon matches when the user comes back.
-            if (getKeyActive(20) && m_currentLanguage != "it")
+            if (GetKeyToggle(20) && m_currentLanguage != "it")
             {
                 IsCapsLock = false;
                 AdvKeyboard.SendBaseKey(20);
@@ -178,7 +178,7 @@ namespace DorteTor.AdvUIControls.Keyboard
         /// </summary>
         private void btn_ChangePg2(Object source, KeyboardButtonEventArgs arg)
         {
-            if (getKeyActive(20) && m_currentLanguage != "it")
+            if (GetKeyToggle(20) && m_currentLanguage != "it")
             {
                 IsCapsLock = false;
                 AdvKeyboard.SendBaseKey(20);

@@ -6,9 +6,17 @@ using System.Windows.Forms;
 
 using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;
+#if DORTETOR
 using DorteTor.AdvUIControls.Resources;
+#else
+using AdvUIControls.Localization;
+#endif
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Keyboard
+#else
+namespace AdvUIControls.Keyboard
+#endif
 {
     internal class AdvKeyboardCB_VolumeLayout : AdvKeyboardCB_Layout
     {

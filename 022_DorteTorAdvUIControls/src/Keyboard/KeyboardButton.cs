@@ -11,7 +11,10 @@ namespace DorteTor.AdvUIControls.Keyboard
         keyBase,
         shift,
         altCtrl,
-        shiftAltCtrl
+        shiftAltCtrl,
+        // The digits of the French layout lie on the shift layer.
+        keyBaseWideSecondRow = shift,
+        keyEnhanced = shift
     }
     enum KeyStyle
     {

@@ -2,9 +2,17 @@ using System;
 using Renvaren.UIElements;
 using System.Windows.Forms;
 using System.Drawing;
+#if DORTETOR
 using DorteTor.AdvUIControls.Base;
+#else
+using AdvUIControls.Base;
+#endif
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Messagebox
+#else
+namespace AdvUIControls.Messagebox
+#endif
 {
     /// <summary>
     /// Dialog button that carries the DialogResult it returns and, in list dialogs, the position of

@@ -1,6 +1,10 @@
 using System.Windows.Forms;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Messagebox
+#else
+namespace AdvUIControls.Messagebox
+#endif
 {
     /// <summary>
     /// Single-button information dialogs; Show and ShowDialog both open modally.

@@ -1,6 +1,16 @@
 using Renvaren.UIElements;
 
+#if DORTETOR
+using DorteTor.AdvUIControls.Resources;
+#else
+using AdvUIControls.Localization;
+#endif
+
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Messagebox
+#else
+namespace AdvUIControls.Messagebox
+#endif
 {
     partial class PanelMessage
     {
@@ -115,16 +125,16 @@ namespace DorteTor.AdvUIControls.Messagebox
                 switch (icon)
                 {
                     case System.Windows.Forms.MessageBoxIcon.Error:
-                        cap = Resources.Resource.Error;
+                        cap = Resource.Error;
                         break;
                     case System.Windows.Forms.MessageBoxIcon.Warning:
-                        cap = Resources.Resource.Warning;
+                        cap = Resource.Warning;
                         break;
                     case System.Windows.Forms.MessageBoxIcon.Information:
-                        cap = Resources.Resource.Information;
+                        cap = Resource.Information;
                         break;
                     case System.Windows.Forms.MessageBoxIcon.Question:
-                        cap = Resources.Resource.Question;
+                        cap = Resource.Question;
                         break;
                 }
 

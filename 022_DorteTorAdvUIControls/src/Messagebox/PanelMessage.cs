@@ -1,7 +1,15 @@
 using System.Windows.Forms;
+#if DORTETOR
 using DorteTor.AdvUIControls.Base;
+#else
+using AdvUIControls.Base;
+#endif
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Messagebox
+#else
+namespace AdvUIControls.Messagebox
+#endif
 {
 /// <summary>
     /// Panel for MessageBoxEx

@@ -9,7 +9,7 @@ namespace DorteTor.AdvUIControls.Messagebox
         /// </summary>
         public static DialogResult ShowDialog(string text)
         {
-            return MessageBoxEx.ShowYesNoCancel(text);
+            return MessageBoxEx.ShowYesNoCancel(text, null);
         }
     }
 }

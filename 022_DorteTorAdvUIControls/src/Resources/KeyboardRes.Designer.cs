@@ -1,4 +1,8 @@
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Resources {
+#else
+namespace AdvUIControls.Localization {
+#endif
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

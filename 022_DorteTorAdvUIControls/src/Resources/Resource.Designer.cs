@@ -1,4 +1,8 @@
+#if DORTETOR
 namespace DorteTor.AdvUIControls.Resources {
+#else
+namespace AdvUIControls.Localization {
+#endif
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "14.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
@@ -78,6 +82,30 @@ namespace DorteTor.AdvUIControls.Resources {
         internal static string EditTime {
             get {
                 return ResourceManager.GetString("EditTime", resourceCulture);
+            }
+        }
+        
+        internal static string EnableCustomNTP {
+            get {
+                return ResourceManager.GetString("EnableCustomNTP", resourceCulture);
+            }
+        }
+        
+        internal static string EnableSyncAtStartup {
+            get {
+                return ResourceManager.GetString("EnableSyncAtStartup", resourceCulture);
+            }
+        }
+        
+        internal static string NTPConfiguration {
+            get {
+                return ResourceManager.GetString("NTPConfiguration", resourceCulture);
+            }
+        }
+        
+        internal static string SyncDateTimeFailed {
+            get {
+                return ResourceManager.GetString("SyncDateTimeFailed", resourceCulture);
             }
         }
         

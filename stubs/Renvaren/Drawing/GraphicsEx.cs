@@ -81,18 +81,18 @@ namespace Renvaren.Drawing
 			TextHelper.DrawString(g, text, font, brush, x, y);
 		}
 
-		public static void DrawImageEx(Graphics g, Image image, int x, int y)
+		public static void DrawImageEx(this Graphics g, Image image, int x, int y)
 		{
 			g.DrawImage(image, new Rectangle(x, y, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
 		}
 
 		/// <summary>Draws the part srcRect of the image at x, y, unscaled.</summary>
-		public static void DrawImageEx(Graphics g, Image image, int x, int y, Rectangle srcRect)
+		public static void DrawImageEx(this Graphics g, Image image, int x, int y, Rectangle srcRect)
 		{
 			g.DrawImage(image, new Rectangle(x, y, srcRect.Width, srcRect.Height), srcRect, GraphicsUnit.Pixel);
 		}
 
-		public static void DrawImageEx(Graphics g, Image image, Rectangle destRect, Rectangle srcRect)
+		public static void DrawImageEx(this Graphics g, Image image, Rectangle destRect, Rectangle srcRect)
 		{
 			g.DrawImage(image, destRect, srcRect, GraphicsUnit.Pixel);
 		}

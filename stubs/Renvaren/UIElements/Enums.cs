@@ -4,6 +4,13 @@ using System;
 
 namespace Renvaren.UIElements
 {
+	public enum AppearanceStyle
+	{
+		Unspecified,
+		Default,
+		Colorized
+	}
+
 	public enum HAlignment
 	{
 		Left,
@@ -320,6 +327,13 @@ namespace Renvaren.UIElements
 		CentreImage
 	}
 
+	public enum SelectionMode
+	{
+		None,
+		Simple,
+		SimpleCheck
+	}
+
 	public enum CheckState
 	{
 		Unchecked,
@@ -440,13 +454,6 @@ namespace Renvaren.UIElements
 		Left
 	}
 
-	public enum CheckBoxType
-	{
-		Unchecked,
-		Checked,
-		Indeterminated,
-		Disabled
-	}
 
 	public enum ElementState
 	{

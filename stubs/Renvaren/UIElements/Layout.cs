@@ -22,6 +22,11 @@ namespace Renvaren.UIElements
 		{
 			m_left = left; m_top = top; m_right = right; m_bottom = bottom;
 		}
+		/// <summary>From "all", "leftRight,topBottom" or "left,top,right,bottom".</summary>
+		public Thickness(string s) : this(0)
+		{
+			FromShortString(s);
+		}
 
 		public int Left { get { return m_left; } set { m_left = value; } }
 		public int Top { get { return m_top; } set { m_top = value; } }
@@ -45,17 +50,33 @@ namespace Renvaren.UIElements
 			return new Rectangle(r.X + m_left, r.Y + m_top, Math.Max(0, r.Width - Horizontal), Math.Max(0, r.Height - Vertical));
 		}
 
-		public static Thickness FromShortString(string s)
+		public void FromShortString(string s)
 		{
 			if (string.IsNullOrEmpty(s))
-				return Empty;
+			{
+				this = Empty;
+				return;
+			}
 			string[] p = s.Split(',');
 			int[] v = new int[p.Length];
 			for (int i = 0; i < p.Length; i++)
 				v[i] = int.Parse(p[i].Trim(), CultureInfo.InvariantCulture);
-			if (v.Length == 1) return new Thickness(v[0]);
-			if (v.Length == 2) return new Thickness(v[0], v[1]);
-			return new Thickness(v[0], v[1], v[2], v[3]);
+			if (v.Length == 1) this = new Thickness(v[0]);
+			else if (v.Length == 2) this = new Thickness(v[0], v[1]);
+			else this = new Thickness(v[0], v[1], v[2], v[3]);
+		}
+
+		/// <summary>Adds this thickness and a border on every side to a size.</summary>
+		public void Inflate(ref Size sz, int border)
+		{
+			sz.Width += Horizontal + 2 * Math.Max(0, border);
+			sz.Height += Vertical + 2 * Math.Max(0, border);
+		}
+
+		/// <summary>The four values as a rectangle (X=left, Y=top, Width=right, Height=bottom).</summary>
+		public Rectangle ToRectangle()
+		{
+			return new Rectangle(m_left, m_top, m_right, m_bottom);
 		}
 
 		public string ToShortString(float dx, float dy)
@@ -153,7 +174,19 @@ namespace Renvaren.UIElements
 		public bool ContainStretch { get { return m_h == HAlignment.Stretch || m_v == VAlignment.Stretch; } }
 		public bool IsEmpty { get { return this == Empty; } }
 
-		internal void SetSize(Size sz) { m_width = sz.Width; m_height = sz.Height; }
+		internal bool SetSize(Size sz)
+		{
+			if (m_width == sz.Width && m_height == sz.Height) return false;
+			m_width = sz.Width; m_height = sz.Height;
+			return true;
+		}
+
+		public Rectangle GetBounds(Size area) { return GetBounds(new Rectangle(Point.Empty, area)); }
+
+		internal void WriteXml(UIWriter writer, string name)
+		{
+			writer.WriteAttributeString("Layout", ToString());
+		}
 
 		public void Scale(float dx, float dy)
 		{

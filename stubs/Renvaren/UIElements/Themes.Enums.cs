@@ -4,12 +4,6 @@ using System;
 
 namespace Renvaren.UIElements.Themes
 {
-	public enum AppearanceStyle
-	{
-		Unspecified,
-		Default,
-		Colorized
-	}
 
 	[Flags]
 	internal enum InternalStyleFlags : int
@@ -17,6 +11,14 @@ namespace Renvaren.UIElements.Themes
 		Empty = 0,
 		UnknownProperties = 0x1,
 		ContainsUnknownData = 0x2
+	}
+
+	public enum CheckBoxType
+	{
+		Unchecked,
+		Checked,
+		Indeterminated,
+		Disabled
 	}
 
 	public enum BrushProperty

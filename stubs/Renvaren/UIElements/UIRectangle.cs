@@ -370,8 +370,9 @@ namespace Renvaren.UIElements
 			if (HasFlags(ElementInternalFlags.AbsoluteBounds))
 				return r;
 			Point p = r.Location;
-			if (m_parent != null && !(m_parent.TransformToContainer(ref p, this as UIElement)))
-				return Rectangle.Empty;
+			UIElement child = this as UIElement;
+			for (UIControl parent = m_parent; parent != null; child = parent, parent = parent.m_parent)
+				parent.TransformToContainer(ref p, child);
 			return new Rectangle(p, r.Size);
 		}
 
@@ -726,6 +727,94 @@ namespace Renvaren.UIElements
 		}
 		#endregion
 
+		#region scaling and measuring
+		/// <summary>Scales the layout and padding of the element.</summary>
+		internal virtual void Scale(SizeF includedFactor, SizeF excludedFactor)
+		{
+			ScaleElement(includedFactor, BoundsSpecified.All);
+		}
+
+		protected virtual void ScaleElement(SizeF factor, BoundsSpecified specified)
+		{
+			if (factor.Width != 1f || factor.Height != 1f)
+			{
+				m_layout.Scale(factor.Width, factor.Height);
+				m_padding.Scale(factor.Width, factor.Height);
+				m_privateFlags |= ElementInternalFlags.LayoutChangeMask;
+			}
+			SetFlags(ElementInternalFlags.IsScaled);
+		}
+
+		internal void ResetScaleFlag() { ResetFlags(ElementInternalFlags.IsScaled); }
+
+		/// <summary>Size the content needs; subclasses measure text, images or children.</summary>
+		protected internal virtual Size MeasureContentSize(Graphics gx, Size availableSize)
+		{
+			return OnCalculateDesiredContentSize();
+		}
+
+		protected virtual Size OnCalculateDesiredContentSize()
+		{
+			return Size.Empty;
+		}
+
+		/// <summary>Turns the element bounds into the content rectangle (border and padding removed).</summary>
+		internal void AddBorderAndPadding(ref Rectangle r)
+		{
+			int b = BorderOffset;
+			r = new Rectangle(r.X + b + m_padding.Left, r.Y + b + m_padding.Top,
+				Math.Max(0, r.Width - 2 * b - m_padding.Horizontal), Math.Max(0, r.Height - 2 * b - m_padding.Vertical));
+		}
+
+		/// <summary>Adds border and padding on the axes the element is stretched on.</summary>
+		internal void AddBorderAndPaddingForStretch(ref Size sz)
+		{
+			int b = BorderOffset;
+			if (m_layout.HorizontalAlignment == HAlignment.Stretch) sz.Width += m_padding.Horizontal + 2 * b;
+			if (m_layout.VerticalAlignment == VAlignment.Stretch) sz.Height += m_padding.Vertical + 2 * b;
+		}
+
+		internal UIGraphics CreateGraphicsEx()
+		{
+			return UIGraphics.FromElement(this);
+		}
+
+		internal void ValidateBounds()
+		{
+			if (HasFlags(ElementInternalFlags.RecalculateBounds))
+				RecalculateBounds();
+		}
+
+		/// <summary>True when the element covers clip (given in the coordinates of location); location moves to the element.</summary>
+		internal bool ContainClip(ref Rectangle clip, ref Point location)
+		{
+			if (!ElementIsVisible) return false;
+			Rectangle b = Bounds;
+			b.Offset(location);
+			if (b.Contains(clip))
+			{
+				location = b.Location;
+				return true;
+			}
+			return false;
+		}
+
+		internal bool SuspendedRedraw
+		{
+			get { return HasFlags(ElementInternalFlags.RedrawSuspended); }
+			set { if (value) SetFlags(ElementInternalFlags.RedrawSuspended); else ResetFlags(ElementInternalFlags.RedrawSuspended); }
+		}
+
+		internal virtual void OnSetTheme(UITheme theme) { }
+		internal virtual bool OnSaveAppearanceToTheme(UIStyle style) { return false; }
+
+		/// <summary>Stores the element's appearance as the theme style of its type.</summary>
+		internal void SaveAppearanceToTheme(string styleName)
+		{
+			OnSaveAppearanceToTheme(new UIStyle(UIThemeManager.CurrentTheme));
+		}
+		#endregion
+
 		#region virtual events
 		protected virtual void OnLayoutChanged(EventArgs e) { }
 		protected internal virtual void OnVisibleChanged(EventArgs e) { }
@@ -753,7 +842,10 @@ namespace Renvaren.UIElements
 
 		public virtual void ReadXml(UIReader reader)
 		{
-			reader.ReadElement(this, OnReadDescendantElement);
+			reader.ReadProperties(this, delegate(string name, string value, object p, bool isAttribute)
+			{
+				return !isAttribute && OnReadDescendantElement(reader, name);
+			}, null);
 		}
 
 		protected internal virtual void OnWriteXml(UIWriter writer) { }

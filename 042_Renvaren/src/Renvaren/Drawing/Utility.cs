@@ -5,7 +5,7 @@ using Renvaren.UIElements.SmartGrid;
 
 namespace Renvaren.Drawing
 {
-    public class Utility
+    public partial class Utility
     {
         internal static ImageAttributes sImageAttributes = new ImageAttributes();
         

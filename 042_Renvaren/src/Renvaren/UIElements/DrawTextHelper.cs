@@ -121,6 +121,11 @@ namespace Renvaren.UIElements
             }
         }
 
+        public static WrapTextData WrapText(Graphics gr, string text, Font font, int maxWidth)
+        {
+            return WrapText(gr, text, font, maxWidth, false, null);
+        }
+
         public static WrapTextData WrapText(Graphics gr, string text, Font font, int maxWidth, bool rtl, SizeF? scaleFactor)
         {
             if (gr == null)

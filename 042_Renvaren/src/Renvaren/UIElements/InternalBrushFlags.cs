@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Drawing2D;
 using Renvaren.UIElements.Themes;
-using Renvaren.Arguments;
 
 namespace Renvaren.UIElements
 {

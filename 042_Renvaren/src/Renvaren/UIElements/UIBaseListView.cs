@@ -12,7 +12,6 @@ using System.Xml.Serialization;
 using Renvaren.Drawing;
 using Renvaren.UIElements.Binding;
 using Renvaren.UIElements.Internals;
-using Renvaren.UIElements.Text;
 using Renvaren.UIElements.Themes;
 using Renvaren.UIElements.Controls;
 

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using Renvaren.Controls;
 using System.ComponentModel;
 using Renvaren.UIElements.Controls;
-using Renvaren.UIElements.Effects;
 
 namespace Renvaren.UIElements
 {

@@ -931,7 +931,7 @@ namespace Renvaren.UIElements
                     scroller.ProcessMouseDown(e);
                     return;
                 }
-                else if (!e.HasTouchMove)
+                else if (e.HasTouchMove == GestureDirection.None)
                 {
                     int index = GetCellAtPoint(e.ContentLocation);
                     m_activeControl = null;

@@ -7,7 +7,6 @@ using Renvaren.UIElements.Themes;
 using Renvaren.UIElements.Controls;
 using Renvaren.Drawing;
 using Renvaren.UIElements.Internals;
-using Renvaren.UIElements.Converters;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Threading;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.ComponentModel;
+using System.Xml.Serialization;
 using Renvaren.Drawing;
 using Renvaren.UIElements.Themes;
 
@@ -1971,7 +1972,7 @@ namespace Renvaren.UIElements
         protected internal override void OnClick(UIMouseEventArgs e)
         {
             //click event will be raised
-            if (e.HasTouchMove == false && IsTextSelection == false && e.Button == MouseButtons.Left)
+            if (e.HasTouchMove == GestureDirection.None && IsTextSelection == false && e.Button == MouseButtons.Left)
             {
                 int index = GetCharIndexFromPoint(e.Location.X, e.Location.Y, false);
                 Select(index, 0);

@@ -92,7 +92,7 @@ public class MenuItem
 		int index = 0;
 		// Indexes from an earlier Text are dropped, so they always describe the current text only.
 		PrefixIndexes.Clear();
-		while ((index = text.IndexOf('&',index)) != -1)
+		while (text != null && (index = text.IndexOf('&',index)) != -1)
 		{
 			text = text.Remove(index, 1);
 			// After the Remove, the character now at index is the one that followed the '&'.

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
+using StyleValue = Renvaren.UIElements.Themes.UIBaseStyle.StyleValue;
+
 namespace Renvaren.UIElements.Themes
 {
 	/// <summary>

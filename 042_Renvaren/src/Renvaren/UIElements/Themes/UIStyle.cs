@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Renvaren.Drawing;
 
+using StyleValue = Renvaren.UIElements.Themes.UIBaseStyle.StyleValue;
+
 namespace Renvaren.UIElements.Themes
 {
 	#region UIStyle

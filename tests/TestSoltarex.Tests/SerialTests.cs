@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using static TestSoltarex.Tests.Reach;
+
+namespace TestSoltarex.Tests
+{
+    /// <summary>
+    /// Serial jobs on pseudo-terminals, as stubs/serial/ports.sh lays them out: loopback plugs on
+    /// COM4 and COM8:, a scale-board stand-in on COM2, nothing on COM3. Needs socat and the process
+    /// started with MONO_CONFIG set to the config ports.sh writes.
+    /// </summary>
+    public class SerialTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "soltarex-" + Guid.NewGuid().ToString("N"));
+        readonly List<Process> socat = new List<Process>();
+
+        public SerialTests()
+        {
+            Assert.True(Environment.GetEnvironmentVariable("MONO_CONFIG") != null, "run with MONO_CONFIG from stubs/serial/ports.sh");
+            Directory.CreateDirectory(dir);
+            Directory.SetCurrentDirectory(dir);
+            string board = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../stubs/serial/ScaleBoard.exe"));
+            Port("COM4", "PIPE");
+            Port("COM8:", "PIPE");
+            Port("COM2", "EXEC:\"mono " + board + "\"");
+            Thread.Sleep(500);
+        }
+
+        void Port(string name, string other)
+        {
+            socat.Add(Process.Start(new ProcessStartInfo("socat", "PTY,link=" + dir + "/" + name + ",raw,echo=0 " + other) { UseShellExecute = false }));
+            for (int i = 0; i < 50 && !File.Exists(Path.Combine(dir, name)); i++) Thread.Sleep(100);
+        }
+
+        public void Dispose()
+        {
+            option_bil.Instance.unsel_scale();
+            foreach (Process p in socat) p.Kill();
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            Directory.Delete(dir, true);
+        }
+
+        static Color Loopback(string type, string port)
+        {
+            Panel p = Panel();
+            Call(type == "ThreadStartDelegateWrapper9" ? New(type, port, p, new Button()) : New(type, port, p), "Worker");
+            return p.BackColor;
+        }
+
+        [Fact]
+        public void LoopbackPassesOnAPluggedPortAndFailsOnAMissingOne()
+        {
+            Assert.Equal(Color.Green, Loopback("ThreadStartDelegateWrapper", "COM4"));
+            Assert.Equal(Color.Red, Loopback("ThreadStartDelegateWrapper", "COM6"));
+        }
+
+        [Fact]
+        public void OptionSerialCardLoopback()
+        {
+            Assert.Equal(Color.Green, Loopback("ThreadStartDelegateWrapper8", "COM8:"));
+            Assert.Equal(Color.Green, Loopback("ThreadStartDelegateWrapper9", "COM8:"));
+        }
+
+        [Fact]
+        public void ScaleToolFindsTheBoardAndWritesItsSerialNumber()
+        {
+            using (Scales f = new Scales(true))
+            {
+                Assert.Equal("CONNECTED", Get<Label>(f, "init_response").Text);
+                Assert.Equal("491040 R1.00", Get<TextBox>(f, "ver_rel").Text);
+                Assert.Equal("1100", Get<TextBox>(f, "dip_switch").Text);
+                Assert.True(Get<Button>(f, "buttonDigitalCells").Enabled);
+                TextBox ser = Get<TextBox>(f, "ser_nbr");
+                Assert.Equal("0000", ser.Text);
+                ser.Text = "P2412";
+                Call(f, "serialnumber_KeyDown_1", null, new KeyEventArgs(Keys.Enter));
+                Assert.Equal("n.v.", ser.Text);
+                ser.Text = "P241200013";
+                Call(f, "serialnumber_KeyDown_1", null, new KeyEventArgs(Keys.Enter));
+                Click(f, "btnUpdate_Click");
+                Assert.Equal("P241200013", ser.Text);
+                Assert.True(ser.ReadOnly);
+            }
+        }
+
+        [Fact]
+        public void ScaleToolShowsNoBoardOnAnEmptyPort()
+        {
+            using (Scales f = new Scales(false))
+            {
+                Get<ComboBox>(f, "comboScale").SelectedIndex = 1;
+                Click(f, "btnUpdate_Click");
+                Assert.Equal("COM3 (CN15)", Get<TextBox>(f, "textCom").Text);
+                Assert.Equal("", Get<Label>(f, "init_response").Text);
+                Assert.Equal("--", Get<TextBox>(f, "dip_switch").Text);
+            }
+        }
+
+        [Fact]
+        public void EscapedBytesCrossTheLinkBothWays()
+        {
+            option_bil.Instance.sel_scale(2, 38400);
+            byte[] serial = { 0xC0, 0xDB, 0x41 }, back = new byte[40];
+            Assert.True(option_scale.scrivi_serial_number(1, serial));
+            Assert.Equal(3, option_scale.leggi_serial_number(1, back));
+            Assert.Equal(serial, new[] { back[0], back[1], back[2] });
+        }
+
+        [Fact]
+        public void InitRestoresTheParametersAndResetTakesTheNewBoardNumber()
+        {
+            option_bil.Instance.sel_scale(2, 38400);
+            option_scale s = option_scale.Instance;
+            s.selected_scale = 1;
+            Assert.True(s.scrivi_parametro_bilancia("BILAN", "BAUD", "115200"));
+            Assert.Equal("115200", s.leggi_parametro_bilancia("BILAN", "BAUD"));
+            Assert.True(s.init_scale_param());
+            Assert.Equal("38400", s.leggi_parametro_bilancia("BILAN", "BAUD"));
+            Assert.True(s.scrivi_scale_number(3));
+            Assert.True(s.reset_scale());
+            s.selected_scale = 3;
+            Assert.True(s.leggi_serial_number(new byte[40]) > 0);
+        }
+
+        [Fact]
+        public void ScaleTestShowsWeightsAndConversion()
+        {
+            option_bil.Instance.sel_scale(2, 38400);
+            option_scale.Instance.selected_scale = 1;
+            using (ScaleDiag f = new ScaleDiag())
+                Assert.Equal(string.Format("GROSS: {0}\r\nNET: {1}\r\nSTATUS: 000000\r\nCONVERSION: {2}", 1234.5f, 1200.5f, 0.0125f), Get<Label>(f, "values").Text);
+        }
+
+        [Fact]
+        public void DigitalCellsLoadAndTakeNewBaudAndCoefficient()
+        {
+            option_bil.Instance.sel_scale(2, 38400);
+            option_scale.Instance.selected_scale = 1;
+            using (CellsDiag f = new CellsDiag())
+            {
+                Call(f, "CellsDiag_Activated", null, EventArgs.Empty);
+                Assert.Equal("38400", Get<TextBox>(f, "Baud_rate").Text);
+                CellData c1 = Get<CellData>(f, "dati_cella1");
+                Assert.True(c1.Exist && Get<CellData>(f, "dati_cella4").Exist && !Get<CellData>(f, "dati_cella5").Exist);
+                Assert.Equal("24-01-00-00-10-01", Get<TextBox>(c1, "matricola").Text);
+                Assert.False((bool)Call(c1, "set_coef", (byte)1, 0.5f));
+                Assert.True((bool)Call(c1, "set_coef", (byte)1, 2f));
+                Assert.Equal(2f, option_scale.Instance.leggi_coefficente(1));
+                Get<DomainUpDown>(f, "baud_new_value").Text = "115200";
+                Click(f, "button_change_baud_cells_Click");
+                Assert.Equal(115200, option_scale.Instance.leggi_baud_rate_cella(4));
+                Click(f, "buttonExit_Click");
+            }
+        }
+    }
+}
