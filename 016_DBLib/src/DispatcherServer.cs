@@ -79,7 +79,7 @@ namespace DBLib
             try
             {
                 var rcvSocket = (Socket) ar.AsyncState;
-                if (!rcvSocket.Connected)
+                if (!pStarted)
                 {
                     return;
                 }

@@ -19,7 +19,7 @@ namespace AdvUIControls.AlphaDraw
             }
         }
 
-        internal static bool GetImageInfo(IntPtr encoded, int length, out uint channels, out System.Drawing.Size size)
+        internal static bool GetImageInfo(IntPtr encoded, int length, out int channels, out System.Drawing.Size size)
         {
             channels = 0;
             size = System.Drawing.Size.Empty;

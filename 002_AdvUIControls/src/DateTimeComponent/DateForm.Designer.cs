@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Renvaren.Drawing;
 using Renvaren.UIElements;
 
-using AdvUIControls.UIControls;
 
 namespace AdvUIControls.DateTimeComponent
 {

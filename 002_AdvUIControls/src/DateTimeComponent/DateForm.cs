@@ -6,7 +6,6 @@ using Renvaren.Drawing;
 using Renvaren.UIElements;
 
 using AdvUIControls.Drawing;
-using AdvUIControls.UIControls;
 
 using AdvUIControls.Localization;
 

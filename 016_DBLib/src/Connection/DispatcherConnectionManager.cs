@@ -1,7 +1,7 @@
 using System.Data;
 
 using DBLib.Dispatcher;
-using DBLib.DB.DBCfgDbManager;
+using static DBLib.DB.DBCfgDbManager;
 
 namespace DBLib.Connection
 {

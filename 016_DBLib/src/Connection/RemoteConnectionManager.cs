@@ -2,7 +2,7 @@ using System.Data;
 
 using System.Data.SqlServerCe;
 using DBLib.RemoteDevice;
-using DBLib.DB.DBCfgDbManager;
+using static DBLib.DB.DBCfgDbManager;
 
 namespace DBLib.Connection
 {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using DBLib.DB.DBCfgDbManager;
+using static DBLib.DB.DBCfgDbManager;
 using DBLib.Localization;
 
 namespace DBLib.Connection

@@ -4,7 +4,6 @@ namespace DBLib.DataManager {
     using System.Data;
     using System.Linq;
     using DBLib;
-    using DBLib.Repository;
 
     /// <summary>
     /// Base for entity managers. Mutating calls keep _LastRecord in step: inserts and updates that

@@ -76,7 +76,7 @@ namespace DBLib.DataManager
 
         public override bool? ExportCSV(string root, string filter)
         {
-            string filename = Path.Combine(root, TextHeader);
+            string filename = System.IO.Path.Combine(root, TextHeader);
             bool? ret = CheckFile(ref filename, false);
 
             if (ret == null) return false;

@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using JalroLor;
 using ScaleDefinition;
 using System.IO;
-using String = DBLib.Constants.String;
 using Log;
 using System.Data.Common;
 

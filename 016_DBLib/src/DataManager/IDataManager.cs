@@ -69,6 +69,6 @@ namespace DBLib.DataManager
     /// <summary>
     /// Gives access to the manager's database connection handling.
     /// </summary>
-    DBLib.DataManager.DispatcherConnection ConnectionManager { get; }
+    DBLib.DispatcherConnection ConnectionManager { get; }
   }
 }

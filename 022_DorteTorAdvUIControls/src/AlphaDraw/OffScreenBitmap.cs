@@ -11,7 +11,7 @@ internal sealed class OffScreenBitmap: IDisposable {
 	private bool m_bDisposed;
 
 	private Bitmap m_image;
-	private BitmapData m_bitmapData;
+	private System.Drawing.Imaging.BitmapData m_bitmapData;
 
 	public OffScreenBitmap(Rectangle rect) : this (rect.Width, rect.Height) { }
 

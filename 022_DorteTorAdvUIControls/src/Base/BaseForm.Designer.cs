@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing;
-using Renvaren.UIElements.Paint;
 using Renvaren.UIElements;
 using DorteTor.AdvUIControls.Drawing;
 using Renvaren.UIElements.Controls;

@@ -16,5 +16,13 @@ namespace AdvUIControls.Messagebox
     /// </summary>
     public partial class PanelMessage : BasePanel
     {
+        /// <summary>
+        /// Colour of the message text (ShowTimeout with colours).
+        /// </summary>
+        internal void setTextForeColor(System.Drawing.Color color)
+        {
+            lblText.AutoColors = false;
+            lblText.ForeColor = color;
+        }
     }
 }

@@ -180,6 +180,11 @@ namespace Renvaren.UIElements
 			return (m_font ?? defaultFont ?? UIControl.DefaultFont).Height;
 		}
 
+		public int FontHeight(System.Windows.Forms.Control control)
+		{
+			return FontHeight(control != null ? control.Font : null);
+		}
+
 		public void Copy(UIText src)
 		{
 			if (src == null) return;
@@ -375,7 +380,7 @@ namespace Renvaren.UIElements
 	}
 }
 
-namespace Renvaren.UIElements.Themes
+namespace Renvaren.UIElements
 {
 	/// <summary>Brush and text of one state; the static helpers create it on demand.</summary>
 	public class UIAppearance
@@ -541,7 +546,7 @@ namespace Renvaren.UIElements.Internals
 	}
 }
 
-namespace Renvaren.UIElements.Controls
+namespace Renvaren.UIElements
 {
 	/// <summary>How a background image is placed: a colour made transparent and a source rectangle.</summary>
 	[Serializable]

@@ -186,6 +186,13 @@ namespace Renvaren.UIElements
 			return b;
 		}
 
+		/// <summary>Removes the binding of an element property.</summary>
+		public void Remove(string propertyName)
+		{
+			ElementBinding b = this[propertyName];
+			if (b != null) Remove(b);
+		}
+
 		public void Remove(ElementBinding binding)
 		{
 			binding.Unhook();

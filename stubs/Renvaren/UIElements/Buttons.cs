@@ -127,7 +127,6 @@ namespace Renvaren.UIElements
 
 		internal UIButton(UIStyle style, string name) : base(style, name)
 		{
-			m_textAlignment = Alignment.MiddleCenter;
 		}
 
 		internal override ElementInternalFlags DefaultFlags()
@@ -137,6 +136,7 @@ namespace Renvaren.UIElements
 
 		internal override void SetDefaultAppearance(UIElementAppearance p, UIStyle style)
 		{
+			m_textAlignment = Alignment.MiddleCenter;
 			p.Set(SystemColors.Control, SystemColors.ControlDark, SystemColors.ControlText, 1);
 			UIAppearance.Set(ref p.Pressed, SystemColors.ControlDark, SystemColors.ControlDarkDark, SystemColors.ControlText, 1);
 			UIAppearance.Set(ref p.Disabled, SystemColors.Control, SystemColors.ControlDark, SystemColors.GrayText, 1);

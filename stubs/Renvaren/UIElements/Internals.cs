@@ -213,13 +213,13 @@ namespace Renvaren.UIElements
 	internal static class TypeConverterEx
 	{
 		internal static string ColorToString(Color c) { return ColorTranslator.ToHtml(c); }
-		internal static Color ToColor(string s) { return ColorTranslator.FromHtml(s); }
+		internal static object ToColor(object s) { return s is string ? (object)ColorTranslator.FromHtml((string)s) : s as Color?; }
 		internal static string FontToString(Font f) { return f == null ? string.Empty : string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", f.Name, f.Size, (int)f.Style); }
 		internal static Font ToFont(string s) { return DVConversion.FontFromString(s); }
 		internal static Size ToSize(string s) { return DVConversion.SizeFromString(s); }
-		internal static object ToUnknownType(Type t, string s)
+		internal static object ToUnknownType(PropertyDescriptor pd, string s)
 		{
-			TypeConverter tc = TypeDescriptor.GetConverter(t);
+			TypeConverter tc = pd.Converter;
 			return tc != null && tc.CanConvertFrom(typeof(string)) ? tc.ConvertFromInvariantString(s) : null;
 		}
 	}
@@ -243,6 +243,16 @@ namespace Renvaren.UIElements
 		internal static Point PointFromString(string s) { int[] v = Ints(s); return new Point(v[0], v[1]); }
 		internal static Size SizeFromString(string s) { int[] v = Ints(s); return new Size(v[0], v[1]); }
 		internal static Rectangle RectangleFromString(string s) { int[] v = Ints(s); return new Rectangle(v[0], v[1], v[2], v[3]); }
+	}
+
+	/// <summary>Drawing of a saved background bitmap.</summary>
+	internal static class VirtualBitmapGraphicsExtensions
+	{
+		internal static void DrawImageEx(this Graphics g, VirtualBitmap bmp, int x, int y, Rectangle src)
+		{
+			if (bmp.Bitmap != null)
+				g.DrawImage(bmp.Bitmap, new Rectangle(x, y, src.Width, src.Height), src, GraphicsUnit.Pixel);
+		}
 	}
 
 	public interface ITouchGestures
@@ -308,6 +318,77 @@ namespace Renvaren.UIElements
 
 namespace Renvaren.UIElements.Internals
 {
+	/// <summary>Shared corner bitmaps and regions of rounded elements, counted by the elements using them.</summary>
+	internal static class RoundCornerCache
+	{
+		private static readonly Dictionary<short, BaseCaheItem> s_items = new Dictionary<short, BaseCaheItem>();
+		private static short s_next = 1;
+
+		internal static BaseCaheItem Get(short id)
+		{
+			BaseCaheItem i;
+			return s_items.TryGetValue(id, out i) ? i : null;
+		}
+
+		internal static short BitmapAddRef(int radius, int border, Color borderColor, Color backColor)
+		{
+			foreach (KeyValuePair<short, BaseCaheItem> kv in s_items)
+			{
+				CornerBitmapItem c = kv.Value as CornerBitmapItem;
+				if (c != null && c.Equal(radius, border, borderColor, backColor))
+				{
+					c.m_refCount++;
+					return kv.Key;
+				}
+			}
+			CornerBitmapItem item = new CornerBitmapItem(radius, border, borderColor, backColor);
+			item.m_refCount = 1;
+			short id = s_next++;
+			if (s_next <= 0) s_next = 1;
+			s_items[id] = item;
+			return id;
+		}
+
+		internal static bool IsValidBitmap(short id, int radius, int border, Color borderColor, Color backColor)
+		{
+			CornerBitmapItem c = Get(id) as CornerBitmapItem;
+			return c != null && c.Equal(radius, border, borderColor, backColor);
+		}
+
+		internal static void DelRef(ref short id)
+		{
+			BaseCaheItem i = Get(id);
+			if (i != null && --i.m_refCount <= 0)
+			{
+				i.Free();
+				s_items.Remove(id);
+			}
+			id = 0;
+		}
+
+		/// <summary>Region of rect with the given corners rounded, limited to clip.</summary>
+		internal static Region CreateRoundClipRegion(Rectangle rect, Rectangle clip, ref short regionId, int border, short radius, Renvaren.Drawing.RoundedCornerStyles style)
+		{
+			int r = Math.Max(1, (int)radius);
+			int d = Math.Min(2 * r, Math.Min(rect.Width, rect.Height));
+			if (d <= 1 || rect.Width <= 0 || rect.Height <= 0)
+				return null;
+			using (System.Drawing.Drawing2D.GraphicsPath p = new System.Drawing.Drawing2D.GraphicsPath())
+			{
+				bool tl = (style & Renvaren.Drawing.RoundedCornerStyles.TopLeft) != 0, tr = (style & Renvaren.Drawing.RoundedCornerStyles.TopRight) != 0;
+				bool br = (style & Renvaren.Drawing.RoundedCornerStyles.BottomRight) != 0, bl = (style & Renvaren.Drawing.RoundedCornerStyles.BottomLeft) != 0;
+				if (tl) p.AddArc(rect.X, rect.Y, d, d, 180, 90); else p.AddLine(rect.X, rect.Y, rect.X, rect.Y);
+				if (tr) p.AddArc(rect.Right - d, rect.Y, d, d, 270, 90); else p.AddLine(rect.Right, rect.Y, rect.Right, rect.Y);
+				if (br) p.AddArc(rect.Right - d, rect.Bottom - d, d, d, 0, 90); else p.AddLine(rect.Right, rect.Bottom, rect.Right, rect.Bottom);
+				if (bl) p.AddArc(rect.X, rect.Bottom - d, d, d, 90, 90); else p.AddLine(rect.X, rect.Bottom, rect.X, rect.Bottom);
+				p.CloseFigure();
+				Region reg = new Region(p);
+				if (!clip.IsEmpty) reg.Intersect(clip);
+				return reg;
+			}
+		}
+	}
+
 	/// <summary>Drag scrolling of a scroll view: the content follows the finger (mouse) while it is down.</summary>
 	internal class TouchScrollHelper : IDisposable
 	{

@@ -79,6 +79,13 @@ namespace Renvaren.UIElements
 			return new Rectangle(m_left, m_top, m_right, m_bottom);
 		}
 
+		/// <summary>The area inside this thickness and a border of an element of the given size.</summary>
+		public Rectangle ToRectangle(Size size, int border)
+		{
+			border = Math.Max(0, border);
+			return new Rectangle(m_left + border, m_top + border, Math.Max(0, size.Width - Horizontal - 2 * border), Math.Max(0, size.Height - Vertical - 2 * border));
+		}
+
 		public string ToShortString(float dx, float dy)
 		{
 			Thickness t = this;

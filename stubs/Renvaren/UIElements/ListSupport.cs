@@ -41,6 +41,9 @@ namespace Renvaren.UIElements
 
 		public int Count { get { return m_heights.Count; } }
 
+		/// <summary>Height of a row.</summary>
+		public int this[int index] { get { return HeightOf(index); } }
+
 		private int DefaultHeight { get { return Math.Max(1, m_owner.FullCellArea.Height); } }
 
 		private int HeightOf(int i)

@@ -190,6 +190,8 @@ namespace Renvaren.UIElements
 		public int Width { get { return m_bitmap != null ? m_bitmap.Width : 0; } }
 		public int Height { get { return m_bitmap != null ? m_bitmap.Height : 0; } }
 		public Bitmap Bitmap { get { return m_bitmap; } }
+
+		public static implicit operator Image(VirtualBitmap b) { return b != null ? b.m_bitmap : null; }
 		public Graphics Graphics { get { return m_graphics; } }
 
 		public void BlendRect(Rectangle r, Color c)

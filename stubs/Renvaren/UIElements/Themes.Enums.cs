@@ -15,10 +15,10 @@ namespace Renvaren.UIElements.Themes
 
 	public enum CheckBoxType
 	{
-		Unchecked,
 		Checked,
-		Indeterminated,
-		Disabled
+		Unchecked,
+		Disabled,
+		Indeterminated
 	}
 
 	public enum BrushProperty

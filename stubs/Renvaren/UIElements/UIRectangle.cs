@@ -40,6 +40,8 @@ namespace Renvaren.UIElements
 			m_privateFlags = DefaultFlags() | ElementInternalFlags.RecalculateBounds;
 			m_baseAppearance = new UIElementAppearance((UIStyle)null);
 			m_appearanceCloned = true;
+			// Each element starts with its type's look from the current theme.
+			SetDefaultAppearance(m_baseAppearance, UIStyle.Empty);
 			Size def = DefaultSize;
 			m_layout = new ElementLayout(HAlignment.Left, VAlignment.Top, 0, 0, 0, 0, def.Width, def.Height);
 			m_Bounds = new Rectangle(Point.Empty, def);

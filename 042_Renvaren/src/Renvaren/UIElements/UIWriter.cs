@@ -3,6 +3,7 @@ namespace Renvaren.UIElements
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.ComponentModel;
     using System.Drawing;
     using System.IO;
     using System.Text;

@@ -1,3 +1,5 @@
+using StyleValue = Renvaren.UIElements.Themes.UIBaseStyle.StyleValue;
+
 namespace Renvaren.UIElements.Themes {
 	using System;
 	using System.Drawing;

@@ -1,0 +1,221 @@
+using System;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DBLib;
+using DBLib.DB;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class DBLibTests : IDisposable
+{
+    // SqlCeConnectionManager lowercases its path, so the folder name is lowercase.
+    readonly string Dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dblibtests" + Guid.NewGuid().ToString("N"));
+    static DBCfgDbManager Cfg { get { return DBCfgDbManager.DBCfgDbMgr; } }
+
+    public DBLibTests() { Directory.CreateDirectory(Dir); }
+
+    public void Dispose()
+    {
+        foreach (var name in DispatcherManager.Instance.GetConnectionNames())
+            DispatcherManager.Instance[name].CloseConnection();
+        Directory.Delete(Dir, true);
+    }
+
+    /// <summary>Opens a connection as 018 does and sets the [DB] table up on it.</summary>
+    DispatcherConnection Open(string name, ConnectionTypeEnum type, bool startLegacyServer = false)
+    {
+        var conn = DispatcherManager.Instance.AddConnection(name, type, Dir + "/" + name, true, startLegacyServer);
+        var cmd = conn.BeginTransaction();
+        Cfg.Init(conn, cmd);
+        conn.Commit(true, cmd);
+        Cfg.SelectSingle("");
+        return conn;
+    }
+
+    static DBCfg Row(string instance, int remote)
+    {
+        return new DBCfg { Instance = instance, param_Remote = remote, param_DataSource = "ds " + instance, param_PersistentSecurityInfo = true };
+    }
+
+    [Fact]
+    public void SqliteConnection_RepositoryCrudAndPaging()
+    {
+        var conn = Open("app", ConnectionTypeEnum.LOCAL_SQLITE);
+        Assert.True(File.Exists(Dir + "/app.sqlite"));
+        Assert.Equal(ConnectionTypeEnum.LOCAL_SQLITE, conn.RealConnectionType);
+        var repo = Cfg.Repository;
+        foreach (var i in "ABCDE")
+            Assert.Equal(1, repo.Create(Row(i.ToString(), (int)ConnectionTypeEnum.REMOTE_SQLSERVER)));
+        var c = repo.Select("WHERE Instance = 'C'");
+        Assert.Equal("ds C", c.param_DataSource);
+        Assert.Equal(ConnectionTypeEnum.REMOTE_SQLSERVER, (ConnectionTypeEnum)c.param_Remote);
+        Assert.True(c.param_PersistentSecurityInfo);
+        c.param_DataSource = "changed";
+        Assert.Equal(1, repo.Update(c));
+        Assert.Equal(1, repo.Delete(repo.Select("WHERE Instance = 'A'")));
+        Assert.Equal(new[] { "C", "D" }, repo.ToList(1, 2, "Instance", true, "").Select(r => r.Instance));
+        Assert.Equal("changed", repo.ToList(0, 0, "Instance", false, "WHERE Instance = 'C'").Single().param_DataSource);
+        Assert.Equal(4, repo.Count(""));
+        Assert.Null(repo.ToList(-1, 2, "Instance", true, ""));
+    }
+
+    [Fact]
+    public void DBCfgRow_DefaultsToSqliteAndStoredTypesMapToTheEnum()
+    {
+        var conn = Open("appconfig", ConnectionTypeEnum.Mobile);
+        Assert.Equal(ConnectionTypeEnum.LOCAL_SQLCE, conn.ConnectionType);
+        Assert.Equal(ConnectionTypeEnum.LOCAL_SQLITE, (ConnectionTypeEnum)Cfg.Configuration.param_Remote);
+        // The values the settings screen stores (0..4) read back as the same connection kinds.
+        foreach (ConnectionTypeEnum type in new[] { ConnectionTypeEnum.REMOTE_DISPATCHER, ConnectionTypeEnum.REMOTE_SQLSERVER,
+                     ConnectionTypeEnum.LOCAL_SQLCE, ConnectionTypeEnum.LOCAL_SQLITE, ConnectionTypeEnum.REMOTE_LEGACY_DEVICE })
+        {
+            var cfg = Cfg.Configuration;
+            cfg.param_Remote = (int)type;
+            Cfg.Update(cfg);
+            Assert.Equal(type, (ConnectionTypeEnum)Cfg.SelectSingle("").param_Remote);
+        }
+    }
+
+    [Fact]
+    public void CsvExportThenImport_RestoresTheRows()
+    {
+        Open("csv", ConnectionTypeEnum.LOCAL_SQLITE);
+        Cfg.Repository.Create(Row("A", 1));
+        Cfg.Repository.Create(Row("B", 2));
+        var done = new ManualResetEvent(false);
+        Cfg.EndDataLoading += r => done.Set();
+        Assert.True(Cfg.ExportCSV(Dir));
+        Assert.True(done.WaitOne(10000));
+        var lines = File.ReadAllLines(Dir + "/DB.csv");
+        Assert.Equal(3, lines.Length);
+        Assert.StartsWith("A;ds A;", lines[1]);
+
+        Cfg.Repository.Purge();
+        done.Reset();
+        Assert.True(Cfg.ImportCSV(Dir + "/DB.csv"));
+        // The import ends with a "rows inserted" message: wait for it and close it.
+        Form shown = null;
+        for (int i = 0; i < 100 && shown == null; i++) { Thread.Sleep(100); shown = Application.OpenForms.Cast<Form>().FirstOrDefault(); }
+        if (shown != null) shown.Invoke(new Action(shown.Close));
+        Assert.True(done.WaitOne(10000));
+        Assert.Equal(new[] { "ds A", "ds B" }, Cfg.Repository.ToList(0, 0, "Instance", true, "").Select(r => r.param_DataSource));
+    }
+
+    [Fact]
+    public void SqlCeRows_AreCopiedIntoTheNewSqliteFile()
+    {
+        var ce = Open("AccessLevel", ConnectionTypeEnum.SDF);
+        Assert.True(File.Exists(Dir + "/accesslevel.sdf"));
+        Assert.Equal("SingleInstance", Cfg.Configuration.Instance);
+        Cfg.Repository.Create(Row("B", 4));
+        Assert.Equal(new[] { "B", "SingleInstance" }, Cfg.Repository.ToList(0, 5, "Instance", true, "").Select(r => r.Instance));
+        ce.CloseConnection();
+
+        var lite = Open("accesslevel", ConnectionTypeEnum.LOCAL_SQLITE);
+        Assert.True(lite.RestoreDBData());
+        Assert.False(File.Exists(Dir + "/accesslevel.sdf"));
+        Assert.True(File.Exists(Dir + "/accesslevel_old.sdf"));
+        var rows = Cfg.Repository.ToList(0, 0, "Instance", true, "");
+        Assert.Equal(new[] { "B", "SingleInstance" }, rows.Select(r => r.Instance));
+        Assert.Equal(4, rows[0].param_Remote);
+        Assert.Equal(true, rows[0].param_PersistentSecurityInfo);
+    }
+
+    [Fact]
+    public void DispatcherServer_AnswersDbCommandsOverLoopback()
+    {
+        var app = Open("app", ConnectionTypeEnum.LOCAL_SQLITE);
+        var cfg = Cfg.Configuration;
+        cfg.DataSourceRemote = "127.0.0.1";
+        Cfg.Update(cfg);
+        DispatcherManager.Instance.StartServer();
+        try
+        {
+            WaitForPort(DispatcherConst.DISPATCHER_PORT);
+            var remote = DispatcherManager.Instance.AddConnection("remote", ConnectionTypeEnum.REMOTE_DISPATCHER, "app");
+            Assert.Equal(ConnectionTypeEnum.LOCAL_SQLITE, remote.RealConnectionType);
+            var cmd = remote.CreateCommand();
+            cmd.CommandText = "SELECT DataSourceRemote FROM [DB] WHERE Instance = @Instance";
+            var p = cmd.CreateParameter(); p.ParameterName = "@Instance"; p.Value = "SingleInstance";
+            cmd.Parameters.Add(p);
+            Assert.Equal("127.0.0.1", cmd.ExecuteScalar());
+            cmd.CommandText = "SELECT * FROM [Missing]";
+            Assert.Throws<DataException>(() => cmd.ExecuteScalar());
+            remote.Close(cmd);
+
+            // Database control taken through the link belongs to the link's address.
+            Assert.True(remote.GetDbControl("ignored"));
+            Assert.False(app.GetDbControl("10.0.0.9"));
+            Assert.True(remote.ReleaseDbControl("ignored"));
+        }
+        finally
+        {
+            var server = typeof(DispatcherManager).GetField("pServer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(DispatcherManager.Instance);
+            server.GetType().GetMethod("Stop").Invoke(server, null);
+        }
+    }
+
+    [Fact]
+    public void LegacyDeviceServer_ServesPagedRowsToARemoteDevice()
+    {
+        Open("app", ConnectionTypeEnum.ORACLE, true);
+        var cfg = Cfg.Configuration;
+        cfg.DataSourceRemote = "127.0.0.1";
+        Cfg.Update(cfg);
+        Cfg.Repository.Create(Row("B", 4));
+        WaitForPort(2101);
+        var remote = DispatcherManager.Instance.AddConnection("legacy", ConnectionTypeEnum.REMOTE_LEGACY_DEVICE, "app");
+        Assert.Equal(ConnectionTypeEnum.LOCAL_SQLCE, remote.RealConnectionType);
+        var cmd = remote.CreateCommand();
+        Cfg.Init(remote, cmd);
+        remote.Close(cmd);
+        var rows = Cfg.Repository.ToList(1, 1, "Instance", true, "");
+        Assert.Equal("SingleInstance", rows.Single().Instance);
+        Assert.Equal(false, rows[0].param_PersistentSecurityInfo);
+        Assert.True(remote.GetDbControl("10.0.0.7"));
+        Assert.True(remote.ReleaseDbControl("10.0.0.7"));
+    }
+
+    static void WaitForPort(int port)
+    {
+        for (int i = 0; ; i++)
+        {
+            try { using (var c = new TcpClient("127.0.0.1", port)) return; }
+            catch (SocketException) { if (i > 100) throw; Thread.Sleep(100); }
+        }
+    }
+
+    [Fact]
+    public void DbControl_IsHeldByOneAddressUntilItReleases()
+    {
+        var conn = Open("app", ConnectionTypeEnum.LOCAL_SQLITE);
+        Assert.True(conn.GetDbControl("10.0.0.5"));
+        Assert.False(conn.GetDbControl("10.0.0.5"));
+        Assert.False(conn.GetDbControl("10.0.0.6"));
+        Assert.False(conn.ReleaseDbControl("10.0.0.6"));
+        Assert.True(conn.ReleaseDbControl("10.0.0.5"));
+        Assert.False(conn.ReleaseDbControl("10.0.0.5"));
+    }
+
+    [Fact]
+    public void Utility_WritesSqlLiteralsTheRepositoriesExpect()
+    {
+        Assert.Equal("NULL", Utility.GetValue((int?)null));
+        Assert.Equal("1.5", Utility.GetValue((double?)1.5));
+        Assert.Equal("'2024-03-01 14:05:00'", Utility.GetValue((DateTime?)new DateTime(2024, 3, 1, 14, 5, 0)));
+        Assert.Equal("True", Utility.GetValue(true));
+        Assert.Equal("NULL", Utility.GetValueNullable(""));
+        Assert.Equal("'O''Neil'", Utility.GetValueNullable("O'Neil"));
+        Assert.Equal(false, Utility.GetBoolField("False"));
+        Assert.Null(Utility.GetIntField(DBNull.Value));
+        Assert.Equal("\"a;b\"", Cfg.GetWriteableValue("a;b"));
+        Assert.Equal(new DateTime(2024, 3, 1, 23, 59, 59), Utility.EndOfDay(new DateTime(2024, 3, 1, 8, 0, 0)));
+    }
+}
