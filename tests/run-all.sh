@@ -10,6 +10,8 @@ dotnet build Suite.sln -nologo -v q -clp:ErrorsOnly > /tmp/suite-build.log 2>&1 
 ln -sfn "$ROOT/out/FlashDisk" /FlashDisk
 ln -sfn "$ROOT/out/windows" /windows
 export MONO_IOMAP=all PATH="/windows:$PATH"
+# Mono's serial code sets modem lines that the pseudo-terminals of stubs/serial lack (see ports.sh).
+bash stubs/serial/ports.sh config out/serial && export MONO_CONFIG="$ROOT/out/serial/mono.config"
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 passed=0; failed=0
 for dll in out/tests/*/*.Tests.dll; do

@@ -66,7 +66,7 @@ namespace CbScaleCommunication
 		#region Native Call
 
 		[System.Runtime.InteropServices.DllImport("NativeCore.dll", EntryPoint = "RequestInfo")]
-		static extern int RequestInfo(int hWriteQueue, int hReadQueue, COMMAND_STRUCT command, int response, int size, int WriteTimeout, int ReadTimeout);
+		static extern int RequestInfo(int hWriteQueue, int hReadQueue, COMMAND_STRUCT command, IntPtr response, int size, int WriteTimeout, int ReadTimeout);
 
 		#endregion
 
@@ -535,7 +535,7 @@ namespace CbScaleCommunication
 			{
 				reply_ptr = Marshal.AllocHGlobal(size);
 				// The command and response queues for this scale are created here on first use.
-				int ret = RequestInfo(pCommElements[instance].CMDqueue, pCommElements[instance].RSPqueue, command, reply_ptr.ToInt32(), size, pWriteTimeout, pReadTimeout);
+				int ret = RequestInfo(pCommElements[instance].CMDqueue, pCommElements[instance].RSPqueue, command, reply_ptr, size, pWriteTimeout, pReadTimeout);
 				// The reply is unpacked before the error check, so an error message can report
 				// VarCounter.
 				reply = (RESPONSE_STRUCT)Marshal.PtrToStructure(reply_ptr, typeof(RESPONSE_STRUCT));

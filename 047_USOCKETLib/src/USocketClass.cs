@@ -14,7 +14,7 @@ namespace USOCKETLib
 	[ClassInterface((short)0)]
 	[TypeLibType((short)0x2)]
 	[ComImport]
-	public class USocketClass : IUSocket, USocket, _IUSocketEvent_Event, ISocketBase, IUChat, IUFast, IUZip
+	public partial class USocketClass : IUSocket, USocket, _IUSocketEvent_Event, ISocketBase, IUChat, IUFast, IUZip
 	{
 		/// <summary>
 		/// The DispIds must match the native type library. Late-bound callers dispatch by these

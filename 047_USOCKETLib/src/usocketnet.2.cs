@@ -86,7 +86,7 @@ namespace USOCKETLib
     [ComSourceInterfaces("USOCKETLib._IUSocketPoolEvents\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]
-    public class USocketPoolClass : IUSocketPool, USocketPool, _IUSocketPoolEvents_Event
+    public partial class USocketPoolClass : IUSocketPool, USocketPool, _IUSocketPoolEvents_Event
     {
         /// <summary>
         /// Both counts are bytes, so each is limited to 0..255.

@@ -24,7 +24,12 @@ namespace TestSoltarex
         public static class tIoType { public const ushort ioInput = 32; }
         public enum tIoLevel { ioLow, ioHigh }
         public enum tIoDirection { ioInput, ioOutput }
-        public static class TdxCommon { public enum ParamStorageType { StoreVolatile, StorePermanent } }
+        public static class TdxCommon
+        {
+            public enum ParamStorageType { StoreVolatile, StorePermanent }
+            /// <summary>Library version as Gpio_GetVersion of TdxAllLibrariesDll fills it (Start, 042).</summary>
+            public struct tVersion { public uint Major; public uint Minor; }
+        }
 
         class Chip
         {

@@ -14,7 +14,7 @@ static class ScaleBoard
     const byte END = 192, ESC = 219, ESC_END = 220, ESC_ESC = 221;
     const int CELLS = 4;
     static byte address = 1;
-    static string serial = "0000";
+    static byte[] serial = Encoding.ASCII.GetBytes("0000");
     static int resetStep;
     static readonly Dictionary<string, string> param = new Dictionary<string, string>();
     static readonly byte[][] cell = new byte[CELLS + 1][];
@@ -31,7 +31,7 @@ static class ScaleBoard
 
     static void Main(string[] args)
     {
-        if (args.Length > 0) serial = args[0];
+        if (args.Length > 0) serial = Encoding.ASCII.GetBytes(args[0]);
         Defaults();
         for (int nc = 1; nc <= CELLS; nc++)
         {
@@ -105,8 +105,8 @@ static class ScaleBoard
         switch (d[0])
         {
             case 0x02: return Encoding.ASCII.GetBytes("491040 R1.00");
-            case 0xF3: return Encoding.ASCII.GetBytes(d[1] == 1 ? serial : d[1] == 3 ? "1100" : "");
-            case 0xF4: serial = Strings(d, 2)[0]; return OK;
+            case 0xF3: return d[1] == 1 ? serial : Encoding.ASCII.GetBytes(d[1] == 3 ? "1100" : "");
+            case 0xF4: serial = new byte[Array.IndexOf(d, (byte)0, 2) - 2]; Array.Copy(d, 2, serial, 0, serial.Length); return OK;
             case 129: case 131: return OK;
             case 139:
                 {

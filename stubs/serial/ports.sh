@@ -6,7 +6,7 @@
 # \$device\COM10 and \$device\COM11. It also writes DIR/mono.config, to be given as MONO_CONFIG:
 # Mono's serial code sets the modem lines of a port on opening, which a pseudo-terminal has not;
 # there that call (set_signal) is answered by isatty, which succeeds on a terminal.
-# usage: ports.sh start DIR | ports.sh stop DIR
+# usage: ports.sh start DIR | ports.sh stop DIR | ports.sh config DIR (only mono.config)
 root=$(cd "$(dirname "$0")/../.." && pwd)
 dir=$2
 if [ "$1" = stop ]; then
@@ -17,6 +17,7 @@ fi
 mkdir -p "$dir"
 sed 's#^\(\s*\)\(<dllmap dll="MonoPosixHelper" target\)#\1<dllmap dll="MonoPosixHelper"><dllentry dll="libc.so.6" name="set_signal" target="isatty"/></dllmap>\n\1\2#' \
     /etc/mono/config > "$dir/mono.config"
+[ "$1" = config ] && exit 0
 : > "$dir/pids"
 for port in COM4 COM6 COM7 COM8: COM9:; do
     socat PTY,link="$dir/$port",raw,echo=0 PIPE & echo $! >> "$dir/pids"

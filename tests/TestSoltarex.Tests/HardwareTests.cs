@@ -180,10 +180,20 @@ namespace TestSoltarex.Tests
         }
 
         [Fact]
-        public void AudioTestReportsAMissingCard()
+        public void AudioTestPlaysAFileAndStepsTheVolumeWithinItsSixLevels()
         {
             using (test_404671 f = new test_404671())
+            {
                 Assert.Equal("AUDIO BOARD NOT FOUND", Get<Label>(f, "state").Text);
+                for (int i = 0; i < 6; i++) Call(f, "StepVolume", 1);
+                Assert.Equal("VOLUME: 5", Get<Label>(f, "volume").Text);
+                Call(f, "StepVolume", -1);
+                Assert.Equal("VOLUME: 4", Get<Label>(f, "volume").Text);
+                Get<TextBox>(f, "file").Text = "/missing.wav";
+                foreach (Control c in f.Controls)
+                    if (c.Text == "PLAY") Call(c, "OnClick", EventArgs.Empty);
+                Assert.Equal("PLAY ERROR", Get<Label>(f, "state").Text);
+            }
         }
     }
 }

@@ -35,7 +35,7 @@ namespace TestSoltarex.Tests
 
         void Port(string name, string other)
         {
-            socat.Add(Process.Start(new ProcessStartInfo("socat", "PTY,link=" + dir + "/" + name + ",raw,echo=0 " + other) { UseShellExecute = false }));
+            socat.Add(Process.Start(new ProcessStartInfo("socat", "PTY,link=" + dir + "/" + name + ",raw,echo=0 " + other) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }));
             for (int i = 0; i < 50 && !File.Exists(Path.Combine(dir, name)); i++) Thread.Sleep(100);
         }
 
@@ -143,9 +143,14 @@ namespace TestSoltarex.Tests
         {
             option_bil.Instance.sel_scale(2, 38400);
             option_scale.Instance.selected_scale = 1;
+            option_scale.Instance.scrivi_parametro_bilancia("BILAN", "LEGALE", "NO");
             using (CellsDiag f = new CellsDiag())
             {
+                IntPtr h = f.Handle;
                 Call(f, "CellsDiag_Activated", null, EventArgs.Empty);
+                Assert.Equal("NO SEAL", Get<Label>(f, "labelSeal").Text);
+                Call(f, "timerSealEvent", (object)null);
+                Assert.Equal(Color.Green, Get<Label>(f, "labelSeal").BackColor);
                 Assert.Equal("38400", Get<TextBox>(f, "Baud_rate").Text);
                 CellData c1 = Get<CellData>(f, "dati_cella1");
                 Assert.True(c1.Exist && Get<CellData>(f, "dati_cella4").Exist && !Get<CellData>(f, "dati_cella5").Exist);

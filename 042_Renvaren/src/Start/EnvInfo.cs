@@ -25,6 +25,11 @@ namespace Start
             /// 终端用户密码
             /// </summary>
             Client = 3,
+
+            /// <summary>
+            /// Menu without functions (MainFormLight shows only Info and Start)
+            /// </summary>
+            Disabled = 4,
         }
 
 

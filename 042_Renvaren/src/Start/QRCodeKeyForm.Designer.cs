@@ -124,11 +124,11 @@ namespace Start
             {
                 pPubCode = pPubCode.Substring(0, 22);
             }
-            QRCodeLib.EncodingOptions opzioni = new QRCodeLib.EncodingOptions();
+            ZXing.Common.EncodingOptions opzioni = new ZXing.Common.EncodingOptions();
             opzioni.Height = 250;
             opzioni.Width = 250;
 
-            QRCodeLib.BarcodeWriter oggettoQR = new QRCodeLib.BarcodeWriter();
+            ZXing.BarcodeWriter oggettoQR = new ZXing.BarcodeWriter { Format = ZXing.BarcodeFormat.QR_CODE };
             oggettoQR.Options = opzioni;
             pQRCode = oggettoQR.Write(@"https://portal.scalevendor.example/bin/driver?module=commessa&program=unlock_sw_diade&codice=" + pPubCode
                 + "&par_bsp=" + VersionManager.BSPInfo + "&par_patch=" + VersionManager.PatchVersion + "&par_swver=" + pVersion

@@ -925,7 +925,7 @@ namespace Start
 
             try
             {
-                progHandler(null, new ExtractProgressEventArgs(StartResourceManager.Instance.GetString("UpdateOpen")));
+                progHandler(null, ZipProgress.Event(StartResourceManager.Instance.GetString("UpdateOpen")));
                 ZipUpdateArchivePath = archiveFilePath;
 
                 if (!pZipUpdateArchive.Entries.Any(e => e.FileName.ToLower().StartsWith("public/") || e.FileName.ToLower().StartsWith("public\\")))
@@ -933,7 +933,7 @@ namespace Start
                     throw new Exception(archiveFilePath + StartResourceManager.Instance.GetString("Update_zipError"));
                 }
 
-                progHandler(null, new ExtractProgressEventArgs(StartResourceManager.Instance.GetString("UpdateCleanTemp")));
+                progHandler(null, ZipProgress.Event(StartResourceManager.Instance.GetString("UpdateCleanTemp")));
                 FileSystemManager.DeleteDirectory(TMP_UPDATE_DIR);
                 FileSystemManager.CreateDirectory(TMP_UPDATE_DIR);
                 pZipUpdateArchive.ExtractProgress += progHandler;
@@ -947,13 +947,13 @@ namespace Start
             }
             finally
             {
-                progHandler(null, new ExtractProgressEventArgs(StartResourceManager.Instance.GetString("UpdateCleanTemp")));
+                progHandler(null, ZipProgress.Event(StartResourceManager.Instance.GetString("UpdateCleanTemp")));
                 ZipUpdateArchivePath = String.Empty;
             }
 
             try
             {
-                progHandler(null, new ExtractProgressEventArgs(StartResourceManager.Instance.GetString("UpdateInstall")));
+                progHandler(null, ZipProgress.Event(StartResourceManager.Instance.GetString("UpdateInstall")));
 
                 startVersion = VersionManager.GetFileVersionCe(@"\FlashDisk\TmpUpdate\Start.exe");
                 FileSystemManager.DeleteDirectory(PUBLIC_FOLDER);
@@ -1118,11 +1118,11 @@ namespace Start
                 }
 
                 // Cancella directory Public
-                progHandler(null, new ExtractProgressEventArgs(StartResourceManager.Instance.GetString("Del_Public")));
+                progHandler(null, ZipProgress.Event(StartResourceManager.Instance.GetString("Del_Public")));
                 FileSystemManager.DeleteDirectory(PUBLIC_FOLDER);
 
                 // Copia i file
-                progHandler(null, new ExtractProgressEventArgs(StartResourceManager.Instance.GetString("Copy")));
+                progHandler(null, ZipProgress.Event(StartResourceManager.Instance.GetString("Copy")));
                 
                 // Copia in Public i file di primo livello
                 foreach (String file in Directory.GetFiles(@"\FlashDisk\bkp2\" + dirname2))

@@ -112,9 +112,9 @@ namespace ManagedFramework.Net.Sockets
             endpoint = ((IPEndPoint)item.Client.RemoteEndPoint).Address.ToString();
             port = ((IPEndPoint)item.Client.RemoteEndPoint).Port.ToString(CultureInfo.InvariantCulture);
 
-            // A socket that polls readable before the DataAvailable loop is taken as closed by the
-            // peer, so this returns null rather than reading.
-            if (item.Client.Poll(1, SelectMode.SelectRead))
+            // A socket that polls readable with no data to read has been closed by the peer, so
+            // this returns null rather than reading.
+            if (item.Client.Poll(1, SelectMode.SelectRead) && item.Client.Available == 0)
             {
                pErrorMessage = string.Format("Client disconnected! [Endpoint:{0} Port:{1}]", endpoint, port);
                return null;
@@ -174,7 +174,7 @@ namespace ManagedFramework.Net.Sockets
             endpoint = ((IPEndPoint)item.Client.RemoteEndPoint).Address.ToString();
             port = ((IPEndPoint)item.Client.RemoteEndPoint).Port.ToString(CultureInfo.InvariantCulture);
 
-            if (item.Client.Poll(1, SelectMode.SelectRead))
+            if (item.Client.Poll(1, SelectMode.SelectRead) && item.Client.Available == 0)
             {
                pErrorMessage = string.Format("Client disconnected! [Endpoint:{0} Port:{1}]", endpoint, port);
                return null;

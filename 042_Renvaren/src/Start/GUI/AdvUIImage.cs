@@ -31,7 +31,7 @@ namespace Start.GUI
 
         #region Constructor
 
-        protected internal override Size DefaultSize
+        protected override Size DefaultSize
         {
             get
             {

@@ -142,9 +142,9 @@ namespace Start.GUI
 			this.uiGridPanel2.TabIndex = 3;
 			this.pBtnBack.BackColor = System.Drawing.Color.Transparent;
 			this.pBtnBack.BorderColor = System.Drawing.Color.Transparent;
-			this.pBtnBack.BorderThickness = 0f;
+			this.pBtnBack.BorderThickness = 0;
 			this.pBtnBack.FocusedBackground.BorderColor = System.Drawing.Color.Transparent;
-			this.pBtnBack.FocusedBackground.BorderThickness = 0f;
+			this.pBtnBack.FocusedBackground.BorderThickness = 0;
 			this.pBtnBack.Font = new System.Drawing.Font("Roboto", 12f, System.Drawing.FontStyle.Bold);
 			this.pBtnBack.ForeColor = System.Drawing.Color.LightSteelBlue;
 			this.pBtnBack.Image = (System.Drawing.Image)componentResourceManager.GetObject("pBtnBack.Image");
@@ -158,9 +158,9 @@ namespace Start.GUI
 			this.pBtnBack.Click += new Renvaren.UIElements.UIMouseEventHandler(this.pBtnBack_Click);
 			this.pBtnNext.BackColor = System.Drawing.Color.Transparent;
 			this.pBtnNext.BorderColor = System.Drawing.Color.Transparent;
-			this.pBtnNext.BorderThickness = 0f;
+			this.pBtnNext.BorderThickness = 0;
 			this.pBtnNext.FocusedBackground.BorderColor = System.Drawing.Color.Transparent;
-			this.pBtnNext.FocusedBackground.BorderThickness = 0f;
+			this.pBtnNext.FocusedBackground.BorderThickness = 0;
 			this.pBtnNext.Font = new System.Drawing.Font("Roboto", 12f, System.Drawing.FontStyle.Bold);
 			this.pBtnNext.ForeColor = System.Drawing.Color.LightSteelBlue;
 			this.pBtnNext.Image = (System.Drawing.Image)componentResourceManager.GetObject("pBtnNext.Image");

@@ -4,7 +4,6 @@ using Renvaren.Controls.SmartGrid;
 using Renvaren.Controls.SmoothListbox;
 using Renvaren.Controls.OutlookControls;
 using Renvaren.Drawing;
-using Renvaren.Graphics;
 using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;
 using Renvaren.XmlSerializer;

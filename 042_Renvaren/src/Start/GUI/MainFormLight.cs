@@ -5,7 +5,6 @@ using System.Diagnostics;
 using Renvaren.Forms;
 using Renvaren.UIElements.Controls;
 using Renvaren.UIElements;
-using Renvaren.UIElements.Resource;
 
 namespace Start.GUI
 {

@@ -15,11 +15,9 @@ using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;
 using Renvaren.Controls.OutlookControls;
 using Renvaren.Threading;
-using Renvaren.UIElements.Transitions;
 using Renvaren.Drawing;
 using Renvaren.Licensing;
 
-using Platoon2;
 using Renvaren.Controls.Framework;
 using Microsoft.Win32;
 using Renvaren.Controls.MessageBox;

@@ -14,11 +14,9 @@ namespace Start.GUI
 	using Renvaren.UIElements.Controls;
 	using Renvaren.Controls.OutlookControls;
 	using Renvaren.Threading;
-	using Renvaren.UIElements.Transitions;
 	using Renvaren.Drawing;
 	using Renvaren.Licensing;
 
-	using Platoon2;
 	using Renvaren.Controls.Framework;
     using Microsoft.Win32;
     using Renvaren.Controls.MessageBox;

@@ -111,7 +111,7 @@ namespace Start.GUI
             this.pBtnNext.TabIndex = 1;
             this.pBtnNext.Text = "Avanti";
             this.pBtnNext.TextAlignment = Renvaren.Drawing.Alignment.MiddleRight;
-            this.pBtnNext.TextImageRelation = TextImageRelation.TextBeforeImage;
+            this.pBtnNext.TextImageRelation = Renvaren.UIElements.TextImageRelation.TextBeforeImage;
             this.pBtnNext.TextImageSpacing = 5;
             this.pBtnNext.Click += new UIMouseEventHandler(this.pBtnNext_Click);
             // 

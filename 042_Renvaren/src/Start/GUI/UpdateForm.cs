@@ -11,7 +11,6 @@ using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;
 using Start.GUI.Panel;
 using Start.TaskManager;
-using Start.sUpdate;
 
 namespace Start.GUI
 {

@@ -1,5 +1,4 @@
 using Renvaren.UIElements;
-using Start.Function.Backup;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

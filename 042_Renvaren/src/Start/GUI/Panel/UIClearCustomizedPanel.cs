@@ -1,5 +1,4 @@
 using Renvaren.UIElements;
-using Start.Helper;
 using System;
 using System.IO;
 using System.Linq;

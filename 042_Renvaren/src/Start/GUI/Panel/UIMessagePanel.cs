@@ -45,7 +45,7 @@ namespace Start.GUI.Panel
                 pLblMessage.Text = value;
                 // Routes the text through ProgressDelegate as an Info event, so it also shows in
                 // the file-name label.
-                ProgressDelegate(null, new Ionic.Zip.ZipProgressEventArgs(value));
+                ProgressDelegate(null, ZipProgress.Event(value));
             }
             get { return pLblMessage.Text; }
         }
@@ -54,7 +54,7 @@ namespace Start.GUI.Panel
         {
             // Reading_Completed falls into the completion case, which fills both bars to 100 of
             // 100 whatever the archive reported.
-            ProgressDelegate(null, new Ionic.Zip.ExtractProgressEventArgs(null, Ionic.Zip.ZipProgressEventType.Reading_Completed));
+            ProgressDelegate(null, ZipProgress.Event(null, Ionic.Zip.ZipProgressEventType.Reading_Completed));
         }
 
         public string ProgressInfo
@@ -85,9 +85,9 @@ namespace Start.GUI.Panel
                     uiOverallProgressBar.Value = 100;
                     break;
 
-                case Ionic.Zip.ZipProgressEventType.Info:
+                case ZipProgress.Info:
                     pLblName.Visible = true;
-                    pLblName.Text = args.Info;
+                    pLblName.Text = args.ArchiveName;
                     break;
 
                 case Ionic.Zip.ZipProgressEventType.Error_Saving:
@@ -111,7 +111,7 @@ namespace Start.GUI.Panel
                     uiProgressBar.Value = (int)(args.TotalBytesToTransfer  > 5000000 ? args.BytesTransferred / 1000 : args.BytesTransferred);
 
                     uiOverallProgressBar.Maximum = args.EntriesTotal;
-                    uiOverallProgressBar.Value = args.EntriesProcessed;
+                    uiOverallProgressBar.Value = ZipProgress.EntriesProcessed(args);
 
                     // A total of zero, as for an entry with no bytes or an archive with no
                     // entries, would leave a maximum of 0; it is raised to 1 so the bar never has

@@ -1,0 +1,200 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using AdvUIControls;
+using AdvUIControls.DateTimeComponent;
+using AdvUIControls.DateTimeComponent.TimeZones;
+using AdvUIControls.Drawing;
+using AdvUIControls.Messagebox;
+using Microsoft.Win32;
+using Renvaren.UIElements;
+using Renvaren.UIElements.Controls;
+using Xunit;
+
+public class DialogTests
+{
+    static void Press(Form f, string name)
+    {
+        Ui.Find<UIButton>(f).First(b => b.Name == name).PerformClick();
+    }
+
+    [Fact]
+    public void InputBox_ReturnsTheValueOrNullOnCancel()
+    {
+        Ui.OnNextForm(f => Ui.Find<ButtonMessage>(f).First(b => b.Result == DialogResult.OK).PerformClick());
+        Assert.Equal("Scale 2", UIInputBox.ShowInputBox("Instance name", "Scale 2"));
+        Ui.OnNextForm(f => Ui.Find<ButtonMessage>(f).First(b => b.Result == DialogResult.Cancel).PerformClick());
+        Assert.Null(UIInputBox.ShowInputBox("Instance name", "Scale 2"));
+    }
+
+    [Fact]
+    public void DateTimeForm_EditsDateAndTime()
+    {
+        using (var form = new DateTimeForm(false))
+        {
+            DateTime start = form.DateTimeValue;
+            Ui.OnNextForm(f =>
+            {
+                Ui.OnNextForm(d => { Press(d, "btnNextMonth"); Ui.Find<UIButton>(d).First(b => b.Text == "15").PerformClick(); Press(d, "btnOK"); });
+                Press(f, "btnEditDate");
+                Ui.OnNextForm(t => { Press(t, "btnHourPlus"); Press(t, "btnOK"); });
+                Press(f, "btnEditTime");
+                Press(f, "btnOK");
+            });
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
+            DateTime month = start.AddMonths(1);
+            Assert.Equal(new DateTime(month.Year, month.Month, 15, (start.Hour + 1) % 24, start.Minute, 0), form.DateTimeValue);
+        }
+    }
+
+    [Fact]
+    public void ColorSetForm_ChangesTheCurrentSet()
+    {
+        string config = "/FlashDisk/Public/ManagedFramework/ColorSet/Configuration/ColorSet.xml";
+        string saved = File.ReadAllText(config);
+        int changes = 0;
+        EventHandler changed = (s, e) => changes++;
+        ColorSet.CurrentColorSetChanged += changed;
+        try
+        {
+            ColorSet.Load();
+            using (var form = new ColorSetForm())
+            {
+                Ui.OnNextForm(f =>
+                {
+                    Ui.Find<OptionRadioBox>(f).First(r => r.Text == "Dark").Checked = true;
+                    Press(f, "uiButtonBack");
+                });
+                form.ShowDialog();
+            }
+            Assert.Equal(ColorSet.ThemeShade.Dark, ColorSet.Theme);
+            Assert.Contains("Current=\"Dark\"", File.ReadAllText(config));
+            Assert.True(changes >= 2);
+        }
+        finally
+        {
+            ColorSet.CurrentColorSetChanged -= changed;
+            File.WriteAllText(config, saved);
+            ColorSet.Load();
+        }
+    }
+
+    [Fact]
+    public void WeightEntry_ShowsTheDefaultUnit()
+    {
+        using (var form = new Form())
+        {
+            var box = new AdvUITextBox { DataType = AdvUITextBox.DataTypeEnum.WEIGHT, DefaultUoM = ScaleDefinition.WeightUoM.g, ShowKeyboardOnFocus = true };
+            var panel = new UIElementPanelControl { Dock = DockStyle.Fill };
+            panel.Children.Add(box);
+            form.Controls.Add(panel);
+            var keyboard = new AdvKeyboard(form);
+            box.SetVirtualKeyboard(keyboard);
+            form.Show();
+            box.Focus();
+            Ui.WaitFor(() => keyboard.Visible);
+            AdvKeyboard.SendBaseKey('1');
+            AdvKeyboard.SendBaseKey('2');
+            keyboard.Show(false);
+            Assert.Equal("12  g", box.Text);
+        }
+    }
+
+    [Fact]
+    public void ImageViewer_ListsTheFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "viewer" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        try
+        {
+            File.WriteAllBytes(Path.Combine(dir, "a.png"), new byte[0]);
+            File.WriteAllBytes(Path.Combine(dir, "b.png"), new byte[0]);
+            var viewer = new UIImageViewer();
+            viewer.Init(dir, null);
+            Assert.Equal(new[] { "a.png", "b.png" }, Ui.Find<UIImage>(viewer).Select(i => Path.GetFileName(i.Text)).OrderBy(n => n));
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+}
+
+public class ClockTests
+{
+    [Fact]
+    public void SetLocalDateTime_MovesTheClockAndTells()
+    {
+        int told = 0;
+        EventHandler h = (s, e) => told++;
+        DateTimeManager.LocalTimeChanged += h;
+        try
+        {
+            var target = new DateTime(2031, 5, 6, 7, 8, 9);
+            DateTimeManager.SetLocalDateTime(target);
+            Assert.InRange((DateTimeManager.GetLocalDateTime() - target).TotalSeconds, 0, 5);
+            Assert.Equal(1, told);
+        }
+        finally
+        {
+            DateTimeManager.LocalTimeChanged -= h;
+            DateTimeManager.SetLocalDateTime(DateTime.Now);
+        }
+    }
+
+    /// <summary>A one-answer SNTP server on 127.0.0.1:123 that reports utc.</summary>
+    static Thread NtpServer(DateTime utc)
+    {
+        var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 123));
+        var thread = new Thread(() =>
+        {
+            using (server)
+            {
+                server.Client.ReceiveTimeout = 10000;
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                server.Receive(ref from);
+                var reply = new byte[48];
+                reply[0] = 0x1C;
+                ulong seconds = (ulong)(utc - new DateTime(1900, 1, 1)).TotalSeconds;
+                for (int i = 0; i < 4; i++) reply[40 + i] = (byte)(seconds >> (24 - 8 * i));
+                server.Send(reply, reply.Length, from);
+            }
+        });
+        thread.Start();
+        return thread;
+    }
+
+    [Fact]
+    public void NtpConfigurationAndSync()
+    {
+        var tcpip = Registry.LocalMachine.CreateSubKey(@"Comm\AX88772B1\Parms\Tcpip");
+        tcpip.SetValue("EnableDHCP", 1);
+        try
+        {
+            using (var form = new EditNTPForm())
+            {
+                Ui.OnNextForm(f =>
+                {
+                    var cfg = (NTPCfg)Ui.Find<UIGridPanel>(f).First(p => p.DataContext is NTPCfg).DataContext;
+                    cfg.EnableCustomNTP = true;
+                    cfg.NTP1 = "127.0.0.1";
+                    Ui.Find<UIButton>(f).First(b => b.Name == "btnOK").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+            }
+            Assert.Equal("127.0.0.1", NTPCfgManager.Instance.CurrentCfg.NTP1);
+
+            var utc = new DateTime(2030, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+            var server = NtpServer(utc);
+            DateTime synced = DateTimeManager.Sync();
+            server.Join();
+            Assert.Equal(utc.ToLocalTime().ToString("s"), synced.ToString("s"));
+        }
+        finally
+        {
+            Registry.LocalMachine.DeleteSubKeyTree("Comm");
+            File.Delete("/FlashDisk/Public/ManagedFramework/Config/DateTimeCfg.xml");
+        }
+    }
+}

@@ -1,0 +1,152 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DorteTor.AdvUIControls;
+using DorteTor.AdvUIControls.Messagebox;
+using Renvaren.UIElements;
+using Renvaren.UIElements.Controls;
+using Xunit;
+
+public class MessageBoxTests
+{
+    static void Press(DialogResult result)
+    {
+        Ui.OnNextForm(f => Ui.Find<ButtonMessage>(f).First(b => b.Result == result).PerformClick());
+    }
+
+    [Fact]
+    public void YesNoAndYesNoCancel_ReturnTheButtonPressed()
+    {
+        Press(DialogResult.No);
+        Assert.Equal(DialogResult.No, YesNoMessage.ShowDialog("Delete the record?"));
+        Press(DialogResult.Cancel);
+        Assert.Equal(DialogResult.Cancel, YesNoCancelMessage.ShowDialog("Save the changes?"));
+    }
+
+    [Fact]
+    public void OkMessage_ClosesOnOk()
+    {
+        Press(DialogResult.OK);
+        OkMessage.ShowDialog("Saved", "Archive");
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Visible);
+    }
+
+    [Fact]
+    public void ListMessage_ReturnsTheIndexOfTheItem()
+    {
+        Ui.OnNextForm(f => Ui.Find<ButtonMessage>(f).First(b => b.Text == "Second").PerformClick());
+        Assert.Equal(1, ListMessage.ShowDialog("Pick one", "First", "Second"));
+    }
+
+    [Fact]
+    public void Timeout_AcceptsTheDefaultButton()
+    {
+        Assert.Equal(DialogResult.No, MessageBoxEx.ShowTimeout("Continue?", null, 0, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2));
+    }
+
+    [Fact]
+    public void Loading_RunsWhileTheWorkRuns()
+    {
+        using (new LoadingObject("Working"))
+            Assert.True(LoadingObject.Running);
+        Ui.WaitFor(() => !LoadingObject.Running);
+    }
+}
+
+public class KeyboardTests : IDisposable
+{
+    readonly Form form = new Form { Size = new System.Drawing.Size(800, 480) };
+    readonly AdvUITextBox box = new AdvUITextBox { Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Top, 10, 10, 10, 0, 300, 50) };
+    readonly AdvKeyboard keyboard;
+    int enters;
+
+    public KeyboardTests()
+    {
+        var panel = new UIElementPanelControl { Dock = DockStyle.Fill };
+        panel.Children.Add(box);
+        form.Controls.Add(panel);
+        keyboard = new AdvKeyboard(form);
+        box.SetVirtualKeyboard(keyboard);
+        box.EnterPressed += (s, e) => enters++;
+        form.Show();
+    }
+
+    public void Dispose()
+    {
+        keyboard.Show(false);
+        form.Dispose();
+    }
+
+    void Open(AdvUITextBox.DataTypeEnum type)
+    {
+        box.DataType = type;
+        box.ShowKeyboardOnFocus = true;
+        box.Focus();
+        Ui.WaitFor(() => keyboard.Visible);
+    }
+
+    void Tap(string text)
+    {
+        Application.OpenForms.Cast<Form>().Where(f => f.Visible).SelectMany(f => Ui.Find<UIButton>(f)).First(b => b.Text == text).PerformClick();
+    }
+
+    void TapKey(int key)
+    {
+        Application.OpenForms.Cast<Form>().Where(f => f.Visible).SelectMany(f => Ui.Find<UIButton>(f)).First(b => Ui.Prop(b, "KeyboardChar").Equals((byte)key)).PerformClick();
+    }
+
+    [Fact]
+    public void NumericKeyboard_TypesAndEnterCloses()
+    {
+        Open(AdvUITextBox.DataTypeEnum.NUMERIC);
+        Tap("4");
+        Tap("2");
+        TapKey(13);
+        Assert.Equal("42", box.Text);
+        Assert.False(keyboard.Visible);
+        Assert.Equal(1, enters);
+    }
+
+    [Fact]
+    public void NumericEntry_AboveMaxValueIsRejected()
+    {
+        box.MaxValue = 100;
+        Open(AdvUITextBox.DataTypeEnum.NUMERIC);
+        Tap("1");
+        Tap("5");
+        Tap("0");
+        TapKey(13);
+        Assert.Equal("", box.Text);
+    }
+
+    [Fact]
+    public void TextKeyboard_CapsLockAndSymbolPage()
+    {
+        Open(AdvUITextBox.DataTypeEnum.STRING);
+        Tap("a");
+        TapKey(20);
+        Tap("B");
+        TapKey(20);
+        Tap("12?");
+        Tap("@");
+        Assert.Equal("aB@", box.Text);
+    }
+
+    [Fact]
+    public void TextKeyboard_WithoutEnglishLayoutFails()
+    {
+        string layouts = Path.Combine("/FlashDisk/Public/ManagedFramework/Layouts", "en.xml");
+        File.Move(layouts, layouts + ".off");
+        try
+        {
+            box.DataType = AdvUITextBox.DataTypeEnum.STRING;
+            keyboard.Style = Map.DEFAULT;
+            var e = Assert.Throws<Exception>(() => keyboard.Show(true));
+            Assert.Equal("Default keyboard layout not found!", e.Message);
+        }
+        finally { File.Move(layouts + ".off", layouts); }
+    }
+}
