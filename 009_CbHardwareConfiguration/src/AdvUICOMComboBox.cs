@@ -14,6 +14,29 @@ namespace CbHardwareConfiguration
         ComboCOMTemplate _selectedtemplate;
         bool pUpdatingDataSource;
 
+        /// <summary>
+        /// The list and its row templates are made here; outside the designer the control follows
+        /// the port list of the native service.
+        /// </summary>
+        public AdvUICOMComboBox()
+        {
+            _listView = new AdvUIListView();
+            _template = new ComboCOMTemplate();
+            _selectedtemplate = new ComboCOMTemplate();
+            _listView.SelectedIndexChanged += new SelectedIndexChangedEventHandler(listView_SelectedIndexChanged);
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                ParentChanged += new EventHandler(UICOMComboBox_ParentChanged);
+                Command.COMConfigurationChanged += new EventHandler(UICOMComboBox_COMConfigurationChanged);
+                UICOMComboBox_COMConfigurationChanged(null, null);
+            }
+        }
+
+        protected override UIControl CreateDropDownContent()
+        {
+            return _listView;
+        }
+
         protected override void OnAutoColorsChanged()
         {
             base.OnAutoColorsChanged();
@@ -53,7 +76,7 @@ namespace CbHardwareConfiguration
 
         protected override void Dispose(bool disposing)
         {
-            if (Environment.OSVersion.Platform == PlatformID.WinCE)
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 ParentChanged -= new EventHandler(UICOMComboBox_ParentChanged);
                 Command.COMConfigurationChanged -= new EventHandler(UICOMComboBox_COMConfigurationChanged);
@@ -66,7 +89,7 @@ namespace CbHardwareConfiguration
             // A null parent means the control was removed.
             if (Parent == null)
                 return;
-            if (Environment.OSVersion.Platform == PlatformID.WinCE)
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 OnAutoColorsChanged();
             }

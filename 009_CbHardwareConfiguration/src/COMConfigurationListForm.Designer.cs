@@ -13,8 +13,8 @@ namespace CbHardwareConfiguration
             this.pBtnClose = new DorteTor.AdvUIControls.AdvUIButton();
             this.lblMsgAlert = new DorteTor.AdvUIControls.AdvUILabel();
             this.pLstComponent = new DorteTor.AdvUIControls.AdvUIListView();
-            this.defaultTemplate1 = new COMTemplate();
-            this.selectedTemplate1 = new COMTemplate();
+            this.defaultTemplate1 = new ComboCOMTemplate();
+            this.selectedTemplate1 = new ComboCOMTemplate();
             this.uiElementPanelControl.SuspendElementLayout();
             this.defaultTemplate1.SuspendLayout();
             this.selectedTemplate1.SuspendLayout();
@@ -110,8 +110,8 @@ namespace CbHardwareConfiguration
         private Renvaren.UIElements.UIGridPanel uiGridPanel1;
         private DorteTor.AdvUIControls.AdvUICaption uiLabelCaption;
         private DorteTor.AdvUIControls.AdvUIListView pLstComponent;
-        private COMTemplate selectedTemplate1;
-        private COMTemplate defaultTemplate1;
+        private ComboCOMTemplate selectedTemplate1;
+        private ComboCOMTemplate defaultTemplate1;
         private DorteTor.AdvUIControls.AdvUIButton pBtnClose;
         private DorteTor.AdvUIControls.AdvUILabel lblMsgAlert;
     }

@@ -16,7 +16,7 @@ namespace CbHardwareConfiguration
         {
             // On the device the native service must be running before the form asks it for ports;
             // it is started hidden and given three seconds to start up before the first command.
-            if (Environment.OSVersion.Platform == PlatformID.WinCE && 
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT && 
                 !TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
             {
                 TaskManager.TaskManager.StartEXE(EnvironmentInfo.Instance.NativeFrameworkFullPath, global::CbHardwareConfiguration.Properties.Resources.CMD_ARG_HIDE);

@@ -9,7 +9,8 @@ namespace DriverDAC
 		{
 			NO_CARD,
 			ERROR,
-			OK
+			OK,
+			SUCCESSFULLY = OK
 		}
 
 		public enum SlotID

@@ -28,7 +28,7 @@ public class StartUpdaterTests
     [Fact]
     public void NewStartIsCopiedInPlaceThenTheDeviceReboots()
     {
-        string saved = File.Exists(StartExe) ? File.ReadAllText(StartExe) : null;
+        byte[] saved = File.Exists(StartExe) ? File.ReadAllBytes(StartExe) : null;
         string newStart = Path.GetTempFileName();
         File.WriteAllText(newStart, "new start");
         File.Delete(UpdateLog);
@@ -41,7 +41,7 @@ public class StartUpdaterTests
         }
         finally
         {
-            if (saved != null) File.WriteAllText(StartExe, saved); else File.Delete(StartExe);
+            if (saved != null) File.WriteAllBytes(StartExe, saved); else File.Delete(StartExe);
         }
     }
 }

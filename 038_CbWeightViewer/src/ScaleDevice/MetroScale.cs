@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CbScaleCommunication;
-using CbScaleCommunication.ScaleFunctions;
 
 namespace CbWeightViewer.ScaleDevice
 {
@@ -32,7 +31,7 @@ namespace CbWeightViewer.ScaleDevice
 
         public string AllInTare
         {
-            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.ALLINTARE); }
+            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.ALL_IN_TARE); }
         }
 
         public CurrentState ScaleCurrentState
@@ -45,10 +44,10 @@ namespace CbWeightViewer.ScaleDevice
                 {
                     ScaleProperties.ScalesPropertiesType.GROSS,
                     ScaleProperties.ScalesPropertiesType.NET,
-                    ScaleProperties.ScalesPropertiesType.STATUSWORD16,
+                    ScaleProperties.ScalesPropertiesType.STATUS_WORD,
                     ScaleProperties.ScalesPropertiesType.TARE,
-                    ScaleProperties.ScalesPropertiesType.P1,
-                    ScaleProperties.ScalesPropertiesType.P2,
+                    ScaleProperties.ScalesPropertiesType.TARE_P1,
+                    ScaleProperties.ScalesPropertiesType.TARE_P2,
                 };
                 return new CurrentState(pCommunication.ReadMultiValues(pInstanceName, valList));
             }
@@ -60,35 +59,35 @@ namespace CbWeightViewer.ScaleDevice
             {
                 // The version list must have at least two entries, because the checksum is the
                 // second one.
-                List<string> verList = pCommunication.GetListValue(pInstanceName, ScaleProperties.ScalesPropertiesType.VERSION);
+                List<string> verList = pCommunication.GetListValue(pInstanceName, ScaleProperties.ScalesPropertiesType.FIRMWARE_RELEASE);
                 if (verList.Count <= 1)
                 {
                     return "Not valid";
                 }
                 // The version list is requested a second time here, so the count check covers the
                 // first reply and not this one.
-                return pCommunication.GetListValue(pInstanceName, ScaleProperties.ScalesPropertiesType.VERSION)[1];
+                return pCommunication.GetListValue(pInstanceName, ScaleProperties.ScalesPropertiesType.FIRMWARE_RELEASE)[1];
             }
         }
         public string MetroChecksum
         {
             get
             {
-                List<string> verList = pCommunication.GetListValue(pInstanceName, ScaleProperties.ScalesPropertiesType.VERSION);
+                List<string> verList = pCommunication.GetListValue(pInstanceName, ScaleProperties.ScalesPropertiesType.FIRMWARE_RELEASE);
                 if (verList.Count <= 1)
                 {
                     return "Not valid";
                 }
                 // Takes the first four characters of the checksum entry; an entry shorter than
                 // four characters makes Substring throw.
-                return pCommunication.GetListValue(pInstanceName, ScaleProperties.ScalesPropertiesType.VERSION)[1].Substring(0, 4);
+                return pCommunication.GetListValue(pInstanceName, ScaleProperties.ScalesPropertiesType.FIRMWARE_RELEASE)[1].Substring(0, 4);
             }
         }
         public string FirmwareRelease
         {
             get
             {
-                return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.VERSION);
+                return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.FIRMWARE_RELEASE);
             }
         }
 
@@ -100,40 +99,40 @@ namespace CbWeightViewer.ScaleDevice
         {
             get
             {
-                string value = pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.TAREOPERATION);
+                string value = pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.TARE_OPERATION);
                 return new ScaleDefinition.TareStatusWord8(value);
             }
         }
         public ScaleDefinition.DigitalScaleStatus ScaleStatus
         {
-            get { return new ScaleDefinition.DigitalScaleStatus(pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.STATUS)); }
+            get { return new ScaleDefinition.DigitalScaleStatus(pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.SCALE_STATUS)); }
         }
         public ScaleDefinition.StatusWord16 StatusWord
         {
             get
             {
-                string value = pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.STATUSWORD16);
+                string value = pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.STATUS_WORD);
                 return new ScaleDefinition.StatusWord16(value);
             }
         }
 
         public string Gross { get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.GROSS); } }
         public string Net { get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.NET); } }
-        public string HiresNet { get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.HIRESNET); } }
-        public string HiresGross { get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.HIRESGROSS); } }
-        public string HiresTare { get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.HIRESTARE); } }
+        public string HiresNet { get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.HIRES_NET); } }
+        public string HiresGross { get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.HIRES_GROSS); } }
+        public string HiresTare { get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.HIRES_TARE); } }
 
         public bool CenterZero
         {
-            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.CENTERZERO); }
+            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.CENTER_ZERO); }
         }
         public bool MinimunWeight
         {
-            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.MINIMUMWEIGHT); }
+            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.MINIMUM_WEIGHT); }
         }
         public bool StandStill
         {
-            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.STANDSTILL); }
+            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.STAND_STILL); }
         }
         public bool Overload
         {
@@ -141,15 +140,15 @@ namespace CbWeightViewer.ScaleDevice
         }
         public bool WeightValid
         {
-            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.WEIGHTVALID); }
+            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.WEIGHT_VALID); }
         }
         public bool TarePreset
         {
-            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.PRESETTARE); }
+            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.TARE_PRESET); }
         }
         public bool MainTarePreset
         {
-            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.MAINTARE); }
+            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.MAIN_TARE_PRESET); }
         }
         public bool Startup
         {
@@ -171,10 +170,10 @@ namespace CbWeightViewer.ScaleDevice
         }
         public string TareP1
         {
-            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.P1); }
+            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.TARE_P1); }
             set
             {
-                if (pCommunication.SetReplayToValue(pInstanceName, ScaleProperties.ScalesPropertiesType.P1, value) != "OK")
+                if (pCommunication.SetReplayToValue(pInstanceName, ScaleProperties.ScalesPropertiesType.TARE_P1, value) != "OK")
                 {
                     throw new SetFailureException();
                 }
@@ -182,10 +181,10 @@ namespace CbWeightViewer.ScaleDevice
         }
         public string TareP2
         {
-            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.P2); }
+            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.TARE_P2); }
             set
             {
-                if (pCommunication.SetReplayToValue(pInstanceName, ScaleProperties.ScalesPropertiesType.P2, value) != "OK")
+                if (pCommunication.SetReplayToValue(pInstanceName, ScaleProperties.ScalesPropertiesType.TARE_P2, value) != "OK")
                 {
                     throw new SetFailureException();
                 }
@@ -202,42 +201,42 @@ namespace CbWeightViewer.ScaleDevice
         {
             // The system operation commands are sent with '@' as the target, not with this scale's
             // instance name.
-            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.MPPNEW, val1, val2, val3);
+            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.EVDELIX_NEW, val1, val2, val3);
         }
         /// <summary>
         /// Get last stored entrie in Synerex protocol
         /// </summary>
         public List<string> EvdelixGetLast(string val1, string val2, string val3)
         {
-            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.GETLAST, val1, val2, val3);
+            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.EVDELIX_GETLAST, val1, val2, val3);
         }
         /// <summary>
         /// Delete last stored entrie in Synerex protocol
         /// </summary>
         public List<string> EvdelixDelete(string val1, string val2, string val3)
         {
-            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.DELETE, val1, val2, val3);
+            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.EVDELIX_DELETE, val1, val2, val3);
         }
         /// <summary>
         /// Show EVDELIX scale display
         /// </summary>
         public List<string> EvdelixShowEvdelix(string val1, string val2, string val3)
         {
-            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.SHOWMPPLIST, val1, val2, val3);
+            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.EVDELIX_SHOWMPP, val1, val2, val3);
         }
         /// <summary>
         /// Show EVDELIX list with date/time on scale display
         /// </summary>
         public List<string> EvdelixShowDate(string val1, string val2, string val3)
         {
-            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.SHOWDATESR, val1, val2, val3);
+            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.EVDELIX_SHOWDATE, val1, val2, val3);
         }
         /// <summary>
         /// Show EVDELIX deleted list on scale display
         /// </summary>
         public List<string> EvdelixShowDele(string val1, string val2, string val3)
         {
-            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.SHOWDELETE, val1, val2, val3);
+            return pCommunication.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.EVDELIX_SHOWDELE, val1, val2, val3);
         }
 
         public string Interval
@@ -246,11 +245,11 @@ namespace CbWeightViewer.ScaleDevice
         }
         public string MaxLoad
         {
-            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.MAXLOAD); }
+            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.MAX_LOAD); }
         }
         public string MeasureUnit
         {
-            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.MEASUREUNIT); }
+            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.MEASURE_UNIT); }
         }
 
         public bool LegalUsage
@@ -259,27 +258,27 @@ namespace CbWeightViewer.ScaleDevice
         }
         public bool PresetTareEnabled
         {
-            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.PRESETTARE_ENABLED); }
+            get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.PRESET_TARE_ENABLED); }
         }
         /// <summary>
         /// The tare enable flags use GetFlag, while the other flags use GetValidFlag.
         /// </summary>
         public bool TareP1Enabled
         {
-            get { return pCommunication.GetFlag(pInstanceName, ScalesFlag.ScalesFlagType.P1_ENABLED); }
+            get { return pCommunication.GetFlag(pInstanceName, ScalesFlag.ScalesFlagType.TARE_P1_ENABLED); }
         }
         public bool TareP2Enabled
         {
-            get { return pCommunication.GetFlag(pInstanceName, ScalesFlag.ScalesFlagType.P2_ENABLED); }
+            get { return pCommunication.GetFlag(pInstanceName, ScalesFlag.ScalesFlagType.TARE_P2_ENABLED); }
         }
         public bool TareLocked { get { return pCommunication.GetValidFlag(pInstanceName, ScalesFlag.ScalesFlagType.TARE_LOCKED); } }
 
         public string CurrentWr
         {
-            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.WR); }
+            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.CURRENT_WR); }
             set
             {
-                if (pCommunication.SetReplayToValue(pInstanceName, ScaleProperties.ScalesPropertiesType.WR, value) != "OK")
+                if (pCommunication.SetReplayToValue(pInstanceName, ScaleProperties.ScalesPropertiesType.CURRENT_WR, value) != "OK")
                 {
                     throw new SetFailureException();
                 }
@@ -296,7 +295,7 @@ namespace CbWeightViewer.ScaleDevice
         }
         public bool ValidWeightLock()
         {
-            return pCommunication.ExecuteCommandInternal(pInstanceName, ScalesFunctionType.WAIT_FOR_VALID_WEIGHT, false);
+            return pCommunication.ExecuteCommandInternal(pInstanceName, ScaleFunctions.ScalesFunctionType.VALID_WEIGHT_LOCK, false);
         }
         public bool ValidWeightLock(int timeout, int sleep)
         {
@@ -321,7 +320,7 @@ namespace CbWeightViewer.ScaleDevice
 
         public string SecMeasureUnit
         {
-            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.SECMEASUREUNIT); }
+            get { return pCommunication.GetValue(pInstanceName, ScaleProperties.ScalesPropertiesType.SEC_MEASURE_UNIT); }
         }
         /// <summary>
         /// Enter parameter mode with disable of display

@@ -186,7 +186,7 @@ namespace Start
                 throw new Exception("VNC executable file not found!");
             }
             new Process { StartInfo = { FileName = VNC_SERVER, WorkingDirectory = @"\FlashDisk", 
-				UseShellExecute = false } }.Start();
+				UseShellExecute = true } }.Start();
         }
 
         /// <summary>
@@ -513,8 +513,8 @@ namespace Start
                 throw new Exception(string.Format(StartResourceManager.Instance.GetString("FileNotExist"), updatefilename));
             }
 
-            new Process { StartInfo = { FileName = startupdaterpath, WorkingDirectory = @"\FlashDisk\",
-				UseShellExecute = false, Arguments = "\"" + updatefilename + "\"" } }.Start();
+            new Process { StartInfo = { FileName = startupdaterpath, WorkingDirectory = @"\FlashDisk",
+				UseShellExecute = true, Arguments = "\"" + updatefilename + "\"" } }.Start();
         }
 
         #endregion

@@ -1183,7 +1183,7 @@ namespace Start
             }
 
             //effettua l'aggiornamento tramite StartUpdater e riavvia Start
-            ProcessManager.StartUpdater(BKP_FOLDER + @"\startupdater.exe", BKP_FOLDER + @"\start.exe");
+            ProcessManager.StartUpdater(BKP_FOLDER + @"\StartUpdater.exe", BKP_FOLDER + @"\Start.exe");
 
             // Gestisco chiusura applicazioni
             Application.Exit();

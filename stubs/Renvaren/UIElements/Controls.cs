@@ -127,8 +127,13 @@ namespace Renvaren.UIElements
 		protected virtual void OnSelectedIndexChanged(EventArgs e)
 		{
 			if (SelectedIndexChanged != null) SelectedIndexChanged(this, e);
+			OnSelectedItemChanged(e);
+		}
+		protected virtual void OnSelectedItemChanged(EventArgs e)
+		{
 			if (SelectedItemChanged != null) SelectedItemChanged(this, e);
 		}
+		public bool DroppedDown { get; set; }
 
 		protected virtual void OnDroppingDown(CancelEventArgs args) { }
 

@@ -4,7 +4,9 @@
  *   the device state file (ScaleX.Load, .Unit, .Decimals, .Interval, .MaxLoad, .Firmware; a scale
  *   without a Load line is not connected); zero, tares, lock, written properties, parameters and
  *   the EVDELIX alibi records (instance '@') live in memory for the life of the process. Every
- *   reply carries the crc16 of its value bytes in Checksum.
+ *   reply carries the crc16 of its value bytes in Checksum. A scale with ScaleX.Cells=N has N
+ *   digital cells (diagnostics, weights, counts, status); ScaleX.Errors lists its error codes
+ *   (comma-separated) until the error list is written; ScaleX.Type is its SCALE TYPE (INTERNAL).
  * - crc16 (CRC-16/CCITT: poly 0x1021, MSB first, seeded with sum), crc_32 (CRC-32 as zlib),
  *   CB_ChecksumIndicod (EAN/INDICOD check digit), ColorDifferenceCalc (W3C colour difference),
  *   GetFileVersion (VS_FIXEDFILEINFO of a PE file), CheckLegalVisibility (plain: nothing covers
@@ -156,7 +158,7 @@ static void set_entry(scale *s, const char *kind, const char *key, const char *v
 }
 
 /* One reading of scale c from the state file and the scale's memory. */
-typedef struct { char unit[8], firmware[32]; int decimals, status; double e, max, load, gross, net; } reading;
+typedef struct { char unit[8], firmware[32], type[32], errors[64]; int decimals, status, cells; double e, max, load, gross, net; } reading;
 
 static int read_scale(char c, scale *s, reading *r)
 {
@@ -171,6 +173,9 @@ static int read_scale(char c, scale *s, reading *r)
 	r->e = atof(STATE("Interval", "0.01"));
 	r->max = atof(STATE("MaxLoad", "60"));
 	snprintf(r->firmware, sizeof r->firmware, "%s", STATE("Firmware", "1.00"));
+	snprintf(r->type, sizeof r->type, "%s", STATE("Type", "INTERNAL"));
+	snprintf(r->errors, sizeof r->errors, "%s", STATE("Errors", ""));
+	r->cells = atoi(STATE("Cells", "0"));
 #undef STATE
 	if (r->e <= 0)
 		r->e = pow(10, -r->decimals);
@@ -215,6 +220,10 @@ static const char *read_value(scale *s, reading *r, const char *name, char *out)
 	if (!strcmp(name, "DECIMAL FIG NO")) return sprintf(out, "%d", r->decimals), out;
 	if (!strcmp(name, "FIRMWARE RELEASE")) return r->firmware;
 	if (!strcmp(name, "CURRENT WR")) return "1";
+	if (!strcmp(name, "SCALE TYPE")) return r->type;
+	if (!strcmp(name, "TARE OPERATION")) return sprintf(out, "%X", s->autotare | s->preset << 1 | (s->tare1 != 0) << 2 | (s->tare2 != 0) << 3), out;
+	if (!strcmp(name, "CELLS NO")) return sprintf(out, "%d", r->cells), out;
+	if (!strcmp(name, "SCALE INPUT CONFIGURATION")) return r->cells > 1 ? "DIGITAL MULTI" : r->cells ? "DIGITAL SINGLE" : "ANALOGUE SINGLE";
 	return "Not valid";
 }
 
@@ -265,6 +274,65 @@ static int add(RESPONSE_STRUCT *rsp, int *pn, int *pv, const char *name, const c
 	memcpy(rsp->VarValue + *pv, value, lv);
 	*pn += ln; *pv += lv;
 	rsp->VarCounter++;
+	return 1;
+}
+
+/* The answers of a read of several values (display data, firmware and checksum, error codes,
+ * digital cells): added to the reply, 1; 0 for a property of one value. */
+static int read_list(scale *s, reading *r, const char *name, RESPONSE_STRUCT *rsp, int *pn, int *pv)
+{
+	char out[64], *p;
+	int i, n = r->cells;
+
+	if (!strcmp(name, "DISPLAY DATA")) {
+		const char *tare[3] = { "", "", "" };
+		char t[3][32];
+		double v[3] = { s->tare, s->tare1, s->tare2 };
+
+		for (i = 0; i < 3; i++)
+			if (v[i])
+				tare[i] = (sprintf(t[i], "%.*f", r->decimals, v[i]), t[i]);
+		sprintf(out, "%.*f", r->decimals, r->net);
+		const char *values[13] = { out, r->unit, v[0] || v[1] || v[2] ? "NET" : "B", s->autotare ? "T" : s->preset ? "PT" : "NONE",
+			tare[0], tare[1], tare[2], r->status >> 15 & 1 ? "TRUE" : "FALSE", r->status >> 12 & 1 ? "TRUE" : "FALSE", "TRUE", "W1",
+			r->status >> 10 & 1 ? "TRUE" : "FALSE", r->status >> 3 & 1 ? "TRUE" : "FALSE" };
+		for (i = 0; i < 13; i++)
+			add(rsp, pn, pv, "", values[i]);
+	} else if (!strcmp(name, "FIRMWARE RELEASE")) {
+		add(rsp, pn, pv, name, r->firmware);
+		sprintf(out, "%04X", crc16(0, r->firmware, strlen(r->firmware)));
+		add(rsp, pn, pv, "", out);
+	} else if (!strcmp(name, "SCALE DIAG")) {
+		const char *written = get_entry(s, "V:", name);
+		if (written || !*r->errors)
+			return written && add(rsp, pn, pv, name, written);
+		for (p = strtok(r->errors, ","); p; p = strtok(NULL, ","))
+			add(rsp, pn, pv, "", p);
+	} else if (!strncmp(name, "CELL ", 5) && strstr(name, " DIAG") && (i = atoi(name + 5)) >= 1 && i <= n) {
+		char serial[16], number[12];
+		sprintf(serial, "%06d", 100000 + i);
+		sprintf(number, "%d", i);
+		add(rsp, pn, pv, "firmware", r->firmware);
+		add(rsp, pn, pv, "address no.", number);
+		add(rsp, pn, pv, "serial no.", serial);
+		add(rsp, pn, pv, "corner adj.", "1.00000");
+		add(rsp, pn, pv, "power supply", "12.0");
+		add(rsp, pn, pv, "internal volt", "5.0");
+		add(rsp, pn, pv, "cell temp.", "21.5");
+		add(rsp, pn, pv, "cell status", "");
+	} else if (n && (!strcmp(name, "CELLS WEIGHT 2") || !strcmp(name, "CELLS INTERNAL COUNT") || !strcmp(name, "CELL STATUS"))) {
+		for (i = 0; i < n; i++) {
+			if (name[5] == 'W')
+				sprintf(out, "%.*f", r->decimals, r->gross / n);
+			else if (name[6] == 'I')
+				sprintf(out, "%ld", lround(r->load / n * 1000));
+			else
+				strcpy(out, "00000000");
+			add(rsp, pn, pv, "", out);
+		}
+	} else {
+		return 0;
+	}
 	return 1;
 }
 
@@ -362,7 +430,8 @@ int RequestInfo(int hWriteQueue, int hReadQueue, COMMAND_STRUCT command, RESPONS
 	} else switch (command.CmdType) {
 	case 0:	/* read: CmdNum names, NUL-separated */
 		for (int i = 0; i < command.CmdNum && name < command.VarName + NAME_SIZE && *name; i++, name += strlen(name) + 1)
-			add(response, &pn, &pv, name, read_value(s, &r, name, out));
+			if (!read_list(s, &r, name, response, &pn, &pv))
+				add(response, &pn, &pv, name, read_value(s, &r, name, out));
 		break;
 	case 1:	/* write */
 		if (!strcmp(name, "TARE") || !strcmp(name, "TARE P1") || !strcmp(name, "TARE P2")) {
@@ -375,6 +444,10 @@ int RequestInfo(int hWriteQueue, int hReadQueue, COMMAND_STRUCT command, RESPONS
 			*(name[4] ? (name[6] == '1' ? &s->tare1 : &s->tare2) : &s->tare) = t;
 			if (!name[4])
 				s->autotare = 0, s->preset = t != 0;
+		} else if (!strncmp(name, "ROUND VALUE", 11)) {	/* the scale answers the value rounded to its division */
+			sprintf(out, "%.*f", r.decimals, round(atof(value) / r.e) * r.e);
+			add(response, &pn, &pv, name, out);
+			break;
 		} else {
 			set_entry(s, "V:", name, value);
 		}

@@ -17,10 +17,12 @@ namespace Start.GUI
         private UIGridPanel uiGridPanel1;
         private UILabel pLblTitle;
         private UILabel pLblInfo;
+        private static readonly ElementLayout Fill = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
 
         public InfoForm()
         {
             InitializeComponent();
+            StartPosition = FormStartPosition.Manual;
             Bounds = Screen.PrimaryScreen.WorkingArea;
             string swName, swVersion, bspCode, bspVersion, bspDate, gpioVersion;
             ProcessManager.loadFirmwareInfo(out swName, out swVersion);
@@ -46,7 +48,7 @@ namespace Start.GUI
 
         private UIButton NewButton(string key, UIMouseEventHandler click)
         {
-            var button = new UIButton { Text = StartResourceManager.Instance.GetString(key), Name = "pBtn" + key };
+            var button = new UIButton { Text = StartResourceManager.Instance.GetString(key), Name = "pBtn" + key, Layout = Fill };
             button.Font = new Font("Roboto", 12F, FontStyle.Bold);
             button.ForeColor = Color.LightSteelBlue;
             button.BackColor = Color.Transparent;
@@ -58,8 +60,8 @@ namespace Start.GUI
         {
             this.uiElementPanelControl1 = new UIElementPanelControl();
             this.uiGridPanel1 = new UIGridPanel();
-            this.pLblTitle = new UILabel { AutoSize = false, Name = "pLblTitle" };
-            this.pLblInfo = new UILabel { AutoSize = false, Name = "pLblInfo" };
+            this.pLblTitle = new UILabel { AutoSize = false, Name = "pLblTitle", Layout = Fill };
+            this.pLblInfo = new UILabel { AutoSize = false, Name = "pLblInfo", Layout = Fill };
             this.uiElementPanelControl1.SuspendElementLayout();
             this.SuspendLayout();
             this.uiElementPanelControl1.BackColor = Color.FromArgb(33, 60, 89);

@@ -18,10 +18,12 @@ namespace Start.GUI
         protected UITextBox txtValue;
         private UIElementPanelControl uiElementPanelControl1;
         private UIGridPanel uiGridPanel1;
+        private static readonly ElementLayout Fill = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
 
         protected KeypadForm(string caption, string infos, string confirm, char passwordChar)
         {
             InitializeComponent(confirm);
+            StartPosition = FormStartPosition.Manual;
             Bounds = Screen.PrimaryScreen.WorkingArea;
             lblCaption.Text = caption;
             lblInfos.Text = infos;
@@ -66,7 +68,7 @@ namespace Start.GUI
 
         private UIButton NewButton(string text, Color foreColor, UIMouseEventHandler click)
         {
-            var button = new UIButton { Text = text, Name = "pBtn" + text };
+            var button = new UIButton { Text = text, Name = "pBtn" + text, Layout = Fill };
             button.Font = new Font("Roboto", 14F, FontStyle.Bold);
             button.ForeColor = foreColor;
             button.BackColor = Color.FromArgb(48, 105, 161);
@@ -79,11 +81,11 @@ namespace Start.GUI
         {
             this.uiElementPanelControl1 = new UIElementPanelControl();
             this.uiGridPanel1 = new UIGridPanel();
-            this.lblCaption = new UILabel { AutoSize = false, Name = "lblCaption" };
-            this.lblInfos = new UILabel { AutoSize = false, Name = "lblInfos" };
+            this.lblCaption = new UILabel { AutoSize = false, Name = "lblCaption", Layout = Fill };
+            this.lblInfos = new UILabel { AutoSize = false, Name = "lblInfos", Layout = Fill };
             this.txtValue = new UITextBox { Name = "txtValue" };
-            var keypad = new UIGridPanel { Name = "uiGridPanelKeypad" };
-            var buttons = new UIGridPanel { Name = "uiGridPanelButtons" };
+            var keypad = new UIGridPanel { Name = "uiGridPanelKeypad", Layout = Fill };
+            var buttons = new UIGridPanel { Name = "uiGridPanelButtons", Layout = Fill };
             this.uiElementPanelControl1.SuspendElementLayout();
             this.SuspendLayout();
             this.uiElementPanelControl1.BackColor = Dark;

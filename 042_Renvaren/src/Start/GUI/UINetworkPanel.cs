@@ -20,6 +20,7 @@ namespace Start.GUI
         private UICheckBox pChkDHCP;
         private UICheckBox pChkFTP;
         private UITextBox pTxtIP, pTxtMask, pTxtGateway, pTxtDNS1, pTxtDNS2;
+        private static readonly ElementLayout Fill = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
 
         public UINetworkPanel()
         {
@@ -68,7 +69,7 @@ namespace Start.GUI
 
         private UICheckBox NewCheckBox(string key, int row)
         {
-            var box = new UICheckBox { Text = StartResourceManager.Instance.GetString(key), Name = "pChk" + key };
+            var box = new UICheckBox { Text = StartResourceManager.Instance.GetString(key), Name = "pChk" + key, Layout = Fill };
             box.Font = new Font("Roboto", 12F, FontStyle.Bold);
             box.ForeColor = Color.LightSteelBlue;
             uiGridPanel1.Children.Add(box, 1, row);
@@ -77,12 +78,12 @@ namespace Start.GUI
 
         private UITextBox NewTextBox(string key, int row)
         {
-            var label = new UILabel { AutoSize = false, Text = StartResourceManager.Instance.GetString(key), Name = "pLbl" + key };
+            var label = new UILabel { AutoSize = false, Text = StartResourceManager.Instance.GetString(key), Name = "pLbl" + key, Layout = Fill };
             label.Font = new Font("Roboto", 12F, FontStyle.Bold);
             label.ForeColor = Color.LightSteelBlue;
             label.TextAlignment = Renvaren.Drawing.Alignment.MiddleRight;
             label.TextPadding = new Thickness(0, 0, 10, 0);
-            var box = new UITextBox { Name = "pTxt" + key, MaxLength = 15 };
+            var box = new UITextBox { Name = "pTxt" + key, MaxLength = 15, Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 3, 20, 3, 100, 40) };
             box.Font = new Font("Roboto", 14F, FontStyle.Bold);
             box.ForeColor = Color.FromArgb(33, 60, 89);
             box.BackColor = Color.White;
@@ -94,7 +95,7 @@ namespace Start.GUI
         private void InitializeComponent()
         {
             this.uiGridPanel1 = new UIGridPanel();
-            this.pLblTitle = new UILabel();
+            this.pLblTitle = new UILabel { Layout = Fill };
             this.SuspendLayout();
             this.uiGridPanel1.Columns.Add(new GridLinePosition(40, GridLineValueType.Percentage, true));
             this.uiGridPanel1.Columns.Add(new GridLinePosition(60, GridLineValueType.Percentage, true));

@@ -1,0 +1,60 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using CbCommunication;
+using Xunit;
+
+// LocalCommandManager talks to the native framework on 127.0.0.1:5001: here its stand-in
+// out/FlashDisk/Public/NativeFramework/Framework.exe (stubs/NativeFramework), started by the test.
+public class LocalCommandManagerTests : IDisposable
+{
+    const string GetComList = "<Command><Name>Core.GetCOMList</Name><Data/></Command>";
+    Process framework;
+
+    [Fact]
+    public void SendCommand_ReturnsTheDataOfTheNativeFrameworksReply()
+    {
+        framework = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+        framework.BeginOutputReadLine();
+        for (int i = 0; i < 100 && !Listening(); i++)
+            Thread.Sleep(100);
+
+        Assert.StartsWith("<Item Instance=\"COM1\" />", LocalCommandManager.SendCommand(GetComList));
+        // The authentication sent first is refused (the NativeCore stand-in has no key); the
+        // command is answered all the same.
+        Assert.False(LocalCommandManager.Authenticated);
+    }
+
+    [Fact]
+    public void SendCommand_WithoutTheNativeFramework_ReturnsNull()
+    {
+        LocalCommandManager.Close();
+        Assert.Null(LocalCommandManager.SendCommand(GetComList));
+    }
+
+    static bool Listening()
+    {
+        try
+        {
+            using (new TcpClient("127.0.0.1", 5001))
+                return true;
+        }
+        catch (SocketException)
+        {
+            return false;
+        }
+    }
+
+    public void Dispose()
+    {
+        LocalCommandManager.Close();
+        if (framework != null)
+        {
+            framework.Kill();
+            framework.WaitForExit();
+        }
+    }
+}
