@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -20,7 +20,12 @@ namespace AccessLvl
         /// them here.
         /// </summary>
         public enum Button
-        { NEXT = 0, PREV = 1, LAST = 2, FIRST = 3, SEARCH = 4, CLOSE = 5, INSERT = 6, UPDATE = 7, DELETE = 8, PRINT=9, SORT=10, EXPORT=11, NEXT_CMD=12, PREV_CMD = 13 };
+        { NEXT = 0, PREV = 1, LAST = 2, FIRST = 3, SEARCH = 4, CLOSE = 5, INSERT = 6, UPDATE = 7, DELETE = 8, PRINT=9, SORT=10, EXPORT=11, NEXT_CMD=12, PREV_CMD = 13,
+          // The names the list forms (003) and the setpoint list (028) give the same buttons. 003's
+          // Previous and CliffLeft load the next and the last page (EditableObjectForm), so they
+          // stand on the Next and Last buttons.
+          EXIT = CLOSE, Exit = CLOSE, Search = SEARCH, Add = INSERT, Modify = UPDATE, Delete = DELETE, Print = PRINT, Sort = SORT, Export = EXPORT,
+          Previous = NEXT, Next = PREV, CliffLeft = LAST, CliffRight = FIRST, PageNext = NEXT, PagePrev = PREV, PageFirst = FIRST, PageLast = LAST };
         public delegate void ClickDelegate(Button buttonClick);
 
         public event ClickDelegate Click;

@@ -120,7 +120,7 @@ namespace AdvUIControls
 		{
 			pTimer = new System.Windows.Forms.Timer();
 			// Zero interval: the tick fires on a following pass of the message loop.
-			pTimer.Interval = 0;
+			pTimer.Interval = 1; // desktop timers refuse 0
 			pTimer.Tick += new EventHandler(pTimer_Tick);
 			pTimer.Enabled = true;
 		}

@@ -312,9 +312,9 @@ namespace AdvUIControls
                         // focus.
                         ShowKeyboardOnFocus = false;
                         pTimer = new System.Windows.Forms.Timer();
-                        // A zero-interval timer delays opening until the focus change has
+                        // A 1 ms timer delays opening until the focus change has
                         // finished.
-                        pTimer.Interval = 0;
+                        pTimer.Interval = 1; // desktop timers refuse 0
                         pTimer.Tick += pTimer_Tick;
                         pTimer.Enabled = true;
                     }

@@ -332,10 +332,10 @@ namespace AdvUIControls
                 if (this.pVirtualKeyboard == null || !this.pVirtualKeyboard.Visible)
                 {
                     // The flag is cleared so the keyboard opens automatically only on the first
-                    // focus. The zero-interval timer defers the Show until the current focus
-                    // handling has returned.
+                    // focus. The 1 ms timer (desktop timers refuse 0) defers the Show until the
+                    // current focus handling has returned.
                     this.pShowKeyboardOnFocus = false;
-                    this.pTimer = new System.Windows.Forms.Timer { Interval = 0 };
+                    this.pTimer = new System.Windows.Forms.Timer { Interval = 1 };
                     this.pTimer.Tick += this.pTimer_Tick;
                     this.pTimer.Enabled = true;
                 }

@@ -1,5 +1,6 @@
 using System;
 using CbWeightViewer;
+using ScaleDefinition;
 
 namespace CbScale
 {

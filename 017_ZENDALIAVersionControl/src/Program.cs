@@ -107,7 +107,7 @@ namespace ZENDALIA.VersionControl
             string serial = "";
             string[] subkeys = Registry.LocalMachine.GetSubKeyNames();
             RegistryKey registryKey = null;
-            if (!subkeys.Contains("Mimelix"))
+            if (!subkeys.Contains("Mimelix", StringComparer.OrdinalIgnoreCase))
                 return "DEFAULT";
 
             registryKey = Registry.LocalMachine.OpenSubKey("Mimelix", true);

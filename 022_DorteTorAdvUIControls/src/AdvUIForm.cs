@@ -88,7 +88,7 @@ namespace DorteTor.AdvUIControls
 						HomeButton.Image = Resource.Home36;
 
 						//Response
-						advElementCtrl.ResumeElementLayout(animate: false);
+						advElementCtrl.ResumeElementLayout(false);
 					}
 				}
 
@@ -113,13 +113,13 @@ namespace DorteTor.AdvUIControls
 		}
 
 		/// <summary>
-		/// Closing is deferred to a zero-interval timer so that Close does not run inside the
+		/// Closing is deferred to a 1 ms timer so that Close does not run inside the
 		/// HomeRequested loop in FormManager.Home, which is still walking its copy of the stack.
 		/// </summary>
 		private void CloseDelayed()
 		{
 			pTimer = new Timer();
-			pTimer.Interval = 0;
+			pTimer.Interval = 1; // desktop timers refuse 0
 			pTimer.Tick += pTimer_Tick;
 			pTimer.Enabled = true;
 		}

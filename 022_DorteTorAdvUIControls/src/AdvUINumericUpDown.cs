@@ -321,9 +321,9 @@ namespace DorteTor.AdvUIControls
                     ShowKeyboardOnFocus = false; //avoid keyboard to show when the control get focus when it changed
                     //focus click timer
                     pTimer = new System.Windows.Forms.Timer();
-                    // An interval of 0 fires on the next message-loop pass, after focus handling
+                    // An interval of 1 fires on the next message-loop pass, after focus handling
                     // has finished.
-                    pTimer.Interval = 0;
+                    pTimer.Interval = 1; // desktop timers refuse 0
                     pTimer.Tick += new EventHandler(pTimer_Tick);
                     this.pTimer.Enabled = true;
                 }

@@ -26,7 +26,9 @@ namespace DorteTor.AdvUIControls
             WEIGHT,
             NUMERIC_DEC_MINUS,
             NUMERIC_MINUS,
-            VOLUME
+            VOLUME,
+            // Names used by other parts (038)
+            Text = STRING, Integer = NUMERIC, NumericInteger = NUMERIC
         }
         public enum KeyboardPositionEnum
         {
@@ -220,15 +222,15 @@ namespace DorteTor.AdvUIControls
             }
             else
             {
-                // Opening is deferred through a zero-interval timer so the keyboard appears after
-                // focus handling finishes; the flag is cleared so this happens once.
+                // Opening is deferred through a 1 ms timer (desktop timers refuse 0) so the keyboard
+                // appears after focus handling finishes; the flag is cleared so this happens once.
                 if (pShowKeyboardOnFocus && !_isDisposing)
                 {
                     if (pVirtualKeyboard == null || !pVirtualKeyboard.Visible)
                     {
                         pShowKeyboardOnFocus = false;
                         pTimer = new Timer();
-                        pTimer.Interval = 0;
+                        pTimer.Interval = 1;
                         pTimer.Tick += pTimer_Tick;
                         pTimer.Enabled = true;
                     }

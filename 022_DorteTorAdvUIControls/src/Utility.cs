@@ -29,5 +29,34 @@ namespace AdvUIControls
         {
             return ColorTranslator.FromHtml(text);
         }
+#if !DORTETOR
+
+        private delegate void clearDataContextDelegate(Renvaren.UIElements.UIPanel uiPanel);
+
+        /// <summary>
+        /// Drops the panel's data context and blanks its bound children (from any thread).
+        /// </summary>
+        public static void ClearDataContext(Renvaren.UIElements.UIPanel uiPanel)
+        {
+            try
+            {
+                if (uiPanel.InvokeRequired)
+                {
+                    uiPanel.Invoke(new clearDataContextDelegate(ClearDataContext), new object[] { uiPanel });
+                    return;
+                }
+                uiPanel.DataContext = null;
+                for (int i = 0; i < uiPanel.Children.Count; i++)
+                {
+                    if (((Renvaren.UIElements.UIControl)uiPanel.Children[i]).DataBindings.Count != 0)
+                        ((Renvaren.UIElements.UIControl)uiPanel.Children[i]).Text = string.Empty;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                Log.LogFile.ShowError(ex);
+            }
+        }
+#endif
     }
 }

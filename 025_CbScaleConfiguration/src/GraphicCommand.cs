@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CbScaleCommunication.Data;
-using CbScaleCommunication.Protocol;
 
 namespace CbScaleConfiguration
 {

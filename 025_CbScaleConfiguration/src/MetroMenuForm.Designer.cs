@@ -1,9 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using CbScaleCommunication.Command;
-using CbScaleCommunication.Data;
-using CbScaleCommunication.Protocol;
 
 using Log;
 using DorteTor.Path;

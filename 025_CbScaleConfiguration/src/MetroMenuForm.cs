@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Renvaren.UIElements;
-using CbScaleCommunication.Command;
-using CbScaleCommunication.Data;
-using CbScaleCommunication.Protocol;
 using Log;
 using DorteTor.Path;
 
@@ -36,7 +33,7 @@ namespace CbScaleConfiguration
                 // password is enabled.
                 CbWeightViewer.GraphicCommand.Login login = CbWeightViewer.GraphicCommand.Login.Temporary;
                 // If the password form is refused or cancelled, the scale list is never opened.
-                if (CbWeightViewer.VersionManager.ConfigurationPasswordEnabled && !CbWeightViewer.GraphicCommand.ShowYearPwdForm (out login, CbWeightViewer.GraphicCommand.ModeForm.Config))
+                if (CbWeightViewer.VersionManager.ConfigurationPasswordEnabled && !CbWeightViewer.GraphicCommand.ShowYearPwdForm (ref login, CbWeightViewer.GraphicCommand.ModeForm.Config))
                     return;
 
                 ScaleListForm sct = new ScaleListForm ();

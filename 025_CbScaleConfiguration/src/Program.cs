@@ -8,7 +8,6 @@ using TaskManager;
 using CbScaleConfiguration;
 using CbScaleConfiguration.Resource;
 using CbScaleConfiguration.Form;
-using PluginCbWeightViewer.Form;
 
 
 namespace CbScaleConfiguration

@@ -31,7 +31,7 @@ namespace CbScaleConfiguration
             get { return loginType; }
             set { loginType = value; }
         }
-        private CbWeightViewer.GraphicCommand.Login loginType = GraphicCommand.Login.Maintener;
+        private CbWeightViewer.GraphicCommand.Login loginType = CbWeightViewer.GraphicCommand.Login.Maintener;
 
         public ScaleListForm()
         {
@@ -52,7 +52,7 @@ namespace CbScaleConfiguration
             // before the first SealChanged event.
             pUiSeal_SealChanged(CbWeightViewer.MetroVersionManager.IsLegalInstrument);
 	        pUiSeal.Start();
-            if (loginType == GraphicCommand.Login.Metrologist)
+            if (loginType == CbWeightViewer.GraphicCommand.Login.Metrologist)
             {
                 // A Metrologist login cannot open further setup. Once disabled, the button is
                 // never re-enabled by this form.
@@ -161,7 +161,7 @@ namespace CbScaleConfiguration
             {
                 // Returning false cancels access, and the password form is not shown. loginType is
                 // passed by ref and may be changed by the call.
-                if (!GraphicCommand.ShowYearPwdForm(ref loginType, GraphicCommand.ModeForm.usualConfSetup))
+                if (!CbWeightViewer.GraphicCommand.ShowYearPwdForm(ref loginType, CbWeightViewer.GraphicCommand.ModeForm.usualConfSetup))
                 {
                     return;
                 }

@@ -13,7 +13,7 @@ namespace CbWeightViewer
         /// pFileName is a const, so it is already set when this initializer runs, whatever the
         /// declaration order.
         /// </summary>
-        private static readonly string pPath = Path.Combine(EnvironmentInfo.Instance.HiddenSystemFolder, pFileName);
+        private static readonly string pPath = System.IO.Path.Combine(EnvironmentInfo.Instance.HiddenSystemFolder, pFileName);
 
         private static bool pInit = false;
 

@@ -585,6 +585,7 @@ namespace CbWeightViewer
             }
 
             ScaleManager.Instance.ScaleListByName[ScaleName].SumSetting = Value;
+            Events.OnSumSettingChanged();
 
             // The value is read back after writing, so the caller gets what the scale holds, which
             // may differ from the value sent.

@@ -14,7 +14,7 @@ namespace CbWeightViewer
     /// </summary>
     public static class ScaleDiagnosticManager
     {
-        private static readonly string CFG_FILE = Path.Combine(EnvironmentInfo.Instance.UMFConfigFolder, 
+        private static readonly string CFG_FILE = System.IO.Path.Combine(EnvironmentInfo.Instance.UMFConfigFolder, 
                                                                 "diagnostic.txt");
 
         static string _LogFileDirectory = EnvironmentInfo.Instance.ExternFolder;

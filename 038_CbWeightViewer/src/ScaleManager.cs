@@ -24,7 +24,7 @@ namespace CbWeightViewer
             //
             // Start Scale keyboard supporter and load internal scale
             //
-            if (System.Environment.OSVersion.Platform == PlatformID.Win32NT)
+            if (System.Environment.OSVersion.Platform != PlatformID.WinCE)
             {
                 // Starts the native framework process when it is missing and waits 4 s for it
                 // before the scale list is read. This runs only on Win32NT platforms.

@@ -6,7 +6,7 @@ namespace CbWeightViewer {
 
         public SelectScaleForm(string current) {
             this.InitializeComponent();
-            this.pLstComponent.DataSource = Scale.GetScaleList();
+            this.pLstComponent.DataSource = CbWeightViewer.Scale.GetScaleList();
             this.pLstComponent.SelectedItem = current;
             // Attached after the initial selection is set, so preselecting the current scale does
             // not close the form.

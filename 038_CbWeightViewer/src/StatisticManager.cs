@@ -12,7 +12,7 @@ namespace CbWeightViewer
     public static class StatisticManager
     {
         //statistic file/files
-        private static readonly string CFG_FILE = Path.Combine(EnvironmentInfo.Instance.MFConfigFolder,
+        private static readonly string CFG_FILE = System.IO.Path.Combine(EnvironmentInfo.Instance.MFConfigFolder,
                                                                 "statistic_enable.txt");
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace CbWeightViewer
         }
 
         //statistic file/files path
-        private static readonly string STATISTICS_PATH = Path.Combine(EnvironmentInfo.Instance.HiddenSystemFolder,
+        private static readonly string STATISTICS_PATH = System.IO.Path.Combine(EnvironmentInfo.Instance.HiddenSystemFolder,
                                                                        "Statistics");
 
         /// <summary>

@@ -1,7 +1,7 @@
 using Log;
 using ScaleDefinition;
 using System;
-using CbScaleCommunication.Utility;
+using CbScaleCommunication;
 using CbScaleCommunication.Communication;
 using System.Linq;
 

@@ -88,14 +88,14 @@ public class DialogTests
     {
         using (var form = new Form())
         {
-            var box = new AdvUITextBox { DataType = AdvUITextBox.DataTypeEnum.WEIGHT, DefaultUoM = ScaleDefinition.WeightUoM.g, ShowKeyboardOnFocus = true };
+            var box = new AdvUITextBox { DataType = AdvUITextBox.DataTypeEnum.WEIGHT, DefaultUoM = ScaleDefinition.WeightUoM.g, Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Top, 10, 10, 10, 0, 300, 50) };
             var panel = new UIElementPanelControl { Dock = DockStyle.Fill };
             panel.Children.Add(box);
             form.Controls.Add(panel);
             var keyboard = new AdvKeyboard(form);
             box.SetVirtualKeyboard(keyboard);
             form.Show();
-            box.Focus();
+            Ui.Tap(box);
             Ui.WaitFor(() => keyboard.Visible);
             AdvKeyboard.SendBaseKey('1');
             AdvKeyboard.SendBaseKey('2');

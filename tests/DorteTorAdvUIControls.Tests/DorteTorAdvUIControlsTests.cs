@@ -83,8 +83,7 @@ public class KeyboardTests : IDisposable
     void Open(AdvUITextBox.DataTypeEnum type)
     {
         box.DataType = type;
-        box.ShowKeyboardOnFocus = true;
-        box.Focus();
+        Ui.Tap(box);
         Ui.WaitFor(() => keyboard.Visible);
     }
 

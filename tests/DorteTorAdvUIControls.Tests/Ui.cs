@@ -12,14 +12,16 @@ using Xunit;
 /// </summary>
 static class Ui
 {
-    /// <summary>Runs act on the newest visible form other than the ones open now, once it shows.</summary>
+    /// <summary>Runs act on the next dialog (a modal form not open now) once it shows, within 10 s.</summary>
     public static void OnNextForm(Action<Form> act)
     {
         var before = Application.OpenForms.Cast<Form>().ToList();
+        var end = DateTime.Now.AddSeconds(10);
         var timer = new Timer { Interval = 100 };
         timer.Tick += (s, e) =>
         {
-            var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !before.Contains(f));
+            var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !before.Contains(f));
+            if (DateTime.Now > end) timer.Dispose();
             if (form == null) return;
             timer.Dispose();
             act(form);
@@ -33,7 +35,7 @@ static class Ui
         if (root is T) yield return (T)root;
         var children = new List<object>();
         if (root is Control) children.AddRange(((Control)root).Controls.Cast<object>());
-        var prop = root.GetType().GetProperty("Children");
+        var prop = root.GetType().GetProperties().FirstOrDefault(p => p.Name == "Children");
         if (prop != null && prop.GetValue(root, null) is IEnumerable) children.AddRange(((IEnumerable)prop.GetValue(root, null)).Cast<object>());
         foreach (var child in children)
             foreach (var found in Find<T>(child))
@@ -48,8 +50,19 @@ static class Ui
         Assert.True(cond());
     }
 
+    /// <summary>A finger tap on a Renvaren element: mouse down and up at its centre on its host control.</summary>
+    public static void Tap(object element)
+    {
+        var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+        var host = (Control)Prop(element, "ElementContainer");
+        var r = (System.Drawing.Rectangle)element.GetType().GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(element, null);
+        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(Control).GetMethod(name, flags).Invoke(host, new object[] { e });
+    }
+
     public static object Prop(object o, string name)
     {
-        return o.GetType().GetProperty(name).GetValue(o, null);
+        return o.GetType().GetProperties().First(p => p.Name == name).GetValue(o, null);
     }
 }

@@ -2,12 +2,13 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using LanraBexWebPortal;
 using Microsoft.Win32;
 using Xunit;
 
-// Runs ZENDALIA.VersionControl.exe (its config points at 127.0.0.1:8731) against the web portal stand-in, with \nand_flash (MONO_IOMAP=all)
+// Runs ZENDALIA.VersionControl's Main against the web portal stand-in, with \nand_flash (MONO_IOMAP=all)
 // a link to a temporary folder; a /nand_flash already there is put back afterwards.
 public class UpdateTests : IDisposable
 {
@@ -15,7 +16,7 @@ public class UpdateTests : IDisposable
     readonly string root = Path.Combine(Path.GetTempPath(), "vc-" + Guid.NewGuid().ToString("N"));
     readonly string mf, saved;
     readonly bool hadKey = Registry.LocalMachine.GetSubKeyNames().Contains("Mimelix");
-    readonly WebPortal portal = new WebPortal("http://127.0.0.1:8731/");
+    readonly WebPortal portal = new WebPortal("http://127.0.0.1:18731/");
 
     public UpdateTests()
     {
@@ -51,7 +52,8 @@ public class UpdateTests : IDisposable
 
     static void Main()
     {
-        Process.Start(new ProcessStartInfo("mono", typeof(ZENDALIA.VersionControl.ProcessCE).Assembly.Location) { UseShellExecute = false }).WaitForExit();
+        typeof(ZENDALIA.VersionControl.ProcessCE).Assembly.GetType("ZENDALIA.VersionControl.Program")
+            .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
     }
 
     string[] Started()

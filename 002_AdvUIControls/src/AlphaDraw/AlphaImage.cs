@@ -165,9 +165,13 @@ namespace AdvUIControls.AlphaDraw
 		}
 		public static AlphaImage CreateImageFromResource(string imageResourceName)
 		{
-			// The resource stream is cast to MemoryStream so GetBuffer can be used; a missing
+			// The resource stream is copied to a MemoryStream (the Compact Framework hands one out,
+			// desktop runtimes an UnmanagedMemoryStream) so GetBuffer can be used; a missing
 			// resource gives null, and the result is then null.
-			using (MemoryStream ms = (MemoryStream)Assembly.GetCallingAssembly().GetManifestResourceStream(imageResourceName))
+			Stream resource = Assembly.GetCallingAssembly().GetManifestResourceStream(imageResourceName);
+			MemoryStream copy = resource as MemoryStream ?? (resource == null ? null : new MemoryStream());
+			if (resource != null && copy != resource) { resource.CopyTo(copy); copy.Position = 0; }
+			using (MemoryStream ms = copy)
 			{
 				return CreateImageFromStream(ms);
 			}
@@ -315,10 +319,10 @@ namespace AdvUIControls.AlphaDraw
 					{
 						// Alpha blenda buffer to destination
 						BlendFunction blendFunction = new BlendFunction();
-						blendFunction.BlendOp = BlendOp.AcSrcOver;
-						blendFunction.BlendFlags = BlendFlags.None;
+						blendFunction.BlendOp = 0;
+						blendFunction.BlendFlags = 0;
 						blendFunction.SourceConstantAlpha = _alpha;
-						blendFunction.AlphaFormat = AlphaFormat.None;
+						blendFunction.AlphaFormat = 0;
 						DrawingAPI.AlphaBlend(hdc, destRect.X, destRect.Y, destRect.Width, destRect.Height, tmpHdc, 0, 0, _alphabuffer.Width, _alphabuffer.Height, blendFunction);
 					}
 					else
@@ -400,6 +404,9 @@ namespace AdvUIControls.AlphaDraw
 		// Helper methods
 		private static IImagingFactory CreateFactory()
 		{
+			// The Imaging API is a Windows CE component; elsewhere creating the COM class aborts Mono.
+			if (Environment.OSVersion.Platform != PlatformID.WinCE)
+				return null;
 			try
 			{
 				IImagingFactory factory =

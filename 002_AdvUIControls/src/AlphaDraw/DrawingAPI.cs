@@ -72,10 +72,10 @@ namespace AdvUIControls.AlphaDraw
 				IntPtr drawingHdc = gx.GetHdc();
 				IntPtr imgHdc = imgGraph.GetHdc();
 				BlendFunction blendFunction = new BlendFunction();
-				blendFunction.BlendOp = BlendOp.AcSrcOver;
-				blendFunction.BlendFlags = BlendFlags.None;
+				blendFunction.BlendOp = 0;
+				blendFunction.BlendFlags = 0;
 				blendFunction.SourceConstantAlpha = transp;
-				blendFunction.AlphaFormat = AlphaFormat.None;
+				blendFunction.AlphaFormat = 0;
 				AlphaBlend(drawingHdc, x, y, image.Width, image.Height, imgHdc, 0, 0, image.Width, image.Height, blendFunction);
 				// Both device contexts must be released before either Graphics is used or disposed
 				// again.

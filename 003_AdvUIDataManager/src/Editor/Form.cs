@@ -13,8 +13,8 @@ namespace AdvUIDataManager.Editor
 
         private Font pItemFont = null;
         private Font pHeaderFont = null;
-        protected List<AdvUIDataManager.Editor.Item> pItems;
-        protected AdvUIDataManager.Editor.Item pItemKey;
+        protected List<AdvUIDataManager.Item> pItems;
+        protected AdvUIDataManager.Item pItemKey;
         internal Renvaren.UIElements.UIControl pFirstUIControl;
         private AdvUITextBox.DataTypeEnum? pKeyboardTypeOverride = null;
         protected Form()
@@ -80,7 +80,7 @@ namespace AdvUIDataManager.Editor
                 pItemFont = value;
                 if( pItems != null )
                 {
-                    foreach (AdvUIDataManager.Editor.Item item in pItems)
+                    foreach (AdvUIDataManager.Item item in pItems)
                     {
                         item.Font = value;
                     }
@@ -98,7 +98,7 @@ namespace AdvUIDataManager.Editor
                 pHeaderFont = value;
                 if (pItems != null)
                 {
-                    foreach (AdvUIDataManager.Editor.Item item in pItems)
+                    foreach (AdvUIDataManager.Item item in pItems)
                     {
                         item.HeaderFont = value;
                     }
@@ -169,7 +169,7 @@ namespace AdvUIDataManager.Editor
 
         #region Methods
 
-        public void AddItem(AdvUIDataManager.Editor.Item item)
+        public void AddItem(AdvUIDataManager.Item item)
         {
             // Items take the form's current fonts; the Font setters below also restyle items
             // already added.
@@ -178,7 +178,7 @@ namespace AdvUIDataManager.Editor
 
             if (pItems == null)
             {
-                pItems = new List<AdvUIDataManager.Editor.Item>();
+                pItems = new List<AdvUIDataManager.Item>();
             }
             pItems.Add(item);
             
@@ -334,7 +334,7 @@ namespace AdvUIDataManager.Editor
             // emptied so a second Dispose finds nothing left to release.
             if (pItems != null)
             {
-                foreach (AdvUIDataManager.Editor.Item i in pItems)
+                foreach (AdvUIDataManager.Item i in pItems)
                 {
                     if (i.UIHeaderControl != null) i.UIHeaderControl.Click -= this.header_Click;
                     i.Dispose();

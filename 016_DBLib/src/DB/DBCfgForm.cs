@@ -11,9 +11,9 @@ using Renvaren.UIElements;
 namespace DBLib.DB
 {
     /// <summary>
-    /// Setup screen for the storage type. Combo indices follow its StringData order: 0 legacy local
-    /// SQLCE, 1 legacy remote SQLCE, 2 SQL Server, 3 local SQLite, 4 remote SQLite. Page 0 holds
-    /// the type choice, page 1 the server login, page 2 the remote peer address.
+    /// Setup screen for the storage type. Combo indices are the ConnectionTypeEnum values stored in
+    /// param_Remote: 0 remote SQLite, 1 SQL Server, 2 legacy local SQLCE, 3 local SQLite, 4 legacy
+    /// remote SQLCE. Page 0 holds the type choice, page 1 the server login, page 2 the remote peer address.
     /// </summary>
     internal class DBCfgForm : AdvUIForm
     {
@@ -58,17 +58,17 @@ namespace DBLib.DB
             // Subscribed after DataContext is set, so the index the binding loads does not fire
             // navigation while the form opens.
             uiComboBoxDBType.TextChanged += uiComboBoxDBType_TextChanged;
-            // Types 0 and 3 are local and have no second page, so the arrow is hidden for them.
-            uiButtonNextPage.Visible = uiComboBoxDBType.SelectedIndex != 0 && uiComboBoxDBType.SelectedIndex != 3;
+            // The local types have no second page, so the arrow is hidden for them.
+            uiButtonNextPage.Visible = uiComboBoxDBType.SelectedIndex != (int)ConnectionTypeEnum.LOCAL_SQLCE && uiComboBoxDBType.SelectedIndex != (int)ConnectionTypeEnum.LOCAL_SQLITE;
 
-            // The peer hint names the mode the other device must use, and it differs for SQLCE (1)
-            // and SQLite (4). The text set in initResources is the SQLCE variant.
+            // The peer hint names the mode the other device must use, and it differs for SQLCE
+            // and SQLite. The text set in initResources is the SQLCE variant.
             switch (uiComboBoxDBType.SelectedIndex)
             {
-                case 1:
+                case (int)ConnectionTypeEnum.REMOTE_LEGACY_DEVICE:
                     advUILabelSetRemoteSQLCE_SQLite.Text = Resource.msg_SetRemoteSQLCE;
                     break;
-                case 4:
+                case (int)ConnectionTypeEnum.REMOTE_DISPATCHER:
                     advUILabelSetRemoteSQLCE_SQLite.Text = Resource.msg_SetRemoteSQLite;
                     break;
                 default:
@@ -101,29 +101,29 @@ namespace DBLib.DB
 
         void uiButtonNextPage_Click(object sender, UIMouseEventArgs e)
         {
-            uiButtonNextPage.Visible = uiComboBoxDBType.SelectedIndex != 0 && uiComboBoxDBType.SelectedIndex != 3;
+            uiButtonNextPage.Visible = uiComboBoxDBType.SelectedIndex != (int)ConnectionTypeEnum.LOCAL_SQLCE && uiComboBoxDBType.SelectedIndex != (int)ConnectionTypeEnum.LOCAL_SQLITE;
 
             switch (uiComboBoxDBType.SelectedIndex)
             {
-                case 1:
+                case (int)ConnectionTypeEnum.REMOTE_LEGACY_DEVICE:
                     advUILabelSetRemoteSQLCE_SQLite.Text = Resource.msg_SetRemoteSQLCE;
                     break;
-                case 4:
+                case (int)ConnectionTypeEnum.REMOTE_DISPATCHER:
                     advUILabelSetRemoteSQLCE_SQLite.Text = Resource.msg_SetRemoteSQLite;
                     break;
                 default:
                     break;
             }
 
-            // Index 2 opens the server login page. Indices 1 and 4 both open the peer address
-            // page. Indices 0 and 3 stay on page 0.
+            // SQL Server opens the server login page. The two remote peers open the peer address
+            // page. The local types stay on page 0.
             switch (uiComboBoxDBType.SelectedIndex)
             {
-                case 2:
+                case (int)ConnectionTypeEnum.REMOTE_SQLSERVER:
                     uiPagePanel.ShowPage(1, 200);
                     break;
-                case 1:
-                case 4:
+                case (int)ConnectionTypeEnum.REMOTE_LEGACY_DEVICE:
+                case (int)ConnectionTypeEnum.REMOTE_DISPATCHER:
                     uiPagePanel.ShowPage(2, 200);
                     break;
                 default:
@@ -249,7 +249,7 @@ namespace DBLib.DB
                 {
                     // A SQLCE peer is only checked for a reachable TCP port (2101). Unlike the
                     // SQLite branch, it sends no request.
-                    if (uiComboBoxDBType.SelectedIndex == 1)
+                    if (uiComboBoxDBType.SelectedIndex == (int)ConnectionTypeEnum.REMOTE_LEGACY_DEVICE)
                     {
                         bool isconnection;
 
@@ -274,7 +274,7 @@ namespace DBLib.DB
                         }
 
                     }
-                    else if (uiComboBoxDBType.SelectedIndex == 4)
+                    else if (uiComboBoxDBType.SelectedIndex == (int)ConnectionTypeEnum.REMOTE_DISPATCHER)
                     {
                         using (var cnDBDispatcher = new DispatcherDbConnection(uiTextBoxRemoteGarbefenDataSource.Text))
                         {
@@ -504,11 +504,11 @@ namespace DBLib.DB
             this.uiComboBoxDBType.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 346, 51);
             this.uiComboBoxDBType.Name = "uiComboBoxDBType";
             this.uiComboBoxDBType.StringData = new string[] {
-        "Legacy Local (SQLCE)",
-        "Legacy Remote (SQLCE)",
+        "Remote (SQLite)",
         "Microsoft SQL Server",
+        "Legacy Local (SQLCE)",
         "Local (SQLite)",
-        "Remote (SQLite)"};
+        "Legacy Remote (SQLCE)"};
             this.uiComboBoxDBType.TabIndex = 1;
             // 
             // uiButtonDBMaintenance

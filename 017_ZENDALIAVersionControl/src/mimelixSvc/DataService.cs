@@ -11,12 +11,21 @@ namespace ZENDALIA.VersionControl.mimelixSvc {
     [System.Web.Services.WebServiceBindingAttribute(Name="BasicHttpBinding_IDataService", Namespace="http://tempuri.org/")]
     public class DataService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         /// <summary>
-        /// The endpoint is the appSettings value "DataService" of the program's config file, else
-        /// the default below. Every call reads Url, so assigning it on an instance before a call
-        /// sends that call to another server.
+        /// The appSettings value "DataService" of the program's config file, read before the first
+        /// SOAP client is made (under Mono that one switches the config system to web.config).
+        /// </summary>
+        private static readonly string ConfiguredUrl;
+
+        static DataService() {
+            ConfiguredUrl = System.Configuration.ConfigurationManager.AppSettings["DataService"];
+        }
+
+        /// <summary>
+        /// The endpoint is ConfiguredUrl, else the default below. Every call reads Url, so assigning
+        /// it on an instance before a call sends that call to another server.
         /// </summary>
         public DataService() {
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["DataService"] ?? "http://dataservice.example/services/DataService.svc";
+            this.Url = ConfiguredUrl ?? "http://dataservice.example/services/DataService.svc";
         }
         /// <summary>
         /// Document/literal wrapped: the request element is named after the operation in the

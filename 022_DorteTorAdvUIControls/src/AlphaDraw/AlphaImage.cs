@@ -68,6 +68,9 @@ namespace DorteTor.AdvUIControls.AlphaDraw
 
         private static IImagingFactory CreateFactory()
         {
+            // The Imaging API is a Windows CE component; elsewhere creating the COM class aborts Mono.
+            if (Environment.OSVersion.Platform != PlatformID.WinCE)
+                return null;
             try
             {
                 // The instance of this COM class is cast to IImagingFactory. Any failure,
@@ -267,7 +270,11 @@ namespace DorteTor.AdvUIControls.AlphaDraw
         /// </summary>
         public static AlphaImage CreateImageFromResource(string imageResourceName)
         {
-            using (MemoryStream file = (MemoryStream)Assembly.GetCallingAssembly().GetManifestResourceStream(imageResourceName))
+            // The Compact Framework hands out a MemoryStream, desktop runtimes an UnmanagedMemoryStream.
+            Stream resource = Assembly.GetCallingAssembly().GetManifestResourceStream(imageResourceName);
+            MemoryStream copy = resource as MemoryStream ?? (resource == null ? null : new MemoryStream());
+            if (resource != null && copy != resource) { resource.CopyTo(copy); copy.Position = 0; }
+            using (MemoryStream file = copy)
             {
                 return CreateImageFromStream(file);
             }

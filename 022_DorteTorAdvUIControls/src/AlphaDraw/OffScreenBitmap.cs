@@ -1,4 +1,8 @@
+#if DORTETOR
 namespace DorteTor.AdvUIControls.AlphaDraw {
+#else
+namespace AdvUIControls.AlphaDraw {
+#endif
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

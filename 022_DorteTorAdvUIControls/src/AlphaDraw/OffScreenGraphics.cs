@@ -2,7 +2,11 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
+#if DORTETOR
 namespace DorteTor.AdvUIControls.AlphaDraw {
+#else
+namespace AdvUIControls.AlphaDraw {
+#endif
 /// <summary>
 /// Graphics over an OffScreenBitmap: either a managed Graphics on its Bitmap, or a memory DC with
 /// the bitmap's HBITMAP selected into it.

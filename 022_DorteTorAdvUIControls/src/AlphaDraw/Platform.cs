@@ -74,7 +74,7 @@ internal static class Platform {
         if (string.Empty.Equals(m_AppPath))
         {
             Assembly ass = Assembly.GetExecutingAssembly();
-            m_AppPath = System.IO.Path.GetDirectoryName(ass.GetName().CodeBase);
+            m_AppPath = System.IO.Path.GetDirectoryName(new Uri(ass.GetName().CodeBase).LocalPath);
         }
         return m_AppPath;
     }

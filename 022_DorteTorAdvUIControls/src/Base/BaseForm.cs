@@ -63,7 +63,7 @@ namespace DorteTor.AdvUIControls.Base
 			// Copied once here, so changing AutoColors later does not reach a panel already set.
 			basePanel.AutoColors = pAutoColors;
 
-			panelControl.ResumeElementLayout(animate: false);
+			panelControl.ResumeElementLayout(false);
 		}
 
 		/// <summary>

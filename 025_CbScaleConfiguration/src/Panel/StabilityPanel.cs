@@ -10,7 +10,7 @@ namespace CbScaleConfiguration.Panel
 {
     internal partial class StabilityPanel : Renvaren.UIElements.UIUserPanel
     {
-        Scale pScale;
+        CbScaleCommunication.Scale pScale;
         bool isFiltFIR;
         public void InitKeyboard(AdvKeyboard pKey)
         {
@@ -30,7 +30,7 @@ namespace CbScaleConfiguration.Panel
         /// <summary>
         /// Must be called once per panel: each call adds more data bindings to the same controls.
         /// </summary>
-        public void Init(Scale scale)
+        public void Init(CbScaleCommunication.Scale scale)
         {
             this.pScale = scale;
             this.DataContext = scale;

@@ -13,9 +13,20 @@ namespace LanraBex.Client.LanraBexSvc
     [WebServiceBinding(Name = "soapDataService", Namespace = "http://tempuri.org/")]
     public class soapDataService : SoapHttpClientProtocol
     {
+        /// <summary>
+        /// Read before the first SOAP client is made (under Mono that one switches the config
+        /// system to web.config).
+        /// </summary>
+        private static readonly string ConfiguredUrl;
+
+        static soapDataService()
+        {
+            ConfiguredUrl = ConfigurationManager.AppSettings["LanraBexSvc"];
+        }
+
         public soapDataService()
         {
-            this.Url = ConfigurationManager.AppSettings["LanraBexSvc"];
+            this.Url = ConfiguredUrl;
         }
 
         [SoapDocumentMethod]

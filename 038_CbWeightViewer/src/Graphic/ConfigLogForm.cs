@@ -147,10 +147,10 @@ namespace CbWeightViewer.Graphic
                                 PrintTable.ImportRow(dr);
                             }
                         }
-                        Events.OnPrintConfigLog(new Events.PrintConfigLogEventArgs(PrintTable, pDetailTable));
+                        CbWeightViewer.Events.OnPrintConfigLog(new CbWeightViewer.Events.PrintConfigLogEventArgs(PrintTable, pDetailTable));
                         break;
                     case 1:
-                        Events.OnPrintConfigLog(new Events.PrintConfigLogEventArgs(pHeaderTable, pDetailTable));
+                        CbWeightViewer.Events.OnPrintConfigLog(new CbWeightViewer.Events.PrintConfigLogEventArgs(pHeaderTable, pDetailTable));
                         break;
 
                 }

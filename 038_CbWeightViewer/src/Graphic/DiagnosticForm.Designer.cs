@@ -2,7 +2,7 @@ using System;
 using Renvaren.UIElements;
 using CbWeightViewer.ScaleDevice;
 using DorteTor.AdvUIControls;
-using CbWeightViewer.Resource;
+using CbWeightViewer.Resources;
 
 namespace CbWeightViewer.Graphic
 {

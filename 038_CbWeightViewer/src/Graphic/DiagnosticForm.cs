@@ -33,7 +33,7 @@ namespace CbWeightViewer.Graphic
 
         private void InitScaleInfo()
         {
-            pLblTitle.Text = Resource.Resource.txt_diagnostic + " > " + pScale.InstanceName;
+            pLblTitle.Text = Resources.Resource.txt_diagnostic + " > " + pScale.InstanceName;
             pTimerWeight.Enabled = true;
             // Point refresh stays off until the cells page is opened. Every page switch sets it
             // again, so it runs only on page 1.
@@ -66,7 +66,7 @@ namespace CbWeightViewer.Graphic
                 pBtnError.Visible = false;
             }
 
-            System.Collections.Generic.List<string> list = Scale.GetScaleList();
+            System.Collections.Generic.List<string> list = CbWeightViewer.Scale.GetScaleList();
             if (null == list || list.Count == 0)
             {
                 pBtnScale.Visible = false;

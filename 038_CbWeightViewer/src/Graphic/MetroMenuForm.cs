@@ -91,7 +91,7 @@ namespace CbWeightViewer.Graphic
         private void uiButtonStatistics_Click(object sender, UIMouseEventArgs e)
         {
             // An unknown scale name ends the handler silently, with no form and no error shown.
-            if (!Scale.IsValidName(_scaleInstanceName))
+            if (!CbWeightViewer.Scale.IsValidName(_scaleInstanceName))
             {
                 return;
             }
@@ -131,7 +131,7 @@ namespace CbWeightViewer.Graphic
 
 		private void uiButtonDiagnostics_Click(object sender, UIMouseEventArgs e)
 		{
-			if(!Scale.IsValidName(_scaleInstanceName))
+			if(!CbWeightViewer.Scale.IsValidName(_scaleInstanceName))
 			{
 				return;
 			}

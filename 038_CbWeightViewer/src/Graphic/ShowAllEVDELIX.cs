@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CbWeightViewer.Reporting;
-using CbWeightViewer.PostProcessing;
 
 namespace CbWeightViewer.Graphic
 {

@@ -14,7 +14,6 @@ using DorteTor.AdvUIControls.Drawing;
 using DorteTor.AdvUIControls;
 using DorteTor;
 using DorteTor.Path;
-using CbScaleCommunication.FormApr;
 
 /// <summary>
 /// UIWeightViewer.
@@ -66,7 +65,7 @@ namespace CbWeightViewer.GraphicControls
 
             // Service, resources and the initial reset run only on the device platform, so the
             // designer on the desktop builds the control without touching the scale service.
-            if (Environment.OSVersion.Platform == PlatformID.WinCE)
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 WeightViewerFunction.LoadResources();
                 try
@@ -196,7 +195,7 @@ namespace CbWeightViewer.GraphicControls
                 uiLabelScaleName.Text = value;
                 // The service is only told on the device platform, matching the constructor, which
                 // creates it only there; on the device it is null when its construction failed.
-                if (Environment.OSVersion.Platform == PlatformID.WinCE)
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 {
                     pWeightService.ScaleInstance = value;
                 }
@@ -1118,7 +1117,7 @@ namespace CbWeightViewer.GraphicControls
             onMetroMenuOpened();
             timerClick.Enabled = false;
 
-            if (Scale.IsValidName(ScaleInstanceName))
+            if (CbWeightViewer.Scale.IsValidName(ScaleInstanceName))
             {
 
                 GraphicCommand.ShowMetroMenu(ScaleInstanceName);
@@ -1169,7 +1168,7 @@ namespace CbWeightViewer.GraphicControls
         /// </summary>
         private void UIWeightViewer_ParentChanged(object sender, EventArgs e)
         {
-            if (Environment.OSVersion.Platform == PlatformID.WinCE)
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 if (Parent == null)
                 {
@@ -1197,7 +1196,7 @@ namespace CbWeightViewer.GraphicControls
         {
             try
             {
-                if (Scale.IsValidName(ScaleInstanceName))
+                if (CbWeightViewer.Scale.IsValidName(ScaleInstanceName))
                 {
                     displayEnable = true;
                 }

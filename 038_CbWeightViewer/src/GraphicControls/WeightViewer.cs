@@ -4,11 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using DorteTor;
 using Log;
-using DorteTor.ConfigFile;
 using DorteTor.Path;
 using TaskManager;
-using CbDataProvider;
-using CbWeightViewer.Resource;
+using CbWeightViewer.Resources;
 
 namespace CbWeightViewer.GraphicControls
 {
@@ -47,7 +45,7 @@ namespace CbWeightViewer.GraphicControls
 
             pWeightService = new WeightService();
 
-            if (Environment.OSVersion.Platform == PlatformID.WinCE)
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 this.resetData();
             }
@@ -226,7 +224,7 @@ namespace CbWeightViewer.GraphicControls
                 return false;
             }
 
-            DisplayData displayData = null;
+            CbScaleCommunication.DisplayData displayData = null;
             try
             {
                 displayData = this.pWeightService.DisplayData;
@@ -752,7 +750,7 @@ namespace CbWeightViewer.GraphicControls
         {
             this.onMetroMenuOpened();
             this.timerClick.Enabled = false;
-            if (Scale.IsValidName(this.ScaleInstanceName))
+            if (CbWeightViewer.Scale.IsValidName(this.ScaleInstanceName))
             {
                 GraphicCommand.ShowMetroMenu(this.ScaleInstanceName);
             }
@@ -806,7 +804,7 @@ namespace CbWeightViewer.GraphicControls
             {
                 return;
             }
-            if (Environment.OSVersion.Platform == PlatformID.WinCE)
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 this.dy = WeightViewerFunction.GetDy();
                 this.Start();
@@ -856,7 +854,7 @@ namespace CbWeightViewer.GraphicControls
         {
             try
             {
-                if (Scale.IsValidName(this.ScaleInstanceName))
+                if (CbWeightViewer.Scale.IsValidName(this.ScaleInstanceName))
                 {
                     this.displayEnable = true;
                 }
@@ -946,7 +944,7 @@ namespace CbWeightViewer.GraphicControls
 
                     // A message box is shown only for an oversized net text, so the user learns
                     // why the display is refused. The other size failures return silently.
-                    System.Windows.Forms.MessageBox.Show(CbWeightViewer.Resource.Resource.MSG_ERR_NET);
+                    System.Windows.Forms.MessageBox.Show(CbWeightViewer.Resources.Resource.MSG_ERR_NET);
                     return false;
                 }
 
@@ -1052,8 +1050,8 @@ namespace CbWeightViewer.GraphicControls
                         // An oversized tare text sets the tare on the named scale through the
                         // scale API and reports an error, so this check changes scale state, not
                         // only the display result.
-                        Scale.SetTare(this.lblScaleName.Text, ScaleDefinition.TareType.Zero, "");
-                        System.Windows.Forms.MessageBox.Show(CbWeightViewer.Resource.Resource.MSG_ERR_TARE);
+                        CbWeightViewer.Scale.SetTare(this.lblScaleName.Text, ScaleDefinition.TareType.Zero, "");
+                        System.Windows.Forms.MessageBox.Show(CbWeightViewer.Resources.Resource.MSG_ERR_TARE);
                         return false;
                     }
 
@@ -1102,8 +1100,8 @@ namespace CbWeightViewer.GraphicControls
 
                     if (tare1Size.Height > this.lblTare1.Height || tare1Size.Width > this.lblTare1.Width)
                     {
-                        Scale.SetTare(this.lblScaleName.Text, ScaleDefinition.TareType.Preset1, "");
-                        System.Windows.Forms.MessageBox.Show(CbWeightViewer.Resource.Resource.MSG_ERR_TARE1);
+                        CbWeightViewer.Scale.SetTare(this.lblScaleName.Text, ScaleDefinition.TareType.Preset1, "");
+                        System.Windows.Forms.MessageBox.Show(CbWeightViewer.Resources.Resource.MSG_ERR_TARE1);
                         return false;
                     }
 
@@ -1147,8 +1145,8 @@ namespace CbWeightViewer.GraphicControls
 
                     if (tare2Size.Height > this.lblTare2.Height || tare2Size.Width > this.lblTare2.Width)
                     {
-                        Scale.SetTare(this.lblScaleName.Text, ScaleDefinition.TareType.Preset2, "");
-                        System.Windows.Forms.MessageBox.Show(CbWeightViewer.Resource.Resource.MSG_ERR_TARE1);
+                        CbWeightViewer.Scale.SetTare(this.lblScaleName.Text, ScaleDefinition.TareType.Preset2, "");
+                        System.Windows.Forms.MessageBox.Show(CbWeightViewer.Resources.Resource.MSG_ERR_TARE1);
                         return false;
                     }
 

@@ -1,4 +1,4 @@
-namespace CbWeightViewer.Resource {
+namespace CbWeightViewer.Resources {
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
     internal class Resource {
         

@@ -14,10 +14,10 @@ namespace CbWeightViewer.ScaleEventList
             InitializeComponent();
             // A scale button shows only when Scale accepts its name, so fewer than four buttons
             // may be visible.
-            uiButtonScaleA.Visible = Scale.IsValidName("A");
-            uiButtonScaleB.Visible = Scale.IsValidName("B");
-            uiButtonScaleC.Visible = Scale.IsValidName("C");
-            uiButtonScaleD.Visible = Scale.IsValidName("D");
+            uiButtonScaleA.Visible = CbWeightViewer.Scale.IsValidName("A");
+            uiButtonScaleB.Visible = CbWeightViewer.Scale.IsValidName("B");
+            uiButtonScaleC.Visible = CbWeightViewer.Scale.IsValidName("C");
+            uiButtonScaleD.Visible = CbWeightViewer.Scale.IsValidName("D");
             // All buttons are usable if either statistics or diagnostics are on; if both are off
             // they show but cannot be pressed.
             bool lEnabled = StatisticManager.Enabled || ScaleDiagnosticManager.Enabled;

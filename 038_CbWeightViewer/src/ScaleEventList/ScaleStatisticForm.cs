@@ -7,10 +7,8 @@ using System.Resources;
 using System.Windows.Forms;
 using CbScaleCommunication;
 using DorteTor.AdvUIControls;
-using DorteTor.CbHardwareConfiguration;
 using Log;
 using DorteTor.Path;
-using CbUIResources;
 using Renvaren.UIElements;
 
 namespace CbWeightViewer.ScaleEventList

@@ -84,7 +84,7 @@ namespace Start
         {
             RegistryKey myKey = Registry.LocalMachine;
 
-            myKey = myKey.OpenSubKey(string.Format(@"\Drivers\Builtin\Slot{0}\", slot), true);
+            myKey = myKey.OpenSubKey(string.Format(@"Drivers\Builtin\Slot{0}\", slot), true);
 
             int i;
             for (i = 0; i < MAX_SLOT; i++)
@@ -144,7 +144,7 @@ namespace Start
                     break;
             }
             RegistryKey myKey = Registry.LocalMachine;
-            // This path has no leading backslash, unlike the install path. Both "Slot{n}" and
+            // Both "Slot{n}" and
             // "Slot{n}b" are cleared of every value. For a known slot the final instCode is empty.
             myKey = myKey.OpenSubKey(string.Format(@"Drivers\Builtin\Slot{0}\", slot), true);
             if (myKey != null)
@@ -160,7 +160,7 @@ namespace Start
             }
 
             myKey = Registry.LocalMachine;
-            myKey = myKey.OpenSubKey(string.Format(@"\Drivers\Builtin\Slot{0}b\", slot), true);
+            myKey = myKey.OpenSubKey(string.Format(@"Drivers\Builtin\Slot{0}b\", slot), true);
             if (myKey != null)
             {
                 foreach (var chiave in myKey.GetValueNames())
@@ -624,7 +624,7 @@ namespace Start
 
                 // CreateSubKey guarantees the slot key exists, so GetValue does not run on null.
                 // instCode becomes null when no Prefix value is stored, not the empty string.
-                myKey = myKey.CreateSubKey(string.Format(@"\Drivers\Builtin\Slot{0}\", slotList[i].slotNbr));
+                myKey = myKey.CreateSubKey(string.Format(@"Drivers\Builtin\Slot{0}\", slotList[i].slotNbr));
                 // This overwrites the empty instCode set during init with what the registry
                 // currently holds for the slot.
                 slotList[i].instCode = (string)myKey.GetValue(OPTCARD_PREFIX_VALUE);

@@ -153,8 +153,8 @@ namespace Start
         private static void CheckEntryPaths(ZipFile archive, String destdir)
         {
             string root = Path.GetFullPath(String.IsNullOrEmpty(destdir) ? "." : destdir);
-            if (!root.EndsWith("\\"))
-                root += "\\";
+            if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                root += Path.DirectorySeparatorChar;
 
             foreach (ZipEntry e in archive.Entries)
             {

@@ -235,7 +235,7 @@ namespace Renvaren.UIElements
 		protected virtual bool ShouldSerializePressedText() { return false; }
 		protected virtual bool ShouldSerializePressedBackground() { return m_baseAppearance.ShouldSerializeBrush(ElementState.Pressed); }
 		protected virtual bool ShouldSerializeDisabledText() { return false; }
-		protected virtual bool ShouldSerializeBorderColor() { return !BorderColor.IsEmpty; }
+		protected internal override bool ShouldSerializeBorderColor() { return !BorderColor.IsEmpty; }
 	}
 
 	/// <summary>Up/down button of a scroll bar or numeric field.</summary>

@@ -111,6 +111,7 @@ namespace Renvaren.UIElements
 		public Color LabelForeColor { get; set; }
 		public Color HeaderForeColor { get; set; }
 		public Color SelectedForeColor { get; set; }
+		public Color SelectedLabelForeColor { get; set; }
 		public Color SelectedBorderColor { get; set; }
 		public Color SectionBorderColor { get; set; }
 		public Color RowColor { get; set; }

@@ -180,8 +180,10 @@ namespace Renvaren.UIElements.Themes
 namespace Renvaren.UIElements.Resources
 {
 	/// <summary>Images the theme loads by name; none ship with this build, so each is a blank placeholder.</summary>
-	internal static class ElementImageManager
+	public static class ElementImageManager
 	{
+		public static Renvaren.ImageManager.ImageManager ImageManager { get; set; }
+
 		internal static Bitmap GetImage(string name)
 		{
 			return new Bitmap(1, 1);

@@ -174,7 +174,8 @@ namespace Renvaren.UIElements
 		protected virtual void OnForeColorChanged() { }
 
 		public virtual bool ShouldSerializeBackColor() { return BackColor != Color.Transparent; }
-		public virtual bool ShouldSerializeForeColor() { return HasOwnForeColor; }
+		protected internal virtual bool ShouldSerializeForeColor() { return HasOwnForeColor; }
+		protected internal virtual bool ShouldSerializeBorderColor() { return !BorderColor.IsEmpty; }
 		public virtual bool ShouldSerializeFont() { return m_font != null; }
 		public virtual void ResetForeColor()
 		{

@@ -257,7 +257,7 @@ namespace Renvaren.UIElements
 		}
 
 		public int Width { get { return Size.Width; } }
-		public int Height { get { return Size.Height; } }
+		public int Height { get { return Size.Height; } set { Size = new Size(Width, value); } }
 
 		protected internal virtual Size DefaultSize
 		{
@@ -378,7 +378,7 @@ namespace Renvaren.UIElements
 			return new Rectangle(p, r.Size);
 		}
 
-		internal Rectangle ContentToContainer()
+		protected internal Rectangle ContentToContainer()
 		{
 			return ContentToContainer(ContentRectangle);
 		}
@@ -776,7 +776,7 @@ namespace Renvaren.UIElements
 			if (m_layout.VerticalAlignment == VAlignment.Stretch) sz.Height += m_padding.Vertical + 2 * b;
 		}
 
-		internal UIGraphics CreateGraphicsEx()
+		protected internal UIGraphics CreateGraphicsEx()
 		{
 			return UIGraphics.FromElement(this);
 		}

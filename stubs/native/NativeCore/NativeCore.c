@@ -322,7 +322,7 @@ static int read_list(scale *s, reading *r, const char *name, RESPONSE_STRUCT *rs
 		add(rsp, pn, pv, "cell status", "");
 	} else if (n && (!strcmp(name, "CELLS WEIGHT 2") || !strcmp(name, "CELLS INTERNAL COUNT") || !strcmp(name, "CELL STATUS"))) {
 		for (i = 0; i < n; i++) {
-			if (name[5] == 'W')
+			if (name[6] == 'W')
 				sprintf(out, "%.*f", r->decimals, r->gross / n);
 			else if (name[6] == 'I')
 				sprintf(out, "%ld", lround(r->load / n * 1000));
@@ -351,7 +351,7 @@ static void evdelix(const char *op, const char *v1, const char *v2, char *name, 
 
 		n = sprintf(rec, "%d;%s;", lastid + 1, state_get("SerialNumber", sn, sizeof sn, "0"));
 		for (i = 0; i < 4; i++) {
-			char c = v1[i] && v1[i] != ';' ? toupper((unsigned char)v1[i]) : 0;
+			char c = i < (int)strlen(v1) && v1[i] != ';' ? toupper((unsigned char)v1[i]) : 0;
 			reading r;
 			scale *s = c >= 'A' && c <= 'D' ? &scales[c - 'A'] : NULL;
 

@@ -42,7 +42,7 @@ namespace AdvUIDataManager.Items.Image
             // No folder - use default
             if (string.IsNullOrEmpty(folder))
             {
-                folder = AdvUIDataManager.Path.EnvironmentInfo.Instance.CustomImageFolder;
+                folder = Path.EnvironmentInfo.Instance.CustomImageFolder;
             }
 
             // Matches by file ending only, case-insensitively, so a name such as "xpng" with no
@@ -182,7 +182,7 @@ namespace AdvUIDataManager.Items.Image
             // Removes the folder path plus one separator, giving the name relative to the custom
             // image folder; for a folder of 10 characters, the first 11 characters are removed.
             // This holds only for files directly inside that folder.
-            PImageList.AddRange(PImageNameArray.Select(item => new Image(item.Remove(0, AdvUIDataManager.Path.EnvironmentInfo.Instance.CustomImageFolder.Length + 1))));
+            PImageList.AddRange(PImageNameArray.Select(item => new Image(item.Remove(0, Path.EnvironmentInfo.Instance.CustomImageFolder.Length + 1))));
             return PImageList;
         }
 

@@ -107,7 +107,7 @@ namespace AdvUIDataManager.Items.Image
         {
             try
             {
-                string PID = System.IO.Path.Combine(AdvUIDataManager.Path.EnvironmentInfo.Instance.CustomImageFolder, this.advUITextBox.Text);
+                string PID = System.IO.Path.Combine(Path.EnvironmentInfo.Instance.CustomImageFolder, this.advUITextBox.Text);
                 if (System.IO.File.Exists(PID))
                 {
                     this.uiImage.SetAlphaImage(PID);

@@ -69,7 +69,7 @@ namespace AdvUIDataManager.Items.Image
             {
                 // The label is bound to Name, a file name relative to the custom image folder, so
                 // the full path is rebuilt here.
-                string PID = System.IO.Path.Combine(AdvUIDataManager.Path.EnvironmentInfo.Instance.CustomImageFolder, advUILabel.Text);
+                string PID = System.IO.Path.Combine(Path.EnvironmentInfo.Instance.CustomImageFolder, advUILabel.Text);
                 // A missing file leaves the previous image shown rather than clearing it.
                 if (System.IO.File.Exists(PID))
                 {

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 
 using Renvaren.UIElements;
-using Renvaren.UIResources;
 using Renvaren.UIElements.Controls;
-using Renvaren.UIElements.Keyboard;
 
 using DorteTor.AdvUIControls;
 using CbScaleCommunication;

@@ -94,7 +94,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
         /// <param name="scale">
         /// The scale.
         /// </param>
-        public void Init(Scale scale)
+        public void Init(CbScaleCommunication.Scale scale)
         {
             // The scale becomes the data context so the bindings below, and those set up in
             // InitializeComponent, resolve their PARAM_ property names against it.

@@ -6,15 +6,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DorteTor.AdvUIControls;
-using CbScaleConfiguration.Panel.ComputerScale;
-using CbScaleConfiguration.Common;
 using CbWeightViewer;
 using Renvaren.Controls.SmoothListbox;
-using Renvaren.UIElements.BaseLayer;
-using CbScaleCommunication.ScaleIni;
 using CbScaleCommunication;
 using System.Resources;
-using DorteTor.AdvanceAnimation;
 namespace CbScaleConfiguration.Panel.SerialScale
 {
     /// <summary>

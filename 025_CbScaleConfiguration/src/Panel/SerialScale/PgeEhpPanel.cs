@@ -3,7 +3,6 @@ using DorteTor.AdvUIControls;
 using Renvaren.UIElements;
 using System;
 using Renvaren.Drawing;
-using DorteTor.AdvUIControls.BaseClasses;
 using CbHardwareConfiguration;
 using CbWeightViewer;
 using Log;

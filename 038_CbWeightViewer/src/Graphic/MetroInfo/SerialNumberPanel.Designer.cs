@@ -11,7 +11,7 @@ using System.IO;
 namespace CbWeightViewer.Graphic.MetroInfo {
 
 	internal class SerialNumberPanel : UIUserPanel {
-		private static readonly string CFG_FILE = Path.Combine( EnvironmentInfo.Instance.HiddenSystemFolder, "cfgpwd.txt" );
+		private static readonly string CFG_FILE = System.IO.Path.Combine( EnvironmentInfo.Instance.HiddenSystemFolder, "cfgpwd.txt" );
 		private bool insertedPassword;
 
 		#region Component Designer generated code

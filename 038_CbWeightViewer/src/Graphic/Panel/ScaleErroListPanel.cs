@@ -12,7 +12,7 @@ namespace CbWeightViewer.Graphic.Panel
     /// </summary>
     internal class ScaleErroListPanel : UIUserPanel
     {
-        private Scale pScale;
+        private CbScaleCommunication.Scale pScale;
         private System.ComponentModel.IContainer components;
         private DorteTor.AdvUIControls.AdvUIListView pLstError;
         private DorteTor.AdvUIControls.AdvUIButton pBtnClear;
@@ -27,7 +27,7 @@ namespace CbWeightViewer.Graphic.Panel
             InitializeComponent();
         }
 
-        public void Init(Scale scale)
+        public void Init(CbScaleCommunication.Scale scale)
         {
             pScale = scale;
             // The scale call takes this flag by ref and may change it; its value on return decides
@@ -51,45 +51,45 @@ namespace CbWeightViewer.Graphic.Panel
                     // description.
                     case "1A":
                     case "1D":
-                        scaleErrorList.Add(new ScaleError("1", Resource.Resource.Code1_ANALOGUE));
+                        scaleErrorList.Add(new ScaleError("1", Resources.Resource.Code1_ANALOGUE));
                         break;
                     case "6":
-                        scaleErrorList.Add(new ScaleError("6", Resource.Resource.Code6_DIGITAL));
+                        scaleErrorList.Add(new ScaleError("6", Resources.Resource.Code6_DIGITAL));
                         break;
                     case "7":
-                        scaleErrorList.Add(new ScaleError("7", Resource.Resource.Code7_DIGITAL));
+                        scaleErrorList.Add(new ScaleError("7", Resources.Resource.Code7_DIGITAL));
                         break;
                     // "8A" and "8D" both show as "8" but keep different descriptions, so the two
                     // rows look alike apart from their text.
                     case "8A":
-                        scaleErrorList.Add(new ScaleError("8", Resource.Resource.Code8_ANALOGUE));
+                        scaleErrorList.Add(new ScaleError("8", Resources.Resource.Code8_ANALOGUE));
                         break;
                     case "8D":
                     case "8":
-                        scaleErrorList.Add(new ScaleError("8", Resource.Resource.Code8_DIGITAL));
+                        scaleErrorList.Add(new ScaleError("8", Resources.Resource.Code8_DIGITAL));
                         break;
                     case "9":
-                        scaleErrorList.Add(new ScaleError("9", Resource.Resource.Code9_DIGITAL));
+                        scaleErrorList.Add(new ScaleError("9", Resources.Resource.Code9_DIGITAL));
                         break;
                     case "10":
-                        scaleErrorList.Add(new ScaleError("10", Resource.Resource.Code10_DIGITAL));
+                        scaleErrorList.Add(new ScaleError("10", Resources.Resource.Code10_DIGITAL));
                         break;
                     case "11":
-                        scaleErrorList.Add(new ScaleError("11", Resource.Resource.Code11_DIGITAL));
+                        scaleErrorList.Add(new ScaleError("11", Resources.Resource.Code11_DIGITAL));
                         break;
                     case "12":
-                        scaleErrorList.Add(new ScaleError("12", Resource.Resource.Code12_DIGITAL));
+                        scaleErrorList.Add(new ScaleError("12", Resources.Resource.Code12_DIGITAL));
                         break;
                     case "13":
-                        scaleErrorList.Add(new ScaleError("13", Resource.Resource.Code13_DIGITAL));
+                        scaleErrorList.Add(new ScaleError("13", Resources.Resource.Code13_DIGITAL));
                         break;
                     case "21":
-                        scaleErrorList.Add(new ScaleError("21", Resource.Resource.Code21_DIGITAL));
+                        scaleErrorList.Add(new ScaleError("21", Resources.Resource.Code21_DIGITAL));
                         break;
                     // An empty code still adds a row, with an empty code and the Code0
                     // description.
                     case "":
-                        scaleErrorList.Add(new ScaleError("", Resource.Resource.Code0));
+                        scaleErrorList.Add(new ScaleError("", Resources.Resource.Code0));
                         break;
                 }
             }

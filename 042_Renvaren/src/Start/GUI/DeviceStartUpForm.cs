@@ -90,8 +90,8 @@ namespace Start.GUI
                     // 5. exec new configuration
                     Process proc = new Process();
                     proc.StartInfo.FileName = exePath;
-                    proc.StartInfo.WorkingDirectory = "\\FlashDisk\\";
-                    proc.StartInfo.UseShellExecute = false;
+                    proc.StartInfo.WorkingDirectory = "\\FlashDisk";
+                    proc.StartInfo.UseShellExecute = true;
                     proc.Start();
                     proc.WaitForExit();
 

@@ -90,9 +90,9 @@ namespace Start.GUI
                     List<string> files = new List<string>(Directory.GetFiles(this.pComboStorageDevice.Text, "*_img.zip"));
                     files.Sort();
 
-                    // The device path plus a backslash is stripped so only the file name shows;
+                    // Only the file name shows;
                     // GetFileName joins them back the same way.
-                    this.pComboFile.StringData = files.Select(x => x.Replace(this.pComboStorageDevice.Text + "\\", string.Empty)).ToArray();
+                    this.pComboFile.StringData = files.Select(x => Path.GetFileName(x)).ToArray();
                     // SelectedIndex is set only when there is at least one file, since index 0
                     // does not exist in an empty list.
                     if (files.Count > 0)

@@ -75,7 +75,7 @@ namespace Start.GUI
 					list.Sort();
 					// Shows names relative to the device. For example, "D:\logos\a.zip" under
 					// "D:\logos" shows as "a.zip". GetFileName joins them back.
-					this.pComboFile.StringData = list.Select((string x) => x.Replace(this.pComboStorageDevice.Text + "\\", string.Empty)).ToArray<string>();
+					this.pComboFile.StringData = list.Select((string x) => System.IO.Path.GetFileName(x)).ToArray<string>();
 					// Select only when there is something to select, since index 0 is invalid on
 					// an empty list.
 					if (list.Count > 0)

@@ -5,6 +5,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
     using System.Threading;
     using System.Windows.Forms;
     using CbScaleCommunication;
+    using Resource = CbScaleConfiguration.Resource;
     using DorteTor.AdvUIControls;
     using DorteTor.AdvUIControls.Messagebox;
     using Log;

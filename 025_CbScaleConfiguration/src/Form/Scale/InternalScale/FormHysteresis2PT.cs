@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Log;
 using CbScaleConfiguration.Resource;
 using DorteTor.AdvUIControls;
-using DorteTor.AdvUIControls.Image;
 using DorteTor.AdvUIControls.Messagebox;
 
 

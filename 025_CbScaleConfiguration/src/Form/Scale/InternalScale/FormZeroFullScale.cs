@@ -4,6 +4,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
     using DorteTor.AdvUIControls;
     using Log;
     using CbScaleConfiguration.Resource;
+    using Resource = CbScaleConfiguration.Resource.Resource;
     using Renvaren.UIElements;
     using System;
     using System.Runtime.CompilerServices;

@@ -8,7 +8,6 @@ using DorteTor.AdvUIControls;
 using Renvaren.UIElements;
 using CbScaleConfiguration.Panel;
 using DorteTor.AdvUIControls.Messagebox;
-using CbScaleCommunication.Plugin;
 using CbScaleConfiguration.Resource;
 using Log;
 using CbScaleConfiguration.Panel.InternalScale;

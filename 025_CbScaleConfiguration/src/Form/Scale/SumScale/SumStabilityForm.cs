@@ -1,10 +1,7 @@
 using CbScaleCommunication;
-using CbScaleCommunication.Protocol.CommandProtocol;
-using CbScaleDefine;
 using DorteTor.AdvUIControls;
 using DorteTor.AdvUIControls.Messagebox;
 using Log;
-using CbScaleConfiguration.Common;
 using Renvaren.UIElements;
 
 
