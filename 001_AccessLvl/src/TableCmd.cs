@@ -644,7 +644,7 @@ namespace AccessLvl
         {
             get
             {
-                    AdvUIButton button = new AdvUIControls.AdvUIButton();
+                    AdvUIButton button = new AdvUIButton();
                     button.IsFocusable = false;
                     button.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 86, 74);
                     button.RoundedCornerRadius = 0;
@@ -663,7 +663,7 @@ namespace AccessLvl
         {
             get
             {
-                    AdvUIButton button = new AdvUIControls.AdvUIButton();
+                    AdvUIButton button = new AdvUIButton();
                     button.IsFocusable = false;
                     button.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 86, 74);
                     button.RoundedCornerRadius = 0;

@@ -128,10 +128,10 @@ namespace AccessLvl
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UIFormLevel));
             this.uiElementPanelControl = new AdvUIControls.AdvUIElementPanelControl();
             this.uiGridPanel1 = new Renvaren.UIElements.UIGridPanel();
-            this.pButton1 = new AdvUIControls.AdvUIButton();
-            this.pButton2 = new AdvUIControls.AdvUIButton();
-            this.pButton3 = new AdvUIControls.AdvUIButton();
-            this.pButton4 = new AdvUIControls.AdvUIButton();
+            this.pButton1 = new AdvUIButton();
+            this.pButton2 = new AdvUIButton();
+            this.pButton3 = new AdvUIButton();
+            this.pButton4 = new AdvUIButton();
             this.uiButtonBack = new AdvUIControls.AdvUIButton();
             this.uiLabelCaption = new AdvUIControls.AdvUICaption();
             this.uiElementPanelControl.SuspendElementLayout();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Renvaren.UIElements;
 using AdvUIControls;
 using DBLib;
-using CbAccessLevel;
 using Renvaren.Drawing;
 using System.Linq;
 

@@ -1,7 +1,6 @@
 using AdvUIControls;
 using DBLib;
 using Renvaren.Drawing;
-using Renvaren.Graphics.Drawing;
 using Renvaren.UIElements;
 using System;
 using System.ComponentModel;

@@ -1,8 +1,6 @@
 using System;
 using Renvaren.UIElements;
 using System.Drawing;
-using AdvUIDataManager.Interfaces;
-using SearchGUI;
 
 namespace AdvUIDataManager
 {

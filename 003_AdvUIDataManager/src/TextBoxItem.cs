@@ -168,7 +168,7 @@ namespace AdvUIDataManager
             pTextBox.Font = Font;
 
             pTextBox.TextChanged += item_TextChanged;
-            pTextBox.KeyboardPosition = VirtualKeyboardPosition ?? AdvUITextBox.KeyboardPositionEnum.Popup;
+            pTextBox.KeyboardPosition = VirtualKeyboardPosition ?? AdvUITextBox.KeyboardPositionEnum.AUTO;
             pTextBox.DataType = ForcedVirtualKeyboardType ?? VirtualKeyboardType;
             // Falls back to the terminal's metrology unit and then to grams when neither this item
             // nor the terminal sets one.
@@ -306,7 +306,7 @@ namespace AdvUIDataManager
                     {
                         // On success card is replaced by the extracted part, and that part is what
                         // lands in the text box.
-                        validScan = card.SubstringCardValue(CardPrefix, CardLength.Value, CardFrom.Value, CardType, CardInterval, false, out card);
+                        validScan = JalroLor.GlobalString.String.SubstringCardValue(card, CardPrefix, CardLength.Value, CardFrom.Value, CardType, CardInterval, false, out card);
                     }
 
                     pTextBox.SuspendLayout();

@@ -22,8 +22,6 @@ namespace DBLib
         Remote = REMOTE_SQLSERVER,
         /// <summary>SQL Server Mobile/Compact file (.sdf).</summary>
         Mobile = LOCAL_SQLCE,
-        SDF = LOCAL_SQLCE,
-        /// <summary>Local SQL CE database that legacy remote devices reach through the RemoteDeviceManager server.</summary>
-        ORACLE = LOCAL_SQLCE
+        SDF = LOCAL_SQLCE
     }
 }

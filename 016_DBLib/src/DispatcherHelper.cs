@@ -4,6 +4,7 @@ using System.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using ScaleDefinition;
+using CbScaleCommunication;
 
 namespace DBLib
 {
@@ -157,47 +158,7 @@ namespace DBLib
     }
     #endregion CompleteScaleData
 
-    #region DisplayData
-
-    public class DisplayData : IDisplayData
-    {
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-
-        public static DisplayData FromIDisplayData(IDisplayData displayData)
-        {
-            return new DisplayData
-            {
-                DisplayValue = displayData.DisplayValue,
-                DisplayUnit = displayData.DisplayUnit,
-                WeightType = displayData.WeightType,
-                TareType = displayData.TareType,
-                Tare = displayData.Tare,
-                TarePT1 = displayData.TarePT1,
-                TarePT2 = displayData.TarePT2,
-                CenterZero = displayData.CenterZero,
-                MinimunWeight = displayData.MinimunWeight,
-                Standstill = displayData.Standstill,
-                WRange = displayData.WRange,
-                OverRange = displayData.OverRange,
-                UnderRange = displayData.UnderRange
-            };
-        }
-
-        public string DisplayValue { get; set; }
-        public string DisplayUnit { get; set; }
-        public string WeightType { get; set; }
-        public TareTypeEnum TareType { get; set; }
-        public string Tare { get; set; }
-        public string TarePT1 { get; set; }
-        public string TarePT2 { get; set; }
-        public bool CenterZero { get; set; }
-        public bool MinimunWeight { get; set; }
-        public bool Standstill { get; set; }
-        public WRangeEnum WRange { get; set; }
-        public bool OverRange { get; set; }
-        public bool UnderRange { get; set; }
-    }
-    #endregion
+    // DisplayData: one copy for the weight viewer and the dispatcher, CbScaleCommunication.DisplayData (011).
 
     public class ExtendedCaption
     {

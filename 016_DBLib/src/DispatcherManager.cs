@@ -69,7 +69,7 @@ namespace DBLib
             pConnections.Add(connName, conn);
 
             //add legacy wfio, if requested
-            if (startLegacyServer && type == ConnectionTypeEnum.ORACLE && pLegacyManager != null)
+            if (startLegacyServer && type == ConnectionTypeEnum.LOCAL_SQLCE && pLegacyManager != null)
             {
                 pLegacyManager.Start();
                 pLegacyManager.ConnectionManager = conn.ConnectionManager;

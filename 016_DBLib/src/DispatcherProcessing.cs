@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using CbWeightViewer;
+using CbScaleCommunication;
 using Log;
 using Newtonsoft.Json;
 

@@ -21,9 +21,9 @@ namespace CbScaleConfiguration
         private static void Main(string[] args)
         {
             //Avvio Software di Base se non in esecuzione
-            if (Environment.OSVersion.Platform == PlatformID.WinCE)
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
-                // The base software is started only on Windows CE and only if it is not already
+                // The base software is started only off the Windows desktop and only if it is not already
                 // running.
                 if (!TaskManager.TaskManager.IsRunning(EnvironmentInfo.Instance.NativeFrameworkFileName))
                 {

@@ -13,7 +13,6 @@ namespace CbConfiguration
 	/// </summary>
 	class StartPlugin : ManagedFramework.Plugin.IPluginProcessor
 	{
-		private PluginCbConfiguration.PrivitecInformation FI = new PluginCbConfiguration.PrivitecInformation();
 
 		public	StartPlugin()
 		{

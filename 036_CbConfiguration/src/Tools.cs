@@ -9,7 +9,6 @@ namespace CbConfiguration
 	using Renvaren.UIElements;
 
 	using Log;
-	using AsyncCommand;
 
 using AdvUIControls;
 using AccessLvl;

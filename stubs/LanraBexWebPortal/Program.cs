@@ -1,5 +1,5 @@
 // Runs the web portal stand-in (WebPortal.cs) until stopped (Ctrl+C):
-//   mono LanraBexWebPortal.exe [prefix, default http://127.0.0.1:8731/] [plugin folder, default ./plugins]
+//   mono LanraBexWebPortal.exe [prefix, default http://127.0.0.1:8731/] [plugin folder, default plugins/ beside it]
 // with replies for the calls of 017 (plugin files, plugin hash) and 034 (check-in every 30 s with no
 // connection request, capture settings, public IP, requester online).
 using System;
@@ -14,7 +14,7 @@ namespace LanraBexWebPortal
     {
         static void Main(string[] args)
         {
-            string folder = Path.GetFullPath(args.Length > 1 ? args[1] : "plugins");
+            string folder = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugins"));
             Directory.CreateDirectory(folder);
             using (WebPortal portal = new WebPortal(args.Length > 0 ? args[0] : "http://127.0.0.1:8731/"))
             {
@@ -27,7 +27,9 @@ namespace LanraBexWebPortal
                 portal.Results["DeviceCheckIn"] = b => SecurityElement.Escape("<CheckInResponse><DeviceId>1</DeviceId><SerialNumber>DEVICE</SerialNumber><CheckInterval>30</CheckInterval><NextCheckIn>"
                     + DateTime.UtcNow.AddSeconds(30).ToString("s") + "</NextCheckIn><RelayServer>127.0.0.1</RelayServer></CheckInResponse>");
                 Console.WriteLine("LanraBex web portal stand-in, plugin files from " + folder);
-                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+                for (int shown = 0; ; System.Threading.Thread.Sleep(500))
+                    lock (portal.Calls)
+                        for (; shown < portal.Calls.Count; shown++) Console.WriteLine(portal.Calls[shown]);
             }
         }
 

@@ -41,7 +41,6 @@ namespace LanraBexWebPortal
             string op = (ctx.Request.Headers["SOAPAction"] ?? "").Trim('"');
             op = op.Substring(op.LastIndexOf('/') + 1);
             lock (Calls) Calls.Add(op + ": " + body);
-            Console.WriteLine(op + ": " + body);
             Func<string, string> result;
             string value = Results.TryGetValue(op, out result) ? result(body) : null;
             byte[] data = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + op + "Response xmlns=\"http://tempuri.org/\">"

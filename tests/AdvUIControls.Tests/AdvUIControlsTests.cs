@@ -15,8 +15,14 @@ using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;
 using Xunit;
 
-public class DialogTests
+public class DialogTests : IDisposable
 {
+    public void Dispose()
+    {
+        Ui.Reset();
+        Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Clock", false);
+    }
+
     static void Press(Form f, string name)
     {
         Ui.Find<UIButton>(f).First(b => b.Name == name).PerformClick();
@@ -34,6 +40,7 @@ public class DialogTests
     [Fact]
     public void DateTimeForm_EditsDateAndTime()
     {
+        Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Clock").SetValue("AutoDST", 0);
         using (var form = new DateTimeForm(false))
         {
             DateTime start = form.DateTimeValue;
@@ -66,7 +73,10 @@ public class DialogTests
             {
                 Ui.OnNextForm(f =>
                 {
-                    Ui.Find<OptionRadioBox>(f).First(r => r.Text == "Dark").Checked = true;
+                    var view = Ui.Find<AdvUIOptionView>(f).First();
+                    var dark = view.Sections.Cast<OptionSection>().SelectMany(x => x.Items.Cast<OptionItem>()).First(i => i.Text == "Dark");
+                    typeof(UIOptionView).GetMethod("OnItemChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(view, new object[] { new UIOptionActionEventArgs((OptionLabel)dark) });
                     Press(f, "uiButtonBack");
                 });
                 form.ShowDialog();
@@ -107,22 +117,27 @@ public class DialogTests
     [Fact]
     public void ImageViewer_ListsTheFolder()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "viewer" + Guid.NewGuid().ToString("N"));
+        string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "viewer" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         try
         {
-            File.WriteAllBytes(Path.Combine(dir, "a.png"), new byte[0]);
-            File.WriteAllBytes(Path.Combine(dir, "b.png"), new byte[0]);
+            File.WriteAllBytes(System.IO.Path.Combine(dir, "a.png"), new byte[0]);
+            File.WriteAllBytes(System.IO.Path.Combine(dir, "b.png"), new byte[0]);
             var viewer = new UIImageViewer();
             viewer.Init(dir, null);
-            Assert.Equal(new[] { "a.png", "b.png" }, Ui.Find<UIImage>(viewer).Select(i => Path.GetFileName(i.Text)).OrderBy(n => n));
+            Assert.Equal(new[] { "a.png", "b.png" }, Ui.Find<UIImage>(viewer).Select(i => System.IO.Path.GetFileName(i.Text)).OrderBy(n => n));
         }
         finally { Directory.Delete(dir, true); }
     }
 }
 
-public class ClockTests
+public class ClockTests : IDisposable
 {
+    public void Dispose()
+    {
+        Ui.Reset();
+    }
+
     [Fact]
     public void SetLocalDateTime_MovesTheClockAndTells()
     {

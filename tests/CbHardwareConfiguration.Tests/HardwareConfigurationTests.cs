@@ -39,6 +39,7 @@ public class HardwareConfigurationTests : IDisposable
 
     void StartFramework()
     {
+        if (Listening()) return;   // one already serves the same Config folder
         framework = Process.Start(new ProcessStartInfo("mono", "\"" + FrameworkExe + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
         framework.BeginOutputReadLine();
         for (int i = 0; i < 100 && !Listening(); i++)
@@ -79,6 +80,7 @@ public class HardwareConfigurationTests : IDisposable
     [Fact]
     public void GetCOMList_WithoutTheFramework_IsEmpty()
     {
+        if (Listening()) return;
         Assert.Empty(Command.GetCOMList());
     }
 

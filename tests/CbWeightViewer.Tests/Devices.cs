@@ -19,6 +19,17 @@ public class Devices : IDisposable
 
     public Devices()
     {
+        // Errors the code shows (Log.LogFile.ShowError) go to the log file only in this process: the
+        // log configuration is read once with no display level, then the shared file is put back.
+        string config = "/FlashDisk/Public/ManagedFramework/Config/LogCfg.xml";
+        string saved = File.Exists(config) ? File.ReadAllText(config) : null;
+        Directory.CreateDirectory(System.IO.Path.GetDirectoryName(config));
+        File.WriteAllText(config, "<Config param_DisplayLVL=\"\" param_FileLVL=\"ERROR\" param_FilePath=\"\\FlashDisk\\Extern\\\"/>");
+        Log.LogCfgManager.Instance.ToString();
+        if (saved != null)
+            File.WriteAllText(config, saved);
+        else
+            File.Delete(config);
         Load("20.00");
         Environment.SetEnvironmentVariable("DEVICE_STATE", State);
         framework = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")

@@ -165,7 +165,7 @@ public class DBLibTests : IDisposable
     [Fact]
     public void LegacyDeviceServer_ServesPagedRowsToARemoteDevice()
     {
-        Open("app", ConnectionTypeEnum.ORACLE, true);
+        Open("app", ConnectionTypeEnum.LOCAL_SQLCE, true);
         var cfg = Cfg.Configuration;
         cfg.DataSourceRemote = "127.0.0.1";
         Cfg.Update(cfg);

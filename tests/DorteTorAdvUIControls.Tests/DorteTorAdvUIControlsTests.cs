@@ -10,8 +10,13 @@ using Renvaren.UIElements;
 using Renvaren.UIElements.Controls;
 using Xunit;
 
-public class MessageBoxTests
+public class MessageBoxTests : IDisposable
 {
+    public void Dispose()
+    {
+        Ui.Reset();
+    }
+
     static void Press(DialogResult result)
     {
         Ui.OnNextForm(f => Ui.Find<ButtonMessage>(f).First(b => b.Result == result).PerformClick());
@@ -38,7 +43,7 @@ public class MessageBoxTests
     public void ListMessage_ReturnsTheIndexOfTheItem()
     {
         Ui.OnNextForm(f => Ui.Find<ButtonMessage>(f).First(b => b.Text == "Second").PerformClick());
-        Assert.Equal(1, ListMessage.ShowDialog("Pick one", "First", "Second"));
+        Assert.Equal(1, ListMessage.ShowDialog("Pick one", "Colour", "First", "Second"));
     }
 
     [Fact]

@@ -12,12 +12,22 @@ using Xunit;
 /// </summary>
 static class Ui
 {
+    static readonly List<Timer> pending = new List<Timer>();
+
+    /// <summary>Stops the dialog watchers a test left (call at the end of each test).</summary>
+    public static void Reset()
+    {
+        pending.ForEach(t => t.Dispose());
+        pending.Clear();
+    }
+
     /// <summary>Runs act on the next dialog (a modal form not open now) once it shows, within 10 s.</summary>
     public static void OnNextForm(Action<Form> act)
     {
         var before = Application.OpenForms.Cast<Form>().ToList();
         var end = DateTime.Now.AddSeconds(10);
         var timer = new Timer { Interval = 100 };
+        pending.Add(timer);
         timer.Tick += (s, e) =>
         {
             var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !before.Contains(f));

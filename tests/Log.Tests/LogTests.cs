@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using DorteTor.AdvUIControls;
 using DesignPatterns;
 using Log;
 using Path;
@@ -53,6 +56,65 @@ public class LogTests
         Assert.True(new FileInfo(LogPath).Length < 1000);
     }
 
+    static Form WaitForm(Func<Form, bool> match)
+    {
+        for (int i = 0; i < 100; i++, Thread.Sleep(100))
+            foreach (Form f in Application.OpenForms)
+                if (match(f)) return f;
+        return null;
+    }
+
+    static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    static void SaveFileLevel(string level)
+    {
+        var t = new Thread(LogCfgManager.Instance.ShowCfg) { IsBackground = true };
+        t.Start();
+        var form = WaitForm(f => f.Name == "LogCfgForm");
+        Assert.NotNull(form);
+        form.Invoke((Action)(() =>
+        {
+            Field<AdvUIComboBox>(form, "pComboFileLVL").SelectedItem = level;
+            Field<AdvUIButton>(form, "pBtnSave").PerformClick();
+        }));
+        t.Join();
+    }
+
+    [Fact]
+    public void LogCfgForm_SavesTheChosenFileLevel()
+    {
+        SaveFileLevel("DEBUG");
+        try
+        {
+            Assert.Equal(DebugLVL.DEBUG, LogCfgManager.Instance.CurrentCfg.FileLvl);
+            Assert.Contains("param_FileLVL=\"DEBUG\"", File.ReadAllText(Env.ConfigFolder + "LogCfg.xml"));
+        }
+        finally
+        {
+            SaveFileLevel("ERROR");
+        }
+    }
+
+    [Fact]
+    public void ShowError_StoresThenShowsTheError()
+    {
+        var id = Guid.NewGuid().ToString();
+        LogFile.ShowMessage("quiet " + id, DebugLVL.WARNING);
+        Exception error = null;
+        var t = new Thread(() => { try { LogFile.ShowError(new InvalidOperationException(id), "custom"); } catch (Exception e) { error = e; } });
+        t.Start();
+        var box = WaitForm(f => f is DorteTor.AdvUIControls.Base.BaseForm);
+        Assert.True(box != null, "no message box: " + error);
+        box.Invoke((Action)box.Close);
+        t.Join();
+        var log = File.ReadAllText(LogPath);
+        Assert.Contains("EXCEPTION System.InvalidOperationException\ncustom\n" + id, log);
+        Assert.DoesNotContain("quiet " + id, log);
+    }
+
     [Fact]
     public void LogCfg_ReadsLevelNamesIgnoringCase()
     {
@@ -100,6 +162,7 @@ public class LogTests
         Assert.True(TaskManager.TaskManager.IsRunning("LogNap.exe"));
         Assert.True(TaskManager.TaskManager.KillProcess("lognap"));
         Assert.False(TaskManager.TaskManager.IsRunning("lognap.exe"));
+        File.Delete(exe);
         Assert.Throws<Exception>(() => TaskManager.TaskManager.StartEXE(exe + ".missing", null));
         Assert.InRange(int.Parse(TaskManager.TaskManager.MemoryLoad), 0, 100);
     }

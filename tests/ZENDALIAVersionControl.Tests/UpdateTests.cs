@@ -15,7 +15,7 @@ public class UpdateTests : IDisposable
     const string Ns = "http://schemas.datacontract.org/2004/07/LanraBex.WebPortal.Services";
     readonly string root = Path.Combine(Path.GetTempPath(), "vc-" + Guid.NewGuid().ToString("N"));
     readonly string mf, saved;
-    readonly bool hadKey = Registry.LocalMachine.GetSubKeyNames().Contains("Mimelix");
+    readonly bool hadKey = Registry.LocalMachine.GetSubKeyNames().Contains("Mimelix", StringComparer.OrdinalIgnoreCase);
     readonly WebPortal portal = new WebPortal("http://127.0.0.1:18731/");
 
     public UpdateTests()

@@ -102,7 +102,7 @@ namespace AccessLvl.Configuration
             // 
             this.pTxtAccessLevel.Buttons.Add(this.uiTextBoxButton1);
             this.pTxtAccessLevel.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "StartLevel", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtAccessLevel.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.INTEGER;
+            this.pTxtAccessLevel.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtAccessLevel.DefaultText = "1";
             this.pTxtAccessLevel.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 310, 63);
             this.pTxtAccessLevel.MaxLength = 1;

@@ -120,7 +120,7 @@ namespace AdvUIControls.DateTimeComponent
       		{
                 // If the key is missing, RegKey is null and the resulting exception is logged. The
                 // checkbox then stays unchecked.
-                RegistryKey RegKey = Registry.LocalMachine.OpenSubKey("\\SOFTWARE\\Microsoft\\Clock", false);
+                RegistryKey RegKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Clock", false);
                 // A missing value counts as 0 (off); a value that is not an int throws and is
                 // logged.
                 uiCheckAutoDST.Checked = ((int)RegKey.GetValue("AutoDST", 0) == 1) ? true : false;
@@ -210,7 +210,7 @@ namespace AdvUIControls.DateTimeComponent
                 try
                 {
                     // AutoDST - The local to auto make dst changes or not
-                    RegistryKey RegKey = Registry.LocalMachine.OpenSubKey("\\SOFTWARE\\Microsoft\\Clock", true);
+                    RegistryKey RegKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Clock", true);
                     RegKey.SetValue("AutoDST", (uiCheckAutoDST.Checked) ? 1 : 0);
                     // AutoDST and HomeDST always receive the same value.
                     RegKey.SetValue("HomeDST", (uiCheckAutoDST.Checked) ? 1 : 0);

@@ -272,9 +272,9 @@ namespace AdvUIControls.Drawing
         }
         foreach (string file in System.IO.Directory.GetFiles(Path.EnvironmentInfo.Instance.ColorSetFolder))
         {
-          // The name keeps its leading backslash, so it is appended to the folder without adding a
+          // The name keeps its leading separator (\ or, under Mono, /), so it is appended to the folder without adding a
           // separator. For example, "...\\Blue.xml" gives customFolder + "\\Blue.xml".
-          var name = file.Substring(file.LastIndexOf('\\'));
+          var name = file.Substring(file.LastIndexOfAny(new[] { '\\', '/' }));
           System.IO.File.Copy(file, customColorsSetFolder + name, true);
         }
         // The path used later comes from the environment settings, not from the parameter, so the

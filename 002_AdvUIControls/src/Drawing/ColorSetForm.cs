@@ -46,7 +46,7 @@ namespace AdvUIControls.Drawing
 			{
 				// The name is the file name without its extension, e.g. "\Themes\Dark.xml": start
 				// 8, length 12-8=4, giving "Dark".
-				var start = colorSetPath.LastIndexOf('\\') + 1;
+				var start = colorSetPath.LastIndexOfAny(new[] { '\\', '/' }) + 1;
 				var length = colorSetPath.LastIndexOf('.') - start;
 				var name = colorSetPath.Substring(start, length);
 

@@ -377,7 +377,11 @@ namespace AdvUIDataManager.Annotations
         /// <summary>
         /// Fields declared in inheritors of specified type
         /// </summary>
-        WithInheritors = 4
+        WithInheritors = 4,
+        /// <summary>
+        /// Targets WithMembers.
+        /// </summary>
+        WithMembers = Itself | Members
     }
 
     /// <summary>

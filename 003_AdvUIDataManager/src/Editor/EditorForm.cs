@@ -2,23 +2,18 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DesignPatterns;
-using System.SystemExtension;
-using CbAccessLevel;
+using static System.SystemExtension;
 using Log;
 using Renvaren.UIElements;
 using AdvUIControls;
-using Renvaren.UIElements.CbAccessLevel;
 using DBLib;
 using DBLib.DataManager;
-using Renvaren.UIElements.Specialized;
 using AdvUIDataManager.Resources;
 using System.Linq;
 using System.Data.SQLite;
-using System.HardwareConfigurationExtensions;
-using CustomDBExceptions;
-using System.FormsExtensions;
 using System.Data.SqlServerCe;
 using System.Data.SqlClient;
+using Messagebox = AdvUIControls.Messagebox;
 
 
 namespace AdvUIDataManager.Editor

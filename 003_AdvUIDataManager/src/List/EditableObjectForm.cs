@@ -6,6 +6,8 @@ using System.Linq;
 using AccessLvl;
 using System.Windows.Forms;
 using System.Drawing;
+using AdvUIButton = AdvUIControls.AdvUIButton;
+using Messagebox = AdvUIControls.Messagebox;
 
 namespace AdvUIDataManager.List
 {
@@ -1081,7 +1083,7 @@ namespace AdvUIDataManager.List
                                 int index = selectedIndex.Value;
                                 if (pDetailsDataTemplateList != null && pDetailsDataTemplateList.Count > 1)
                                 {
-                                    if (DetailsScrollMode == DetailsScrollMode.Arrows)
+                                    if (DetailsScrollMode == DetailsScrollMode.NEXT_PREV)
                                     {
                                         uiGridPanelData.ShowColumn(0, true);
                                         uiGridPanelData.ShowColumn(2, true);

@@ -6,10 +6,8 @@ using AdvUIControls;
 using AdvUIControls.Drawing;
 using AccessLvl;
 using System.Drawing.Printing;
-using AdvUIControls.FastReport;
 using Renvaren.Controls.HtmlView;
 using System.Resources;
-using AdvUIControls.ImagingClasses;
 using Renvaren.Controls.OutlookControls;
 
 namespace AdvUIDataManager.List
@@ -66,7 +64,7 @@ namespace AdvUIDataManager.List
         {
             get { return tableCmd; }
         }
-        public void AddCmdButton(AdvUIButton item)
+        public void AddCmdButton(AdvUIControls.AdvUIButton item)
         {
             if (tableCmd != null)
                 tableCmd.AddButton(item);

@@ -37,7 +37,7 @@ namespace Renvaren.Drawing
 			}
 		}
 
-		public static bool DrawAlignedString(Graphics g, string text, Font font, Brush brush, Rectangle rc, Alignment alignment, DrawStringOptions options)
+		public static bool DrawAlignedString(this Graphics g, string text, Font font, Brush brush, Rectangle rc, Alignment alignment, DrawStringOptions options)
 		{
 			Rectangle ellipsis;
 			return DrawAlignedString(g, text, font, brush, rc, alignment, options, out ellipsis);

@@ -260,6 +260,9 @@ namespace Renvaren.UIElements
 	/// <summary>A bar filled in proportion to Value between Minimum and Maximum, with an optional text.</summary>
 	public class UIProgressBar : UIControl
 	{
+		public System.Windows.Forms.Orientation Orientation { get; set; }
+		public bool RightToLeft { get; set; }
+
 		private int m_min, m_max = 100, m_value, m_step = 10;
 		private readonly UIBrush m_fill = new UIBrush(Color.SteelBlue);
 		private string m_format = "{0}%";

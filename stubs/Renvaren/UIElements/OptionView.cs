@@ -267,6 +267,8 @@ namespace Renvaren.UIElements
 				OptionCheckBox cb = item as OptionCheckBox;
 				if (cb != null)
 					cb.Checked = cb is OptionRadioBox ? true : !cb.Checked;
+				if (item is OptionLabel)
+					OnItemChanged(new UIOptionActionEventArgs((OptionLabel)item));
 				InvalidateContent();
 			}
 			base.OnClick(e);

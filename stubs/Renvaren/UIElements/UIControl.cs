@@ -144,6 +144,8 @@ namespace Renvaren.UIElements
 			}
 			set
 			{
+				UIText t = m_baseAppearance.m_text;
+				if (t != null && t.ForeColor == value) return;
 				GetClonedText(ElementState.Normal).ForeColor = value;
 				ResetActualDrawObjects(DrawObjects.Flags.DrawChanged);
 				OnForeColorChanged();

@@ -176,8 +176,11 @@ namespace AdvUIControls.DateTimeComponent.TimeZones
                             s.EndConnect(asyncResult);
 
                             s.Send(data);
-                            asyncResult = s.BeginReceive(stateObj.buffer, 0, StateObject.BUFFER_SIZE, SocketFlags.None, readCallback, stateObj);
+                            asyncResult = s.BeginReceive(stateObj.buffer, 0, StateObject.BUFFER_SIZE, SocketFlags.None, null, stateObj);
                             isComplete = asyncResult.AsyncWaitHandle.WaitOne(2 * 1000, false);
+                            // The count is taken here: the wait handle can be signalled before a
+                            // completion callback has run.
+                            stateObj.byteRec = isComplete ? s.EndReceive(asyncResult) : 0;
                             s.Close();
                             // A reply shorter than 48 bytes cannot hold the transmit timestamp at
                             // bytes 40 to 47.
@@ -230,24 +233,6 @@ namespace AdvUIControls.DateTimeComponent.TimeZones
             {
                 LogFile.ShowError(ex);
                 return DateTime.MinValue;
-            }
-        }
-
-        /// <summary>
-        /// This runs on a completion thread. Setting byteRec to 0 on any receive error makes the
-        /// length check reject the attempt.
-        /// </summary>
-        private static void readCallback(IAsyncResult ar)
-        {
-            var state = (StateObject)ar.AsyncState;            
-            try
-            {
-                var sock = state.workSocket;
-                state.byteRec = sock.EndReceive(ar);                
-            }
-            catch
-            {
-                state.byteRec = 0;
             }
         }
 

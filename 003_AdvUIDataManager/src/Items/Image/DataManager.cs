@@ -6,7 +6,6 @@ using System.Linq;
 
 using DBLib;
 using DBLib.DataManager;
-using DBLib.Json;
 using Renvaren.Data.SQLite;
 
 namespace AdvUIDataManager.Items.Image

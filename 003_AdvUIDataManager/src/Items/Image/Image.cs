@@ -1,4 +1,3 @@
-using AdvUIDataManager.Interfaces;
 using DesignPatterns;
 
 namespace AdvUIDataManager.Items.Image

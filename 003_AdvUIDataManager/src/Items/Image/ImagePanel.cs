@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DBLib;
-using DBLib.Json;
 using Renvaren.UIElements;
 using System.Drawing;
 using AdvUIControls;

@@ -1,6 +1,5 @@
 using DesignPatterns;
 using Renvaren.UIElements;
-using Renvaren.UIElements.Dialogs;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -26,7 +26,7 @@ namespace Renvaren.UIElements
 			if(element == null)
 				throw new ArgumentNullException("element");
 
-			// Without a container, the screen DC is used (GetDC with a zero window handle).
+			// Without a container, the screen DC is used (GetDC with a zero window handle), else a measuring bitmap's.
 			if(element.ElementContainer!=null)
 			{
 				m_hWnd = element.ElementContainer.Handle;
@@ -55,6 +55,10 @@ namespace Renvaren.UIElements
 				if(m_hDC!=IntPtr.Zero)
 				{
 					m_graphics = Graphics.FromHdc(m_hDC);
+				}
+				else
+				{
+					m_graphics = Graphics.FromImage(new Bitmap(1, 1));
 				}
 			}
 		}
