@@ -18,6 +18,7 @@ for dll in out/tests/*/*.Tests.dll; do
   log=$(mktemp)
   (cd "$(dirname "$dll")" && xvfb-run -a mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
   rc=$?
+  pkill -f 'NativeFramework/Framework.exe' 2>/dev/null   # a stand-in a failed test left running
   cat "$log"
   line=$(grep -E "Total: [0-9]+" "$log" | tail -1)
   if [ -z "$line" ]; then echo "no result from $dll (exit $rc)"; failed=$((failed+1)); rm -f "$log"; continue; fi

@@ -240,7 +240,7 @@ namespace AdvUIDataManager
                     new DataSourceItem("ENDS_WITH",Resource.txt_EndsWith)
                 };
 
-                pComboBox.ValueMember = "ValueMemeber";
+                pComboBox.ValueMember = "ValueMember";
                 pComboBox.DisplayMember = "DisplayMember";
 
                 // FirstOrDefault leaves nothing selected when DefaultSearch matches no entry.

@@ -5,7 +5,6 @@ using AdvUIControls;
 using AdvUIControls.DateTimeComponent;
 using AdvUIControls.DateTimeComponent.TimeZones;
 using AdvUIControls.Messagebox;
-using AdvUIControls.Renvaren;
 using DorteTor.AdvUIControls.Drawing;
 using DBLib;
 using DesignPatterns;
@@ -54,9 +53,9 @@ namespace ManagedFramework
                 // ManagedFramework Tcpserver thread 
                 ManagedFramework.Load.Start.Instance.ProcessName = Resource.stStartingServer;
                 EventManager.Instance.StartEventManagerThread();
-                TcpListener.Instance = new TcpListener(EnvironmentInfo.Instance.MFServerPortNumber,
+                TcpListener.Instance = new TcpListener(Path.EnvironmentInfo.Instance.MFServerPortNumber,
                     ManagedFramework.ServerProtocol.ProtocolProviderFactory.Instance.GetProtocolProvider(
-                        EnvironmentInfo.Instance.MFServerPortNumber));
+                        Path.EnvironmentInfo.Instance.MFServerPortNumber));
                 // The native Framework starts only if no Framework.exe process is running, so a
                 // running instance is reused.
                 if (!TaskManager.TaskManager.IsRunning("Framework.exe"))
@@ -230,14 +229,14 @@ namespace ManagedFramework
                        string customFile = file.Remove(0, plugin.Folder.Length +
                                              @"\LanguageResources".Length + 1);
                         if (customFile.IndexOf("Public", StringComparison.OrdinalIgnoreCase) > -1)
-                            if (!File.Exists(EnvironmentInfo.Instance.CustomResourcesFolder + @"\" +
+                            if (!File.Exists(Path.EnvironmentInfo.Instance.CustomResourcesFolder + @"\" +
                                              plugin.Name + @"\" + customFile))
                         {
-                            if(!Directory.Exists(EnvironmentInfo.Instance.CustomResourcesFolder + @"\" +
+                            if(!Directory.Exists(Path.EnvironmentInfo.Instance.CustomResourcesFolder + @"\" +
                                              plugin.Name))
-                                Directory.CreateDirectory(EnvironmentInfo.Instance.CustomResourcesFolder + @"\" +
+                                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomResourcesFolder + @"\" +
                                              plugin.Name);
-                            File.Copy(file, EnvironmentInfo.Instance.CustomResourcesFolder +
+                            File.Copy(file, Path.EnvironmentInfo.Instance.CustomResourcesFolder +
                                                 @"\" + plugin.Name + @"\" + customFile);
                        }
                     }
@@ -250,34 +249,34 @@ namespace ManagedFramework
         /// </summary>
         private static void createSystemDirectory()
         {
-            if (!Directory.Exists(EnvironmentInfo.Instance.ExternFolder))
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.ExternFolder))
             {
-                Directory.CreateDirectory(EnvironmentInfo.Instance.ExternFolder);
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.ExternFolder);
             }
-            if (!Directory.Exists(EnvironmentInfo.Instance.ConfigFolder))
-                Directory.CreateDirectory(EnvironmentInfo.Instance.ConfigFolder);
-            if (!Directory.Exists(EnvironmentInfo.Instance.CustomFolder))
-                Directory.CreateDirectory(EnvironmentInfo.Instance.CustomFolder);
-            if (!Directory.Exists(EnvironmentInfo.Instance.CustomLogoFolder))
-                Directory.CreateDirectory(EnvironmentInfo.Instance.CustomLogoFolder);
-            if (!Directory.Exists(EnvironmentInfo.Instance.CustomImageFolder))
-                Directory.CreateDirectory(EnvironmentInfo.Instance.CustomImageFolder);
-            if (!Directory.Exists(EnvironmentInfo.Instance.CustomKeysFolder))
-                Directory.CreateDirectory(EnvironmentInfo.Instance.CustomKeysFolder);
-            if (!Directory.Exists(EnvironmentInfo.Instance.CustomResourcesFolder))
-                Directory.CreateDirectory(EnvironmentInfo.Instance.CustomResourcesFolder);
-            if (!Directory.Exists(EnvironmentInfo.Instance.CustomPrintLayoutFolder))
-                Directory.CreateDirectory(EnvironmentInfo.Instance.CustomPrintLayoutFolder);
-            if(!Directory.Exists(EnvironmentInfo.Instance.DBStoreDir))
-                Directory.CreateDirectory(EnvironmentInfo.Instance.DBStoreDir);
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.ConfigFolder))
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.ConfigFolder);
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.CustomFolder))
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomFolder);
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.CustomLogoFolder))
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomLogoFolder);
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.CustomImageFolder))
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomImageFolder);
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.CustomKeysFolder))
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomKeysFolder);
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.CustomResourcesFolder))
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomResourcesFolder);
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder))
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder);
+            if(!Directory.Exists(Path.EnvironmentInfo.Instance.DBStoreDir))
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.DBStoreDir);
             // 3.8
-            if (!Directory.Exists(EnvironmentInfo.Instance.CustomColorsSetFolder ))
-              Directory.CreateDirectory(EnvironmentInfo.Instance.CustomColorsSetFolder );
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.CustomColorsSetFolder ))
+              Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomColorsSetFolder );
             // 3.9.15
-            if (!Directory.Exists(EnvironmentInfo.Instance.CustomShortcutFolder))
-              Directory.CreateDirectory(EnvironmentInfo.Instance.CustomShortcutFolder);
-            if(!Directory.Exists(EnvironmentInfo.Instance.CustomLayoutManagerFolder))
-                Directory.CreateDirectory(EnvironmentInfo.Instance.CustomLayoutManagerFolder);
+            if (!Directory.Exists(Path.EnvironmentInfo.Instance.CustomShortcutFolder))
+              Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomShortcutFolder);
+            if(!Directory.Exists(Path.EnvironmentInfo.Instance.CustomLayoutManagerFolder))
+                Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomLayoutManagerFolder);
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ public class BackupTests : StartTest
 
     static string Zip(string name, params string[] entries)
     {
-        string path = Path.Combine(Path.GetTempPath(), name);
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
         using (var zip = new ZipFile())
         {
             for (int i = 0; i < entries.Length; i += 2)
@@ -68,7 +68,7 @@ public class BackupTests : StartTest
     {
         Directory.CreateDirectory("/FlashDisk/Metro/EVDELIX");
         File.WriteAllText("/FlashDisk/Metro/EVDELIX/20240101.evdelix", "1;000000;");
-        string dest = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "export")).FullName;
+        string dest = Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "export")).FullName;
         try
         {
             UpdateManager.ExportLog(dest, null, null);
@@ -143,7 +143,7 @@ public class BackupTests : StartTest
         // The new Start: this one with a byte more at its end.
         byte[] newStart = start.Concat(new byte[1]).ToArray();
         Func<byte[], string> md5 = b => string.Concat(System.Security.Cryptography.MD5.Create().ComputeHash(b).Select(x => x.ToString("x2")));
-        string package = Path.Combine(Path.GetTempPath(), "start.zip");
+        string package = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "start.zip");
         using (var zip = new ZipFile())
         {
             zip.AddEntry("Start.exe", newStart);
@@ -171,14 +171,14 @@ public class BackupTests : StartTest
     [Fact]
     public void GhostImageHoldsTheApplicationAndASealedTerminalRestoresOnlyItsOwn()
     {
-        string dest = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ghost")).FullName;
+        string dest = Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ghost")).FullName;
         bool? wasSealed = UpdateManager.IsSealed;
         try
         {
             Sealed(true);
             UpdateManager.GhostCreation(dest, null, null);
             // As the restore panel names it: device folder, backslash, file name.
-            string image = @"\tmp\ghost\" + Path.GetFileName(Directory.GetFiles(dest, "*_img.zip").Single());
+            string image = @"\tmp\ghost\" + System.IO.Path.GetFileName(Directory.GetFiles(dest, "*_img.zip").Single());
             using (var zip = ZipFile.Read(image))
                 Assert.Contains(zip.EntryFileNames, n => n.EndsWith("_img.zip"));
             File.Delete("/FlashDisk/Private/bkplist.txt");

@@ -19,7 +19,7 @@ public class LaunchTests : StartTest
     /// <summary>Launches in mode with a recorder in place of exe; returns the arguments exe got.</summary>
     static string Launched(string mode, string exe)
     {
-        string record = Path.GetTempFileName();
+        string record = System.IO.Path.GetTempFileName();
         Sh("mv -T " + exe + " " + exe + ".saved 2>/dev/null; printf '#!/bin/sh\\necho \\\"$*\\\" > " + record + "\\n' > " + exe + "; chmod +x " + exe);
         try
         {

@@ -9,7 +9,6 @@ using ManagedFramework.Plugin;
 using ManagedFramework.Protocol;
 using ManagedFramework.Sys;
 using ManagedFramework.Sys.DataTypes;
-using ManagedFramework.UI;
 using ManagedFramework.Utility;
 
 #endregion

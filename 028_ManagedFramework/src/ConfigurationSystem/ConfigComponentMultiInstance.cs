@@ -9,7 +9,6 @@ using ManagedFramework.Localization;
 using ManagedFramework.Plugin;
 using ManagedFramework.Sys;
 using ManagedFramework.Sys.DataTypes;
-using ManagedFramework.UI;
 
 #endregion
 

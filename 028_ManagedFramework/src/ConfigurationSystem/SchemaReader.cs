@@ -12,7 +12,6 @@ using ManagedFramework.Localization;
 using ManagedFramework.Localization.Resources;
 using ManagedFramework.Utility;
 using ManagedFramework.Sys.DataTypes;
-using ManagedFramework.Macro;
 using ManagedFramework.Sys;
 
 namespace ManagedFramework.ConfigurationSystem 

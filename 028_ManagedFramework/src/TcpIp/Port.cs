@@ -29,9 +29,9 @@ namespace ManagedFramework.TcpIp
 		/// </summary>
 		public Port()
 		{
-			list.Add("DBSERVER", EnvironmentInfo.Instance.DBServerPortNumber);
-			list.Add("MF", EnvironmentInfo.Instance.MFServerPortNumber);
-			list.Add("UMF", EnvironmentInfo.Instance.UMFServerPortNumber);
+			list.Add("DBSERVER", Path.EnvironmentInfo.Instance.DBServerPortNumber);
+			list.Add("MF", Path.EnvironmentInfo.Instance.MFServerPortNumber);
+			list.Add("UMF", Path.EnvironmentInfo.Instance.UMFServerPortNumber);
 		}
 		
 

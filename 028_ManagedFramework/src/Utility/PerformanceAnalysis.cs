@@ -33,7 +33,7 @@ namespace ManagedFramework.Utility
 			// Counts divided by ticks per second give seconds, and multiplying by 1000 gives
 			// milliseconds.
 			double elapsedTime = ((endTime - pStartTime) / frequency) * 1000;
-			using (StreamWriter sw = new StreamWriter(EnvironmentInfo.Instance.ExternFolder + "PerformanceLog.txt", true))
+			using (StreamWriter sw = new StreamWriter(Path.EnvironmentInfo.Instance.ExternFolder + "PerformanceLog.txt", true))
 			{
 				sw.WriteLine(string.Format("[{0}] {1} Elapsed:{2}msec", System.DateTime.Now, pText, elapsedTime));
 				sw.Flush();

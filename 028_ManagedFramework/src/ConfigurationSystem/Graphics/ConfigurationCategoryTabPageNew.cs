@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using AdvUIControls;
 using AdvUIControls.Drawing;
 using AdvUIControls.Messagebox;
-using ManagedFramework.Converter;
 using ManagedFramework.Localization.Resources;
 using ManagedFramework.Utility;
 using Renvaren.UIElements;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ManagedFramework.Device.Printer.Database;
 using ManagedFramework.Device.Printer.NativePrinter;
 using ManagedFramework.Device.Printer.Command;
 using ManagedFramework.Localization.Resources;

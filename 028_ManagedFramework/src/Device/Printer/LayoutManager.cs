@@ -1,4 +1,3 @@
-using ManagedFramework.IO;
 using ManagedFramework.Utility;
 using System;
 using System.Collections.Generic;

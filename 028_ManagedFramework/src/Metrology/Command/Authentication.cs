@@ -21,5 +21,9 @@ namespace ManagedFramework.Metrology.Command {
         public string Execute(string senderIP) {
             throw new NotSupportedException();
         }
+
+        public void SetDefalutParameters(string args) {
+            throw new NotSupportedException();
+        }
     }
 }

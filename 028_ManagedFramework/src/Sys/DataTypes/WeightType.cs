@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 
-using ManagedFramework.Data;
 
 namespace ManagedFramework.Sys.DataTypes
 {

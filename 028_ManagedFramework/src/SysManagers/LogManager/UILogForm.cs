@@ -58,7 +58,7 @@ namespace ManagedFramework.SysManagers.LogManager
         /// </summary>
         private void searchLogs()
         {
-            DirectoryInfo dirInfo = new DirectoryInfo(EnvironmentInfo.Instance.ExternFolder);
+            DirectoryInfo dirInfo = new DirectoryInfo(Path.EnvironmentInfo.Instance.ExternFolder);
             var fileArr = dirInfo.GetFiles("*.txt");
             List<LogObject> arrObj = new List<LogObject>();
             arrObj.AddRange(fileArr.Select(fileInfo => new LogObject

@@ -117,7 +117,7 @@ namespace Start.GUI
 
             var rectSize = rect.Size;
             if (rectSize.Width <= 0 || rectSize.Height <= 0
-                || _AImage.Image == null)
+                || _AImage.Size.IsEmpty)
                 return;
 
             var imageSize = _AImage.Size;

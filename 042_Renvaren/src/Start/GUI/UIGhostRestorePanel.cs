@@ -92,7 +92,7 @@ namespace Start.GUI
 
                     // Only the file name shows;
                     // GetFileName joins them back the same way.
-                    this.pComboFile.StringData = files.Select(x => Path.GetFileName(x)).ToArray();
+                    this.pComboFile.StringData = files.Select(x => System.IO.Path.GetFileName(x)).ToArray();
                     // SelectedIndex is set only when there is at least one file, since index 0
                     // does not exist in an empty list.
                     if (files.Count > 0)

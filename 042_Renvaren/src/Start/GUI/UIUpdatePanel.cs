@@ -67,7 +67,7 @@ namespace Start.GUI
                     fileNames.Sort();
                     // Shows names relative to the device. For example, "D:\\pkg.zip" becomes
                     // "pkg.zip" when the device text is "D:".
-                    pComboFile.StringData = fileNames.Select(x => Path.GetFileName(x)).ToArray();
+                    pComboFile.StringData = fileNames.Select(x => System.IO.Path.GetFileName(x)).ToArray();
 
                     if (fileNames.Count > 0)
                         pComboFile.SelectedIndex = 0;

@@ -39,7 +39,7 @@ namespace ManagedFramework.Device.Printer.NativePrinter
         {
             return commandList[(int)type];
         }
-        private Device.Command pCommand;
+        private ManagedFramework.Device.Command pCommand;
         /// <summary>Istanza conversione dati</summary>
         private NativePrinterParser pParser = new NativePrinterParser();
         /// <summary>
@@ -50,7 +50,7 @@ namespace ManagedFramework.Device.Printer.NativePrinter
         public NativePrinterDriver(string serviceName, string instanceName)
         {
             pPrinterType = PrinterTypeEnum.Unknown;
-            pCommand = new Device.Command("localhost", "UMF", serviceName, instanceName);
+            pCommand = new ManagedFramework.Device.Command("localhost", "UMF", serviceName, instanceName);
             System.Data.DataRow result = ConfigurationManager.Instance.GetParameters("CBPrinter.PrinterCB", instanceName);
 
             string sModello = result["Modello"].ToString();

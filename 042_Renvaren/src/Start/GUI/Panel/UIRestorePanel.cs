@@ -120,7 +120,7 @@ namespace Start.GUI.Panel
             file.Sort();
             // Only the bare file name is shown; GetFileName joins it back to the device path. For
             // example "E:\\a_bkp.zip" becomes "a_bkp.zip".
-            pComboFile.StringData = file.Select(x => Path.GetFileName(x)).ToArray();
+            pComboFile.StringData = file.Select(x => System.IO.Path.GetFileName(x)).ToArray();
         }
 
         /// <summary>
