@@ -1259,13 +1259,16 @@ namespace AdvUIControls
             NUMERIC_DEC_MINUS,
             NUMERIC_MINUS,
             VOLUME,
+            // Names used by other parts (028)
+            String = STRING, Text = STRING, Number = NUMERIC_DEC, Natural = NUMERIC_DEC, Ordinal = NUMERIC_DEC_MINUS, Integer = NUMERIC, Interval = NUMERIC_MINUS,
         }
 
         public enum KeyboardPositionEnum
         {
             TOP,
             BOTTOM,
-            AUTO
+            AUTO,
+            Auto = AUTO
         }
         
         public void SetFilterKeyList(List<char> charList)

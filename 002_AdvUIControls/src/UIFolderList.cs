@@ -94,7 +94,7 @@ namespace AdvUIControls
             initResources();
             // Drives are probed only on Windows CE, so a designer or desktop host does not query
             // the file system.
-            if (System.Environment.OSVersion.Platform == PlatformID.WinCE)
+            if (System.Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 this.refreshDeviceList();
             }
@@ -114,7 +114,7 @@ namespace AdvUIControls
             // The root is formed the same way as in refreshDeviceList, so the selected folder is
             // the one that was checked to exist.
             this.pCurrentRoot = "\\" + e.Item.Text;
-            if (System.Environment.OSVersion.Platform == PlatformID.WinCE)
+            if (System.Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 this.OnSelectedItem();
             }

@@ -86,6 +86,7 @@ namespace ManagedFramework
 
 		#endregion
 
-		OperationNotAllowed = 700
+		OperationNotAllowed = 700,
+		ObjectNotAllowed
 	}
 }

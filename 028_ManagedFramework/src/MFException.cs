@@ -70,6 +70,11 @@ namespace ManagedFramework
             Log.LogFile.StoreMessage(this.Message, Log.DebugLVL.Error);
         } // MFException(ExceptionCategory, string, int, string)
 
+        public MFException(ExceptionCategory category, string categoryMessage, ExceptionDetail details, string detailsMessage)
+            : this(category, categoryMessage, (int)details, detailsMessage)
+        {
+        } // MFException(ExceptionCategory, string, ExceptionDetail, string)
+
 
 
         public MFException(int category, int details, string detailsMessagge)

@@ -164,7 +164,7 @@ public class AccessLvlTests : IDisposable
             Ui.Find<UIButton>(cmd).First(b => b.Name == "TCuiButtonNext2").PerformClick();
             Ui.Find<UIButton>(cmd).First(b => b.Name == "TCuiButton_ExportCSV").PerformClick();
         }
-        Assert.Equal(new[] { TableCmd.Button.NEXT, TableCmd.Button.UPDATE, TableCmd.Button.EXPORT }, pressed);
+        Assert.Equal(new[] { TableCmd.Button.NEXT, TableCmd.Button.UPDATE, TableCmd.Button.EXPORT }, pressed.ToArray());
     }
 
     [Fact]

@@ -7,8 +7,7 @@ namespace EMail.Client
     using ComponentPro.Net.Mail;
     using System.Threading;
     using EMail.Test;
-    using ComponentPro.Net.Mail.Headers;
-    using ComponentPro.Security;
+    using ComponentPro.Net;
     using System.IO;
     using System.Text.RegularExpressions;
     using EMail.Configuration;

@@ -5,6 +5,7 @@ namespace ManagedFramework.Configuration
     using System.ComponentModel;
     using AdvUIControls;
     using AdvUIControls.Drawing;
+    using Utility = AdvUIControls.Utility;
 
     public partial class DataTemplate : UIUserPanel
     {

@@ -9,7 +9,13 @@ namespace ManagedFramework.ConfigurationSystem
 		SCHEMA_NOT_EXISTS,
 		INSTANCE_NOT_EXISTS,
 		ALIAS_NOT_EXISTS,
-		COMPONENT_NOT_EXISTS
+		COMPONENT_NOT_EXISTS,
+		/// <summary>
+		/// Errors of ConfigTable.SetValue and of its column checks, after the parser codes.
+		/// </summary>
+		NO_COLUMNAME = 10037,
+		DATA_NOT_VALID,
+		DUPLICATE_NAME
 	}
 
 	public enum ExceptionDetailParser

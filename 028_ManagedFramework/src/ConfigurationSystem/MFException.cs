@@ -29,6 +29,11 @@ namespace ManagedFramework.ConfigurationSystem
 		{
 		}
 		
+		public MFException(ExceptionCategory categoria, ExceptionDetail detail, string detailMessage)
+			: this(categoria, (int)detail, detailMessage)
+		{
+		}
+		
 		public MFException(ExceptionCategory categoria, string msgBase, int detailIndex, string detailMessage)
 			: base(Path.EnvironmentInfo.Instance.ApplicationName, 2, (int)categoria, msgBase, detailIndex, detailMessage)
 		{

@@ -56,7 +56,7 @@ namespace ManagedFramework.Load
 
             // The text is shifted 20% darker on the light theme and 20% lighter otherwise, to
             // stand out less than the theme text.
-            label.ForeColor = Utility.ChangeColorBrightness(ColorSet.ThemeTextColor, ColorSet.Theme == ColorSet.ThemeShade.Light ? .2f : -.2f);
+            label.ForeColor = AdvUIControls.Utility.ChangeColorBrightness(ColorSet.ThemeTextColor, ColorSet.Theme == ColorSet.ThemeShade.Light ? .2f : -.2f);
 
             ProcessName = "Booting...";
         }

@@ -177,6 +177,8 @@ namespace Renvaren.UIElements
 		}
 
 		public AdornmentType AdornmentType { get; set; }
+		/// <summary>Size in pixels of the adornment (arrow or sign) drawn on the button.</summary>
+		public int AdornmentSize { get; set; }
 		internal AdornmentType DefaultAdornmentType { get; set; }
 		internal int AppThemeMode { get { return 0; } }
 
@@ -278,7 +280,7 @@ namespace Renvaren.UIElements
 		public Color ImageTransparentColor { get { return m_stateImages != null ? m_stateImages.ImageTransparentColor : Color.Transparent; } set { Icons.ImageTransparentColor = value; } }
 		public bool Visible { get { return m_visible; } set { m_visible = value; if (m_parent != null) m_parent.UpdateLayout(); } }
 		public bool Enabled { get { return m_enabled; } set { m_enabled = value; Changed(); } }
-		public bool Check { get { return m_check; } set { m_check = value; Changed(); } }
+		public bool Check { get { return m_check; } set { if (m_check == value) return; m_check = value; if (m_parent != null) m_parent.OnItemPropertyChanged(this, BarItemPropertyName.Check); } }
 		public object Tag { get; set; }
 
 		internal void SetParent(UIBaseButtonBar parent) { m_parent = parent; }

@@ -202,7 +202,7 @@ namespace ManagedFramework.ConfigurationSystem.Graphics
             if (string.IsNullOrEmpty(componentName) || string.IsNullOrEmpty(instanceName))
                 return;
 			string text = componentName + ": " + Localizator.GetLocalizableText("ManagedFramework.String_MessageBox_Text") + instanceName + " ?";
-			if (Messagebox.YesNoMessage.ShowDialog(text) == DialogResult.Yes)
+			if (YesNoMessage.ShowDialog(text) == DialogResult.Yes)
 			{
 				try
 				{

@@ -113,7 +113,7 @@ namespace ManagedFramework.ConfigurationSystem.Graphics
 					}
 					if (item.HasCustomButton)
 					{
-                        item.CustomClick += new LinkClickEventHandler(Instance_ItemLinkClick);
+                        item.CustomClick += new AdvOptionItem.LinkClickEventHandler(Instance_ItemLinkClick);
 					}
                     // ADVANCED items are created and bound but stay invisible.
                     if ((table.Columns[i] as CbDataColumn).AccessLevel == AccessLevelEnum.ADVANCED)

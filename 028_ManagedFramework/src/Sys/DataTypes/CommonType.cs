@@ -88,7 +88,7 @@ namespace ManagedFramework.Sys.DataTypes
         /// Returns null when the element has no Type attribute or the type name is not known to
         /// DataTypeManager.
         /// </summary>
-        public static IType InitData(XmlReader reader)
+        public static CommonType InitData(XmlReader reader)
         {
             string type = reader.GetAttribute("Type");
             if (type == null)

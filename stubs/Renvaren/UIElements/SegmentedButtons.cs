@@ -1,0 +1,36 @@
+// Stand-in for the missing Renvaren.UIElements.UISegmentedButtons of the Renvaren UI toolkit: a button bar whose
+// segments (Items) work as one choice: a tap checks its segment and unchecks the others; every change of an
+// item's Check raises ItemCheckChanged. UIBaseButtonBar lays the segments out and paints them (checked = pressed).
+using System;
+
+namespace Renvaren.UIElements
+{
+	public class UISegmentedButtons : UIBaseButtonBar
+	{
+		public event UIBarItemEventHandler ItemCheckChanged;
+
+		protected virtual void OnItemCheckChanged(UIBarItemEventArgs e)
+		{
+			if (ItemCheckChanged != null)
+				ItemCheckChanged(this, e);
+		}
+
+		internal override void OnItemChecked(int itemIndex, CheckAction action)
+		{
+			if (action != CheckAction.MouseUp || itemIndex < 0)
+				return;
+			m_selectedIndex = itemIndex;
+			for (int i = 0; i < Items.Count; i++)
+				if (i != itemIndex)
+					Items[i].Check = false;
+			Items[itemIndex].Check = true;
+		}
+
+		internal override void OnItemPropertyChanged(UIBarItem item, BarItemPropertyName name)
+		{
+			base.OnItemPropertyChanged(item, name);
+			if (name == BarItemPropertyName.Check)
+				OnItemCheckChanged(new UIBarItemEventArgs(item));
+		}
+	}
+}
