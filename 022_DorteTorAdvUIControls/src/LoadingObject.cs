@@ -110,6 +110,10 @@ namespace AdvUIControls
 			_loadingForm.SetMainPanel(new UILoading(_loadingText));
 
 			Running = true;
+			// The handle is made here, before the caller goes on, so that a CloseLoading from the
+			// caller's thread always invokes onto this thread (without a handle it would dispose
+			// the form before Application.Run shows it).
+			_ = _loadingForm.Handle;
 			_eventStart.Set();
 
 			// Runs a message loop on this thread; it ends when the form is closed.

@@ -14,7 +14,9 @@ namespace ManagedFramework
         /// </summary>
         public enum PersonalizationType
         {
-            GARVEVO_GROUP, ZENDALIA, LORRORIX_DE, BRAMETRO_AFRICA
+            GARVEVO_GROUP, ZENDALIA, LORRORIX_DE, BRAMETRO_AFRICA,
+            // Asked for by 021 and 012; no "Logo" value below maps to them.
+            DAC8, IndicatorWithDigitalCells
         } // PersonalizationType
         #endregion
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using System.IO;
 using System.Net.Sockets; 
-using FtpClient.Config.Manager;
+using static FtpClient.Config.Manager;
 using FtpClient.Localization;
 
 

@@ -12,7 +12,8 @@ public class AccessLvlTests : IDisposable
 {
     static Repository Repo { get { return Singleton<Database>.Instance.Repository; } }
 
-    static AccessLvlTests() { Singleton<Database>.Instance.Init(); }
+    // As the host starts: the table is set up, then the manager reads it (making the default row).
+    static AccessLvlTests() { Singleton<Database>.Instance.Init(); Manager.Instance.ToString(); }
 
     /// <summary>Stores the settings row and lets the manager read it again, as closing the configuration form does.</summary>
     static void Settings(bool enabled, bool permitEmpty)

@@ -213,3 +213,58 @@ public class ClockTests : IDisposable
         }
     }
 }
+
+public class UpDownAndFolderTests : IDisposable
+{
+    readonly Form form = new Form { Size = new System.Drawing.Size(800, 600) };
+    readonly UIElementPanelControl panel = new UIElementPanelControl { Dock = DockStyle.Fill };
+
+    public UpDownAndFolderTests()
+    {
+        form.Controls.Add(panel);
+    }
+
+    public void Dispose()
+    {
+        form.Dispose();
+    }
+
+    [Fact]
+    public void NumericUpDown_SignKeyStaysInRangeAndClearKeyZeroes()
+    {
+        var box = new AdvUINumericUpDown { Minimum = -20, Maximum = 10, Layout = new ElementLayout(HAlignment.Left, VAlignment.Top, 10, 10, 0, 0, 300, 50) };
+        panel.Children.Add(box);
+        var keyboard = new AdvKeyboard(form);
+        box.SetVirtualKeyboard(keyboard);
+        form.Show();
+        Ui.Tap(box);
+        Ui.WaitFor(() => keyboard.Visible);
+        box.PlusButton.PerformClick();
+        box.PlusButton.PerformClick();
+        AdvKeyboard.SendBaseKey(114);
+        Assert.Equal(-2, box.Value);
+        box.Value = -15;
+        AdvKeyboard.SendBaseKey(114);
+        Assert.Equal(-15, box.Value);
+        AdvKeyboard.SendBaseKey(113);
+        Assert.Equal("0", box.Text);
+        keyboard.Show(false);
+    }
+
+    [Fact]
+    public void FolderList_PicksOnlyAnExistingDrive()
+    {
+        var list = new UIFolderList { Layout = new ElementLayout(HAlignment.Left, VAlignment.Top, 0, 0, 0, 0, 116, 516) };
+        panel.Children.Add(list);
+        int picked = 0;
+        list.SelectedItem += (s, e) => picked++;
+        list.ShowFlash = true;
+        form.Show();
+        var drives = Ui.Find<AdvUISegmentedButton>(list).First();
+        Ui.Tap(drives);
+        Assert.Equal("", list.CurrentRoot);
+        Ui.Tap(drives, 0.1);
+        Assert.Equal(@"\\FlashDisk\Extern\", list.CurrentRoot);
+        Assert.Equal(1, picked);
+    }
+}

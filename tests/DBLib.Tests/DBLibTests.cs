@@ -93,7 +93,9 @@ public class DBLibTests : IDisposable
         Cfg.EndDataLoading += r => done.Set();
         Assert.True(Cfg.ExportCSV(Dir));
         Assert.True(done.WaitOne(10000));
-        var lines = File.ReadAllLines(Dir + "/DB.csv");
+        // The end of loading is raised just before the file is closed.
+        string[] lines = null;
+        for (int i = 0; i < 50 && (lines == null || lines.Length < 3); i++) { Thread.Sleep(100); try { lines = File.ReadAllLines(Dir + "/DB.csv"); } catch (IOException) { } }
         Assert.Equal(3, lines.Length);
         Assert.StartsWith("A;ds A;", lines[1]);
 
@@ -135,6 +137,7 @@ public class DBLibTests : IDisposable
         var cfg = Cfg.Configuration;
         cfg.DataSourceRemote = "127.0.0.1";
         Cfg.Update(cfg);
+        Assert.False(PortOpen(DispatcherConst.DISPATCHER_PORT), "port 2201 is taken by another program");
         DispatcherManager.Instance.StartServer();
         try
         {
@@ -183,13 +186,15 @@ public class DBLibTests : IDisposable
         Assert.True(remote.ReleaseDbControl("10.0.0.7"));
     }
 
+    static bool PortOpen(int port)
+    {
+        try { using (new TcpClient("127.0.0.1", port)) return true; }
+        catch (SocketException) { return false; }
+    }
+
     static void WaitForPort(int port)
     {
-        for (int i = 0; ; i++)
-        {
-            try { using (var c = new TcpClient("127.0.0.1", port)) return; }
-            catch (SocketException) { if (i > 100) throw; Thread.Sleep(100); }
-        }
+        for (int i = 0; i < 100 && !PortOpen(port); i++) Thread.Sleep(100);
     }
 
     [Fact]

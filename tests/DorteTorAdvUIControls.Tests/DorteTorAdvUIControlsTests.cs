@@ -154,3 +154,57 @@ public class KeyboardTests : IDisposable
         finally { File.Move(layouts + ".off", layouts); }
     }
 }
+
+public class UpDownAndSegmentTests : IDisposable
+{
+    readonly Form form = new Form { Size = new System.Drawing.Size(800, 480) };
+    readonly UIElementPanelControl panel = new UIElementPanelControl { Dock = DockStyle.Fill };
+
+    public UpDownAndSegmentTests()
+    {
+        form.Controls.Add(panel);
+    }
+
+    public void Dispose()
+    {
+        form.Dispose();
+    }
+
+    [Fact]
+    public void NumericUpDown_KeyboardEntryIsKeptInRangeAndStepped()
+    {
+        var box = new AdvUINumericUpDown { Maximum = 50, Layout = new ElementLayout(HAlignment.Left, VAlignment.Top, 10, 10, 0, 0, 300, 50) };
+        panel.Children.Add(box);
+        var keyboard = new AdvKeyboard(form);
+        box.SetVirtualKeyboard(keyboard);
+        int enters = 0;
+        box.EnterPressed += (s, e) => enters++;
+        form.Show();
+        Ui.Tap(box);
+        Ui.WaitFor(() => keyboard.Visible);
+        AdvKeyboard.SendBaseKey('7');
+        AdvKeyboard.SendBaseKey('7');
+        AdvKeyboard.SendBaseKey(13);
+        Assert.Equal(50, box.Value);
+        Assert.Equal(1, enters);
+        Assert.False(keyboard.Visible);
+        box.MinusButton.PerformClick();
+        Assert.Equal("49", box.Text);
+    }
+
+    [Fact]
+    public void SegmentedButton_OneSegmentIsChecked()
+    {
+        var bar = new AdvUISegmentedButton { Layout = new ElementLayout(HAlignment.Left, VAlignment.Top, 10, 10, 0, 0, 300, 50) };
+        foreach (var text in new[] { "Day", "Week", "Month" })
+            bar.Items.Add(new UIBarItem { Text = text });
+        panel.Children.Add(bar);
+        var told = new System.Collections.Generic.List<string>();
+        bar.ItemCheckChanged += (s, e) => told.Add(e.Item.Text + e.Item.Check);
+        form.Show();
+        bar.Items[0].Check = true;
+        Ui.Tap(bar);
+        Assert.Equal(new[] { "DayTrue", "DayFalse", "WeekTrue" }, told);
+        Assert.Equal(new[] { false, true, false }, bar.Items.Cast<UIBarItem>().Select(i => i.Check));
+    }
+}

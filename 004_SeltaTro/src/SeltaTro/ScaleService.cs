@@ -9,7 +9,6 @@ using BranoMex.SDK;
 using BranoMex.SDK.Server;
 using BranoMex.SDK.Server.ClassFactories;
 
-using SeltaTro.Xml;
 using CbHardwareConfiguration;
 using CbScale;
 using SeltaTro.Garvevo;

@@ -67,11 +67,11 @@ namespace ManagedFramework.KeyManager
 
             // Set code caption
             pLblValue1.Text = strCode.Substring(0, 4);
-            // The public code is shown in four blocks of four characters (0-3, 4-7, 8-11, 12-15).
-            // A code shorter than 16 characters makes Substring throw, and the form is not built.
+            // The public code is shown in four blocks (0-3, 4-7, 8-11, and the rest from 12: the
+            // service code, time and random parts).
             pLblValue2.Text = strCode.Substring(4, 4);
             pLblValue3.Text = strCode.Substring(8, 4);
-            pLblValue4.Text = strCode.Substring(12, 4);
+            pLblValue4.Text = strCode.Substring(12);
 
             // Init keyboard
             InitKeyboard();

@@ -113,7 +113,7 @@ namespace FtpClient.Config
             // 
             this.uiTextBoxButton1.Action = Renvaren.UIElements.TextBoxAction.Clear;
             this.uiTextBoxButton1.BackColor = System.Drawing.Color.Transparent;
-            this.uiTextBoxButton1.BorderThickness = 0F;
+            this.uiTextBoxButton1.BorderThickness = 0;
             this.uiTextBoxButton1.HorizontalAlignment = Renvaren.UIElements.HAlignment.Right;
             this.uiTextBoxButton1.Name = "uiTextBoxButton1";
             this.uiTextBoxButton1.PressedBackground.BackColor = System.Drawing.Color.Transparent;
@@ -140,7 +140,7 @@ namespace FtpClient.Config
             // 
             this.uiTextBoxButton2.Action = Renvaren.UIElements.TextBoxAction.Clear;
             this.uiTextBoxButton2.BackColor = System.Drawing.Color.Transparent;
-            this.uiTextBoxButton2.BorderThickness = 0F;
+            this.uiTextBoxButton2.BorderThickness = 0;
             this.uiTextBoxButton2.HorizontalAlignment = Renvaren.UIElements.HAlignment.Right;
             this.uiTextBoxButton2.Name = "uiTextBoxButton2";
             this.uiTextBoxButton2.PressedBackground.BackColor = System.Drawing.Color.Transparent;
@@ -167,7 +167,7 @@ namespace FtpClient.Config
             // 
             this.uiTextBoxButton3.Action = Renvaren.UIElements.TextBoxAction.Clear;
             this.uiTextBoxButton3.BackColor = System.Drawing.Color.Transparent;
-            this.uiTextBoxButton3.BorderThickness = 0F;
+            this.uiTextBoxButton3.BorderThickness = 0;
             this.uiTextBoxButton3.HorizontalAlignment = Renvaren.UIElements.HAlignment.Right;
             this.uiTextBoxButton3.Name = "uiTextBoxButton3";
             this.uiTextBoxButton3.PressedBackground.BackColor = System.Drawing.Color.Transparent;
@@ -186,7 +186,7 @@ namespace FtpClient.Config
             // 
             this.uiTextBoxPort.Buttons.Add(this.uiTextBoxButton4);
             this.uiTextBoxPort.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "Port", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.uiTextBoxPort.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.uiTextBoxPort.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Integer;
             this.uiTextBoxPort.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Fill, Renvaren.UIElements.VAlignment.Fill, 0, 0, 0, 0, 444, 74);
             this.uiTextBoxPort.Name = "uiTextBoxPort";
             this.uiTextBoxPort.TabIndex = 1;
@@ -195,7 +195,7 @@ namespace FtpClient.Config
             // 
             this.uiTextBoxButton4.Action = Renvaren.UIElements.TextBoxAction.Clear;
             this.uiTextBoxButton4.BackColor = System.Drawing.Color.Transparent;
-            this.uiTextBoxButton4.BorderThickness = 0F;
+            this.uiTextBoxButton4.BorderThickness = 0;
             this.uiTextBoxButton4.HorizontalAlignment = Renvaren.UIElements.HAlignment.Right;
             this.uiTextBoxButton4.Name = "uiTextBoxButton4";
             this.uiTextBoxButton4.PressedBackground.BackColor = System.Drawing.Color.Transparent;

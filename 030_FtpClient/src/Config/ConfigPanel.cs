@@ -2,7 +2,6 @@ using System;
 using AdvUIControls;
 using AdvUIControls.Messagebox;
 using Renvaren.UIElements;
-using CbTools;
 using JalroLor;
 
 namespace FtpClient.Config

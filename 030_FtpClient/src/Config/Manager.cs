@@ -1,5 +1,3 @@
-using CbTools;
-using RenvarenExt;
 using System.IO;
 using System.Xml;
 

@@ -24,6 +24,7 @@ namespace Renvaren.UIElements
 		private string[] m_items = new string[0];
 		private IList m_dataItems;
 		private int m_selectedIndex = -1;
+		private string m_displayMember, m_valueMember;
 
 		public event EventHandler SelectedIndexChanged;
 		public event EventHandler SelectedItemChanged;
@@ -80,6 +81,33 @@ namespace Renvaren.UIElements
 			set { m_dataItems = value; UpdateText(); }
 		}
 
+		/// <summary>The property of the DataSource items that is shown (none: the item's ToString).</summary>
+		public string DisplayMember
+		{
+			get { return m_displayMember; }
+			set { m_displayMember = value; UpdateText(); }
+		}
+
+		/// <summary>The property of the DataSource items that SelectedValue gets and sets (none: the item).</summary>
+		public string ValueMember
+		{
+			get { return m_valueMember; }
+			set { m_valueMember = value; }
+		}
+
+		private static object Member(object item, string member)
+		{
+			if (item == null || string.IsNullOrEmpty(member)) return item;
+			PropertyDescriptor p = TypeDescriptor.GetProperties(item)[member];
+			return p != null ? p.GetValue(item) : item;
+		}
+
+		private string ItemText(int i)
+		{
+			object text = Member(ItemAt(i), m_displayMember);
+			return text != null ? text.ToString() : string.Empty;
+		}
+
 		private int Count { get { return m_dataItems != null ? m_dataItems.Count : m_items.Length; } }
 		private object ItemAt(int i) { return m_dataItems != null ? m_dataItems[i] : m_items[i]; }
 
@@ -111,17 +139,17 @@ namespace Renvaren.UIElements
 
 		public string SelectedValue
 		{
-			get { return SelectedItem != null ? SelectedItem.ToString() : null; }
+			get { return SelectedItem != null ? Convert.ToString(Member(SelectedItem, m_valueMember)) : null; }
 			set
 			{
 				for (int i = 0; i < Count; i++)
-					if (ItemAt(i) != null && ItemAt(i).ToString() == value) { SelectedIndex = i; return; }
+					if (ItemAt(i) != null && Convert.ToString(Member(ItemAt(i), m_valueMember)) == value) { SelectedIndex = i; return; }
 			}
 		}
 
 		private void UpdateText()
 		{
-			Text = m_selectedIndex >= 0 && ItemAt(m_selectedIndex) != null ? ItemAt(m_selectedIndex).ToString() : string.Empty;
+			Text = m_selectedIndex >= 0 ? ItemText(m_selectedIndex) : string.Empty;
 		}
 
 		protected virtual void OnSelectedIndexChanged(EventArgs e)
@@ -156,7 +184,7 @@ namespace Renvaren.UIElements
 			for (int i = 0; i < Count; i++)
 			{
 				int index = i;
-				MenuItem mi = new MenuItem(ItemAt(i) != null ? ItemAt(i).ToString() : string.Empty, delegate { SelectedIndex = index; });
+				MenuItem mi = new MenuItem(ItemText(i), delegate { SelectedIndex = index; });
 				mi.Checked = i == m_selectedIndex;
 				menu.MenuItems.Add(mi);
 			}

@@ -1,6 +1,6 @@
 // Stand-in for the missing Renvaren.UIElements.UINumericUpDown of the Renvaren UI toolkit: a text box holding a
 // number between Minimum and Maximum, shown with DecimalPlaces, with a minus and a plus button that step it by
-// Increment; typed text becomes the value on Enter or focus loss (at once with AutoUpdateValue); ValueChanged.
+// Increment; typed text becomes the value on Enter or focus loss (at once with AutoUpdateValue).
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -10,7 +10,7 @@ namespace Renvaren.UIElements
 {
 	public enum UpDownStyle { Plain, UpDown }
 
-	/// <summary>Where the minus/plus buttons stand: both at the left, or both at the right.</summary>
+	/// <summary>Where the minus/plus buttons stand: both at the left, or both at the right (side by side, as the text box lays out its buttons).</summary>
 	public enum UpDownAlignment { Left, VerticalRight }
 
 	public class UINumericUpDown : UITextBox
@@ -21,8 +21,6 @@ namespace Renvaren.UIElements
 		private bool m_thousands, m_showing, m_autoCorrect = true, m_autoUpdate = true, m_autoSelect = true;
 		private UpDownStyle m_style;
 		private UpDownAlignment m_align = UpDownAlignment.VerticalRight;
-
-		public event EventHandler ValueChanged;
 
 		public UINumericUpDown()
 		{
@@ -45,12 +43,8 @@ namespace Renvaren.UIElements
 			get { return m_value; }
 			set
 			{
-				value = Math.Max(m_minimum, Math.Min(m_maximum, value));
-				bool changed = value != m_value;
-				m_value = value;
+				m_value = Math.Max(m_minimum, Math.Min(m_maximum, value));
 				ShowValue();
-				if (changed && ValueChanged != null)
-					ValueChanged(this, EventArgs.Empty);
 			}
 		}
 
@@ -101,12 +95,8 @@ namespace Renvaren.UIElements
 		{
 			base.OnTextChanged(e);
 			decimal v;
-			if (m_autoUpdate && !m_showing && decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out v) && v >= m_minimum && v <= m_maximum && v != m_value)
-			{
+			if (m_autoUpdate && !m_showing && decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out v) && v >= m_minimum && v <= m_maximum)
 				m_value = v;
-				if (ValueChanged != null)
-					ValueChanged(this, EventArgs.Empty);
-			}
 		}
 
 		protected override void OnButtonClick(UITextBoxButtonEventArgs e)

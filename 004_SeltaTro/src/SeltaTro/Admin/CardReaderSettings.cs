@@ -8,7 +8,6 @@ namespace SeltaTro.Admin
     using System.Windows.Forms;
     using SeltaTro.Controls;
     using SeltaTro.Forms;
-    using SeltaTro.Template.Controls;
     using SeltaTro.Template.Forms;
     using SeltaTro.Utility;
 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using SeltaTro.Data;
 using SeltaTro.Garvevo;
-using CbDAC;
 using SeltaTro.Utility;
 using SeltaTro.Controls;
 using SeltaTro.Forms;

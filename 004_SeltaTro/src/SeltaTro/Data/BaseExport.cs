@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Linq;
-using SeltaTro.Data.Mysql;
 using System.IO;
 using SeltaTro.Template.Forms;
 using System.Data;
 using System.Data.Sql;
 using SeltaTro.Garvevo;
-using SeltaTro.Base;
 
 namespace SeltaTro.Data
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SeltaTro;
 using System.Drawing;
 using SeltaTro.Controls;
-using Quavetor.Session;
 using System.Diagnostics;
 using SeltaTro.Garvevo;
 

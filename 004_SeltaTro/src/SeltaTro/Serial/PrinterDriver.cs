@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.IO.Ports;
 using SeltaTro.Garvevo;
-using Quavetor.Session;
 using System.IO;
 using System.Drawing;
 using System.Collections;

@@ -7,11 +7,8 @@ using SeltaTro.Controls;
 using SeltaTro.Forms;
 using System.Resources;
 using SeltaTro.Template.Forms;
-using SeltaTro.Template.Printers;
-using SeltaTro.Controls.Events;
 using SeltaTro.Garvevo;
 using SeltaTro.Serial;
-using SeltaTro.Printers;
 
 namespace SeltaTro.Serial
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using PluginCbWeightViewer;
 
 namespace zendalia.Panels
 {

@@ -6,7 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 using SeltaTro;
 using SeltaTro.Serial;
-using SeltaTro.Scripting.Interpreter;
 using SeltaTro.Template.Forms;
 using SeltaTro.Utility;
 using SeltaTro.Template.Code;

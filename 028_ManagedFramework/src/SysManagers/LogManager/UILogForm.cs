@@ -12,7 +12,6 @@ using System.IO;
 using AdvUIControls.Messagebox;
 using ManagedFramework.Utility;
 
-using CbScaleConfiguration;
 using Path;
 
 namespace ManagedFramework.SysManagers.LogManager

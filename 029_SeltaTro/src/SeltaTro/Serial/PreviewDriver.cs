@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using SeltaTro.Devices;
 using SeltaTro;
 using System.Drawing;
 using Stream = System.IO.Stream;

@@ -74,7 +74,7 @@ namespace BranoMex.InternetPack.CommandBased
 			CommandBasedServer server = (CommandBasedServer)this.Owner;
 			CommandBasedSession session = server.CreateSession();
 			session.RemoteEndPoint = (IPEndPoint)this.DataConnection.RemoteEndPoint;
-			session.LocalEndPoint = (IPEndPoint)this.DataConnection.RemoteEndPoint;
+			session.LocalEndPoint = (IPEndPoint)this.DataConnection.LocalEndPoint;
 			
 			try
 			{

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using SeltaTro;
-using SeltaTro.Menus;
 using SeltaTro.Controls;
 using SeltaTro.Template.Application;
 using SeltaTro.Template.Forms;

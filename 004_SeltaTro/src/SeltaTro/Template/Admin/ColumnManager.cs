@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using SeltaTro.Forms;
-using SeltaTro.Utilities;
 using SeltaTro.Data;
 using SeltaTro.Controls;
 using SeltaTro.Template.Application;

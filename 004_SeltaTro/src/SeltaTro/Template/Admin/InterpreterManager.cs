@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
 
-using SeltaTro.Runtime;
 using SeltaTro.Controls;
 using SeltaTro.Forms;
 using SeltaTro.Template.Forms;

@@ -4,9 +4,7 @@ using SeltaTro.Data;
 using SeltaTro.Controls;
 using System.Data;
 using SeltaTro.Forms;
-using SeltaTro.Tools;
 using SeltaTro.Template.Application;
-using SeltaTro.Template.Tables;
 using SeltaTro.Template.Forms;
 using System.Drawing;
 

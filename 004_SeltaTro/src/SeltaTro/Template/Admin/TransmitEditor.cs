@@ -10,7 +10,6 @@ using SeltaTro;
 using SeltaTro.Forms;
 using SeltaTro.Controls;
 using SeltaTro.Template.Application;
-using SeltaTro.Template.Report;
 using SeltaTro.Template.Data;
 using SeltaTro.Template.Forms;
 

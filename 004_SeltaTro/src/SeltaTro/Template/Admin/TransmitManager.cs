@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using SeltaTro.Forms;
 using SeltaTro.Controls;
-using SeltaTro.Extensions;
 using SeltaTro.Template.Forms;
 using SeltaTro.Template.Application;
 

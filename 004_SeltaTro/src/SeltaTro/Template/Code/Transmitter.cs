@@ -8,7 +8,6 @@ using SeltaTro.Forms;
 using SeltaTro.Utility;
 using SeltaTro.Controls;
 using SeltaTro.Template.Application;
-using SeltaTro.Template.DAC;
 using System.Diagnostics;
 using System.Data;
 #if !X86

@@ -48,8 +48,8 @@ namespace ManagedFramework.Device.Printer.Field
     private AField field;
     public AField Field
     {
-      get { return field; }
-      set { field = value; }
+      get { return this.field; }
+      set { this.field = value; }
     }
 
     private string marker;
