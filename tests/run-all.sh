@@ -8,6 +8,7 @@ if [ -f stubs/native/build.sh ]; then bash stubs/native/build.sh || exit 1; fi
 dotnet build Suite.sln -nologo -v q -clp:ErrorsOnly > /tmp/suite-build.log 2>&1 || { cat /tmp/suite-build.log; exit 1; }
 # The device's folders: \FlashDisk and \windows (whose programs are on the device's search path).
 ln -sfn "$ROOT/out/FlashDisk" /FlashDisk
+ln -sfn "$ROOT/out/FlashDisk" /flashdisk
 ln -sfn "$ROOT/out/windows" /windows
 export MONO_IOMAP=all PATH="/windows:$PATH"
 # Mono's serial code sets modem lines that the pseudo-terminals of stubs/serial lack (see ports.sh).
@@ -18,7 +19,7 @@ for dll in out/tests/*/*.Tests.dll; do
   log=$(mktemp)
   (cd "$(dirname "$dll")" && xvfb-run -a mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
   rc=$?
-  pkill -f 'NativeFramework/Framework.exe' 2>/dev/null   # a stand-in a failed test left running
+  pkill -f 'NativeFramework/Framework.exe|ManagedFramework.exe' 2>/dev/null   # what a failed test left running
   cat "$log"
   line=$(grep -E "Total: [0-9]+" "$log" | tail -1)
   if [ -z "$line" ]; then echo "no result from $dll (exit $rc)"; failed=$((failed+1)); rm -f "$log"; continue; fi

@@ -1261,6 +1261,8 @@ namespace AdvUIControls
             VOLUME,
             // Names used by other parts (028)
             String = STRING, Text = STRING, Number = NUMERIC_DEC, Natural = NUMERIC_DEC, Ordinal = NUMERIC_DEC_MINUS, Integer = NUMERIC, Interval = NUMERIC_MINUS,
+            // (018, 044)
+            Float = NUMERIC_DEC, Double = NUMERIC_DEC, Decimal = NUMERIC_DEC, DataType_Decimal = NUMERIC_DEC, DataType_Integer = NUMERIC,
         }
 
         public enum KeyboardPositionEnum

@@ -133,7 +133,7 @@ namespace CSV
     /// </summary>
     private void checkButtonCopyAll()
     {
-      if ((memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.UNDEFINED)
+      if ((memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NONE)
           )
       {
         uiButtonCopyAll.Enabled = true;
@@ -149,7 +149,7 @@ namespace CSV
     /// </summary>
     private void checkButtonCopy()
     {
-      if ((memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.UNDEFINED)
+      if ((memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NONE)
           && (checkFilesPanel.ItemChecked)
           )
       {
@@ -259,7 +259,7 @@ namespace CSV
       // 
       // uiUniformGridCmd
       // 
-      this.uiUniformGridCmd.CellPadding = new Renvaren.UIElements.Thickness(5D, 5D, 5D, 5D);
+      this.uiUniformGridCmd.CellPadding = new Renvaren.UIElements.Thickness(5D);
       this.uiUniformGridCmd.Children.Add(this.uiButtonCopy);
       this.uiUniformGridCmd.Children.Add(this.uiButtonCopyAll);
       this.uiUniformGridCmd.Children.Add(this.uiButtonClose);

@@ -136,7 +136,7 @@ namespace CSV
                 this.uiProgressBar.Update();
                 if (this.uiProgressBar.Value == this.uiProgressBar.Maximum)
                 {
-                    Messagebox.OkMessage.Show(Resource.txt_ExportComplete);
+                    OkMessage.Show(Resource.txt_ExportComplete);
                     this.uiProgressBar.Visible = false;
                     this.uiProgressBar.Visible = false;
                     this.uiButtonCancel.Enabled = false;
@@ -218,12 +218,12 @@ namespace CSV
         }
 
         /// <summary>
-        /// Export all needs only a target device that is not File; Export also needs at least one
+        /// Export all needs only a chosen target device; Export also needs at least one
         /// archive to be checked.
         /// </summary>
         private void checkButtonExportAll()
         {
-            if (this.memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.File)
+            if (this.memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NONE)
             {
                 this.uiButtonExportAll.Enabled = true;
             }
@@ -235,7 +235,7 @@ namespace CSV
 
         private void checkButtonExport()
         {
-            if (this.memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.File && this.checkArchivesPanel.ItemChecked)
+            if (this.memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NONE && this.checkArchivesPanel.ItemChecked)
             {
                 this.uiButtonExport.Enabled = true;
             }

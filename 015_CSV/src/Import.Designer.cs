@@ -3,6 +3,7 @@ using CSV.Resources;
 using DBLib;
 using DBLib.CSV;
 using DBLib.DataManager;
+using DataManager = DBLib.DataManager;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -130,7 +131,7 @@ namespace CSV
 
         private void checkImportButton()
         {
-            if ((memoryDevices.SelectedItem != MemoryDevices.MemoryDevicesPanel.Buttons.btnMemoryCard) &&
+            if ((memoryDevices.SelectedItem != MemoryDevices.MemoryDevicesPanel.Buttons.NONE) &&
                 checkFilesPanel.ItemChecked && checkArchivesPanel.ItemChecked)
                 uiButtonImport.Enabled = true;
             else uiButtonImport.Enabled = false;

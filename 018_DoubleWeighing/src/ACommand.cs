@@ -18,9 +18,9 @@ namespace DoubleWeighing
         /// <summary>
         /// Default level liv1 applies unless a subclass or caller sets another.
         /// </summary>
-        private ConfigurationSystem.AccessLevelEnum pAccessLevel = ConfigurationSystem.AccessLevelEnum.liv1;
+        private AccessLvl.AccessLevelEnum pAccessLevel = AccessLvl.AccessLevelEnum.BASE;
 
-        public ConfigurationSystem.AccessLevelEnum AccessLevel
+        public AccessLvl.AccessLevelEnum AccessLevel
         {
             get { return pAccessLevel; }
             set { pAccessLevel = value; }

@@ -250,7 +250,7 @@ namespace DoubleWeighing
             {
                 return null;
             }
-            Catalogue.CardEncoding.CardEncoding cardEncoding = Catalogue.CardEncoding.CardEncodingDbManager.CardEncodingDbMgr.Repository.SelectByCode(code);
+            DoubleWeighingCatalogue.CardEncoding.CardEncoding cardEncoding = DoubleWeighingCatalogue.CardEncoding.CardEncodingDbManager.CardEncodingDbMgr.Repository.SelectByCode(code);
             if (cardEncoding == null)
             {
                 return code;

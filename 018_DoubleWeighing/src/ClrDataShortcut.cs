@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Log;
 
 using Shortcuts;
-using ManagedFramework.Device.Scale;
 using DoubleWeighingCatalogue.Weighing;
 using DoubleWeighingCatalogue;
 using Catalogue;

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
 using AdvUIControls;
-using Catalogue.CardEncoding;
+using DoubleWeighingCatalogue.CardEncoding;
 using Catalogue.Customer;
 using Catalogue.Field;
 using Catalogue.Plate;
@@ -521,7 +521,7 @@ namespace DoubleWeighing
                     IDbCommand tCmdOFFLINE = _offlineConnection.CreateCommand();
                     int tPocetPesani = DoubleWeighingCatalogue.Weighing.WeighingDbManager.WeighingDbMgr.Repository.Count("", tCmdOFFLINE);
                     if (tPocetPesani > 0)
-                        return Messagebox.YesNoMessage.ShowDialog(DoubleWeighing.Localization.Resource.SyncOfflineWeighings) == DialogResult.Yes;
+                        return AdvUIControls.Messagebox.YesNoMessage.ShowDialog(DoubleWeighing.Localization.Resource.SyncOfflineWeighings) == DialogResult.Yes;
                 }
                 catch (Exception)
                 {

@@ -251,7 +251,7 @@ namespace DoubleWeighing.Configuration
             // Stops the processor while the application settings are edited. appConfig_Closed
             // calls SetUp, so the processor only resumes with the new configuration once the form
             // has closed.
-            List.Instance["DoubleWeighing"].Processor.Stop();
+            ManagedFramework.Plugin.List.Instance["DoubleWeighing"].Processor.Stop();
 
             AppConfigForm form = new AppConfigForm();
             form.Init();
@@ -263,7 +263,7 @@ namespace DoubleWeighing.Configuration
         {
             // Runs on every close of the application settings form, whether or not anything was
             // changed, so the processor is always set up again after Stop.
-            List.Instance["DoubleWeighing"].Processor.SetUp();
+            ManagedFramework.Plugin.List.Instance["DoubleWeighing"].Processor.SetUp();
         }
 
         private void uiButtonClose_Click(object sender, Renvaren.UIElements.UIMouseEventArgs e)

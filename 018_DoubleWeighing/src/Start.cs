@@ -3,7 +3,6 @@ using Catalogue;
 using DBLib.DataManager;
 using DBLib.DB;
 using DesignPatterns;
-using PrinterPlugin;
 using TransmissionManager;
 using DoubleWeighing.Configuration;
 using DoubleWeighingCatalogue.Weighing;

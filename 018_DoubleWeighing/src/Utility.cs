@@ -7,7 +7,6 @@ using PrintedDataString;
 using AdvUIControls;
 using CSV;
 using CbWeightViewer.GraphicControls;
-using PluginCbDAC;
 using PluginSyneRia;
 using Catalogue;
 using DBLib;
@@ -17,20 +16,20 @@ namespace DoubleWeighing
     /// <summary>
     /// Shared UI helpers for the weight viewers and for unbinding panels.
     /// </summary>
-    class Utility
+    static class Utility
     {
 
         /// <summary>
         /// Highlights the viewer that holds the active weighing; ResetWeightViewerColors restores
         /// the normal look.
         /// </summary>
-        public static void SetCurrentWeightViewerColors(UIWeightViewer item)
+        public static void SetCurrentWeightViewerColors(this UIWeightViewer item)
         {
             item.BackColor = AdvUIControls.Drawing.ColorSet.ThemeCardColor;
             item.BorderColor = AdvUIControls.Drawing.ColorSet.ThemePrimaryColor;
         }
 
-        public static void ResetWeightViewerColors(UIWeightViewer item)
+        public static void ResetWeightViewerColors(this UIWeightViewer item)
         {
             item.BackColor = item.OriginalBackColor;
             item.BorderColor = AdvUIControls.Drawing.ColorSet.ThemeBorderColor;

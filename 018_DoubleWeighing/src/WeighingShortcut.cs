@@ -20,7 +20,7 @@ namespace DoubleWeighing
             {
                 // Any exception from the weighing is shown through the log instead of escaping the
                 // click handler.
-                Manager.Instance.ExecuteWeighing(true, 10);
+                Logic.Manager.Instance.ExecuteWeighing(true, 10);
             }
             catch (Exception exception)
             {

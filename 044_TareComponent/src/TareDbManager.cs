@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using Log;
 using ManagedFramework;
 
-using AdvUIControls.Controls;
 using AdvUIDataManager;
 using DBLib;
 using DBLib.DataManager;
-using DBLib.Views;
 using ManagedFramework.Device.Printer;
 
 namespace TareComponent

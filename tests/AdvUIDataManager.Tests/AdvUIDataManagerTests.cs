@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AdvUIControls;
+using AdvUIControls.Messagebox;
 using AdvUIDataManager;
 using AdvUIDataManager.Editor;
 using Form = System.Windows.Forms.Form;
@@ -44,9 +45,9 @@ public class AdvUIDataManagerTests : IDisposable
     static AdvUITextBox Box(Form f, int i) { return Ui.Find<AdvUITextBox>(f).ElementAt(i); }
 
     /// <summary>Closes the next message box, keeping its text.</summary>
-    void Answer(string button)
+    void Answer(DialogResult button)
     {
-        Ui.OnNextForm(m => { message = string.Join(" ", Ui.Find<UILabel>(m).Select(l => l.Text)); Ui.Find<UIButton>(m).First(b => b.Text.ToUpper().Contains(button)).PerformClick(); });
+        Ui.OnNextForm(m => { message = string.Join(" ", Ui.Find<UILabel>(m).Select(l => l.Text)); Ui.Find<ButtonMessage>(m).First(b => b.Result == button).PerformClick(); });
     }
 
     static EditorManager<DBCfg> Editor()
@@ -65,7 +66,7 @@ public class AdvUIDataManagerTests : IDisposable
         Ui.OnNextForm(f =>
         {
             Box(f, 0).Text = "D";
-            Answer("OK");
+            Answer(DialogResult.OK);
             Press(f, "uiButtonSaveClose");
             Assert.Contains("obligatory", message);
             Box(f, 1).Text = "ds D";
@@ -80,7 +81,7 @@ public class AdvUIDataManagerTests : IDisposable
         {
             Box(f, 0).Text = "A";
             Box(f, 1).Text = "other";
-            Answer("OK");
+            Answer(DialogResult.OK);
             Press(f, "uiButtonSaveClose");
             Press(f, "uiButtonClose");
         });
@@ -106,8 +107,7 @@ public class AdvUIDataManagerTests : IDisposable
             Ui.OnNextForm(s => { Box(s, 0).Text = "E"; Press(s, "uiButtonSaveClose"); });
             Press(f, "TableCMDuiButtonSearch");
             found = Ui.Find<WrapDataView>(f).First().DataSource.Count;
-            Answer("YES");
-            Ui.OnNextForm(m => { Answer("OK"); Ui.Find<UIButton>(m).First(b => b.Text.ToUpper().Contains("YES")).PerformClick(); });
+            Ui.OnNextForm(m => { Answer(DialogResult.OK); Ui.Find<ButtonMessage>(m).First(b => b.Result == DialogResult.Yes).PerformClick(); });
             Press(f, "TCuiButtonDelete");
             Press(f, "TableCMDuiButtonClose");
         });
@@ -138,11 +138,11 @@ public class AdvUIDataManagerTests : IDisposable
     [Fact]
     public void CardField_TakesValidScans_WarnsOnOthers()
     {
-        var item = new TextBoxItem { BindingDataMember = "Instance", CardPrefix = "ABC", CardFrom = 3, CardLength = 3, CardType = "Neutral" };
+        var item = new TextBoxItem { BindingDataMember = "Instance", CardPrefix = "ABC", CardFrom = 3, CardLength = 3, CardType = "Neutral", CardInterval = true };
         var box = Ui.Find<AdvUITextBox>(item.UIControl).First();
         item.cardReceived("ABC12345");
         Assert.Equal("123", box.Text);
-        Answer("OK");
+        Answer(DialogResult.OK);
         item.cardReceived("XYZ999");
         Ui.WaitFor(() => message != null);
         Assert.Contains("Barcode not valid", message);

@@ -211,7 +211,7 @@ public class HardwareConfigurationTests : IDisposable
             foreach (string stat in Directory.GetDirectories("/proc").Where(d => File.Exists(d + "/stat")).Select(d => { try { return File.ReadAllText(d + "/stat"); } catch (IOException) { return ""; } }))
                 if (stat.Split(')').Last().Split(' ').ElementAtOrDefault(2) == app.Id.ToString())
                     Process.GetProcessById(int.Parse(stat.Split(' ')[0])).Kill();
-            app.Kill();
+            if (!app.HasExited) app.Kill();
         }
     }
 }

@@ -59,7 +59,6 @@ public class Devices : IDisposable
 
     public void Dispose()
     {
-        CbCommunication.LocalCommandManager.Close();
         framework.Kill();
         framework.WaitForExit();
         File.Delete(State);

@@ -127,8 +127,8 @@ namespace Aurora
 			this.imageButton1.Size = new System.Drawing.Size(175, 60);
 			this.imageButton1.TabIndex = 5;
 			this.imageButton1.Text = "imageButton1";
-			this.imageButton1.TextPosition = SeltaTro.TextAlignment.Center;
-			this.imageButton1.TextStyle = SeltaTro.TextStyle.Flat;
+			this.imageButton1.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+			this.imageButton1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
 			// 
 			// ledButton1
 			// 
@@ -181,8 +181,8 @@ namespace Aurora
 			this.label3D1.Size = new System.Drawing.Size(200, 33);
 			this.label3D1.TabIndex = 4;
 			this.label3D1.Text = "label3D1";
-			this.label3D1.TextPosition = SeltaTro.TextAlignment.Center;
-			this.label3D1.TextStyle = SeltaTro.TextStyle.Flat;
+			this.label3D1.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+			this.label3D1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
 			// 
 			// imageBox1
 			// 
@@ -218,7 +218,7 @@ namespace Aurora
 			this.headerControl1.Size = new System.Drawing.Size(630, 46);
 			this.headerControl1.TabIndex = 1;
 			this.headerControl1.Text = "headerControl1";
-			this.headerControl1.TextStyle = SeltaTro.TextStyle.Flat;
+			this.headerControl1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
 			// 
 			// progressBar1
 			// 
@@ -234,7 +234,7 @@ namespace Aurora
 			this.progressBar1.Size = new System.Drawing.Size(230, 42);
 			this.progressBar1.TabIndex = 0;
 			this.progressBar1.Text = "progressBar1";
-			this.progressBar1.TextStyle = SeltaTro.TextStyle.Flat;
+			this.progressBar1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
 			this.progressBar1.Value = 47;
 			// 
 			// tabPage3
@@ -278,7 +278,7 @@ namespace Aurora
 			this.buttonBar1.TabIndex = 0;
 			this.buttonBar1.Text = "buttonBar1";
 			this.buttonBar1.TextColorPressed = System.Drawing.Color.Black;
-			this.buttonBar1.TextStyle = SeltaTro.TextStyle.Flat;
+			this.buttonBar1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
 			// 
 			// tabPage4
 			// 

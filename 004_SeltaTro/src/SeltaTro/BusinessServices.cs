@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.IO;
+using BranoMex.SDK;
 using BranoMex.SDK.Types;
 
 namespace SeltaTro
@@ -17,6 +18,10 @@ namespace SeltaTro
     [Obfuscation(Exclude = true)]
     [Remotable]
     public enum DataParity { None, Odd, Even }
+
+    [Obfuscation(Exclude = true)]
+    [Remotable]
+    public enum PortMode { COM, TCP }
 
     #region Service Interfaces
 

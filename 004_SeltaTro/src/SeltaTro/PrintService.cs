@@ -8,6 +8,7 @@ using System.Net;
 
 using BranoMex.SDK;
 using BranoMex.SDK.Server;
+using BranoMex.SDK.Server.ClassFactories;
 
 using SeltaTro.Serial;
 

@@ -51,8 +51,8 @@ namespace AxleWeigher.Admin
       this.label3D1.Size = new System.Drawing.Size(141, 29);
       this.label3D1.TabIndex = 0;
       this.label3D1.Text = "Stable Time (sec.)";
-      this.label3D1.TextPosition = SeltaTro.TextAlignment.Left;
-      this.label3D1.TextStyle = SeltaTro.TextStyle.Normal;
+      this.label3D1.TextPosition = SeltaTro.Controls.TextAlignment.Left;
+      this.label3D1.TextStyle = SeltaTro.Controls.TextStyle.Normal;
       // 
       // lblSettle
       // 
@@ -69,8 +69,8 @@ namespace AxleWeigher.Admin
       this.lblSettle.Size = new System.Drawing.Size(141, 45);
       this.lblSettle.TabIndex = 1;
       this.lblSettle.Text = "5";
-      this.lblSettle.TextPosition = SeltaTro.TextAlignment.Left;
-      this.lblSettle.TextStyle = SeltaTro.TextStyle.Normal;
+      this.lblSettle.TextPosition = SeltaTro.Controls.TextAlignment.Left;
+      this.lblSettle.TextStyle = SeltaTro.Controls.TextStyle.Normal;
       this.lblSettle.Click += new System.EventHandler(this.label3D2_Click);
       // 
       // lblThreshold
@@ -88,8 +88,8 @@ namespace AxleWeigher.Admin
       this.lblThreshold.Size = new System.Drawing.Size(141, 45);
       this.lblThreshold.TabIndex = 3;
       this.lblThreshold.Text = "5000";
-      this.lblThreshold.TextPosition = SeltaTro.TextAlignment.Left;
-      this.lblThreshold.TextStyle = SeltaTro.TextStyle.Normal;
+      this.lblThreshold.TextPosition = SeltaTro.Controls.TextAlignment.Left;
+      this.lblThreshold.TextStyle = SeltaTro.Controls.TextStyle.Normal;
       this.lblThreshold.Visible = false;
       this.lblThreshold.Click += new System.EventHandler(this.label3D3_Click);
       // 
@@ -108,8 +108,8 @@ namespace AxleWeigher.Admin
       this.label3D4.Size = new System.Drawing.Size(141, 29);
       this.label3D4.TabIndex = 2;
       this.label3D4.Text = "Axle Threshold";
-      this.label3D4.TextPosition = SeltaTro.TextAlignment.Left;
-      this.label3D4.TextStyle = SeltaTro.TextStyle.Normal;
+      this.label3D4.TextPosition = SeltaTro.Controls.TextAlignment.Left;
+      this.label3D4.TextStyle = SeltaTro.Controls.TextStyle.Normal;
       this.label3D4.Visible = false;
       // 
       // lblFinal
@@ -127,8 +127,8 @@ namespace AxleWeigher.Admin
       this.lblFinal.Size = new System.Drawing.Size(141, 45);
       this.lblFinal.TabIndex = 5;
       this.lblFinal.Text = "30";
-      this.lblFinal.TextPosition = SeltaTro.TextAlignment.Left;
-      this.lblFinal.TextStyle = SeltaTro.TextStyle.Normal;
+      this.lblFinal.TextPosition = SeltaTro.Controls.TextAlignment.Left;
+      this.lblFinal.TextStyle = SeltaTro.Controls.TextStyle.Normal;
       this.lblFinal.Click += new System.EventHandler(this.lblFinal_Click);
       // 
       // label3D6
@@ -146,8 +146,8 @@ namespace AxleWeigher.Admin
       this.label3D6.Size = new System.Drawing.Size(141, 29);
       this.label3D6.TabIndex = 4;
       this.label3D6.Text = "Final Time (sec.)";
-      this.label3D6.TextPosition = SeltaTro.TextAlignment.Left;
-      this.label3D6.TextStyle = SeltaTro.TextStyle.Normal;
+      this.label3D6.TextPosition = SeltaTro.Controls.TextAlignment.Left;
+      this.label3D6.TextStyle = SeltaTro.Controls.TextStyle.Normal;
       // 
       // AxleSettings
       // 

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using AdvUIControls;
 using AdvUIControls.Drawing;
+using ColorSet = AdvUIControls.Drawing.ColorSet;
 using Renvaren.Drawing;
 using Renvaren.UIElements;
 using Shortcuts;

@@ -176,7 +176,7 @@ namespace Catalogue.CodeDescImg
 
             // Any value other than "Numeric" keeps the manager's own search keyboard.
             if (searchKeyboard == "Numeric")
-                listManager.SearchKeyboard = AdvUITextBox.DataTypeEnum.Numeric;
+                listManager.SearchKeyboard = AdvUITextBox.DataTypeEnum.NUMERIC;
   
             codeItem.Sort = true;
             descItem.Sort = true;

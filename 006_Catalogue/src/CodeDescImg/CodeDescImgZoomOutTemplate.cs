@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using AdvUIControls;
 using AdvUIControls.Drawing;
+using ColorSet = AdvUIControls.Drawing.ColorSet;
 using AdvUIControls.Media;
 using Renvaren.Drawing;
 using Renvaren.UIElements;

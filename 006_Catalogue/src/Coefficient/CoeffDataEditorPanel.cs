@@ -24,12 +24,12 @@ namespace Catalogue.Coefficient
 		}
 
 		/// <summary>
-		/// Captions come from the manager singleton, which is null off Windows CE, so this returns
+		/// Captions come from the manager singleton, which is null on desktop Windows, so this returns
 		/// early there and keeps the designer defaults.
 		/// </summary>
 		private void initResource()
 		{
-			if (Environment.OSVersion.Platform != PlatformID.WinCE)
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				return;
 			}

@@ -6,7 +6,6 @@ using Renvaren.UIElements;
 
 using DBLib;
 using SmartAssembly.Attributes;
-using DBLib.Setting;
 using DBLib.DataManager;
 using AdvUIControls;
 

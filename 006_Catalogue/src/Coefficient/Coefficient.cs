@@ -4,7 +4,6 @@ using ManagedFramework.Device.Printer;
 using DBLib;
 using DBLib.DataManager;
 using DesignPatterns;
-using ManagedFramework.TimeTrace;
 
 namespace Catalogue.Coefficient
 {

@@ -121,14 +121,14 @@ namespace Catalogue.Coefficient
         }
 
         /// <summary>
-        /// Lazily created singleton; it is null on any platform other than Windows CE, so every
-        /// static helper above depends on running there.
+        /// Lazily created singleton; it is null on desktop Windows (Win32NT), so every
+        /// static helper above depends on running elsewhere.
         /// </summary>
         public static CoefficientDbManager CoefficientDbMgr
         {
             get
             {
-                if (Environment.OSVersion.Platform != PlatformID.WinCE)
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     return null;
                 }
@@ -191,7 +191,7 @@ namespace Catalogue.Coefficient
             // the nearest step, e.g. 12.37 with step 0.5 gives 12.5.
             if (this.Current.Round != null && this.Current.Round.Value != 0)
             {
-                return Arrotonda.Round(filResult, (decimal)this.Current.Round.Value, TipoArrotondamento.Vicino).ToString();
+                return Arrotonda.Round(filResult, (decimal)this.Current.Round.Value, TipoArrotondamento.Matematico).ToString();
             }
 
             return filResult.ToString();

@@ -1,5 +1,6 @@
 using System;
 using AdvUIControls;
+using AdvUIDataManager;
 using AdvUIDataManager.List;
 using DBLib;
 using System.Windows.Forms;
@@ -57,7 +58,7 @@ namespace Catalogue.Coefficient
             itemCode.BindingDataMember = "Code";
             // Nine characters, entered with the numeric keyboard.
             itemCode.MaxLength = 9;
-            itemCode.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Numeric;
+            itemCode.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC;
 
             listManager.AddItem(itemCode);
 
@@ -69,7 +70,7 @@ namespace Catalogue.Coefficient
             // does.
             itemValue.Search = false;
             itemValue.Sort = false;
-            itemValue.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Decimal;
+            itemValue.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             listManager.AddItem(itemValue);
 
             // ------------------------
@@ -88,7 +89,7 @@ namespace Catalogue.Coefficient
             roundItem.MaxLength = 9;
             roundItem.Search = false;
             roundItem.Sort = false;
-            roundItem.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Decimal;
+            roundItem.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             listManager.AddItem(roundItem);
 
             if (showAsDialog)

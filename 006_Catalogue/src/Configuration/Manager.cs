@@ -4,8 +4,10 @@ using Catalogue.Coefficient.Configuration;
 using Catalogue.Customer.Configuration;
 using Catalogue.Field.Configuration;
 using Catalogue.Generic.Configuration;
+#if LOT_OPERATOR // the Lot and Operator catalogues have no code in the repository
 using Catalogue.Lot.Configuration;
 using Catalogue.Operator.Configuration;
+#endif
 using Catalogue.Plate.Configuration;
 using Catalogue.Product.Configuration;
 
@@ -24,8 +26,10 @@ namespace Catalogue.Configuration
         private CustomerCfg pCustomerCfg;
         private FieldCfg pFieldCfg;
         private GenericCfg pGenericCfg;
+#if LOT_OPERATOR
         private LotCfg pLotCfg;
         private OperatorCfg pOperatorCfg;
+#endif
         private PlateCfg pPlateCfg;
         private ProductCfg pProductCfg;
 
@@ -51,8 +55,10 @@ namespace Catalogue.Configuration
             CustomerCfgDbManager.CustomerCfgDbMgr.UpdateExecuted += new DBLib.DataManager.ADataManager<Customer.Configuration.CustomerCfg>.UpdateExecutedHandler(CustomerCfgDbMgr_UpdateExecuted);
             FieldCfgDbManager.FieldCfgDbMgr.UpdateExecuted += new DBLib.DataManager.ADataManager<Field.Configuration.FieldCfg>.UpdateExecutedHandler(FieldCfgDbMgr_UpdateExecuted);
             GenericCfgDbManager.GenericCfgDbMgr.UpdateExecuted += new DBLib.DataManager.ADataManager<Generic.Configuration.GenericCfg>.UpdateExecutedHandler(GenericCfgDbMgr_UpdateExecuted);
+#if LOT_OPERATOR
             LotCfgDbManager.LotCfgDbMgr.UpdateExecuted += new DBLib.DataManager.ADataManager<Lot.Configuration.LotCfg>.UpdateExecutedHandler(LotCfgDbMgr_UpdateExecuted);
             OperatorCfgDbManager.OperatorCfgDbMgr.UpdateExecuted += new DBLib.DataManager.ADataManager<Operator.Configuration.OperatorCfg>.UpdateExecutedHandler(OperatorCfgDbMgr_UpdateExecuted);
+#endif
             PlateCfgDbManager.PlateCfgDbMgr.UpdateExecuted += new DBLib.DataManager.ADataManager<Plate.Configuration.PlateCfg>.UpdateExecutedHandler(PlateCfgDbMgr_UpdateExecuted);
             ProductCfgDbManager.ProductCfgDbMgr.UpdateExecuted += new DBLib.DataManager.ADataManager<Product.Configuration.ProductCfg>.UpdateExecutedHandler(ProductCfgDbMgr_UpdateExecuted);
         }
@@ -181,6 +187,7 @@ namespace Catalogue.Configuration
         }
         #endregion
 
+#if LOT_OPERATOR
         #region LOT CONFIGURATION
         /// <summary>
         /// Same lazy-load and reload-on-update pattern.
@@ -237,6 +244,7 @@ namespace Catalogue.Configuration
         }
         #endregion
 
+#endif
         #region PLATE CONFIGURATION
         /// <summary>
         /// Same lazy-load and reload-on-update pattern.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Catalogue.Localization;
 using DBLib;
-using DBLib.CBPart;
 using System.Data;
 using System.Drawing;
 
@@ -103,7 +102,7 @@ namespace Catalogue.Customer
         {
             get
             {
-                if (System.Environment.OSVersion.Platform != PlatformID.WinCE)
+                if (System.Environment.OSVersion.Platform == PlatformID.Win32NT)
                     return null;
                 if (pCustomerDbMgr == null)
                     pCustomerDbMgr = new CustomerDbManager();

@@ -2,18 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using DBLib;
-using DBLib.Configuration;
 using DBLib.DataManager;
 using Renvaren.Data.SmartClient;
 using Catalogue.Field.Configuration;
-using AdvTools;
 using Log;
 
 namespace Catalogue.Field
 {
     /// <summary>
-    /// Data manager for the seven fields. The shared instance is only built on Windows CE;
-    /// elsewhere FieldDbMgr returns null.
+    /// Data manager for the seven fields. The shared instance is built everywhere but on
+    /// desktop Windows (Win32NT), where FieldDbMgr returns null.
     /// </summary>
     public class FieldDbManager : ADataManager<Field>
     {
@@ -139,7 +137,7 @@ namespace Catalogue.Field
         {
             get
             {
-                if (Environment.OSVersion.Platform != PlatformID.WinCE)
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     return null;
                 }

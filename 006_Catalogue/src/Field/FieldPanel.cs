@@ -68,7 +68,7 @@ namespace Catalogue.Field
       /// </summary>
       public void LoadData()
       {
-         if (Configuration.Manager.Instance.FieldCfg.Enabled ?? false)
+         if (Catalogue.Configuration.Manager.Instance.FieldCfg.Enabled ?? false)
          {
             try
             {
@@ -104,7 +104,7 @@ namespace Catalogue.Field
       /// </summary>
       public void Save(IDbCommand command)
       {
-         if (Configuration.Manager.Instance.FieldCfg.Enabled ?? false)
+         if (Catalogue.Configuration.Manager.Instance.FieldCfg.Enabled ?? false)
          {
             try
             {

@@ -2,7 +2,6 @@ using System;
 using Renvaren.UIElements;
 using AdvUIControls.Drawing;
 using AdvUIControls;
-using AdvUIControls.Extensions;
 
 namespace Catalogue.Field
 {

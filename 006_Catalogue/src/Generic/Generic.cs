@@ -1,6 +1,5 @@
 using DBLib;
 using Renvaren.Data.SmartClient;
-using AdvTools;
 
 namespace Catalogue.Generic
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using AdvTools;
 using DBLib;
-using DBLib.Configuration;
 using DBLib.DataManager;
 using Renvaren.Data.SmartClient;
 
@@ -11,8 +9,8 @@ using Renvaren.Data.SmartClient;
 namespace Catalogue.Generic
 {
     /// <summary>
-    /// Data manager for Generic entries, exposed through a shared instance that exists only on
-    /// Windows CE.
+    /// Data manager for Generic entries, exposed through a shared instance that exists everywhere but
+    /// on desktop Windows (Win32NT).
     /// </summary>
     public class GenericDbManager : Catalogue.CodeDescImg.CodeDescImgDbManager<Generic>
     {
@@ -127,13 +125,13 @@ namespace Catalogue.Generic
         }
 
         /// <summary>
-        /// Null off Windows CE, so the static helpers throw there.
+        /// Null on desktop Windows, so the static helpers throw there.
         /// </summary>
         public static GenericDbManager Manager
         {
             get
             {
-                if (Environment.OSVersion.Platform != PlatformID.WinCE)
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     return null;
                 }

@@ -39,7 +39,7 @@ namespace Catalogue.Generic
                 return 0;
             }
 
-            // Widths are taken from the data manager at creation. Off Windows CE, Manager is null
+            // Widths are taken from the data manager at creation. On desktop Windows, Manager is null
             // and this throws.
             command.CommandText = string.Format("CREATE TABLE [{0}](Code NVARCHAR({1}) PRIMARY KEY NOT NULL, Description NVARCHAR({2}), Image NVARCHAR({3}))", TableName, GenericDbManager.Manager.Code_Max_Length, GenericDbManager.Manager.Description_Max_Length, GenericDbManager.Manager.Image_Max_Length);
             return command.ExecuteNonQuery();

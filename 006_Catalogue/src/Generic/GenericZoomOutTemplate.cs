@@ -5,7 +5,7 @@ using AdvUIControls.Drawing;
 namespace Catalogue.Generic
 {
     /// <summary>
-    /// Zoomed-out template bound to the Generic manager. It requires Windows CE.
+    /// Zoomed-out template bound to the Generic manager. It needs that manager, which desktop Windows lacks.
     /// </summary>
     public class GenericZoomOutTemplate : Catalogue.CodeDescImg.CodeDescImgZoomOutTemplate<Generic>
     {

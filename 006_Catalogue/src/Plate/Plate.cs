@@ -7,7 +7,7 @@ namespace Catalogue.Plate
     /// <summary>
     /// Weighing plate record with code, description and image.
     /// </summary>
-    public class Plate : CodeDescImg
+    public class Plate : CodeDescImg.CodeDescImg
     {
         public Plate() : base() { }
     }

@@ -147,14 +147,14 @@ namespace Catalogue.Plate
         }
 
         /// <summary>
-        /// Returns null on any platform other than Windows CE, so desktop callers must check for
+        /// Returns null on desktop Windows (Win32NT), so callers there must check for
         /// null.
         /// </summary>
         public static PlateDbManager PlateDbMgr
         {
             get
             {
-                if (Environment.OSVersion.Platform != PlatformID.WinCE)
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     return null;
                 }

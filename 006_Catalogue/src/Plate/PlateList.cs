@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 
-using Gui;
 using AdvUIDataManager;
 using Renvaren.Controls.PictureBoxControl;
 using Renvaren.Controls.SmartGrid;

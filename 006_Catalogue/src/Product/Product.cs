@@ -2,9 +2,7 @@ using System;
 using JalroLor;
 using AccessLvl;
 using DBLib;
-using DBLib.Connections;
 using DBLib.DataManager;
-using Catalogue.QrCode;
 using Catalogue.CodeDescImg;
 using Catalogue.Coefficient.Configuration;
 

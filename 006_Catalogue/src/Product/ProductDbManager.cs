@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using DBLib;
-using DBLib.CBPart;
 using Catalogue.Localization;
 using System.Drawing;
 

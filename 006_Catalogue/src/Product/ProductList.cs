@@ -8,7 +8,6 @@ using AdvUIControls;
 using AdvUIControls.Media;
 using Renvaren.UIElements;
 using DBLib.DataManager;
-using Catalogue.QrCode;
 using Catalogue.Localization;
 using Catalogue.CodeDescImg;
 using Catalogue.Configuration;
@@ -77,7 +76,7 @@ namespace Catalogue.Product
                 new ProductListTemplate(),
                 new List<UIPanel>() { new ProductListZoomInTemplate() },
                 new List<Item>() { registrationPriceItem },
-                Manager.Instance.ProductCfg
+                Catalogue.Configuration.Manager.Instance.ProductCfg
             );
         }
         #endregion

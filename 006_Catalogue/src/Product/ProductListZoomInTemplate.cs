@@ -7,7 +7,6 @@ using AdvUIControls.Media;
 using Renvaren.UIElements;
 using Catalogue.Coefficient.Configuration;
 using Catalogue.Coefficient;
-using CfgBaseComponent.Localization;
 using ManagedFramework.Utility;
 using Catalogue.Localization;
 using Catalogue.Configuration;

@@ -10,11 +10,11 @@ namespace DoubleWeighing.Command
         /// Accepts only a bare command: any data, scale or value argument gets "??" and leaves the
         /// last weight as it was.
         /// </summary>
-        public string Process(string dato, string bilancia, string valore, Transmissions.ITransmission transmission)
+        public string Process(string dato, string bilancia, string valore, TransmissionManager.Transmissions.ITransmission transmission)
         {
             if (string.IsNullOrEmpty(valore) && string.IsNullOrEmpty(bilancia) && string.IsNullOrEmpty(dato))
             {
-                Manager.Instance.ClearLastWeight();
+                Logic.Manager.Instance.ClearLastWeight();
                 return "OK";
             }
             return "??";

@@ -11,7 +11,7 @@ namespace DoubleWeighing.Command
         {
             if (string.IsNullOrEmpty(valore) && string.IsNullOrEmpty(bilancia) && string.IsNullOrEmpty(dato))
             {
-                string lw = Manager.Instance.LastWeight;
+                string lw = Logic.Manager.Instance.LastWeight;
                 if (string.IsNullOrEmpty(lw) == true)
                 {
                     //last weight Unavailable

@@ -12,7 +12,7 @@ namespace DoubleWeighing.Command
             // it.
             if (string.IsNullOrEmpty(valore) && string.IsNullOrEmpty(bilancia) && (string.IsNullOrEmpty(dato)) && (!TransmissionManager.TransmissionManager.EvdelixInProgress()))
             {
-                Manager.Instance.ExecuteWeighing(true, 10);
+                Logic.Manager.Instance.ExecuteWeighing(true, 10);
                 return "OK";
             }
             return "??";

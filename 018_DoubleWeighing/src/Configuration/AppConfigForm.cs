@@ -1,4 +1,3 @@
-using DoubleWeighing.Views;
 using System.Windows.Forms;
 
 namespace DoubleWeighing.Configuration

@@ -12,8 +12,6 @@ using DBLib.DataManager;
 using Catalogue.Customer;
 using Catalogue.Configuration;
 using Catalogue.Product;
-using Catalogue.Labels;
-using DBLib.DBAccess;
 using Catalogue.Plate;
 using System.Globalization;
 

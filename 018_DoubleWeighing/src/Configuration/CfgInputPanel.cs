@@ -11,8 +11,6 @@ using DBLib.DataManager;
 using Catalogue.Customer;
 using Catalogue.Configuration;
 using Catalogue.Product;
-using Catalogue.Labels;
-using DBLib.DBAccess;
 
 
 namespace DoubleWeighing.Configuration 
@@ -89,7 +87,7 @@ namespace DoubleWeighing.Configuration
 
         private void uiButtonWeighingOp_Click(object sender, UIMouseEventArgs e)
         {
-            IO_Manager.Input.WeighingOp.Configuration.InputWeighingEditor.Show();
+            IO_Manager.Input.WeighingOp.InputWeighingEditor.Show();
         }
 
         private void uiButtonRequestTx_Click(object sender, UIMouseEventArgs e)

@@ -1,5 +1,4 @@
 using DBLib.DataManager;
-using DBLib.DataManager.StatementCommand;
 using DesignPatterns;
 
 namespace DoubleWeighing.GeneralData

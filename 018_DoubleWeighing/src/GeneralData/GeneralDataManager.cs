@@ -135,7 +135,7 @@ namespace DoubleWeighing.GeneralData
 
         private void ADRList_InitAdrRequested(object sender, EventArgs e)
         {
-            if (Messagebox.YesNoMessage.ShowDialog(Localization.Resource.txt_ResetADRCode) == DialogResult.Yes)
+            if (AdvUIControls.Messagebox.YesNoMessage.ShowDialog(Localization.Resource.txt_ResetADRCode) == DialogResult.Yes)
                 ResetADRCode();
         }
 
@@ -144,7 +144,7 @@ namespace DoubleWeighing.GeneralData
         /// </summary>
         private void ADRListMgr_PurgeExecuted(System.Data.IDbCommand command)
         {
-            if (Messagebox.YesNoMessage.ShowDialog(Localization.Resource.txt_ResetADRCode) == DialogResult.Yes)
+            if (AdvUIControls.Messagebox.YesNoMessage.ShowDialog(Localization.Resource.txt_ResetADRCode) == DialogResult.Yes)
                 ResetADRCode(command);
         }
 

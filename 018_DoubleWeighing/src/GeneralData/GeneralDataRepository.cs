@@ -4,6 +4,8 @@ using DBLib;
 
 namespace DoubleWeighing.GeneralData
 {
+    using Utility = DBLib.Utility;
+
     /// <summary>
     /// Repository for the single-row general-data table that holds the sequence counter and the
     /// input code; the row used by the targeted updates always has Id 1.
@@ -82,6 +84,18 @@ namespace DoubleWeighing.GeneralData
                 Utility.GetValue(item.Progressive),
                 Utility.GetValue(item.ADRInputCode));
             return command.ExecuteNonQuery();
+        }
+
+        public override int Delete(GeneralData item, IDbCommand command)
+        {
+            if (item == null)
+                return 0;
+            return Delete(string.Format("WHERE Id = {0}", Utility.GetValue(item.Id)), command);
+        }
+
+        public override int? GetPosition(GeneralData item, string sortBy, bool ascending, string where, IDbCommand command)
+        {
+            return GetPosition("Id", Utility.GetValue(item.Id), sortBy, ascending, where, command);
         }
 
         /// <summary>

@@ -31,7 +31,6 @@ using System.IO;
 using System.Reflection;
 using JalroLor;
 using ScaleManager;
-using CbTransmissionManager;
 using AxleWeighing;
 using System.Globalization;
 
@@ -47,7 +46,7 @@ namespace DoubleWeighing.Logic
         string weightScaleC = null;
         string weightScaleD = null;
         string weightScaleS = null;
-        Worker.Worker pWorker = null;
+        Logic.Worker pWorker = null;
 
         public LogicWeighing()
         {
@@ -277,7 +276,7 @@ namespace DoubleWeighing.Logic
         /// date, then the certified reading. Nothing is written to the database before the axle
         /// insert.
         /// </summary>
-        public bool Execute(Worker.Worker worker, IDbCommand command)
+        public bool Execute(Logic.Worker worker, IDbCommand command)
         {
             MaxWeightExceeded = false;
 
@@ -358,7 +357,7 @@ namespace DoubleWeighing.Logic
                     if ((!SecondWeighing && !string.IsNullOrEmpty(worker.MainInputLayout)) || (SecondWeighing && !string.IsNullOrEmpty(worker.MainOutputLayout)))
                     {
                         if (Manager.Instance.StampaScontrino == true)
-                            if (!Printer.Instance.CheckPrinter_AtStartWeighing(SyneRia.NativePrinter.Manager.Instance.PrinterCfg.MainPrinterAlias))
+                            if (!Printer.Instance.CheckPrinter_AtStartWeighing(SyneRia.NativePrinter.Manager.Instance.PrinterCfg.MainPrinterAlias, false, true))
                                 return false;
                     }
 
@@ -599,7 +598,7 @@ namespace DoubleWeighing.Logic
                 {
                     float test = 0;
                     // A parse failure leaves test at 0, which is not treated as negative.
-                    MathStr.GetWeight(MathStr.Subtraction(SecondWeight, FirstWeight), out test);
+                    MathStr.GetWeight(MathStr.Subtraction(SecondWeight, FirstWeight, false), out test);
                     if (test < 0)
                     {
                         log.LogFile.ShowMessage(Localization.Resource.txt_BlockNegativeWeighings);
@@ -627,7 +626,7 @@ namespace DoubleWeighing.Logic
                 {
                     if ((worker is PDRWorker) || (worker is PWWorker))
                     {
-                        string test = MathStr.Subtraction(ScaleDevice.GetRoundedValue(scale, SecondWeight), ScaleDevice.GetRoundedValue(scale, FirstWeight));
+                        string test = MathStr.Subtraction(ScaleDevice.GetRoundedValue(scale, SecondWeight), ScaleDevice.GetRoundedValue(scale, FirstWeight), false);
                         if (test.Contains('-'))
                         {
                             log.LogFile.ShowMessage(Localization.Resource.txt_WeighingNotVaild);

@@ -209,8 +209,8 @@ namespace DoubleWeighing.Logic
 				}
 			}
 		}
-		private Worker.Worker pWorker = null;
-		public Worker.Worker Worker
+		private Logic.Worker pWorker = null;
+		public Logic.Worker Worker
 		{
 			get
 			{
@@ -261,7 +261,7 @@ namespace DoubleWeighing.Logic
 		/// <summary>
 		/// PW is also the default, so the result is never null.
 		/// </summary>
-		private Worker.Worker createWorker(IDbCommand command)
+		private Logic.Worker createWorker(IDbCommand command)
 		{
 			switch (WorkerType)
 			{

@@ -30,7 +30,6 @@ using ManagedFramework.Utility;
 using ManagedFramework.Device.Printer;
 
 using SyneRia.NativePrinter;
-using SyneRia.NativePrinter.Layout;
 using SyneRia.NativePrinter.FooterText.Configuration;
 using SyneRia.NativePrinter.HeaderText.Configuration;
 using SyneRia.NativePrinter.Configuration;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using DBLib;
-using DBLib.ClassGeneration;
 
 namespace DoubleWeighing.SpecialConfiguration
 {

@@ -1,6 +1,5 @@
 using DoubleWeighing.Logic;
 using DoubleWeighing.Sys;
-using ManagedFramework.UserInteraction.Sys;
 
 namespace DoubleWeighing.Sys
 {

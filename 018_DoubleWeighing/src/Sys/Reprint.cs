@@ -1,4 +1,3 @@
-using ManagedFramework.UserInteraction.Sys;
 
 namespace DoubleWeighing.Sys
 {

@@ -5,7 +5,7 @@ namespace DoubleWeighing.UI
     using Catalogue.Coefficient;
     using Catalogue.Field;
     using Catalogue.Customer;
-    using Catalogue.CardEncoding;
+    using DoubleWeighingCatalogue.CardEncoding;
     using Catalogue.Plate;
     using Catalogue.Product;
     using CSV;
@@ -13,17 +13,13 @@ namespace DoubleWeighing.UI
     using DoubleWeighingCatalogue.QUALETRO;
     using DBLib.CSV;
     using DBLib;
-    using DBLib.DBDAO;
     using DBLib.DataManager;
-    using DBLib.Logging;
     using Localization;
     using PrintedDataString;
     using Renvaren.UIElements;
     using System.Collections.Generic;
     using DoubleWeighingCatalogue;
     using DoubleWeighingCatalogue.Weighing;
-    using Catalogue.Scales;
-    using Catalogue.ScaleManualMode;
     using DoubleWeighingCatalogue.ADR;
     using DoubleWeighingCatalogue.Total;
     using DoubleWeighingCatalogue.Total.Customer;
@@ -188,7 +184,7 @@ namespace DoubleWeighing.UI
             // 
             // uiButtonImportCSV
             // 
-            this.uiButtonImportCSV.AccessLevel = AccessLvl.AccessLevelEnum.Engineer;
+            this.uiButtonImportCSV.AccessLevel = AccessLvl.AccessLevelEnum.ADVANCED;
             this.uiButtonImportCSV.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 305, 72);
             this.uiButtonImportCSV.Name = "uiButtonImportCSV";
             this.uiButtonImportCSV.SmartImage = ((System.Drawing.Image)(resources.GetObject("uiButtonImportCSV.SmartImage")));

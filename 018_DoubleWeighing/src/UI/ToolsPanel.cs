@@ -6,6 +6,7 @@ using Shortcuts;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using Manager = DoubleWeighing.Command.Manager;
 
 namespace DoubleWeighing.UI
 {
@@ -163,7 +164,7 @@ namespace DoubleWeighing.UI
             // 
             // uiButtonSetup
             // 
-            this.uiButtonSetup.AccessLevel = AccessLvl.AccessLevelEnum.Service;
+            this.uiButtonSetup.AccessLevel = AccessLvl.AccessLevelEnum.SETUP;
             this.uiButtonSetup.ClickAction = null;
             this.uiButtonSetup.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 305, 72);
             this.uiButtonSetup.Name = "uiButtonSetup";

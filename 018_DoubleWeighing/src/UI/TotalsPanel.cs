@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Renvaren.UIElements;
 using AdvUIControls;
 using AccessLvl;
+using AdvUIButton = AccessLvl.AdvUIButton;
 using Renvaren.Drawing;
 using Catalogue.Plate;
 using DoubleWeighingCatalogue.Configuration;

@@ -5,7 +5,7 @@ using Renvaren.UIElements;
 using System.Windows.Forms;
 using CbWeightViewer.GraphicControls;
 using System.Drawing;
-using ScaleManager.Configuration.ScaleCfgDbManager;
+using static ScaleManager.Configuration.ScaleCfgDbManager;
 
 
 namespace DoubleWeighing.UI

@@ -4,16 +4,11 @@ using Catalogue.Plate;
 using Catalogue.Product;
 using CbScale;
 using CbScaleConfiguration;
-using CbTransmissionManager;
 using DBLib;
 using DesignPatterns;
-using DoubleWeighing.ADR;
 using DoubleWeighing.GeneralData;
 using DoubleWeighing.Logic;
-using DoubleWeighing.Misc;
-using DoubleWeighing.Tare;
 using DoubleWeighing.UI;
-using DoubleWeighing.Weighing;
 using DoubleWeighingCatalogue.ADR.Configuration;
 using DoubleWeighingCatalogue.Weighing;
 using Log;
@@ -142,9 +137,9 @@ namespace DoubleWeighing.Worker
         /// </summary>
         private string setCode(IDbCommand command)
         {
-            if(OneScale.Instance.InvokeRequired)
+            if(Singleton<OneScale>.Instance.InvokeRequired)
             {
-                return (string)(OneScale.Instance.Invoke(new SetCodeDelegate(setCode), command));
+                return (string)(Singleton<OneScale>.Instance.Invoke(new SetCodeDelegate(setCode), command));
             }
 
             string s;

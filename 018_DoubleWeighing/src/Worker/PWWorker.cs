@@ -1,7 +1,6 @@
 using Catalogue.Customer;
 using Catalogue.Plate;
 using Catalogue.Product;
-using CbTransmissionManager;
 using DoubleWeighing.Logic;
 using System.Data;
 using Configuration = DoubleWeighingCatalogue.Configuration;

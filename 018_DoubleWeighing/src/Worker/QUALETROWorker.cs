@@ -1,7 +1,5 @@
 using CbScale;
-using CbTransmissionManager;
 using DoubleWeighing.Logic;
-using DoubleWeighing.QUALETRO;
 using DoubleWeighing.UI.Main;
 using DoubleWeighingCatalogue.QUALETRO;
 using DoubleWeighingCatalogue.QUALETRO.Configuration;
@@ -13,10 +11,8 @@ using System.Data;
 using Catalogue.Customer;
 using Catalogue.Plate;
 using Catalogue.Product;
-using DoubleWeighing.Misc;
 using ManagedFramework;
 using ManagedFramework.Utility;
-using Widgets;
 using Configuration = DoubleWeighingCatalogue.Configuration;
 using Settings = DoubleWeighingCatalogue.Configuration.Manager;
 

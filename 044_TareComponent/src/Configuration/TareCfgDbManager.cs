@@ -1,7 +1,6 @@
 using AdvUIDataManager.Editor;
 using DBLib;
 using DBLib.DataManager;
-using DBLib.Views;
 using Log;
 using ManagedFramework.Utility;
 using System;

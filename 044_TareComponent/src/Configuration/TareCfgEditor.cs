@@ -1,6 +1,5 @@
 using AdvUIDataManager;
 using AdvUIDataManager.Editor;
-using AdvUIDataManager.Utility;
 
 namespace TareComponent.Configuration
 {

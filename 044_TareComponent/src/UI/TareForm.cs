@@ -4,8 +4,6 @@ namespace TareComponent.UI
     using AdvUIControls.Messagebox;
     using CbScale;
     using DBLib;
-    using ManagedFramework.Events;
-    using ManagedFramework.Remoting;
     using Renvaren.Drawing;
     using Renvaren.UIElements;
     using ScaleDefinition;

@@ -2,11 +2,8 @@ using System;
 using AdvUIDataManager;
 using AdvUIDataManager.List;
 using DBLib.DataManager;
-using AdvUIDataManager.Summary;
 using AdvUIControls;
 using AdvUIControls.Media;
-using DBLib.DataBindingHelpers;
-using AdvUIDataManager.Details;
 
 namespace TareComponent.UI
 {

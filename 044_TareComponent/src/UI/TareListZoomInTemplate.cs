@@ -5,9 +5,7 @@ using System.Windows.Forms;
 
 using AdvUIControls;
 
-using AdvUIDataManager.Reader;
 using AdvUIControls.Media;
-using Renvaren.UIElements.Panels;
 namespace TareComponent.UI
 {
     /// <summary>

@@ -254,6 +254,7 @@ namespace Renvaren.UIElements
 		private bool m_visible = true;
 
 		public GridLinePosition() : this(1, GridLineValueType.Star, true) { }
+		public GridLinePosition(double value) : this(value, GridLineValueType.Absolute, true) { }
 		public GridLinePosition(double value, GridLineValueType type) : this(value, type, true) { }
 		public GridLinePosition(double value, GridLineValueType type, bool visible)
 		{

@@ -221,7 +221,8 @@ static const char *read_value(scale *s, reading *r, const char *name, char *out)
 	if (!strcmp(name, "FIRMWARE RELEASE")) return r->firmware;
 	if (!strcmp(name, "CURRENT WR")) return "1";
 	if (!strcmp(name, "SCALE TYPE")) return r->type;
-	if (!strcmp(name, "TARE OPERATION")) return sprintf(out, "%X", s->autotare | s->preset << 1 | (s->tare1 != 0) << 2 | (s->tare2 != 0) << 3), out;
+	/* the tare functions the scale allows (bits: auto, preset, preset 1, preset 2), all of them */
+	if (!strcmp(name, "TARE OPERATION")) return "F";
 	if (!strcmp(name, "INTERNAL CONVERSION")) return sprintf(out, "%ld", lround(r->load * 1000)), out;
 	if (!strcmp(name, "CELLS NO")) return sprintf(out, "%d", r->cells), out;
 	if (!strcmp(name, "SCALE INPUT CONFIGURATION")) return r->cells > 1 ? "DIGITAL MULTI" : r->cells ? "DIGITAL SINGLE" : "ANALOGUE SINGLE";

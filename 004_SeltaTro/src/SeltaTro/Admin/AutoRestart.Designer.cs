@@ -56,8 +56,8 @@ namespace SeltaTro.Admin
             this.label3D2.Size = new System.Drawing.Size(67, 30);
             this.label3D2.TabIndex = 24;
             this.label3D2.Text = "Hour";
-            this.label3D2.TextPosition = SeltaTro.TextAlignment.CenterLeft;
-            this.label3D2.TextStyle = SeltaTro.TextStyle.Flat;
+            this.label3D2.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D2.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnHour
             // 
@@ -85,8 +85,8 @@ namespace SeltaTro.Admin
             this.label3D1.Size = new System.Drawing.Size(67, 30);
             this.label3D1.TabIndex = 22;
             this.label3D1.Text = "Enable";
-            this.label3D1.TextPosition = SeltaTro.TextAlignment.CenterLeft;
-            this.label3D1.TextStyle = SeltaTro.TextStyle.Flat;
+            this.label3D1.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnEnabled
             // 
@@ -115,8 +115,8 @@ namespace SeltaTro.Admin
             this.label3D3.Size = new System.Drawing.Size(67, 30);
             this.label3D3.TabIndex = 26;
             this.label3D3.Text = "Min.";
-            this.label3D3.TextPosition = SeltaTro.TextAlignment.CenterLeft;
-            this.label3D3.TextStyle = SeltaTro.TextStyle.Flat;
+            this.label3D3.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D3.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnMinute
             // 
@@ -144,8 +144,8 @@ namespace SeltaTro.Admin
             this.label3D4.Size = new System.Drawing.Size(67, 30);
             this.label3D4.TabIndex = 28;
             this.label3D4.Text = "AM/PM";
-            this.label3D4.TextPosition = SeltaTro.TextAlignment.CenterLeft;
-            this.label3D4.TextStyle = SeltaTro.TextStyle.Flat;
+            this.label3D4.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D4.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnAMPM
             // 

@@ -187,8 +187,8 @@ namespace SeltaTro.Controls
 			this.editBoxWeightThreshold.BorderColor = System.Drawing.Color.Black;
 			this.editBoxWeightThreshold.BorderWidth = 2;
 			this.editBoxWeightThreshold.Caption = null;
-			this.editBoxWeightThreshold.CursorStyle = SeltaTro.Controls.CursorStyle.None;
-			this.editBoxWeightThreshold.DataType = SeltaTro.Controls.EditValueType.Integer;
+			this.editBoxWeightThreshold.CursorStyle = SeltaTro.CursorStyle.None;
+			this.editBoxWeightThreshold.DataType = SeltaTro.EditValueType.Integer;
 			this.editBoxWeightThreshold.Keyboard = SeltaTro.Controls.KeypoardType.Numeric;
 			this.editBoxWeightThreshold.Location = new System.Drawing.Point(438, 39);
 			this.editBoxWeightThreshold.Name = "editBoxWeightThreshold";
@@ -241,8 +241,8 @@ namespace SeltaTro.Controls
 			this.editBoxExitMessage.BorderColor = System.Drawing.Color.Black;
 			this.editBoxExitMessage.BorderWidth = 2;
 			this.editBoxExitMessage.Caption = null;
-			this.editBoxExitMessage.CursorStyle = SeltaTro.Controls.CursorStyle.None;
-			this.editBoxExitMessage.DataType = SeltaTro.Controls.EditValueType.String;
+			this.editBoxExitMessage.CursorStyle = SeltaTro.CursorStyle.None;
+			this.editBoxExitMessage.DataType = SeltaTro.EditValueType.String;
 			this.editBoxExitMessage.Keyboard = SeltaTro.Controls.KeypoardType.Alpha;
 			this.editBoxExitMessage.Location = new System.Drawing.Point(312, 224);
 			this.editBoxExitMessage.Name = "editBoxExitMessage";
@@ -277,8 +277,8 @@ namespace SeltaTro.Controls
 			this.editBoxEntryMessage.BorderColor = System.Drawing.Color.Black;
 			this.editBoxEntryMessage.BorderWidth = 2;
 			this.editBoxEntryMessage.Caption = null;
-			this.editBoxEntryMessage.CursorStyle = SeltaTro.Controls.CursorStyle.None;
-			this.editBoxEntryMessage.DataType = SeltaTro.Controls.EditValueType.String;
+			this.editBoxEntryMessage.CursorStyle = SeltaTro.CursorStyle.None;
+			this.editBoxEntryMessage.DataType = SeltaTro.EditValueType.String;
 			this.editBoxEntryMessage.Keyboard = SeltaTro.Controls.KeypoardType.Alpha;
 			this.editBoxEntryMessage.Location = new System.Drawing.Point(312, 149);
 			this.editBoxEntryMessage.Name = "editBoxEntryMessage";

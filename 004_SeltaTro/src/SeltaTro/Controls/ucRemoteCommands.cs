@@ -153,7 +153,7 @@ namespace SeltaTro.Controls
 			this.Controls.Add(this.gradientPanel1);
 			this.GroupName = "Scales";
 			this.Icon = ((System.Drawing.Image)(resources.GetObject("$this.Icon")));
-			this.Mode = SeltaTro.Controls.AdminGroup.Technician;
+			this.Mode = SeltaTro.AdminGroup.Technician;
 			this.Name = "ucRemoteCommands";
 			this.Size = new System.Drawing.Size(414, 270);
 			this.OnShown += new SeltaTro.Controls.PopupPanel.AdminEventHandler(this.ucRemoteCommands_OnShown);

@@ -7,8 +7,8 @@ namespace SeltaTro.Data {
   public class DataServer : Component {
 
     IpHttpServerChannel fServerChannel;
-    Message binServerMessage;
-    Message soapServerMessage;
+    BranoMex.SDK.Message binServerMessage;
+    BranoMex.SDK.Message soapServerMessage;
     JsonMessage jsonServerMessage;
     int _Port = 8095;
     private System.ComponentModel.IContainer components = null;

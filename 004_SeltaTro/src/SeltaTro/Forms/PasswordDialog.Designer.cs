@@ -61,7 +61,7 @@ namespace SeltaTro.Forms
             this.headerControl1.Size = new System.Drawing.Size(640, 50);
             this.headerControl1.TabIndex = 1;
             this.headerControl1.Text = "Password";
-            this.headerControl1.TextStyle = SeltaTro.TextStyle.Flat;
+            this.headerControl1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // textBox1
             // 
@@ -69,8 +69,8 @@ namespace SeltaTro.Forms
             this.textBox1.BorderColor = System.Drawing.Color.Black;
             this.textBox1.BorderWidth = 0;
             this.textBox1.Caption = null;
-            this.textBox1.CursorStyle = SeltaTro.Controls.CursorStyle.Vertical;
-            this.textBox1.DataType = SeltaTro.Controls.EditValueType.Integer;
+            this.textBox1.CursorStyle = SeltaTro.CursorStyle.Vertical;
+            this.textBox1.DataType = SeltaTro.EditValueType.Integer;
             this.textBox1.Dock = System.Windows.Forms.DockStyle.Top;
             this.textBox1.Font = new System.Drawing.Font("Arial", 20F, System.Drawing.FontStyle.Regular);
             this.textBox1.Keyboard = SeltaTro.KeypoardType.None;

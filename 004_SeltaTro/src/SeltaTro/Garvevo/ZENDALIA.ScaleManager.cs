@@ -18,7 +18,7 @@ using SeltaTro.Template.Application;
 using SeltaTro.Template.Code;
 using SeltaTro.Template.Forms;
 using SeltaTro.Utility;
-using SeltaTro.Controls.TrafficLight;
+using static SeltaTro.Controls.TrafficLight;
 using MailRelay;
 using CbScale;
 

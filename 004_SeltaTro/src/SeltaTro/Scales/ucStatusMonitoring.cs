@@ -125,7 +125,7 @@ namespace SeltaTro.Scales
             this.Controls.Add(this.btnMotion);
             this.GroupName = "Scales";
             this.Icon = ((System.Drawing.Image)(resources.GetObject("$this.Icon")));
-            this.Mode = SeltaTro.Controls.AdminGroup.Both;
+            this.Mode = SeltaTro.AdminGroup.Both;
             this.Name = "ucStatusMonitoring";
             this.Size = new System.Drawing.Size(423, 316);
             this.OnShown += new SeltaTro.Controls.PopupPanel.AdminEventHandler(this.ucStatusMonitoring_OnShown);

@@ -85,8 +85,8 @@ namespace SeltaTro.Scales
             this.label3D2.Size = new System.Drawing.Size(64, 30);
             this.label3D2.TabIndex = 24;
             this.label3D2.Text = "Mode";
-            this.label3D2.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.label3D2.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.label3D2.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D2.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnMode
             // 
@@ -115,8 +115,8 @@ namespace SeltaTro.Scales
             this.lblOut1.Size = new System.Drawing.Size(130, 30);
             this.lblOut1.TabIndex = 26;
             this.lblOut1.Text = "Output";
-            this.lblOut1.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.lblOut1.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.lblOut1.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.lblOut1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnOut1
             // 
@@ -145,8 +145,8 @@ namespace SeltaTro.Scales
             this.lblOut2.Size = new System.Drawing.Size(130, 30);
             this.lblOut2.TabIndex = 28;
             this.lblOut2.Text = "Green Output";
-            this.lblOut2.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.lblOut2.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.lblOut2.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.lblOut2.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnOut2
             // 
@@ -175,8 +175,8 @@ namespace SeltaTro.Scales
             this.label3D1.Size = new System.Drawing.Size(114, 30);
             this.label3D1.TabIndex = 30;
             this.label3D1.Text = "On Screen";
-            this.label3D1.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.label3D1.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.label3D1.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnOnScreen
             // 
@@ -205,8 +205,8 @@ namespace SeltaTro.Scales
             this.label3D3.Size = new System.Drawing.Size(114, 30);
             this.label3D3.TabIndex = 32;
             this.label3D3.Text = "Allow Toggle";
-            this.label3D3.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.label3D3.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.label3D3.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D3.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnAllowToggle
             // 
@@ -235,8 +235,8 @@ namespace SeltaTro.Scales
             this.label3D4.Size = new System.Drawing.Size(114, 30);
             this.label3D4.TabIndex = 34;
             this.label3D4.Text = "Normally";
-            this.label3D4.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.label3D4.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.label3D4.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D4.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnContact
             // 
@@ -265,8 +265,8 @@ namespace SeltaTro.Scales
             this.label3D5.Size = new System.Drawing.Size(114, 30);
             this.label3D5.TabIndex = 36;
             this.label3D5.Text = "Scale";
-            this.label3D5.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.label3D5.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.label3D5.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D5.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnScale
             // 
@@ -295,8 +295,8 @@ namespace SeltaTro.Scales
             this.label3D6.Size = new System.Drawing.Size(114, 30);
             this.label3D6.TabIndex = 38;
             this.label3D6.Text = "Threshold";
-            this.label3D6.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.label3D6.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.label3D6.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D6.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnThreshold
             // 
@@ -325,8 +325,8 @@ namespace SeltaTro.Scales
             this.label3D7.Size = new System.Drawing.Size(70, 30);
             this.label3D7.TabIndex = 40;
             this.label3D7.Text = "Red";
-            this.label3D7.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.label3D7.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.label3D7.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D7.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnRed
             // 
@@ -355,8 +355,8 @@ namespace SeltaTro.Scales
             this.label3D8.Size = new System.Drawing.Size(70, 30);
             this.label3D8.TabIndex = 42;
             this.label3D8.Text = "Green";
-            this.label3D8.TextPosition = SeltaTro.DB.TextAlignment.CenterLeft;
-            this.label3D8.TextStyle = SeltaTro.DB.TextStyle.Flat;
+            this.label3D8.TextPosition = SeltaTro.Controls.TextAlignment.CenterLeft;
+            this.label3D8.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // btnGreen
             // 

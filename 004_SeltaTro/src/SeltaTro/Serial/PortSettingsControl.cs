@@ -223,8 +223,8 @@ namespace SeltaTro.Serial
 			this.editBox2.BorderColor = System.Drawing.Color.Black;
 			this.editBox2.BorderWidth = 2;
 			this.editBox2.Caption = null;
-			this.editBox2.CursorStyle = SeltaTro.Controls.CursorStyle.None;
-			this.editBox2.DataType = SeltaTro.Controls.EditValueType.Integer;
+			this.editBox2.CursorStyle = SeltaTro.CursorStyle.None;
+			this.editBox2.DataType = SeltaTro.EditValueType.Integer;
 			this.editBox2.Keyboard = SeltaTro.Controls.KeypoardType.Numeric;
 			this.editBox2.Location = new System.Drawing.Point(109, 36);
 			this.editBox2.Name = "editBox2";
@@ -260,8 +260,8 @@ namespace SeltaTro.Serial
 			this.editBox1.BorderColor = System.Drawing.Color.Black;
 			this.editBox1.BorderWidth = 2;
 			this.editBox1.Caption = null;
-			this.editBox1.CursorStyle = SeltaTro.Controls.CursorStyle.None;
-			this.editBox1.DataType = SeltaTro.Controls.EditValueType.String;
+			this.editBox1.CursorStyle = SeltaTro.CursorStyle.None;
+			this.editBox1.DataType = SeltaTro.EditValueType.String;
 			this.editBox1.Keyboard = SeltaTro.Controls.KeypoardType.Alpha;
 			this.editBox1.Location = new System.Drawing.Point(3, 112);
 			this.editBox1.Name = "editBox1";

@@ -89,8 +89,8 @@ namespace SeltaTro.Serial
             this.label3D2.Size = new System.Drawing.Size(223, 60);
             this.label3D2.TabIndex = 1;
             this.label3D2.Text = "Email On Paper Low:";
-            this.label3D2.TextPosition = SeltaTro.TextAlignment.Center;
-            this.label3D2.TextStyle = SeltaTro.TextStyle.Shadow;
+            this.label3D2.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+            this.label3D2.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
             // 
             // panel2
             // 
@@ -134,8 +134,8 @@ namespace SeltaTro.Serial
             this.label3D1.Size = new System.Drawing.Size(223, 60);
             this.label3D1.TabIndex = 1;
             this.label3D1.Text = "Email On Paper Out:";
-            this.label3D1.TextPosition = SeltaTro.TextAlignment.Center;
-            this.label3D1.TextStyle = SeltaTro.TextStyle.Shadow;
+            this.label3D1.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+            this.label3D1.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
             // 
             // panel3
             // 
@@ -227,8 +227,8 @@ namespace SeltaTro.Serial
             this.label3D3.Size = new System.Drawing.Size(223, 50);
             this.label3D3.TabIndex = 2;
             this.label3D3.Text = "Device Name:";
-            this.label3D3.TextPosition = SeltaTro.TextAlignment.Center;
-            this.label3D3.TextStyle = SeltaTro.TextStyle.Shadow;
+            this.label3D3.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+            this.label3D3.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
             // 
             // listBoxEmailTo
             // 

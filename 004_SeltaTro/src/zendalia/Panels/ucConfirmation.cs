@@ -66,7 +66,7 @@ namespace zendalia.Panels
 			headerControl1.Size = new System.Drawing.Size(648, 67);
 			headerControl1.TabIndex = 2;
 			headerControl1.Text = "Please Confirm";
-			headerControl1.TextStyle = SeltaTro.TextStyle.Flat;
+			headerControl1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
 			// 
 			// buttonBar1
 			// 
@@ -91,7 +91,7 @@ namespace zendalia.Panels
 			buttonBar1.TabIndex = 3;
 			buttonBar1.Text = "buttonBar1";
 			buttonBar1.TextColorPressed = System.Drawing.Color.Black;
-			buttonBar1.TextStyle = SeltaTro.TextStyle.Flat;
+			buttonBar1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
 			buttonBar1.ButtonClick += new SeltaTro.Controls.ButtonBar.ButtonClickEventHandler(this.buttonBar1_ButtonClick);
 			// 
 			// dataGrid1

@@ -42,7 +42,7 @@ namespace zendalia.Panels
             this.headerControl1.Size = new System.Drawing.Size(693, 67);
             this.headerControl1.TabIndex = 0;
             this.headerControl1.Text = "headerControl1";
-            this.headerControl1.TextStyle = SeltaTro.TextStyle.Shadow;
+            this.headerControl1.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
             this.headerControl1.OnIconClicked += new SeltaTro.Controls.HeaderControl.IconClickedEventHandler(this.headerControl1_OnIconClicked);
             // 
             // galleryControl1
@@ -76,7 +76,7 @@ namespace zendalia.Panels
             this.galleryControl1.Text = "galleryControl1";
             this.galleryControl1.TextColor = System.Drawing.Color.Black;
             this.galleryControl1.TextColorPressed = System.Drawing.Color.White;
-            this.galleryControl1.TextStyle = SeltaTro.TextStyle.Flat;
+            this.galleryControl1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             this.galleryControl1.ItemClicked += new SeltaTro.Controls.GalleryControl.ItemClickedHandler(this.galleryControl1_ItemClicked);
             // 
             // ucGallery

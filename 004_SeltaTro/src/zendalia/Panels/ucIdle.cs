@@ -49,8 +49,8 @@ namespace zendalia.Panels
             this.label3D1.Size = new System.Drawing.Size(483, 269);
             this.label3D1.TabIndex = 0;
             this.label3D1.Text = "SYSTEM OFFLINE";
-            this.label3D1.TextPosition = SeltaTro.TextAlignment.Center;
-            this.label3D1.TextStyle = SeltaTro.TextStyle.Shadow;
+            this.label3D1.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+            this.label3D1.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
             this.label3D1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.label3D1_MouseDown);
             this.label3D1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.label3D1_MouseUp);
             // 

@@ -210,7 +210,7 @@ namespace zendalia.Panels
             this.headerControl1.Size = new System.Drawing.Size(547, 62);
             this.headerControl1.TabIndex = 0;
             this.headerControl1.Text = "headerControl1";
-            this.headerControl1.TextStyle = SeltaTro.TextStyle.Flat;
+            this.headerControl1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // ucKeyboard
             // 

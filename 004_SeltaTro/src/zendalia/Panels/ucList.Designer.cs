@@ -110,7 +110,7 @@ namespace zendalia.Panels
             this.ButtonBar.TabIndex = 5;
             this.ButtonBar.Text = "buttonBar1";
             this.ButtonBar.TextColorPressed = System.Drawing.Color.Black;
-            this.ButtonBar.TextStyle = SeltaTro.TextStyle.Shadow;
+            this.ButtonBar.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
             this.ButtonBar.ButtonClick += new SeltaTro.Controls.ButtonBar.ButtonClickEventHandler(this.ButtonBar_ButtonClick);
             // 
             // headerControl1
@@ -136,7 +136,7 @@ namespace zendalia.Panels
             this.headerControl1.Size = new System.Drawing.Size(485, 67);
             this.headerControl1.TabIndex = 2;
             this.headerControl1.Text = "headerControl1";
-            this.headerControl1.TextStyle = SeltaTro.TextStyle.Flat;
+            this.headerControl1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             this.headerControl1.OnIconClicked += new SeltaTro.Controls.HeaderControl.IconClickedEventHandler(this.headerControl1_OnIconClicked);
             // 
             // ucList

@@ -1235,8 +1235,8 @@ namespace zendalia.Panels
             this.label3D1.ShadowColor = System.Drawing.Color.DarkGray;
             this.label3D1.Size = new System.Drawing.Size(336, 46);
             this.label3D1.TabIndex = 1;
-            this.label3D1.TextPosition = SeltaTro.TextAlignment.Center;
-            this.label3D1.TextStyle = SeltaTro.TextStyle.Flat;
+            this.label3D1.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+            this.label3D1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             // 
             // logoButton1
             // 

@@ -72,7 +72,7 @@ namespace zendalia.Panels
             this.galleryControl1.Text = "galleryControl1";
             this.galleryControl1.TextColor = System.Drawing.Color.Black;
             this.galleryControl1.TextColorPressed = System.Drawing.Color.White;
-            this.galleryControl1.TextStyle = SeltaTro.TextStyle.Flat;
+            this.galleryControl1.TextStyle = SeltaTro.Controls.TextStyle.Flat;
             this.galleryControl1.ItemClicked += new SeltaTro.Controls.GalleryControl.ItemClickedHandler(this.galleryControl1_ItemClicked);
             // 
             // ucMainMenu

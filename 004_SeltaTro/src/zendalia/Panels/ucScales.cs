@@ -240,8 +240,8 @@ namespace zendalia.Panels
 			this.label3D1.Size = new System.Drawing.Size(75, 107);
 			this.label3D1.TabIndex = 2;
 			this.label3D1.Text = "STEER AXLE";
-			this.label3D1.TextPosition = SeltaTro.TextAlignment.Center;
-			this.label3D1.TextStyle = SeltaTro.TextStyle.Shadow;
+			this.label3D1.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+			this.label3D1.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
 			// 
 			// label3D2
 			// 
@@ -259,8 +259,8 @@ namespace zendalia.Panels
 			this.label3D2.Size = new System.Drawing.Size(75, 119);
 			this.label3D2.TabIndex = 2;
 			this.label3D2.Text = "DRIVE AXLE";
-			this.label3D2.TextPosition = SeltaTro.TextAlignment.Center;
-			this.label3D2.TextStyle = SeltaTro.TextStyle.Shadow;
+			this.label3D2.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+			this.label3D2.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
 			// 
 			// label3D3
 			// 
@@ -278,8 +278,8 @@ namespace zendalia.Panels
 			this.label3D3.Size = new System.Drawing.Size(75, 116);
 			this.label3D3.TabIndex = 2;
 			this.label3D3.Text = "TRAILER AXLE";
-			this.label3D3.TextPosition = SeltaTro.TextAlignment.Center;
-			this.label3D3.TextStyle = SeltaTro.TextStyle.Shadow;
+			this.label3D3.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+			this.label3D3.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
 			// 
 			// label3D4
 			// 
@@ -297,8 +297,8 @@ namespace zendalia.Panels
 			this.label3D4.Size = new System.Drawing.Size(75, 149);
 			this.label3D4.TabIndex = 2;
 			this.label3D4.Text = "GROSS WEIGHT";
-			this.label3D4.TextPosition = SeltaTro.TextAlignment.Center;
-			this.label3D4.TextStyle = SeltaTro.TextStyle.Shadow;
+			this.label3D4.TextPosition = SeltaTro.Controls.TextAlignment.Center;
+			this.label3D4.TextStyle = SeltaTro.Controls.TextStyle.Shadow;
 			// 
 			// scale1
 			// 

@@ -55,13 +55,13 @@ namespace Catalogue.CardEncoding.Configuration
             mEditorMgr.AddItem(new CheckBoxItem() { BindingDataMember = "NeutralRange" });
 
             // The numeric keyboard is only for input; the fields bind to nullable int settings.
-            mEditorMgr.AddItem(new TextBoxItem() { BindingDataMember = "NeutralLength", VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Numeric });
+            mEditorMgr.AddItem(new TextBoxItem() { BindingDataMember = "NeutralLength", VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC });
 
-            mEditorMgr.AddItem(new TextBoxItem() { BindingDataMember = "NeutralFrom", VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Numeric });
+            mEditorMgr.AddItem(new TextBoxItem() { BindingDataMember = "NeutralFrom", VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC });
 
-            mEditorMgr.AddItem(new TextBoxItem() { BindingDataMember = "InitialCheckCode", VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Numeric });
+            mEditorMgr.AddItem(new TextBoxItem() { BindingDataMember = "InitialCheckCode", VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC });
 
-            mEditorMgr.AddItem(new TextBoxItem() { BindingDataMember = "Timeout", VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Numeric });
+            mEditorMgr.AddItem(new TextBoxItem() { BindingDataMember = "Timeout", VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC });
             mEditorMgr.ShowWindow();
 
 

@@ -29,7 +29,7 @@ namespace Catalogue.CodeDesc.Configuration
 
             TextBoxItem textItem = new TextBoxItem();
             textItem.BindingDataMember = "CustomTextHeader";
-            textItem.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Default;
+            textItem.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.STRING;
             eMan.AddItem(textItem);
 
             eMan.ShowWindow();

@@ -2,7 +2,6 @@ using System;
 
 using DesignPatterns;
 using DBLib;
-using DBLib.Configuration;
 
 namespace Catalogue.CodeDescImg.Configuration
 {

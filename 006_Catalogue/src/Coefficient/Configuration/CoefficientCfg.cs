@@ -8,7 +8,6 @@ using AdvUIDataManager;
 
 using DBLib;
 using DBLib.DataManager;
-using DBLib.Tools;
 
 using Log;
 

@@ -3,7 +3,6 @@ using System;
 using Renvaren.UIElements;
 
 using Catalogue.Coefficient.Configuration;
-using DBLib.Tools;
 using DBLib.DataManager;
 using Catalogue.Configuration;
 using Log;

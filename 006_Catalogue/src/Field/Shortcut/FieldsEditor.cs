@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Renvaren.UIElements;
 using Catalogue.Field;
 using AdvUIControls;
-using AdvUIControls.Extensions;
 using AdvUIControls.Drawing;
 using DBLib.DataManager;
 using DBLib;

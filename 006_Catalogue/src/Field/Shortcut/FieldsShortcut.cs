@@ -5,7 +5,6 @@ namespace Catalogue.Field.Shortcut
     using Scale = ScaleDefinition;
     using Shortcuts;
     using AccessLvl;
-    using AdvTools;
     using Log;
 
     /// <summary>
@@ -17,7 +16,7 @@ namespace Catalogue.Field.Shortcut
         {
             Name = name;
             SmartImage = Localization.Resource.Base;
-            // Reads the manager at construction, so off Windows CE this throws.
+            // Reads the manager at construction, so on desktop Windows this throws.
             Text = FieldDbManager.FieldDbMgr.TextHeader;
             Description = Localization.Resource.sc_Fields;
 

@@ -1,5 +1,4 @@
 using DBLib;
-using DBLib.Configuration;
 
 namespace Catalogue.Generic.Configuration
 {

@@ -3,7 +3,6 @@ namespace Catalogue.Generic.Shortcut
     using System;
     using Shortcuts;
     using Renvaren.UIElements;
-    using AdvTools;
     using Log;
 
     /// <summary>
@@ -14,7 +13,7 @@ namespace Catalogue.Generic.Shortcut
         public GenericShortcut(string name, bool designTime)  : base(name, designTime)
         {
             Name = name;
-            // Image and text come from the manager, so construction throws off Windows CE.
+            // Image and text come from the manager, so construction throws on desktop Windows.
             SmartImage = GenericDbManager.Manager.EnabledImage;
             Text = GenericDbManager.Manager.TextHeader;
             Description = Localization.Resource.sc_GenericSelection;

@@ -1,6 +1,5 @@
 using Catalogue.Localization;
 using Catalogue.CodeDescImg.Configuration;
-using JalroLor.Dispatching;
 using DBLib;
 
 namespace Catalogue.Plate.Configuration

@@ -1,6 +1,5 @@
 using JalroLor;
 using DBLib;
-using Catalogue.QrCode;
 using Catalogue.CodeDescImg.Configuration;
 
 namespace Catalogue.Product.Configuration

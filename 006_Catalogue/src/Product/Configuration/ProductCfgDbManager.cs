@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using DBLib;
 using JalroLor;
-using Catalogue.QrCode;
 using Catalogue.CodeDescImg.Configuration;
 using Catalogue.Configuration;
 using Catalogue.Localization;

@@ -1,6 +1,5 @@
 using DBLib;
 using JalroLor;
-using Catalogue.QrCode;
 using Catalogue.CodeDescImg.Configuration;
 
 namespace Catalogue.Product.Configuration

@@ -1,10 +1,8 @@
 using System;
 using Shortcuts;
-using Dialog;
 using Renvaren.Controls.OutlookControls;
 using Renvaren.Controls.SmartGrid;
 using Renvaren.Controls.CommonControls;
-using DatNetLib.ExpressionParser;
 using Catalogue.Localization;
 using Catalogue.Product.Configuration;
 

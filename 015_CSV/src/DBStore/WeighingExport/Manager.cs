@@ -85,7 +85,7 @@ namespace CSV.DBStore.WeighingExport
         {
             try
             {
-                if (Config.Instance.ConfigRepository.WeighingExport.UpdateItem(item) == DBLib.NonQueryResult.Updated) //updates and returns result
+                if (Config.Instance.ConfigRepository.WeighingExport.UpdateItem(item) == ItemState.CHANGED) //updates and returns result
                     onDataChanged();
                 return true;
             }

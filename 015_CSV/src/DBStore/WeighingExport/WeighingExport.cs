@@ -1,6 +1,4 @@
 using System;
-using Calrito.CBaseLib.CbDbLib;
-using CSV.DataAccessLayer;
 using CSV.DBStore;
 
 namespace CSV.DBStore.WeighingExport

@@ -268,7 +268,7 @@ namespace CSV.DBStore.WeighingExport
             // 
             this.pTxtWeighing.Buttons.Add(this.uiTextBoxButton8);
             this.pTxtWeighing.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "Weighing", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtWeighing.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.pTxtWeighing.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtWeighing.DefaultText = "1";
             this.pTxtWeighing.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Right, Renvaren.UIElements.VAlignment.Center, 2, 2, 2, 2, 200, 36);
             this.pTxtWeighing.MaxValue = 10000;
@@ -300,7 +300,7 @@ namespace CSV.DBStore.WeighingExport
             // 
             this.pTxtHour.Buttons.Add(this.uiTextBoxButton9);
             this.pTxtHour.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "Hour", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtHour.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.pTxtHour.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtHour.DefaultText = "1";
             this.pTxtHour.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Right, Renvaren.UIElements.VAlignment.Center, 2, 2, 2, 2, 200, 36);
             this.pTxtHour.MaxValue = 10000;
@@ -364,7 +364,7 @@ namespace CSV.DBStore.WeighingExport
             // 
             this.pTxtExportsNumber.Buttons.Add(this.uiTextBoxButton11);
             this.pTxtExportsNumber.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "ExportNumbersToSplit", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtExportsNumber.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.pTxtExportsNumber.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtExportsNumber.DefaultText = "1";
             this.pTxtExportsNumber.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Right, Renvaren.UIElements.VAlignment.Center, 363, 0, 0, 0, 202, 50);
             this.pTxtExportsNumber.MaxLength = 4;
@@ -396,7 +396,7 @@ namespace CSV.DBStore.WeighingExport
             // 
             this.uiTextDeleteOldWeighings.Buttons.Add(this.uiTextBoxButton12);
             this.uiTextDeleteOldWeighings.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "DelWeighingOlderThan", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.uiTextDeleteOldWeighings.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.uiTextDeleteOldWeighings.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.uiTextDeleteOldWeighings.DefaultText = "0";
             this.uiTextDeleteOldWeighings.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 363, 0, 0, 0, 202, 50);
             this.uiTextDeleteOldWeighings.MaxLength = 4;
@@ -736,7 +736,7 @@ namespace CSV.DBStore.WeighingExport
             // 
             this.uiTextBoxDelTxPdfAfterDays.Buttons.Add(this.uiTextBoxButton10);
             this.uiTextBoxDelTxPdfAfterDays.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "DelSentFileAfterDays", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.uiTextBoxDelTxPdfAfterDays.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.uiTextBoxDelTxPdfAfterDays.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.uiTextBoxDelTxPdfAfterDays.DisabledText.ForeColor = System.Drawing.Color.DarkGray;
             this.uiTextBoxDelTxPdfAfterDays.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 313, 68);
             this.uiTextBoxDelTxPdfAfterDays.Name = "uiTextBoxDelTxPdfAfterDays";

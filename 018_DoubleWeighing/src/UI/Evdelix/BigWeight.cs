@@ -10,8 +10,6 @@ namespace DoubleWeighing.UI.Evdelix
     using DoubleWeighing.UI.Main;
 
     using CbScale;
-    using CbScale.Data;
-    using CbScale.Data.Queries;
 
     //============================================================================================//
     public class BigWeight : UIUserPanel, DoubleWeighing.UI.Main.IWeightViewer

@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using Renvaren.UIElements;
 using CbWeightViewer;
 using ScaleManager;
-using ScaleManager.Configuration.ScaleCfgDbManager;
-using DoubleWeighing.Catalogue;
+using static ScaleManager.Configuration.ScaleCfgDbManager;
 using DoubleWeighing.UI.Main;
 using DoubleWeighing;
-using DoubleWeighing.Settings;
-using DoubleWeighing.ManagedFramework;
 
 namespace DoubleWeighing.UI.Evdelix
 {

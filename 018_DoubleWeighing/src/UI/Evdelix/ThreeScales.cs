@@ -1,5 +1,4 @@
 using System;
-using ApplicationErrorException = ManagedFramework.ApplicationError.ApplicationErrorException;
 
 using System.Collections.Generic;
 using Renvaren.UIElements;
@@ -122,7 +121,7 @@ namespace DoubleWeighing.UI.Evdelix
         /// </summary>
         private void uiWeightViewer_Click(object sender, UIMouseEventArgs e)
         {
-            if (Configuration.ScaleCfgDbManager.ScaleCfgDbMgr.Configuration.SelectionScale.GetValueOrDefault() == true)
+            if (ScaleManager.Configuration.ScaleCfgDbManager.ScaleCfgDbMgr.Configuration.SelectionScale.GetValueOrDefault() == true)
                 ScaleManager.ScaleManager.Current = ((CbWeightViewer.GraphicControls.UIWeightViewer)sender).ScaleInstanceName;
 
         }//uiWeightViewer_Click

@@ -8,8 +8,6 @@ using AdvUIControls;
 using AdvUIDataManager;
 using DoubleWeighing;
 using DoubleWeighing.Localization;
-using Catalogue.CodeDescImg.PictureList;
-using DoubleWeighing.Code.DBConnection;
 using Log;
 
 namespace DoubleWeighing.UI.Main

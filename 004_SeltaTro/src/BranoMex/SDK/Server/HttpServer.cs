@@ -78,9 +78,9 @@ namespace BranoMex.SDK.Server {
 
 
 	/// <summary>
-	/// Only one instance is allowed per assembly, and it is not inherited.
+	/// Only one instance is allowed per service class, and it is not inherited.
 	/// </summary>
-	[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = false, Inherited = false)]
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
 	public class ServiceAttribute : Attribute {
 		private String fName;
 		private Type fInvokerClass;

@@ -8,7 +8,7 @@ using SeltaTro.Components;
 using SeltaTro.Data;
 using SeltaTro.Forms;
 using SeltaTro.Serial;
-using SeltaTro.Serial.UniPort;
+using static SeltaTro.Serial.UniPort;
 using SeltaTro.Template.Application;
 using SeltaTro.Template.Forms;
 using SeltaTro.Utility;

@@ -113,7 +113,7 @@ namespace SeltaTro.Template.Admin {
       this.Controls.Add(this.listBox1);
       this.Controls.Add(this.panel1);
       this.GroupName = "Application";
-      this.Mode = SeltaTro.Forms.AdminGroup.Both;
+      this.Mode = SeltaTro.AdminGroup.Both;
       this.Name = "AppManager";
       this.Size = new System.Drawing.Size(656, 405);
       this.OnShown += new SeltaTro.Controls.PopupPanel.AdminEventHandler(this.AppManager_OnShown);

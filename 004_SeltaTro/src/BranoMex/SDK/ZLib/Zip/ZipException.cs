@@ -1,3 +1,5 @@
+using ICSharpCode.SharpZipLib;
+
 namespace BranoMex.SDK.ZLib.Zip {
 	/// <summary>
 	/// Represents exception conditions specific to the SharpZipLib package.

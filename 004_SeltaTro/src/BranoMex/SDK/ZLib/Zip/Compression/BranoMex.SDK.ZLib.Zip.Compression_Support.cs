@@ -1,3 +1,5 @@
+using ICSharpCode.SharpZipLib.Zip.Compression;
+
 namespace BranoMex.SDK.ZLib.Zip.Compression
 {
 	/// <summary>
