@@ -11,6 +11,9 @@ ln -sfn "$ROOT/out/FlashDisk" /FlashDisk
 ln -sfn "$ROOT/out/FlashDisk" /flashdisk
 ln -sfn "$ROOT/out/windows" /windows
 export MONO_IOMAP=all PATH="/windows:$PATH"
+# Mono 6.8's hybrid suspend can abort a P/Invoke that passes a large struct by value (011's scale
+# queue RequestInfo) when a GC comes: "Cannot transition thread ... from STATE_BLOCKING with STATE_POLL".
+export MONO_THREADS_SUSPEND=preemptive
 # Mono's serial code sets modem lines that the pseudo-terminals of stubs/serial lack (see ports.sh).
 bash stubs/serial/ports.sh config out/serial && export MONO_CONFIG="$ROOT/out/serial/mono.config"
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

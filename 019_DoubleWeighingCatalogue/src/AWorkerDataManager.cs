@@ -9,11 +9,9 @@ using Catalogue.Customer;
 using Catalogue.Coefficient;
 using Catalogue.Plate;
 using Catalogue.Product;
-using Catalogue.Settings;
 using DoubleWeighingCatalogue.Weighing;
 
 using AdvLog = Log;
-using AdvLib;
 
 namespace DoubleWeighingCatalogue
 {   

@@ -4,7 +4,9 @@
 //   instance, as the managed framework keeps its own; the serial ports are the Config\_COMn.txt
 //   files of 009 (Core.GetCOMList).
 // - Inputs, outputs and expansion boards (CbIOManager.*): inputs and boards from the device state
-//   file (InputN=0|1, SlotN=board code in hex, "FF" for no board), outputs kept in memory.
+//   file (InputN=0|1, SlotN=board code in hex, "FF" for no board), outputs kept in memory; the value
+//   last set on an analog output (a DAC card's port 100 or 200) is kept in the state file as
+//   AnalogOutput<port>=<value> <unit>.
 // - Setpoints (CbSetpoint.SaveSetpointThreshold): the threshold is written to the setpoint's file.
 // - Scales (Bilancia.*, Core.SERVICECALL READ/WRITE/EXEC/TEST on a scale alias): the scales and
 //   their load are the ScaleX.* lines of the device state file (as for NativeCore); adding a scale
@@ -97,7 +99,12 @@ namespace NativeFramework
                 ThreadPool.QueueUserWorkItem(o => { Thread.Sleep(time); SetOutput(id, false); });
                 return "";
             };
-            table["CbIOManager.SetAnalogOutput"] = done;
+            table["CbIOManager.SetAnalogOutput"] = d =>
+            {
+                string key = "AnalogOutput" + (string)d.Element("Out");
+                WriteState(new[] { key }, new[] { key + "=" + (string)d.Element("Value") + " " + (string)d.Element("Type") });
+                return "";
+            };
             table["CbIOManager.GetBoard"] = d => "<Code>" + Get(State(), "Slot" + (int)d.Element("Slot"), "FF") + "</Code><Stat>0</Stat>";
 
             table["CbSetpoint.SaveSetpointThreshold"] = d =>

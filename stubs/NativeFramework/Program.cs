@@ -22,8 +22,14 @@ namespace NativeFramework
     public static class Program
     {
         public const int Port = 5001;
-        /// <summary>The program's folder, \FlashDisk\Public\NativeFramework.</summary>
-        public static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
+        /// <summary>
+        /// The program's folder, \FlashDisk\Public\NativeFramework. Started as
+        /// Process.Start("\FlashDisk\Public\nativeframework\Framework.exe"), Mono gives the working folder as
+        /// the base directory and puts it before that path in the assembly's location: the folder is taken
+        /// from the backslash path then.
+        /// </summary>
+        static readonly string location = typeof(Program).Assembly.Location;
+        public static readonly string Folder = System.IO.Path.GetDirectoryName(location.Substring(Math.Max(0, location.IndexOf('\\'))).Replace('\\', '/'));
         static readonly Dictionary<string, TcpClient> subscribers = new Dictionary<string, TcpClient>();
         static readonly List<string[]> subscriptions = new List<string[]>();   // event, ip, port
 

@@ -10,17 +10,57 @@ using AdvUIDataManager.Editor;
 using Form = System.Windows.Forms.Form;
 using AdvUIDataManager.List;
 using DBLib;
-using DBLib.DB;
+using System.Data;
 using Renvaren.UIElements;
 using Xunit;
 
+/// <summary>A code/description catalogue as 006 keeps them: [Codes] with a unique Code, errors left to the caller.</summary>
+public class CodeRow : DesignPatterns.EditableObject { public string Code { get; set; } public string Description { get; set; } }
+
+class CodeRepo : Repository<CodeRow>
+{
+    public CodeRepo(DispatcherConnection c) : base(c) { }
+    public override string TableName { get { return "Codes"; } }
+    static int Run(IDbCommand c, string sql, CodeRow r)
+    {
+        c.CommandText = sql;
+        c.Parameters.Clear();
+        foreach (var v in new[] { Tuple.Create("@c", r.Code), Tuple.Create("@d", r.Description) })
+        {
+            var p = c.CreateParameter();
+            p.ParameterName = v.Item1;
+            p.Value = (object)v.Item2 ?? DBNull.Value;
+            c.Parameters.Add(p);
+        }
+        return c.ExecuteNonQuery();
+    }
+    public override int Create(CodeRow r, IDbCommand c) { return Run(c, "INSERT INTO [Codes] (Code, Description) VALUES (@c, @d)", r); }
+    public override int Update(CodeRow r, IDbCommand c) { return Run(c, "UPDATE [Codes] SET Description = @d WHERE Code = @c", r); }
+    public override int Delete(CodeRow r, IDbCommand c) { return Run(c, "DELETE FROM [Codes] WHERE Code = @c", r); }
+    public override int? GetPosition(CodeRow r, string sortBy, bool asc, string where, IDbCommand c) { return GetPosition("Code", r.Code, sortBy, asc, where, c); }
+    protected override CodeRow GetItem(IDataReader r) { return new CodeRow { Code = (string)r["Code"], Description = r["Description"] as string }; }
+    protected override int CreateTable(IDbCommand c) { c.CommandText = "CREATE TABLE [Codes] (Code NVARCHAR(20) PRIMARY KEY NOT NULL, Description NVARCHAR(50))"; return c.ExecuteNonQuery(); }
+    protected override int CheckTable(IDbCommand c) { return 0; }
+}
+
+class Codes : DBLib.DataManager.ADataManager<CodeRow>
+{
+    CodeRepo repo;
+    public override void Init(DispatcherConnection c, IDbCommand cmd) { base.Init(c, cmd); repo = new CodeRepo(c); repo.InitTable(cmd); }
+    public override IRepository<CodeRow> IRepository { get { return repo; } }
+    public override string TableName { get { return "Codes"; } }
+    public override string TableKey { get { return "Code"; } }
+    public override string TextHeader { get; set; } = "Codes";
+    public override CodeRow Create() { return new CodeRow(); }
+}
+
 /// <summary>
-/// The screens run on DBLib's own [DB] table (DBCfgDbManager) in a SQLite file of a temporary folder.
+/// The screens run on a code/description catalogue in a SQLite file of a temporary folder.
 /// </summary>
 public class AdvUIDataManagerTests : IDisposable
 {
     readonly string Dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "advuidm" + Guid.NewGuid().ToString("N"));
-    static DBCfgDbManager Mgr { get { return DBCfgDbManager.DBCfgDbMgr; } }
+    readonly Codes Mgr = new Codes();
     string message;
 
     public AdvUIDataManagerTests()
@@ -31,7 +71,7 @@ public class AdvUIDataManagerTests : IDisposable
         Mgr.Init(conn, cmd);
         conn.Commit(true, cmd);
         foreach (var i in "ABC")
-            Mgr.Repository.Create(new DBCfg { Instance = i.ToString(), param_DataSource = "ds " + i });
+            Mgr.Insert(new CodeRow { Code = i.ToString(), Description = "ds " + i });
     }
 
     public void Dispose()
@@ -50,11 +90,11 @@ public class AdvUIDataManagerTests : IDisposable
         Ui.OnNextForm(m => { message = string.Join(" ", Ui.Find<UILabel>(m).Select(l => l.Text)); Ui.Find<ButtonMessage>(m).First(b => b.Result == button).PerformClick(); });
     }
 
-    static EditorManager<DBCfg> Editor()
+    EditorManager<CodeRow> Editor()
     {
-        var editor = new EditorManager<DBCfg> { DataManager = Mgr, EditorCaption = "DB", CloseAfterSave = true };
-        editor.AddItem(new TextBoxItem { BindingDataMember = "Instance", Key = true });
-        editor.AddItem(new TextBoxItem { BindingDataMember = "param_DataSource", Obligatory = true });
+        var editor = new EditorManager<CodeRow> { DataManager = Mgr, EditorCaption = "DB", CloseAfterSave = true };
+        editor.AddItem(new TextBoxItem { BindingDataMember = "Code", Key = true });
+        editor.AddItem(new TextBoxItem { BindingDataMember = "Description", Obligatory = true });
         return editor;
     }
 
@@ -62,49 +102,47 @@ public class AdvUIDataManagerTests : IDisposable
     public void Editor_InsertsRecord_RefusesDuplicateAndEmptyFields()
     {
         var editor = Editor();
-        editor.DataSource = new DBCfg();
         Ui.OnNextForm(f =>
         {
             Box(f, 0).Text = "D";
             Answer(DialogResult.OK);
-            Press(f, "uiButtonSaveClose");
-            Assert.Contains("obligatory", message);
+            Press(f, "DMFORMuiButtonSaveClose");
+            Assert.Contains("Description: field is obligatory", message);
             Box(f, 1).Text = "ds D";
-            Press(f, "uiButtonSaveClose");
+            Press(f, "DMFORMuiButtonSaveClose");
         });
         Assert.Equal(DialogResult.Yes, editor.ShowDialogWindow());
-        Assert.Equal("ds D", Mgr.Repository.Select("WHERE Instance = 'D'").param_DataSource);
+        Assert.Equal("ds D", Mgr.SelectSingle("WHERE Code = 'D'").Description);
 
         editor = Editor();
-        editor.DataSource = new DBCfg();
         Ui.OnNextForm(f =>
         {
             Box(f, 0).Text = "A";
             Box(f, 1).Text = "other";
             Answer(DialogResult.OK);
-            Press(f, "uiButtonSaveClose");
-            Press(f, "uiButtonClose");
+            Press(f, "DMFORMuiButtonSaveClose");
+            Press(f, "DMFORMuiButtonClose");
         });
         editor.ShowDialogWindow();
         Assert.Contains("Code already exists", message);
-        Assert.Equal("ds A", Mgr.Repository.Select("WHERE Instance = 'A'").param_DataSource);
+        Assert.Equal("ds A", Mgr.SelectSingle("WHERE Code = 'A'").Description);
     }
 
     [Fact]
     public void List_ShowsPage_AddsThroughEditor_SearchesAndDeletesFound()
     {
-        var list = new EditableObjectListManager<DBCfg> { DataManager = Mgr, Caption = "DB", DataTemplate = new UIUserPanel(), SortByValue = "Instance" };
-        list.AddItem(new TextBoxItem { BindingDataMember = "Instance", Key = true });
-        list.AddItem(new TextBoxItem { BindingDataMember = "param_DataSource" });
+        var list = new EditableObjectListManager<CodeRow> { DataManager = Mgr, Caption = "DB", DataTemplate = new UIUserPanel(), SortByValue = "Code" };
+        list.AddItem(new TextBoxItem { BindingDataMember = "Code", Key = true });
+        list.AddItem(new TextBoxItem { BindingDataMember = "Description" });
         int shown = 0, afterAdd = 0, found = 0;
         Ui.OnNextForm(f =>
         {
             shown = Ui.Find<WrapDataView>(f).First().DataSource.Count;
             Press(f, "TableCMDuiButtonNextCmd");
-            Ui.OnNextForm(e => { Box(e, 0).Text = "E"; Box(e, 1).Text = "ds E"; Press(e, "uiButtonSaveClose"); });
+            Ui.OnNextForm(e => { Box(e, 0).Text = "E"; Box(e, 1).Text = "ds E"; Press(e, "DMFORMuiButtonSaveClose"); });
             Press(f, "TCuiButtonAdd");
             afterAdd = Ui.Find<WrapDataView>(f).First().DataSource.Count;
-            Ui.OnNextForm(s => { Box(s, 0).Text = "E"; Press(s, "uiButtonSaveClose"); });
+            Ui.OnNextForm(s => { Box(s, 0).Text = "E"; Press(s, "DMFORMuiButtonSaveClose"); });
             Press(f, "TableCMDuiButtonSearch");
             found = Ui.Find<WrapDataView>(f).First().DataSource.Count;
             Ui.OnNextForm(m => { Answer(DialogResult.OK); Ui.Find<ButtonMessage>(m).First(b => b.Result == DialogResult.Yes).PerformClick(); });
@@ -116,7 +154,7 @@ public class AdvUIDataManagerTests : IDisposable
         Assert.Equal(4, afterAdd);
         Assert.Equal(1, found);
         Assert.Equal("Deleted items: 1", message);
-        Assert.Equal(new[] { "A", "B", "C" }, Mgr.Repository.ToList().Select(r => r.Instance).OrderBy(s => s).ToArray());
+        Assert.Equal(new[] { "A", "B", "C" }, Mgr.IRepository.ToList().Select(r => r.Code).OrderBy(s => s).ToArray());
     }
 
     [Fact]
@@ -138,7 +176,7 @@ public class AdvUIDataManagerTests : IDisposable
     [Fact]
     public void CardField_TakesValidScans_WarnsOnOthers()
     {
-        var item = new TextBoxItem { BindingDataMember = "Instance", CardPrefix = "ABC", CardFrom = 3, CardLength = 3, CardType = "Neutral", CardInterval = true };
+        var item = new TextBoxItem { BindingDataMember = "Code", CardPrefix = "ABC", CardFrom = 3, CardLength = 3, CardType = "Neutral", CardInterval = true };
         var box = Ui.Find<AdvUITextBox>(item.UIControl).First();
         item.cardReceived("ABC12345");
         Assert.Equal("123", box.Text);

@@ -64,6 +64,18 @@ public class CSVTests : IDisposable
 
     static void Press(Form f, string name) { Ui.Find<UIButton>(f).First(b => b.Name == name).PerformClick(); }
     static void Check(Form f, string text) { Ui.Find<AdvUICheckBox>(f).First(b => b.Text == text).Checked = true; }
+    /// <summary>Closes the end-of-job message, then the screen once its Close button is enabled again.</summary>
+    static void CloseMessageThenScreen(Form f)
+    {
+        Ui.OnNextForm(box =>
+        {
+            box.Close();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) => { if (Ui.Find<UIButton>(f).First(b => b.Name == "uiButtonClose").Enabled) { timer.Dispose(); Press(f, "uiButtonClose"); } };
+            timer.Start();
+        });
+    }
+
     static void Answer(DialogResult result) { Ui.OnNextForm(box => Ui.Find<ButtonMessage>(box).First(b => b.Result == result).PerformClick()); }
 
     [Fact]
@@ -74,7 +86,7 @@ public class CSVTests : IDisposable
         {
             Press(f, "uiButtonNandFlash");
             Check(f, "Database");
-            Ui.OnNextForm(box => { box.Close(); Press(f, "uiButtonClose"); });
+            CloseMessageThenScreen(f);
             Press(f, "uiButtonExport");
         });
         new ShowExport().Execute(new List<ItemType> { new ItemType(Archive, "Database") });
@@ -96,7 +108,7 @@ public class CSVTests : IDisposable
             Press(f, "uiButtonNandFlash");
             Check(f, "DB.csv");
             Check(f, "Database");
-            Ui.OnNextForm(box => { box.Close(); Press(f, "uiButtonClose"); });
+            CloseMessageThenScreen(f);
             Press(f, "uiButtonImport");
         });
         new ShowImport().Execute(new List<ItemType> { new ItemType(Archive, "Database") });

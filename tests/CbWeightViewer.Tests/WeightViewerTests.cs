@@ -40,6 +40,16 @@ public class WeightViewerTests : IClassFixture<Devices>
     }
 
     [Fact]
+    public void ScaleManagement_AddsAndDeletesAScaleOfTheBaseSoftware()
+    {
+        var scale = ScaleManager.Instance.AddInternalScale();
+        Assert.Equal('B', scale.InstanceName);
+        Assert.Equal(new[] { "A", "B" }, Scale.GetScaleList());
+        ScaleManager.Instance.DeleteScale("B");
+        Assert.Equal(new[] { "A" }, Scale.GetScaleList());
+    }
+
+    [Fact]
     public void Weights_NetGrossAndDisplay()
     {
         devices.Load("12.34");

@@ -1,5 +1,4 @@
 using DBLib;
-using DBLib.List;
 
 
 using DesignPatterns;

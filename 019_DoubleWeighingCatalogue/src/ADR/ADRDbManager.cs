@@ -3,14 +3,11 @@ using System;
 using System.IO;
 using System.Data;
 
-using AdvLib;
-using AdvLib.Types;
 
 using DBLib;
 
 using AdvLog = Log;
 
-using PluginCbWeightViewer;
 using System.Windows.Forms;
 using DoubleWeighingCatalogue.ADR.Configuration;
 using DoubleWeighingCatalogue.WeighingOperation.Configuration;
@@ -19,10 +16,6 @@ using Catalogue.Coefficient;
 using DoubleWeighingCatalogue.WeighingOperation;
 using DoubleWeighingCatalogue.Weighing;
 using static DoubleWeighingCatalogue.Weighing.Device.AWeighingDevice;
-using Catalogue.Settings.DocumentType;
-using Catalogue.DlgMessage;
-using DBLib.Manager;
-using Catalogue.Truck;
 
 namespace DoubleWeighingCatalogue.ADR
 {

@@ -4,14 +4,11 @@ using System.Windows.Forms;
 
 using AdvUIDataManager.List;
 using DBLib;
-using DBLib.Types;
 
 using Renvaren.UIElements;
-using PluginCbWeightViewer;
 using AdvUIControls;
 using AdvUIDataManager;
 using DoubleWeighingCatalogue.ADR.Configuration;
-using DBLib.List;
 using DoubleWeighingCatalogue.Weighing;
 using DoubleWeighingCatalogue.WeighingOperation;
 

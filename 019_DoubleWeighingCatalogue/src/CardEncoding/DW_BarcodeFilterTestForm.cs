@@ -4,6 +4,7 @@ using AdvUIControls;
 using AccessLvl;
 using ManagedFramework.Device.Reader;
 using ManagedFramework;
+using Manager = ManagedFramework.Device.Reader.Manager;
 using DoubleWeighingCatalogue.CardEncoding.Configuration;
 using System.Drawing;
 using CbScale;

@@ -9,6 +9,7 @@ using Catalogue.Customer.Configuration;
 using Catalogue.Plate.Configuration;
 using Catalogue.Product.Configuration;
 using DBLib;
+using Utility = DBLib.Utility;
 using DBLib.DataManager;
 using DoubleWeighingCatalogue.Localization;
 using Renvaren.UIElements;

@@ -49,6 +49,17 @@ namespace DoubleWeighingCatalogue.PartialDate
             return command.ExecuteNonQuery();
         }
 
+        public override int Delete(PartialDate item, IDbCommand command)
+        {
+            if (item == null) return 0;
+            return Delete(string.Format("WHERE Id = {0}", Utility.GetValue(item.Id)), command);
+        }
+
+        public override int? GetPosition(PartialDate item, string sortBy, bool ascending, string where, IDbCommand command)
+        {
+            return GetPosition("Id", Utility.GetValue(item.Id), sortBy, ascending, where, command);
+        }
+
         public override int Create(PartialDate item, IDbCommand command)
         {
             if (item == null) return 0;

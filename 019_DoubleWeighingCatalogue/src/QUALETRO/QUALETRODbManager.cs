@@ -12,6 +12,7 @@ using ManagedFramework;
 using ManagedFramework.Device.Printer;
 
 using DBLib;
+using Utility = DBLib.Utility;
 using DBLib.DataManager;
 
 using Log;

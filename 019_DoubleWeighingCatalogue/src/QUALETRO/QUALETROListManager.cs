@@ -6,6 +6,7 @@ using System.IO;
 using JalroLor;
 
 using DBLib;
+using Utility = DBLib.Utility;
 using DBLib.DataManager;
 
 using AdvUIControls;

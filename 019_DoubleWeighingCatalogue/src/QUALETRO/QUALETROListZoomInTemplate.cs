@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Renvaren.UIElements;
 
 using DBLib;
-using AdvUIControls.Attributes;
+using Utility = DBLib.Utility;
 using AdvUIControls;
 using Catalogue;
 using Catalogue.Configuration;

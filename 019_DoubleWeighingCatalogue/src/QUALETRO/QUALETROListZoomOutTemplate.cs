@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Renvaren.UIElements;
 
-using AdvUIControls.Attributes;
 using AdvUIControls.Media;
 using AdvUIControls;
 

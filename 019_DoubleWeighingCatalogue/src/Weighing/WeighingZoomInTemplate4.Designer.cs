@@ -1,7 +1,6 @@
 using Renvaren.UIElements;
 using System.Drawing;
 using System.Windows.Forms;
-using Renvaren.UIElements.SimpleXmlSerialization;
 
 namespace DoubleWeighingCatalogue.Weighing 
 {

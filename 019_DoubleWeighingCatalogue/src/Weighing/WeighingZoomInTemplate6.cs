@@ -6,6 +6,7 @@ using Renvaren.UIElements;
 using DBLib;
 using Shortcuts;
 using AdvUIControls.Drawing;
+using ColorSet = AdvUIControls.Drawing.ColorSet;
 
 namespace DoubleWeighingCatalogue.Weighing
 {

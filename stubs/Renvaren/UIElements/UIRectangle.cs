@@ -557,8 +557,11 @@ namespace Renvaren.UIElements
 		{
 			get
 			{
+				// Created on first use (transparent: nothing drawn), so callers can set its colours.
 				UIBrush b = m_baseAppearance.m_brush;
-				return b != null ? b.Gradient : null;
+				if (b == null || b.Gradient == null)
+					BackgroundGradient = new GradientColor(Color.Transparent, Color.Transparent, FillDirection.Vertical);
+				return m_baseAppearance.m_brush.Gradient;
 			}
 			set
 			{

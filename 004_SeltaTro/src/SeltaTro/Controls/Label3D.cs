@@ -8,6 +8,11 @@ namespace SeltaTro.Controls
 
     public enum TextAlignment { Center, CenterLeft, CenterRight, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight, Left = CenterLeft }
 
+    public enum ImageAlignmant { Center, Top, Bottom, Left, Right }
+
+    /// <summary>The keyboard an EditBox opens for its entry.</summary>
+    public enum KeypoardType { None, Alpha, Numeric }
+
     /// <summary>
     /// A label drawn with GraphicsExtension.Draw3DText: flat, shadowed, raised or recessed text at
     /// one of nine positions, with an optional border.

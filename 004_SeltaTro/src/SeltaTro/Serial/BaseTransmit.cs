@@ -13,7 +13,7 @@ namespace SeltaTro.Serial
         private UniPort.DataWidth _DataBits;
         private string _Host;
         private System.Windows.Forms.Control _InvokeThrough;
-        private SeltaTro.Parity _Parity;
+        private SeltaTro.Serial.Parity _Parity;
         private UniPort.PortMode _Mode;
         private int _Port;
         private int _ServerPort;
@@ -50,7 +50,7 @@ namespace SeltaTro.Serial
             set { this._InvokeThrough = value; }
         }
 
-        public SeltaTro.Parity Parity
+        public SeltaTro.Serial.Parity Parity
         {
             get { return this._Parity; }
             set { this._Parity = value; }

@@ -370,7 +370,7 @@ namespace SeltaTro.Controls
 						g.Draw3DBorder(this.ClientRectangle, BorderWidth, BorderColor);
 					else
 					{
-						GraphicsExtension.DrawImageWithTransparency(g, Privitec.Properties.Resources.edit, new Rectangle(ClientRectangle.Width - 48, 0, 48, ClientRectangle.Height));
+						GraphicsExtension.DrawImageWithTransparency(g, Aurora.Properties.Resources.edit, new Rectangle(ClientRectangle.Width - 48, 0, 48, ClientRectangle.Height));
 						// Reserves the 48 px button image area on the right so the text does not
 						// run under it.
 						DisplayRect.Width -= 45;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using SeltaTro;
 using System.Diagnostics;
 using System.Data;
-using Privitec.Properties;
+using Aurora.Properties;
 using System.Reflection;
 using SeltaTro.Forms;
 using SeltaTro.Controls;
@@ -242,7 +242,7 @@ namespace SeltaTro.Data {
         foreach (Type type in types) {
           if (persistentType.IsAssignableFrom(type)) BusinessObjects.Add(type);
           if (System.Attribute.IsDefined(type, typeof(Exportable))) {
-            object[] atts = type.GetCustomAttributes(typeof(Persistent), true);
+            object[] atts = type.GetCustomAttributes(typeof(Exportable), true);
             if ((atts != null) && (atts.Length > 0)) {
               Exportable exp = (Exportable)atts[0];
               if ((exporter.ExportableTypes.IndexOf(type) == -1) && (exp.IsExportable)) exporter.ExportableTypes.Add(type);

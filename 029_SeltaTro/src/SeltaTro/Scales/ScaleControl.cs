@@ -78,7 +78,7 @@ namespace SeltaTro.Scales
                 this.Controls.Add(picture);
                 picture.BackColor = Color.White;
                 picture.Dock = DockStyle.Fill;
-                picture.Image = Privitec.Properties.Resources.ZENDALIA_Config_Up;
+                picture.Image = Aurora.Properties.Resources.ZENDALIA_Config_Up;
                 picture.StretchMode = SeltaTro.Controls.ImageBox.ImageMode.Stretch;
                 picture.MouseDown += new System.Windows.Forms.MouseEventHandler(picture_MouseDown);
                 picture.MouseUp += new System.Windows.Forms.MouseEventHandler(picture_MouseUp);
@@ -1011,8 +1011,8 @@ namespace SeltaTro.Scales
                 SeltaTro.Controls.KeyboardKey key = new SeltaTro.Controls.KeyboardKey();
                 
                 key.SpecialKey = SeltaTro.Controls.KeyboardKey.SpecialKeyCode.F1;
-                key.ImageDown = Privitec.Properties.Resources.folder;
-                key.ImageUp = Privitec.Properties.Resources.folder;
+                key.ImageDown = Aurora.Properties.Resources.folder;
+                key.ImageUp = Aurora.Properties.Resources.folder;
                 key.Column = 0;
                 key.Row = 0;
                 key.BorderColor = customKeyboard1.BackColor;
@@ -1020,8 +1020,8 @@ namespace SeltaTro.Scales
 
                 key = new SeltaTro.Controls.KeyboardKey();
                 key.SpecialKey = SeltaTro.Controls.KeyboardKey.SpecialKeyCode.F2;
-                key.ImageDown = Privitec.Properties.Resources.gear;
-                key.ImageUp = Privitec.Properties.Resources.gear;
+                key.ImageDown = Aurora.Properties.Resources.gear;
+                key.ImageUp = Aurora.Properties.Resources.gear;
                 key.Column = 0;
                 key.Row = 1;
                 key.BorderColor = customKeyboard1.BackColor;

@@ -125,9 +125,9 @@ namespace SeltaTro.Template.Code
                     }
 
                     int action = Convert.ToInt32(step["Action"]);
-                    // EndSequence stops the loop but still falls through to saving and printing
+                    // Return stops the loop but still falls through to saving and printing
                     // below. An EAbort thrown by a step skips both.
-                    if (action == Actions.EndSequence)
+                    if (action == Actions.Return)
                         break;
 
                     DoStep(step);
@@ -313,7 +313,7 @@ namespace SeltaTro.Template.Code
                 operand1 = Convert.ToDouble(value);
 
             // AbsoluteValue uses only the first operand, so ValueMember is not required for it.
-            if (Action != Actions.AbsoluteValue)
+            if (Action != Actions.MathAbs)
             {
                 if (Step.IsNull("ValueMember"))
                     throw new Exception("Missing Operand 2");
@@ -328,39 +328,39 @@ namespace SeltaTro.Template.Code
 
             switch (Action)
             {
-                case Actions.AbsoluteValue:
+                case Actions.MathAbs:
                     ZendaliaApplication.SetValue(Variable, Math.Abs(operand1));
                     break;
-                case Actions.AddValues:
+                case Actions.MathAdd:
                     ZendaliaApplication.SetValue(Variable, operand1 + operand2);
                     break;
-                case Actions.DivideValues:
+                case Actions.MathDivide:
                     // Division is floating point. A zero divisor gives Infinity or NaN rather than
                     // an exception.
                     ZendaliaApplication.SetValue(Variable, operand1 / operand2);
                     break;
-                case Actions.MaximumValue:
+                case Actions.MathMax:
                     if (operand1 > operand2)
                         ZendaliaApplication.SetValue(Variable, operand1);
                     else
                         ZendaliaApplication.SetValue(Variable, operand2);
                     break;
-                case Actions.MinimumValue:
+                case Actions.MathMin:
                     if (operand1 < operand2)
                         ZendaliaApplication.SetValue(Variable, operand1);
                     else
                         ZendaliaApplication.SetValue(Variable, operand2);
                     break;
-                case Actions.MultiplyValues:
+                case Actions.MathMultiply:
                     ZendaliaApplication.SetValue(Variable, operand1 * operand2);
                     break;
-                case Actions.RoundValues:
+                case Actions.MathRound:
                     // The second operand gives the decimal places and is truncated toward zero.
                     // For example, 2.9 becomes 2, so 3.14159 rounded gives 3.14. Math.Round
                     // rejects values outside 0 to 15.
                     ZendaliaApplication.SetValue(Variable, Math.Round(operand1, (int)operand2));
                     break;
-                case Actions.SubtractValues:
+                case Actions.MathSubtract:
                     ZendaliaApplication.SetValue(Variable, operand1 - operand2);
                     break;
                 default:
@@ -410,7 +410,7 @@ namespace SeltaTro.Template.Code
 
             switch (action)
             {
-                case Actions.AbortSequence:
+                case Actions.Abort:
                     // EAbort unwinds this sequence and any calling sequences, skipping their save
                     // and print.
                     throw new EAbort();
@@ -420,36 +420,36 @@ namespace SeltaTro.Template.Code
                 case Actions.DeactivateSetpoint:
                     DoSetpoint(Step, false);
                     break;
-                case Actions.AlphanumericEntry:
+                case Actions.AlphaKb:
                     DoStringEntry(Step, caption, variable);
                     break;
                 case Actions.AutoTare:
                     DoAutoTare(Step);
                     break;
-                case Actions.ConfirmationDialog:
+                case Actions.Confirmation:
                     DoConfirmation(Step);
                     break;
-                case Actions.DisableMenuChoice:
+                case Actions.DisableItem:
                     ChangeItemState(Step, false);
                     break;
-                case Actions.DisabletTransmission:
+                case Actions.DisableTx:
                     SetTxStatus(Step, false);
                     break;
-                case Actions.EnableMenuChoice:
+                case Actions.EnableItem:
                     ChangeItemState(Step, true);
                     break;
-                case Actions.EnableTransmission:
+                case Actions.EnableTx:
                     SetTxStatus(Step, true);
                     break;
-                case Actions.NumericEntry:
+                case Actions.NumberKb:
                     DoNumericEntry(Step, caption, variable);
                     break;
-                case Actions.ClearValue:
+                case Actions.ClearVar:
                     {
                         ClearValue(variable);
                         break;
                     }
-                case Actions.DynamicEntry:
+                case Actions.Dynamic:
                     {
                         DoDynamicEntry(Step, caption, variable);
                         break;
@@ -475,10 +475,10 @@ namespace SeltaTro.Template.Code
                 case Actions.Gross:
                     DoGross(Step, variable);
                     break;
-                case Actions.HideIdleMsg:
+                case Actions.HideMsg:
                     MsgDlg.Instance.HideMessage();
                     break;
-                case Actions.HiResNet:
+                case Actions.HiresNet:
                     DoHiresNet(Step, variable);
                     break;
                 case Actions.IsActive:
@@ -490,10 +490,10 @@ namespace SeltaTro.Template.Code
                 case Actions.IsStable:
                     DoIsStable(Step);
                     break;
-                case Actions.Picklist:
+                case Actions.List:
                     DoPicklist(Step, caption, variable);
                     break;
-                case Actions.PurgeVariable:
+                case Actions.LoadVar:
                     // The in-memory value is replaced by the one loaded back from the store,
                     // discarding changes made since it was saved.
                     ZendaliaApplication.SetValue(variable, ZendaliaApplication.LoadValue(variable));
@@ -507,17 +507,17 @@ namespace SeltaTro.Template.Code
                 case Actions.ManualTare:
                     DoManualTare(Step, variable);
                     break;
-                case Actions.AbsoluteValue:
-                case Actions.AddValues:
-                case Actions.DivideValues:
-                case Actions.MultiplyValues:
-                case Actions.SubtractValues:
-                case Actions.MinimumValue:
-                case Actions.MaximumValue:
-                case Actions.RoundValues:
+                case Actions.MathAbs:
+                case Actions.MathAdd:
+                case Actions.MathDivide:
+                case Actions.MathMultiply:
+                case Actions.MathSubtract:
+                case Actions.MathMin:
+                case Actions.MathMax:
+                case Actions.MathRound:
                     DoMath(Step, action, variable);
                     break;
-                case Actions.MathComparison:
+                case Actions.MathCompare:
                     DoMathComparison(Step, variable);
                     break;
                 case Actions.Menu:
@@ -538,7 +538,7 @@ namespace SeltaTro.Template.Code
                 case Actions.RedLight:
                     ScaleManager.LightState = Controls.TrafficLight.LightState.Red;
                     break;
-                case Actions.SaveValue:
+                case Actions.SaveVar:
                     ZendaliaApplication.SaveValue(variable);
                     break;
                 case Actions.SetId:
@@ -550,22 +550,22 @@ namespace SeltaTro.Template.Code
                 case Actions.SendMail:
                     DoSendMail(Step);
                     break;
-                case Actions.Transmit:
+                case Actions.SendTx:
                     DoTransmit(Step);
                     break;
                 case Actions.SetOutput:
                     DoSetOutput(Step);
                     break;
-                case Actions.Set:
+                case Actions.SetVar:
                     DoAssign(Step, variable);
                     break;
-                case Actions.ShowIdleMsg:
+                case Actions.ShowMsg:
                     ShowIdleMessage(Step, variable);
                     break;
-                case Actions.StringFormat:
+                case Actions.StrFormat:
                     FormatString(Step, variable);
                     break;
-                case Actions.StringLength:
+                case Actions.StrLength:
                     DoStrLength(Step, variable);
                     break;
                 case Actions.Substring:
@@ -580,14 +580,14 @@ namespace SeltaTro.Template.Code
                 case Actions.GotoLine:
                     DoGotoLine(Step);
                     break;
-                case Actions.UpdateActiveSetpoint:
-                case Actions.UpdateInactiveSetpoint:
+                case Actions.UpdateActive:
+                case Actions.UpdateInactive:
                     UpdateSetpoint(Step, action);
                     break;
                 case Actions.HideWeight:
                     ucMain.Instance.HideWeight(null);
                     break;
-                case Actions.UnhideWeight:
+                case Actions.ShowWeight:
                     ucMain.Instance.ShowWeight();
                     break;
                 default:
@@ -625,7 +625,7 @@ namespace SeltaTro.Template.Code
                 value = name2;
             double value3 = Convert.ToDouble(value);
 
-            if (Action == SeltaTro.Template.Code.Actions.UpdateActiveSetpoint)
+            if (Action == SeltaTro.Template.Code.Actions.UpdateActive)
                 ScaleManager.UpdateActiveWeight(name1, value2, value3);
             else
                 ScaleManager.UpdateInactiveWeight(name1, value2, value3);
@@ -759,7 +759,7 @@ namespace SeltaTro.Template.Code
                 if (stepId == lineNumber)
                 {
                     index = i;
-                    // The target runs through DoStep directly, so an EndSequence target reaches
+                    // The target runs through DoStep directly, so a Return target reaches
                     // DoStep's default case rather than the loop's break.
                     DoStep(steps.Rows[i]);
                     return;
