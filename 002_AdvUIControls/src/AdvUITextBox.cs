@@ -1261,8 +1261,9 @@ namespace AdvUIControls
             VOLUME,
             // Names used by other parts (028)
             String = STRING, Text = STRING, Number = NUMERIC_DEC, Natural = NUMERIC_DEC, Ordinal = NUMERIC_DEC_MINUS, Integer = NUMERIC, Interval = NUMERIC_MINUS,
-            // (018, 044)
+            // (018, 019, 044)
             Float = NUMERIC_DEC, Double = NUMERIC_DEC, Decimal = NUMERIC_DEC, DataType_Decimal = NUMERIC_DEC, DataType_Integer = NUMERIC,
+            DecNumber = NUMERIC_DEC, Weight = WEIGHT, Char = STRING,
         }
 
         public enum KeyboardPositionEnum

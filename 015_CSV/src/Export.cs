@@ -92,7 +92,7 @@ namespace CSV
         {
             if (this.InvokeRequired)
             {
-                Invoke(new EventHandler(this.updateItemsNumber), null);
+                Invoke(new EventHandler(this.updateItemsNumber), this, EventArgs.Empty);
                 return;
             }
             this.uiProgressBar.Text = Convert.ToString(this.pItemsNumber);

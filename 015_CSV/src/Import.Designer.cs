@@ -49,7 +49,7 @@ namespace CSV
         {
             if(this.InvokeRequired)
             {
-                this.Invoke(new EventHandler(updateItemsNumber), null);
+                this.Invoke(new EventHandler(updateItemsNumber), this, EventArgs.Empty);
                 return;
             }
             uiProgressBar.Value = pItemsNumber == null ? 0 : (int)pItemsNumber;

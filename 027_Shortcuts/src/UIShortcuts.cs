@@ -221,7 +221,7 @@ namespace Shortcuts
                 SelectedItemChanged(this, null);
         }
         public Shortcut SelectedItem { get { return pCurrentItem; } }
-        private int SelectedIndex { get { return uiUniformGrid.Children.GetChildIndex(SelectedItem); } }
+        private int SelectedIndex { get { return uiUniformGrid.Children.GetChildIndex(SelectedItem, out _); } }
 
         protected override void Dispose(bool disposing)
         {

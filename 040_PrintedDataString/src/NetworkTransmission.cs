@@ -115,7 +115,7 @@ namespace PrintedDataString
             {
                 pSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 pSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
-                pSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Linger, true);
+                pSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Linger, new LingerOption(true, 1));
                 pSocket.Bind(new IPEndPoint(pIpAddress, pPort));
                 pSocket.Listen(pMaxConnections);
             }

@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using DBLib.DataAccess.Provider;
 using CbHardwareConfiguration;
 using PrintedDataString.Configuration.Serial;
 

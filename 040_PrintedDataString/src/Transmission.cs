@@ -1,10 +1,5 @@
 namespace PrintedDataString
 {
-    enum Protocol
-    {
-        StdPrintedData
-    }
-
     /// <summary>
     /// Settings shared by each output channel; derived classes fill the protected fields.
     /// </summary>

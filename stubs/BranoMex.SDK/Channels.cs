@@ -94,6 +94,25 @@ namespace BranoMex.SDK
         protected abstract void IntDispatch(Stream aRequestStream, IMessage aResponseMessage);
 
         protected virtual void BeforeDispatch(IMessage aMessage) { }
+
+        public delegate void ExceptionRetryHandler(object sender, Exception aException, ref bool aRetry);
+
+        /// <summary>Raised when the server has no session for the client; a handler that logs in sets aRetry.</summary>
+        public event ExceptionRetryHandler OnLoginNeeded;
+        /// <summary>Raised when a call fails; a handler that sets aRetry has the call sent again.</summary>
+        public event ExceptionRetryHandler OnException;
+
+        protected internal void TriggerOnLoginNeeded(Exception aException, out bool aRetry)
+        {
+            aRetry = false;
+            if (OnLoginNeeded != null) OnLoginNeeded(this, aException, ref aRetry);
+        }
+
+        protected internal void TriggerOnException(Exception aException, out bool aRetry)
+        {
+            aRetry = false;
+            if (OnException != null) OnException(this, aException, ref aRetry);
+        }
         protected virtual void CheckChannelBusy() { }
 
         public virtual void Dispatch(IMessage aMessage)

@@ -59,12 +59,6 @@ namespace BranoMex.SDK.Exceptions
         public SessionDoesNotHaveRequiredRolesException(string aMessage) : base(aMessage) { }
     }
 
-    public class ServiceInstanceNotActiveException : ServerException
-    {
-        public ServiceInstanceNotActiveException() : base("Service instance is not active.") { }
-        public ServiceInstanceNotActiveException(string aMessage) : base(aMessage) { }
-    }
-
     public class SingletonBusyException : ServerException
     {
         public SingletonBusyException() : base("The single instance of this service is busy.") { }
@@ -74,5 +68,50 @@ namespace BranoMex.SDK.Exceptions
     public class NoFreeObjectsInPoolException : ServerException
     {
         public NoFreeObjectsInPoolException(string aMessage) : base(aMessage) { }
+    }
+}
+
+namespace BranoMex.SDK
+{
+    using BranoMex.SDK.Types;
+
+    public class ServiceInstanceNotActiveException : ServerException
+    {
+        public ServiceInstanceNotActiveException() : base("Service instance is not active.") { }
+    }
+
+    /// <summary>The helpers the SDK's own sources call in place of framework members the compact framework lacks.</summary>
+    public static class ActivatorHelper
+    {
+        public static object CreateInstance(Type aType, object[] aArgs) { return Activator.CreateInstance(aType, aArgs); }
+    }
+
+    public static class IntHelper
+    {
+        public static bool TryParse(string aValue, out int aResult) { return int.TryParse(aValue, out aResult); }
+    }
+
+    public static class SecurityElementHelper
+    {
+        public static string Escape(string aText) { return System.Security.SecurityElement.Escape(aText); }
+    }
+}
+
+namespace BranoMex.SDK.Rodl.Base
+{
+    /// <summary>A RODL entity that, directly or through its ancestors, refers to itself.</summary>
+    public class RodlCircularReferenceException : Exception
+    {
+        public RodlCircularReferenceException(string aName) : base(string.Format("Circular reference in '{0}'.", aName)) { }
+    }
+}
+
+namespace BranoMex.SDK.Server.EventSinks
+{
+    /// <summary>Events go to the listed clients only.</summary>
+    public class RecipientListEventTargets : IRecipientListEventTargets
+    {
+        public RecipientListEventTargets(Guid[] aRecipients) { Recipients = aRecipients; }
+        public Guid[] Recipients { get; private set; }
     }
 }

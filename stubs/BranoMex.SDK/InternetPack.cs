@@ -565,7 +565,8 @@ namespace BranoMex.InternetPack.Ftp
             if (aRecursive)
             {
                 ChangeDirectory(aDirectory);
-                foreach (FtpListingItem i in List())
+                List();
+                foreach (FtpListingItem i in CurrentDirectoryContents.ToArray())
                     if (i.Directory) RemoveDirectory(i.FileName, true); else Delete(i.FileName);
                 ChangeDirectory("..");
             }
@@ -594,11 +595,13 @@ namespace BranoMex.InternetPack.Ftp
             finally { l.Stop(); }
         }
 
-        public FtpListing List() { return List(ShowHiddenFiles); }
+        public string List() { return List(ShowHiddenFiles); }
 
-        public FtpListing List(bool aShowHidden)
+        /// <summary>Reads the directory listing into CurrentDirectoryContents and gives its text.</summary>
+        public string List(bool aShowHidden)
         {
             FtpListing result = new FtpListing();
+            StringBuilder text = new StringBuilder();
             Connection data = OpenData(aShowHidden ? "LIST -a" : "LIST");
             data.Encoding = Encoding;
             try
@@ -607,6 +610,7 @@ namespace BranoMex.InternetPack.Ftp
                 {
                     string line;
                     try { line = data.ReadLine(); } catch (IOException) { break; }
+                    text.AppendLine(line);
                     FtpListingItem i = FtpListingItem.Parse(line);
                     if (i != null && i.FileName != "." && i.FileName != "..") result.Add(i);
                 }
@@ -614,7 +618,7 @@ namespace BranoMex.InternetPack.Ftp
             finally { data.Close(); }
             Command(null, 226, 250);
             CurrentDirectoryContents = result;
-            return result;
+            return text.ToString();
         }
 
         public void Retrieve(FtpListingItem aItem, Stream aTarget) { Retrieve(aItem.FileName, aItem.Size, aTarget); }

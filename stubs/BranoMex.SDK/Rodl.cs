@@ -68,7 +68,7 @@ namespace BranoMex.SDK.Rodl.Base
     }
 
     /// <summary>Custom name/value attributes of an entity; a missing name reads as null.</summary>
-    public class AttributeCollection
+    public class AttributeCollection : System.Collections.IEnumerable
     {
         readonly Dictionary<string, string> fItems = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
@@ -78,6 +78,11 @@ namespace BranoMex.SDK.Rodl.Base
         {
             get { string v; return fItems.TryGetValue(aName, out v) ? v : null; }
             set { fItems[aName] = value; }
+        }
+
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            foreach (KeyValuePair<string, string> kv in fItems) yield return new System.Collections.DictionaryEntry(kv.Key, kv.Value);
         }
 
         public void LoadFromNode(XmlNode aNode)

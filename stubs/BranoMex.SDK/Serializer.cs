@@ -55,6 +55,7 @@ namespace BranoMex.SDK
 
     public interface ICustomArrayType
     {
+        Type ElementType { get; }
         void BeforeReadArray();
         void AfterReadArray();
         void BeforeWriteArray();
@@ -71,6 +72,7 @@ namespace BranoMex.SDK
         }
 
         public virtual ICustomEnum CreateEnum() { throw new NotSupportedException("Custom enums are not supported."); }
+        public virtual IList CreateArray() { throw new NotSupportedException("Custom arrays are not supported."); }
     }
 
     /// <summary>Looks up remotable types and exceptions by name in the assemblies registered for it.</summary>
@@ -78,6 +80,9 @@ namespace BranoMex.SDK
     {
         static readonly List<Assembly> fTypeAssemblies = new List<Assembly> { typeof(TypeManager).Assembly };
         public static List<Assembly> TypeAssemblies { get { return fTypeAssemblies; } }
+
+        /// <summary>The scalar type names of a library description (RODL).</summary>
+        public static readonly string[] StandardTypes = { "Integer", "DateTime", "Double", "Currency", "WideString", "AnsiString", "Int64", "Boolean", "Variant", "Binary", "Xml", "Guid", "Decimal", "Utf8String", "XsDateTime" };
         public static Type FindType(string aName)
         {
             if (string.IsNullOrEmpty(aName)) return null;

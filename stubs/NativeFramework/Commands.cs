@@ -7,7 +7,8 @@
 //   file (InputN=0|1, SlotN=board code in hex, "FF" for no board), outputs kept in memory; the value
 //   last set on an analog output (a DAC card's port 100 or 200) is kept in the state file as
 //   AnalogOutput<port>=<value> <unit>.
-// - Setpoints (CbSetpoint.SaveSetpointThreshold): the threshold is written to the setpoint's file.
+// - Setpoints and ranges (CbSetpoint.SaveSetpointThreshold, SaveRangeThreshold): the threshold, or the
+//   lower and upper weight, is written to the instance's file.
 // - Scales (Bilancia.*, Core.SERVICECALL READ/WRITE/EXEC/TEST on a scale alias): the scales and
 //   their load are the ScaleX.* lines of the device state file (as for NativeCore); adding a scale
 //   adds its lines, deleting one removes them; zero and tare are kept in memory.
@@ -107,21 +108,8 @@ namespace NativeFramework
             };
             table["CbIOManager.GetBoard"] = d => "<Code>" + Get(State(), "Slot" + (int)d.Element("Slot"), "FF") + "</Code><Stat>0</Stat>";
 
-            table["CbSetpoint.SaveSetpointThreshold"] = d =>
-            {
-                string[] values = d.Elements("Param").Select(p => (string)p.Attribute("Value")).ToArray();
-                string file = InstanceFile("CbSetpoint.Setpoint", values[0]);
-                if (!File.Exists(file))
-                    throw new CommandException(0, "Setpoint " + values[0] + " not found");
-                XElement setpoint = XElement.Load(file);
-                XElement instance = setpoint.Element("Instance");
-                XElement threshold = instance.Elements("Param").FirstOrDefault(p => (string)p.Attribute("Name") == "Threshold");
-                if (threshold == null)
-                    instance.Add(threshold = new XElement("Param", new XAttribute("Name", "Threshold")));
-                threshold.SetAttributeValue("Value", values[1].Trim());
-                setpoint.Save(file);
-                return "";
-            };
+            table["CbSetpoint.SaveSetpointThreshold"] = d => SaveThreshold("CbSetpoint.Setpoint", d, "Threshold");
+            table["CbSetpoint.SaveRangeThreshold"] = d => SaveThreshold("CbSetpoint.Range", d, "WeightMin", "WeightMax");
 
             table["Bilancia.GetScaleList"] = d => string.Join(";", Scales());
             table["Bilancia.GetSN"] = d => new XElement("SN", new XAttribute("Value", Get(State(), "SerialNumber", ""))).ToString();
@@ -231,6 +219,26 @@ namespace NativeFramework
         static XElement AliasItem(string instance, string alias)
         {
             return new XElement("Item", new XAttribute("Instance", instance), new XAttribute("Alias", alias));
+        }
+
+        /// <summary>The Param values after the first (the instance) written to the instance's file under the given names.</summary>
+        static string SaveThreshold(string component, XElement data, params string[] names)
+        {
+            string[] values = data.Elements("Param").Select(p => (string)p.Attribute("Value")).ToArray();
+            string file = InstanceFile(component, values[0]);
+            if (!File.Exists(file))
+                throw new CommandException(0, component + " " + values[0] + " not found");
+            XElement configuration = XElement.Load(file);
+            XElement instance = configuration.Element("Instance");
+            for (int i = 0; i < names.Length; i++)
+            {
+                XElement param = instance.Elements("Param").FirstOrDefault(p => (string)p.Attribute("Name") == names[i]);
+                if (param == null)
+                    instance.Add(param = new XElement("Param", new XAttribute("Name", names[i])));
+                param.SetAttributeValue("Value", values[i + 1].Trim());
+            }
+            configuration.Save(file);
+            return "";
         }
         #endregion
 

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server Compact's SqlCeCommand and SqlCeParameterCollection: an SQLite command. The
 // SQL CE forms SQLite lacks are rewritten before it runs: SELECT TOP(n) becomes LIMIT n, and
-// INFORMATION_SCHEMA.TABLES/COLUMNS read SQLite's catalog.
+// INFORMATION_SCHEMA.TABLES/COLUMNS read SQLite's catalog, @@IDENTITY is last_insert_rowid().
 using System.Collections;
 using System.Data.Common;
 using System.Data.SQLite;
@@ -22,6 +22,12 @@ namespace System.Data.SqlServerCe
             pParameters = new SqlCeParameterCollection(Inner.Parameters);
         }
 
+        public SqlCeCommand(string commandText, SqlCeConnection connection) : this()
+        {
+            CommandText = commandText;
+            Connection = connection;
+        }
+
         public override string CommandText { get; set; }
         public override int CommandTimeout { get { return Inner.CommandTimeout; } set { Inner.CommandTimeout = value; } }
         public override CommandType CommandType { get; set; }
@@ -36,6 +42,7 @@ namespace System.Data.SqlServerCe
         {
             sql = Regex.Replace(sql, @"\bINFORMATION_SCHEMA\.TABLES\b", TABLES, RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bINFORMATION_SCHEMA\.COLUMNS\b", COLUMNS, RegexOptions.IgnoreCase);
+            sql = Regex.Replace(sql, @"@@IDENTITY\b", "last_insert_rowid()", RegexOptions.IgnoreCase);
             Match top = Regex.Match(sql, @"^\s*SELECT\s+TOP\s*\(?\s*(\d+)\s*\)?", RegexOptions.IgnoreCase);
             if (top.Success)
                 sql = "SELECT " + sql.Substring(top.Length) + " LIMIT " + top.Groups[1].Value;
@@ -107,7 +114,7 @@ namespace System.Data.SqlServerCe
 
         public override int Count { get { return pInner.Count; } }
         public override object SyncRoot { get { return pInner.SyncRoot; } }
-        public override int Add(object value) { return pInner.Add(value); }
+        public override int Add(object value) { return pInner.Add(value as SQLiteParameter ?? new SQLiteParameter(((DbParameter)value).ParameterName, ((DbParameter)value).Value)); }
         public override void AddRange(Array values) { pInner.AddRange(values); }
         public override void Clear() { pInner.Clear(); }
         public override bool Contains(object value) { return pInner.Contains(value); }

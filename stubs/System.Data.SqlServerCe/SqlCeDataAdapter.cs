@@ -5,5 +5,11 @@ namespace System.Data.SqlServerCe
 {
     public class SqlCeDataAdapter : DbDataAdapter
     {
+        public SqlCeDataAdapter() { }
+
+        public SqlCeDataAdapter(SqlCeCommand selectCommand)
+        {
+            SelectCommand = selectCommand;
+        }
     }
 }

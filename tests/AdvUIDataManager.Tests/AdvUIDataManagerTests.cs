@@ -114,6 +114,7 @@ public class AdvUIDataManagerTests : IDisposable
         Assert.Equal(DialogResult.Yes, editor.ShowDialogWindow());
         Assert.Equal("ds D", Mgr.SelectSingle("WHERE Code = 'D'").Description);
 
+        message = null;
         editor = Editor();
         Ui.OnNextForm(f =>
         {
@@ -153,8 +154,57 @@ public class AdvUIDataManagerTests : IDisposable
         Assert.Equal(3, shown);
         Assert.Equal(4, afterAdd);
         Assert.Equal(1, found);
-        Assert.Equal("Deleted items: 1", message);
+        Assert.EndsWith("Deleted items: 1", message);
         Assert.Equal(new[] { "A", "B", "C" }, Mgr.IRepository.ToList().Select(r => r.Code).OrderBy(s => s).ToArray());
+    }
+
+    [Fact]
+    public void List_SortsDescending_ExportsCsvToExternFolder()
+    {
+        string csv = "/FlashDisk/Extern/Codes.csv";
+        Directory.CreateDirectory("/FlashDisk/Extern");
+        var list = new EditableObjectListManager<CodeRow> { DataManager = Mgr, Caption = "Codes", DataTemplate = new UIUserPanel(), SortByValue = "Code" };
+        list.AddItem(new TextBoxItem { BindingDataMember = "Code", Key = true });
+        string first = null;
+        try
+        {
+            Ui.OnNextForm(f =>
+            {
+                Press(f, "TableCMDuiButtonNextCmd");
+                Ui.OnNextForm(s => { Ui.Find<UIRadioButton>(s).First(r => r.Text == "Descending").PerformClick(); Press(s, "DMFORMuiButtonSaveClose"); });
+                Press(f, "TCuiButtonSort");
+                first = ((CodeRow)Ui.Find<WrapDataView>(f).First().DataSource.Cast<object>().First()).Code;
+                Press(f, "TCuiButtonNext2");
+                Ui.OnNextForm(m => { Answer(DialogResult.OK); Ui.Find<ButtonMessage>(m).First(b => b.Index == 0).PerformClick(); });
+                Press(f, "TCuiButton_ExportCSV");
+                Ui.WaitFor(() => message != null);
+                Press(f, "TableCMDuiButtonClose");
+            });
+            list.ShowListDialog();
+            Assert.Equal("C", first);
+            Assert.Contains("Export complete", message);
+            Assert.Contains("ds B", File.ReadAllText(csv));
+        }
+        finally { File.Delete(csv); }
+    }
+
+    [Fact]
+    public void ListItem_PicksFromPagedStringList()
+    {
+        var item = new ListItem { StringData = new[] { "a", "b", "c", "d", "e" }, PageItemsNumber = 2 };
+        var box = (AdvUITextBox)item.UIControl;
+        string[] page = null;
+        Ui.OnNextForm(f =>
+        {
+            var view = Ui.Find<WrapDataView>(f).First();
+            Press(f, "TableCMDuiButtonNext");
+            page = view.DataSource.Cast<string>().ToArray();
+            Ui.WaitFor(() => view.Children.Count == 2 && (string)((UIControl)view.Children[0]).DataContext == "c");
+            Ui.Tap(view.Children[0]);
+        });
+        typeof(UIControl).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { new UIMouseEventArgs(box) });
+        Assert.Equal(new[] { "c", "d" }, page);
+        Assert.Equal("c", box.Text);
     }
 
     [Fact]

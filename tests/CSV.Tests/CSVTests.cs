@@ -44,6 +44,7 @@ public class CSVTests : IDisposable
     public CSVTests()
     {
         Log.LogCfgManager.Instance.CurrentCfg.param_DisplayLVL = "";
+        Clean();
         // As 018's CfgManager: the settings connection with the [DB] table (here also the archive to export).
         Directory.CreateDirectory(db);
         var conn = DispatcherManager.Instance.AddConnection("appconfig", ConnectionTypeEnum.LOCAL_SQLITE, db + "/appconfig", true, false);
@@ -58,9 +59,11 @@ public class CSVTests : IDisposable
         foreach (var name in DispatcherManager.Instance.GetConnectionNames())
             DispatcherManager.Instance[name].CloseConnection();
         Directory.Delete(db, true);
-        foreach (var f in new[] { "DB.csv", "Weighing.csv", "copied.csv" }) File.Delete(Extern + "/" + f);
+        Clean();
         Ui.Reset();
     }
+
+    static void Clean() { foreach (var f in new[] { "DB.csv", "Weighing.csv", "copied.csv" }) File.Delete(Extern + "/" + f); }
 
     static void Press(Form f, string name) { Ui.Find<UIButton>(f).First(b => b.Name == name).PerformClick(); }
     static void Check(Form f, string text) { Ui.Find<AdvUICheckBox>(f).First(b => b.Text == text).Checked = true; }
@@ -162,5 +165,123 @@ public class CSVTests : IDisposable
         });
         new ShowDelete().Execute();
         Assert.False(File.Exists(Extern + "/copied.csv"));
+    }
+
+    /// <summary>Points mail and FTP at the listeners and the export settings at the flash disk, as the settings screen stores them.</summary>
+    static void Settings(SmtpListener smtp, FtpListener ftp, bool enabled)
+    {
+        var mail = EMail.Client.Service.Instance.Config;
+        mail.param_Host = "127.0.0.1"; mail.param_Port = smtp.Port; mail.param_FromMail = "terminal@example.com"; mail.param_Security = "None";
+        FtpClient.Config.Manager.Save(new FtpClient.Config.Config { Host = "127.0.0.1", Port = ftp.Port, UserName = "weigh", Password = "secret", Protocol = "FTP" });
+        var export = CSV.DBStore.WeighingExport.Manager.Record;
+        export.Enabled = enabled; export.ExportType = 0; export.Weighing = 2; export.Path = Path.EnvironmentInfo.Instance.ExternFolder;
+        export.EnableMail = enabled; export.MailTo = "office@example.com"; export.Subject = "Weighings"; export.LastExportTime = null; export.ExportNumbersToSplit = 1;
+        CSV.DBStore.WeighingExport.Manager.Update(export);
+        var options = CSV.DBStore.SentFileOptions.Manager.Record;
+        options.Enabled = enabled; options.FtpHostFolder = "in"; options.DelSentFileAfterDays = 0;
+        CSV.DBStore.SentFileOptions.Manager.Update(options);
+    }
+
+    [Fact]
+    public void AutomaticExport_OnceTheSetWeighingsExist_WritesMailsAndUploadsTheFile()
+    {
+        FtpClient.Config.Manager.Load();
+        string xml = File.ReadAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml");
+        using (var smtp = new SmtpListener())
+        using (var ftp = new FtpListener())
+        try
+        {
+            Directory.CreateDirectory(ftp.Root + "/in");
+            Settings(smtp, ftp, true);
+            var archive = new WeighingArchive { TextHeader = "Weighing" };
+            archive.Init(DispatcherManager.Instance["appconfig"], null);
+            var cfg = Archive.Configuration;
+            cfg.Path = db;
+            Archive.Update(cfg);
+            var manager = WeighingExportManager<Weighing>.Instance;
+            manager.DataManager = archive;
+            manager.Setup();
+            var export = typeof(WeighingExportManager<Weighing>).GetMethod("Export", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            archive.Rows.Add(new Weighing { Id = 1, Date = DateTime.Now });
+            export.Invoke(manager, null);
+            Assert.Empty(Directory.GetFiles(Extern, "*Weighing.csv"));
+            archive.Rows.Add(new Weighing { Id = 2, Date = DateTime.Now });
+            export.Invoke(manager, null);
+            string file = Directory.GetFiles(Extern, "*Weighing.csv").Single();
+            Assert.Equal(new[] { "Id", "1", "2" }, File.ReadAllLines(file));
+            Assert.Equal(new[] { "office@example.com" }, smtp.Rcpt);
+            Assert.Contains(System.IO.Path.GetFileName(file), smtp.Data);
+            Assert.Equal("Id\n1\n2\n", File.ReadAllText(ftp.Root + "/in/" + System.IO.Path.GetFileName(file)).Replace("\r", ""));
+            Assert.NotNull(CSV.DBStore.WeighingExport.Manager.Record.LastExportTime);
+        }
+        finally
+        {
+            Settings(smtp, ftp, false);
+            File.WriteAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml", xml);
+            foreach (var f in Directory.GetFiles(Extern, "*Weighing.csv")) File.Delete(f);
+        }
+    }
+
+    [Fact]
+    public void FtpUpload_KeepsAFailedFileAndSendsItWithTheNextOne()
+    {
+        FtpClient.Config.Manager.Load();
+        string xml = File.ReadAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml");
+        var ftp = new FtpListener();
+        using (var smtp = new SmtpListener())
+        try
+        {
+            Settings(smtp, ftp, true);
+            File.WriteAllText(Extern + "/copied.csv", "1");
+            File.WriteAllText(Extern + "/DB.csv", "2");
+            ftp.Dispose();
+            CSV.Ftp.Manager.SendFileFTP(Path.EnvironmentInfo.Instance.ExternFolder + "\\copied.csv");
+            ftp = new FtpListener();
+            Directory.CreateDirectory(ftp.Root + "/in");
+            Settings(smtp, ftp, true);
+            CSV.Ftp.Manager.SendFileFTP(Path.EnvironmentInfo.Instance.ExternFolder + "\\DB.csv");
+            Assert.Equal(new[] { "copied.csv", "DB.csv" }, Directory.GetFiles(ftp.Root + "/in").Select(System.IO.Path.GetFileName).OrderBy(n => n));
+        }
+        finally
+        {
+            Settings(smtp, ftp, false);
+            ftp.Dispose();
+            File.WriteAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml", xml);
+        }
+    }
+
+    static T Field<T>(Form f, string name) where T : UIElement { return Ui.Find<T>(f).First(e => e.Name == name); }
+
+    static Form Shown(Action show)
+    {
+        var before = Application.OpenForms.Cast<Form>().ToList();
+        show();
+        return Application.OpenForms.Cast<Form>().Last(f => !before.Contains(f));
+    }
+
+    [Fact]
+    public void SettingsScreen_SavesTheModeAndRaisesAZeroIntervalToOne()
+    {
+        var f = Shown(Config.ShowWeighingExportForm);
+        Field<AdvUICheckBox>(f, "pSwitchEnableExport").Checked = true;
+        Field<UIRadioButton>(f, "pRadioHour").Checked = true;
+        Field<AdvUITextBox>(f, "pTxtHour").Text = "0";
+        Field<AdvUITextBox>(f, "pTxtMailTo").Text = "office@example.com";
+        Press(f, "uiButtonSave");
+        var saved = CSV.DBStore.WeighingExport.Manager.Record;
+        Assert.Equal(new object[] { true, 1, 1 }, new object[] { saved.Enabled, saved.ExportType, saved.Hour });
+        saved.Enabled = false;
+        CSV.DBStore.WeighingExport.Manager.Update(saved);
+    }
+
+    [Fact]
+    public void ColumnExclusions_SavesTheCheckedColumns()
+    {
+        var f = Shown(() => Config.ShowWeighingColumnExclusionsForm(new List<CSV.DBStore.WeighingColumnExclusions.ExclusionItem> {
+            new CSV.DBStore.WeighingColumnExclusions.ExclusionItem("Plate", "Plate"), new CSV.DBStore.WeighingColumnExclusions.ExclusionItem("Tare", "Tare") }));
+        Check(f, "Tare [Tare]");
+        Press(f, "uiButtonSave");
+        Assert.Equal(new[] { "Tare" }, Config.Instance.ColumnExclusions);
+        Config.Instance.ColumnExclusions = new List<string>();
     }
 }

@@ -7,7 +7,7 @@ using BranoMex.SDK.Types;
 
 namespace SeltaTro
 {
-    public enum AdminGroup { User, Technician, Both, Secret}
+    public enum AdminGroup { User, Technician, Both, Secret, Administrator = Technician }
     public enum EditValueType {String, Integer, Double, DateTime }
     public enum CursorStyle {None, Vertical, Horizontal, Cube}
 

@@ -68,9 +68,9 @@ namespace SeltaTro
         //Database configuration
         string ext = Path.GetExtension(Catalog).ToUpper();
         if (ext == ".DB")
-          session.Provider = Session.Providers.SQLite;
+          session.Provider = SeltaTro.Data.Session.Providers.SQLite;
         else
-          session.Provider = Session.Providers.SQLCe;
+          session.Provider = SeltaTro.Data.Session.Providers.SQLCe;
         session.Catalog = Catalog;
         session.KeepOpen = false;
         session.Open();

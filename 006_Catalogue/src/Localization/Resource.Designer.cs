@@ -660,7 +660,7 @@ namespace Catalogue.Localization {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Field .
+        ///   Looks up a localized string similar to Field.
         /// </summary>
         public static string txt_Field {
             get { return ResourceManager.GetString("txt_Field", resourceCulture); }

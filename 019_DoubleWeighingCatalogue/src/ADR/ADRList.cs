@@ -10,6 +10,7 @@ using AdvUIControls;
 using AdvUIDataManager;
 using DoubleWeighingCatalogue.ADR.Configuration;
 using DoubleWeighingCatalogue.Weighing;
+using static DoubleWeighingCatalogue.Weighing.Device.AWeighingDevice;
 using DoubleWeighingCatalogue.WeighingOperation;
 
 namespace DoubleWeighingCatalogue.ADR

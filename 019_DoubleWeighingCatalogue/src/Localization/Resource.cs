@@ -108,6 +108,8 @@ namespace DoubleWeighingCatalogue.Localization
         public static string txt_FirstWeightB { get { return ResourceManager.GetString("txt_FirstWeightB", resourceCulture); } }
         public static string txt_FirstWeightC { get { return ResourceManager.GetString("txt_FirstWeightC", resourceCulture); } }
         public static string txt_FirstWeightD { get { return ResourceManager.GetString("txt_FirstWeightD", resourceCulture); } }
+        public static string txt_GeneralTot { get { return ResourceManager.GetString("txt_GeneralTot", resourceCulture); } }
+        public static string txt_PartialTot { get { return ResourceManager.GetString("txt_PartialTot", resourceCulture); } }
         public static string txt_GetBack { get { return ResourceManager.GetString("txt_GetBack", resourceCulture); } }
         public static string txt_Id { get { return ResourceManager.GetString("txt_Id", resourceCulture); } }
         public static string txt_MaxLengthPrinterLayoutNameExceeded { get { return ResourceManager.GetString("txt_MaxLengthPrinterLayoutNameExceeded", resourceCulture); } }

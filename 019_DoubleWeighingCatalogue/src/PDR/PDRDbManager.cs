@@ -82,7 +82,7 @@ namespace DoubleWeighingCatalogue.PDR
         /// </summary>
         public override int Print(string sortBy, bool ascending, string where, IDbCommand command)
         {
-            DataRow[] rows = base.IRepository.GetRows(sortBy, ascending, where);
+            DataRow[] rows = IRepository.GetRows(sortBy, ascending, where);
             if ((rows != null) && (rows.Length != 0))
             {
                 try
@@ -120,7 +120,7 @@ namespace DoubleWeighingCatalogue.PDR
                 // Single quotes in the code are doubled so the value stays inside the SQL string
                 // literal; for example, A'1 becomes WHERE Code = 'A''1'. A null code turns into an
                 // empty string.
-                if (PrinterManager.Print(PrinterManager.SelectPrint(), base.LayoutName, base.IRepository.GetRows("Code", true, "WHERE Code = '" + (item.Code ?? string.Empty).Replace("'", "''") + "'"), true) != PrinterCheckType.Success)
+                if (PrinterManager.Print(PrinterManager.SelectPrint(), base.LayoutName, IRepository.GetRows("Code", true, "WHERE Code = '" + (item.Code ?? string.Empty).Replace("'", "''") + "'"), true) != PrinterCheckType.Success)
                 {
                     return 0;
                 }

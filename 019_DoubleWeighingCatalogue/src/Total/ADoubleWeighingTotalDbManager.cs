@@ -123,7 +123,7 @@ namespace DoubleWeighingCatalogue.Total
             for (int i = 0; i < list.Count; i++) rows[i] = list[i].ToRow();
             switch (
                 PrinterManager.Print(PrinterManager.SelectPrint(), LayoutName,
-                rows))
+                rows, true))
             {
                 // Only these two printer results count as success and return the number of rows
                 // printed; every other result returns 0.
@@ -147,7 +147,7 @@ namespace DoubleWeighingCatalogue.Total
                 PrinterManager.Print(
                     PrinterManager.SelectPrint(),
                     LayoutName,
-                    item.ToRow());
+                    item.ToRow(), true);
             }
             catch (System.Exception ex)
             {

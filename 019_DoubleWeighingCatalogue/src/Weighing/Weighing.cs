@@ -408,6 +408,20 @@ namespace DoubleWeighingCatalogue.Weighing
 		}
         #endregion
 
+        #region field labels
+
+        /// <summary>
+        /// The captions the field catalogue gives Field1..Field7.
+        /// </summary>
+        public static string Field1Label { get { return WeighingDbManager.WeighingDbMgr.GetCaption(nameof(Field1)); } }
+        public static string Field2Label { get { return WeighingDbManager.WeighingDbMgr.GetCaption(nameof(Field2)); } }
+        public static string Field3Label { get { return WeighingDbManager.WeighingDbMgr.GetCaption(nameof(Field3)); } }
+        public static string Field4Label { get { return WeighingDbManager.WeighingDbMgr.GetCaption(nameof(Field4)); } }
+        public static string Field5Label { get { return WeighingDbManager.WeighingDbMgr.GetCaption(nameof(Field5)); } }
+        public static string Field6Label { get { return WeighingDbManager.WeighingDbMgr.GetCaption(nameof(Field6)); } }
+        public static string Field7Label { get { return WeighingDbManager.WeighingDbMgr.GetCaption(nameof(Field7)); } }
+        #endregion
+
         #region data array
 
         /// <summary>

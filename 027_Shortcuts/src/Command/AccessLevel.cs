@@ -18,7 +18,7 @@ namespace Shortcuts.Command
             // reports true.
             if (this.CanExecute(parameter))
             {
-                Manager.Instance.ShowAccessLevelForm();
+                AccessLvl.Manager.Instance.ShowAccessLevelForm();
                 return true;
             }
             return false;

@@ -127,13 +127,13 @@ namespace ManagedFramework.ConfigurationSystem
 		#region Configuration
 
 		/// <summary>
-		/// UMF is saved and restarted only on Windows CE; on any other platform its changes are not
-		/// saved here, but plugins are still restarted.
+		/// UMF is saved and restarted on the device (and here, with the native framework stand-in), not
+		/// on desktop Windows: there its changes are not saved here, but plugins are still restarted.
 		/// </summary>
 		void SaveAndRestart(bool umfHasChanges, bool mfHasChanges)
 		{
 			if (umfHasChanges)
-				if (Environment.OSVersion.Platform == PlatformID.WinCE)
+				if (Environment.OSVersion.Platform != PlatformID.Win32NT)
 				{
 					// Save comes before UMFRestart so the restarted subsystem reads the new
 					// values.

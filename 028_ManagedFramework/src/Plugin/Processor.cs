@@ -304,11 +304,11 @@ namespace ManagedFramework.Plugin
         }
 
         /// <summary>
-        /// Text after the last backslash: A\B\Scale gives Scale, and A\B\ gives an empty string.
+        /// Text after the last backslash or slash: A\B\Scale gives Scale, and A\B\ gives an empty string.
         /// </summary>
         private string GetLocalFolderName(string name)
         {
-            return name.Substring(name.LastIndexOf('\\') + 1);
+            return name.Substring(name.LastIndexOfAny(new[] { '\\', '/' }) + 1);
         }
     }
 }

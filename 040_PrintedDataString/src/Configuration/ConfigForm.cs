@@ -20,7 +20,7 @@ namespace PrintedDataString.Configuration
             try
             {
                 // If the count throws, the error is logged and the delete button stays enabled.
-                if (PrDataStrDbManager.PrDataStrDbMgr == null || PrDataStrDbManager.PrDataStrDbMgr.Repository.Count() == 0)
+                if (PrDataStrDbManager.PrDataStrDbMgr == null || PrDataStrDbManager.PrDataStrDbMgr.Repository.Count("") == 0)
                 {
                     uiButtonDeleteItems.Enabled = false;
                 }
@@ -103,7 +103,7 @@ namespace PrintedDataString.Configuration
                 // The value returned by Purge is appended to the message text.
                 OkMessage.ShowDialog(string.Format("{0} {1}", Resource.Resource.DeletedItems, PrDataStrDbManager.PrDataStrDbMgr.Repository.Purge()));
                 // The count is checked again so the button is disabled once the store is empty.
-                if (PrDataStrDbManager.PrDataStrDbMgr == null || PrDataStrDbManager.PrDataStrDbMgr.Repository.Count() == 0)
+                if (PrDataStrDbManager.PrDataStrDbMgr == null || PrDataStrDbManager.PrDataStrDbMgr.Repository.Count("") == 0)
                 {
                     uiButtonDeleteItems.Enabled = false;
                 }

@@ -20,6 +20,8 @@ namespace Renvaren.UIElements
 		private object m_source;
 		private PropertyDescriptor m_sourceProp, m_elementProp;
 		private bool m_updating;
+		private CurrencyManager m_manager;
+		private object m_context;
 
 		public ElementBinding(string propertyName, string dataMember)
 			: this(propertyName, (object)null, dataMember, DataSourceUpdateMode.OnPropertyChanged, false) { }
@@ -60,6 +62,17 @@ namespace Renvaren.UIElements
 			}
 			if (src == null || element == null)
 				return;
+			// A list as data context (the items of a list view's templates) gives its current item,
+			// and the binding follows the item the list moves its currency manager to.
+			if (src == context && src is IList && element.BindingContext != null)
+			{
+				m_context = context;
+				m_manager = element.BindingContext[src] as CurrencyManager;
+				if (m_manager == null || m_manager.Position < 0)
+					return;
+				m_manager.CurrentChanged += OnCurrentChanged;
+				src = m_manager.Current;
+			}
 			if (member == UIElement.DataContextSource)
 				member = null;
 			// A dotted member walks to the object that holds the last part.
@@ -88,6 +101,9 @@ namespace Renvaren.UIElements
 
 		internal void Unhook()
 		{
+			if (m_manager != null)
+				m_manager.CurrentChanged -= OnCurrentChanged;
+			m_manager = null;
 			if (m_source != null && m_sourceProp != null)
 				m_sourceProp.RemoveValueChanged(m_source, OnSourceChanged);
 			if (m_element != null && m_elementProp != null)
@@ -123,6 +139,11 @@ namespace Renvaren.UIElements
 				m_sourceProp.SetValue(m_source, Convert(v, m_sourceProp.PropertyType));
 			}
 			finally { m_updating = false; }
+		}
+
+		private void OnCurrentChanged(object sender, EventArgs e)
+		{
+			Bind(m_element, m_context);
 		}
 
 		private void OnSourceChanged(object sender, EventArgs e)

@@ -49,7 +49,11 @@ namespace SeltaTro.Components
 
         public void Send(string Data)
         {
-            byte[] b = Encoding.GetEncoding(28591).GetBytes(Data);
+            Send(Encoding.GetEncoding(28591).GetBytes(Data));
+        }
+
+        public void Send(byte[] b)
+        {
             lock (clients)
                 foreach (Socket s in clients.ToArray())
                 {

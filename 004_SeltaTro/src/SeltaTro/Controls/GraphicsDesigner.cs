@@ -143,7 +143,7 @@ namespace SeltaTro.Controls
             bool result = false;
             {
                 result = GradientFill(hdc, tva, (uint)tva.Length, gra, (uint)gra.Length, (uint)fillDir);
-                Debug.Assert(result, string.Format("GradientFill failed: {0}", Marshal.GetLastWin32Error()));
+                System.Diagnostics.Debug.Assert(result, string.Format("GradientFill failed: {0}", Marshal.GetLastWin32Error()));
             }
 
             gr.ReleaseHdc(hdc);

@@ -192,9 +192,9 @@ namespace SeltaTro.Data {
                         throw new DBException(msg);
                     }
 
-                    if ((job.Direction == DataSyncDirection.Both) || (job.Direction == DataSyncDirection.LocalToRemote)) {
+                    if ((job.Direction == DataSyncDirection.Both) || (job.Direction == DataSyncDirection.DatabaseToServer)) {
                         System.Diagnostics.Trace.WriteLine("-- >> Local To Remote << --");
-                        this.SyncTables(job, args.Local, args.Remote, DataSyncDirection.LocalToRemote);
+                        this.SyncTables(job, args.Local, args.Remote, DataSyncDirection.DatabaseToServer);
                         if (job.RemoveDeletedRecords)
                             RemoveDeletedRecords(job, args.Local, args.Remote);
                     }
@@ -207,9 +207,9 @@ namespace SeltaTro.Data {
                     }
 
 
-                    if ((job.Direction == DataSyncDirection.Both) || (job.Direction == DataSyncDirection.RemoteToLocal)) {
+                    if ((job.Direction == DataSyncDirection.Both) || (job.Direction == DataSyncDirection.ServerToDatabase)) {
                         System.Diagnostics.Trace.WriteLine("-- >> Remote To Local << --");
-                        this.SyncTables(job, args.Remote, args.Local, DataSyncDirection.RemoteToLocal);
+                        this.SyncTables(job, args.Remote, args.Local, DataSyncDirection.ServerToDatabase);
                     }
                     DataTable localChanges = args.Local.GetChanges();
                     if (localChanges != null) {
@@ -220,8 +220,8 @@ namespace SeltaTro.Data {
                     // Deletes copied rows from the source side only for one-way jobs; Both is
                     // ignored here.
                     if (job.DeleteAfterCopy) {
-                        if (job.Direction == DataSyncDirection.LocalToRemote) DoDeleteAfterCopy(job, args.Local, Local);
-                        if (job.Direction == DataSyncDirection.RemoteToLocal) DoDeleteAfterCopy(job, args.Remote, Remote);
+                        if (job.Direction == DataSyncDirection.DatabaseToServer) DoDeleteAfterCopy(job, args.Local, Local);
+                        if (job.Direction == DataSyncDirection.ServerToDatabase) DoDeleteAfterCopy(job, args.Remote, Remote);
                     }
 
                     DoAfterJob(args);

@@ -1,3 +1,5 @@
+using SeltaTro.Controls;
+
 namespace SeltaTro.DataControls
 {
     partial class GalleryView

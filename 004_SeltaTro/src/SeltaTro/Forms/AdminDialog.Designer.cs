@@ -1,3 +1,5 @@
+using SeltaTro.Controls;
+
 namespace SeltaTro.Forms
 {
     partial class AdminDialog

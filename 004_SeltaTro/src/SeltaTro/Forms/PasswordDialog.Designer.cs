@@ -73,7 +73,7 @@ namespace SeltaTro.Forms
             this.textBox1.DataType = SeltaTro.EditValueType.Integer;
             this.textBox1.Dock = System.Windows.Forms.DockStyle.Top;
             this.textBox1.Font = new System.Drawing.Font("Arial", 20F, System.Drawing.FontStyle.Regular);
-            this.textBox1.Keyboard = SeltaTro.KeypoardType.None;
+            this.textBox1.Keyboard = SeltaTro.Controls.KeypoardType.None;
             this.textBox1.Location = new System.Drawing.Point(0, 50);
             this.textBox1.Name = "textBox1";
             this.textBox1.PasswordChar = '*';

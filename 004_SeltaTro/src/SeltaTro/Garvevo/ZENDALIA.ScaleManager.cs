@@ -951,20 +951,20 @@ namespace SeltaTro.Garvevo
 
             try
             {
-                if (Controls.Scales.ucPhotoeye.Entry > 0)
+                if (Scales.ucPhotoeye.Entry > 0)
                 {
-                    Status = ReadInput(Controls.Scales.ucPhotoeye.Entry.ToString());
+                    Status = ReadInput(Scales.ucPhotoeye.Entry.ToString());
 
-                    if (Status == Controls.Scales.ucPhotoeye.InState)
+                    if (Status == Scales.ucPhotoeye.InState)
                     {
-                        if (StatusMessage == Controls.Scales.ucPhotoeye.InMessage)
+                        if (StatusMessage == Scales.ucPhotoeye.InMessage)
                         {
                             HideMessage();
                         }
                     }
                     else
                     {
-                        ShowMessage(Controls.Scales.ucPhotoeye.InMessage);
+                        ShowMessage(Scales.ucPhotoeye.InMessage);
                     }
                 }
             }
@@ -975,20 +975,20 @@ namespace SeltaTro.Garvevo
             
             try
             {
-                if (Controls.Scales.ucPhotoeye.Exit > 0)
+                if (Scales.ucPhotoeye.Exit > 0)
                 {
-                    Status = ReadInput(Controls.Scales.ucPhotoeye.Exit.ToString());
+                    Status = ReadInput(Scales.ucPhotoeye.Exit.ToString());
 
-                    if (Status == Controls.Scales.ucPhotoeye.OutState)
+                    if (Status == Scales.ucPhotoeye.OutState)
                     {
-                        if (StatusMessage == Controls.Scales.ucPhotoeye.OutMessage)
+                        if (StatusMessage == Scales.ucPhotoeye.OutMessage)
                         {
                             HideMessage();
                         }
                     }
                     else
                     {
-                        ShowMessage(Controls.Scales.ucPhotoeye.OutMessage);
+                        ShowMessage(Scales.ucPhotoeye.OutMessage);
                     }
                 }
             }
@@ -1364,7 +1364,7 @@ namespace SeltaTro.Garvevo
 
         private static void EditPhotoeyes()
         {
-            using(Controls.Scales.ucPhotoeye ph=new Controls.Scales.ucPhotoeye())
+            using(Scales.ucPhotoeye ph=new Scales.ucPhotoeye())
                 PopupDlg.ShowPanel(ph);
         }
 

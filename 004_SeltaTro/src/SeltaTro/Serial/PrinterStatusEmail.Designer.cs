@@ -200,7 +200,7 @@ namespace SeltaTro.Serial
             this.editBoxname.Caption = null;
             this.editBoxname.CursorStyle = SeltaTro.CursorStyle.None;
             this.editBoxname.DataType = SeltaTro.EditValueType.String;
-            this.editBoxname.Keyboard = SeltaTro.KeypoardType.Alpha;
+            this.editBoxname.Keyboard = SeltaTro.Controls.KeypoardType.Alpha;
             this.editBoxname.Location = new System.Drawing.Point(248, 6);
             this.editBoxname.Name = "editBoxname";
             this.editBoxname.PasswordChar = '\0';

@@ -178,7 +178,7 @@ namespace zendalia.Panels
             this.editBox1.DataType = SeltaTro.EditValueType.String;
             this.editBox1.Dock = System.Windows.Forms.DockStyle.Top;
             this.editBox1.Font = new System.Drawing.Font("Arial", 18F, System.Drawing.FontStyle.Regular);
-            this.editBox1.Keyboard = SeltaTro.KeypoardType.None;
+            this.editBox1.Keyboard = SeltaTro.Controls.KeypoardType.None;
             this.editBox1.Location = new System.Drawing.Point(0, 62);
             this.editBox1.Name = "editBox1";
             this.editBox1.PasswordChar = '\0';

@@ -53,7 +53,7 @@ namespace zendalia.Panels
                     }
                 }
                 else
-                    ButtonBar.AddItem(this.Caption, ButtonImage);
+                    ButtonBar.AddItem(value, ButtonImage);
                 
                 ButtonBar.ButtonsPerPage = ButtonBar.Items.Count; //resolvido que aki, faço a atualização dos tamanhos da CTBar
             }

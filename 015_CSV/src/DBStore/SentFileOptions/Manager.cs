@@ -11,8 +11,8 @@ namespace CSV.DBStore.SentFileOptions
   public class Manager
   {
     /// <summary>
-    /// When the table is empty, a disabled default row is inserted, but the returned object keeps
-    /// Id 0 because the insert does not read the new key back. Any exception is shown and returns
+    /// When the table is empty, a disabled default row is inserted and read back, so the returned
+    /// object has the row's Id. Any exception is shown and returns
     /// null. ResetState clears change tracking so later Updates report only real edits.
     /// </summary>
     public static SentFileOptions Record
@@ -29,6 +29,7 @@ namespace CSV.DBStore.SentFileOptions
             rec.Enabled = false;
 
             table.Create(rec);
+            rec = table.ToList()[0];
           }
           else
           {

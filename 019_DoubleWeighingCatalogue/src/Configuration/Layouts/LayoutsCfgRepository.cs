@@ -49,7 +49,7 @@ namespace DoubleWeighingCatalogue.Configuration.Layouts
         /// <summary>
         /// Passes a null reader, which works only because the override above never reads it.
         /// </summary>
-        public LayoutsCfg GetItem() { return base.GetItem(null); }
+        public LayoutsCfg GetItem() { return GetItem(null); }
 
         /// <summary>
         /// A null item returns 0 and changes nothing; otherwise it always returns 1, whatever each

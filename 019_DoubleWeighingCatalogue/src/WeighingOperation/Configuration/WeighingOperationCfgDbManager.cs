@@ -153,7 +153,7 @@ namespace DoubleWeighingCatalogue.WeighingOperation.Configuration
                         lResult.ResetData                   = true;
                         lResult.SelectedDataWindow          = SelectedDataWindowNo;
                         lResult.MaxReprintNumber            = 3;
-                        lResult.SetCardManually             = AccessLvl.AccessLevelEnum.Manual;
+                        lResult.SetCardManually             = AccessLvl.AccessLevelEnum.BASE;
                         lResult.PrintSerialNumber           = ProgrNumberNever;
                         lResult.OfflineMode                 = false;
 

@@ -103,12 +103,12 @@ namespace ManagedFramework.Device.Printer
     }
 
     /// <summary>
-    /// Takes only the text after the last backslash, e.g. "c:\\a\\b.xml" gives "b.xml"; forward
-    /// slashes are not split on.
+    /// Takes only the text after the last backslash or slash (Mono joins the folder and file names
+    /// with a slash), e.g. "c:\\a\\b.xml" gives "b.xml".
     /// </summary>
     private string getFileName(string name)
     {
-      int index = name.LastIndexOf("\\");
+      int index = name.LastIndexOfAny(new[] { '\\', '/' });
       if (index > -1)
       {
         return name.Substring(index + 1, name.Length - index - 1);

@@ -56,6 +56,9 @@ namespace ManagedFramework.Device.Printer
 		UNKNOWN,
 		COMMUNICATION_ERROR,
 		CONFIGURATION_ERROR,
-		EXECUTE_ERROR
+		EXECUTE_ERROR,
+		// Names the catalogues and archives (006, 019) use for the print results.
+		Ok = OK, Printed = OK, CONFIRMED_SUCCESSFUL_PRINTING = OK, CONFIRMED_NO_PAPER = OUT_OF_PAPER,
+		Printed_WithoutPrinttype = 200, PrintCanceled, ReportPreview, Preview, UserClose
     }
 }

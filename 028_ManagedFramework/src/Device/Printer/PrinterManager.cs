@@ -324,8 +324,8 @@ namespace ManagedFramework.Device.Printer {
         }
 
         private static string getFileName(string name) {
-            // Cuts at the last backslash. A name without one is only lower-cased.
-            int index = name.LastIndexOf("\\", System.StringComparison.OrdinalIgnoreCase);
+            // Cuts at the last backslash or slash. A name without one is only lower-cased.
+            int index = name.LastIndexOfAny(new[] { '\\', '/' });
             return index > -1 ?
                 name.Substring(index + 1).ToLower()
                 : name.ToLower();

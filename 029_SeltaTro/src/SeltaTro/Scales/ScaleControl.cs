@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using SeltaTro.Controls;
 
 namespace SeltaTro.Scales
 {
@@ -1057,7 +1058,7 @@ namespace SeltaTro.Scales
                 // An empty configured password opens the scale menu without a prompt.
                 if ((string.IsNullOrEmpty(password)) || (password == SeltaTro.Forms.PasswordDialog.GetPassword()))
                 {
-                    using (SeltaTro.Controls.Scales.ScaleMenu menu = new SeltaTro.Controls.Scales.ScaleMenu())
+                    using (SeltaTro.Template.Admin.ScaleMenu menu = new SeltaTro.Template.Admin.ScaleMenu())
                     {
                         menu.ScaleName = this.ScaleName;
                         SeltaTro.Forms.PopupDlg.ShowPanel(menu);

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SeltaTro;
+using SeltaTro.Controls;
 
 namespace SeltaTro.Serial {
 public class PrinterStatus : Form {

@@ -4,10 +4,10 @@ using System.Linq;
 using AdvUIDataManager;
 using AdvUIDataManager.Editor;
 using ManagedFramework.Device.IO;
+using IO_Manager.Input.WeighingOp.Configuration;
 
 namespace IO_Manager.Input.WeighingOp
 {
-	using Configuration;
 
 	/// <summary>
 	/// Opens the editor on the single weighing row, offering the terminal's inputs as the choices.

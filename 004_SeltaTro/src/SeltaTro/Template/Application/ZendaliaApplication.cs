@@ -16,6 +16,7 @@ using SeltaTro.Template.Forms;
 using System.IO.Ports;
 using Aurora.Properties;
 using SeltaTro.Template.Reports;
+using Exporter = SeltaTro.Template.Reports.Exporter;
 namespace SeltaTro.Template.Application
 {
     public static class ZendaliaApplication

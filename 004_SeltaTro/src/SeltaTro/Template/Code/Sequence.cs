@@ -2007,9 +2007,9 @@ namespace SeltaTro.Template.Code
             string text1 = template["Template"].ToString();
 
             if (LocalSettings.ReadInt("AuxPrinter", "Mode", 0) == 0)
-                printer.Mode = PortMode.COM;
+                printer.Mode = UniPort.PortMode.COM;
             else
-                printer.Mode = PortMode.TCP;
+                printer.Mode = UniPort.PortMode.TCP;
             printer.Host = LocalSettings.ReadString("AuxPrinter", "Host", string.Empty);
             printer.Port = LocalSettings.ReadInt("AuxPrinter", "Port", 2);
             // Settings codes 0 to 8 map to 300 to 57600 baud. Any other code selects 115200.
@@ -2121,9 +2121,9 @@ namespace SeltaTro.Template.Code
             string text1 = template["Template"].ToString();
 
             if (LocalSettings.ReadInt("Printer", "Mode", 0) == 0)
-                printer.Mode = PortMode.COM;
+                printer.Mode = UniPort.PortMode.COM;
             else
-                printer.Mode = PortMode.TCP;
+                printer.Mode = UniPort.PortMode.TCP;
             printer.Host = LocalSettings.ReadString("Printer", "Host", string.Empty);
             printer.Port = LocalSettings.ReadInt("Printer", "Port", 2);
             switch (LocalSettings.ReadInt("Printer", "Baud", 8))

@@ -119,18 +119,23 @@ namespace SeltaTro.Template.Forms
         }
 
         /// <summary>Offers the rows as buttons; gives the ValueMember of the one pressed, or null.</summary>
-        public object ShowGallery(DataTable Data, string Caption, string DisplayMember, string ValueMember)
+        public object ShowGallery(DataTable Data, string Caption, string DisplayMember, string ValueMember, object Selected = null)
         {
             gallery.Caption = Caption;
-            gallery.AddItems(DisplayMember, ValueMember, Data);
+            gallery.AddItems(DisplayMember, ValueMember, Data, Selected);
             return ShowPanel(gallery) == DialogResult.OK ? result : null;
         }
 
-        /// <summary>Offers the rows in a searchable list; gives the ValueMember of the one chosen, or null.</summary>
-        public object ShowList(DataTable Data, string Caption, string DisplayMember, string ValueMember)
+        /// <summary>
+        /// Offers the rows in a searchable list; gives the ValueMember of the one chosen, or null.
+        /// A ButtonText adds a button of that caption, which also gives null.
+        /// </summary>
+        public object ShowList(DataTable Data, string Caption, string DisplayMember, string ValueMember, object Selected = null, string ButtonText = null)
         {
             list.Caption = Caption;
-            list.AddItems(DisplayMember, ValueMember, Data);
+            list.ButtonText = null;
+            list.ButtonText = ButtonText;
+            list.AddItems(DisplayMember, ValueMember, Data, Selected);
             return ShowPanel(list) == DialogResult.OK ? result : null;
         }
 

@@ -7,6 +7,7 @@ using Renvaren.UIElements;
 using CbScale;
 
 using DBLib;
+using Utility = DBLib.Utility;
 using DBLib.DataManager;
 
 using ManagedFramework.Device.IO;

@@ -6,6 +6,7 @@ using Renvaren.UIElements;
 using AdvUIDataManager.Editor;
 
 using DBLib;
+using Utility = DBLib.Utility;
 using DBLib.DataManager;
 
 

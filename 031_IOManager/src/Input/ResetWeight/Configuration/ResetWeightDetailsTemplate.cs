@@ -1,5 +1,4 @@
 using Renvaren.UIElements;
-using Renvaren.UIElements.CF3;
 
 
 namespace IO_Manager.Input.ResetWeight.Configuration

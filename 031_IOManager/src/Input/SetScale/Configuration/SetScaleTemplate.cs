@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 using Renvaren.UIData;
 using Renvaren.UIElements;
-using Renvaren.UIElements.Desktop;
-using Renvaren.UIElements.Mobile;
 
 using AdvUIControls;
 

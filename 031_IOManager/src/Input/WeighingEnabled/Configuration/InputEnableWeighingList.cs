@@ -51,7 +51,7 @@ namespace IO_Manager.Input.WeighingEnabled.Configuration
             remoteTerminalPort.BindingEnableControl = "RemotePhotocellEnable";
             remoteTerminalPort.MinValue = 1;
             remoteTerminalPort.MaxValue = 65535;
-            remoteTerminalPort.VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.Numeric;
+            remoteTerminalPort.VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             list.AddItem(remoteTerminalPort);
 
             // InputNumber
@@ -60,7 +60,7 @@ namespace IO_Manager.Input.WeighingEnabled.Configuration
             inputTerminalNumber.BindingEnableControl = "RemotePhotocellEnable";
             inputTerminalNumber.MinValue = 0;
             inputTerminalNumber.MaxLength = 3;
-            inputTerminalNumber.VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.Numeric;
+            inputTerminalNumber.VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             list.AddItem(inputTerminalNumber);
             
             list.ShowListDialog();

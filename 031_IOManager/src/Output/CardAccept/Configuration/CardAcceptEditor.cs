@@ -39,7 +39,7 @@ namespace IO_Manager.Output.CardAccept.Configuration
             // A minimum of 0 together with the unsigned keypad keeps the seconds value from going
             // negative.
             secondsItem.MinValue = 0;
-            secondsItem.VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.UnsignedInteger;
+            secondsItem.VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             editor.AddItem(secondsItem);
 
             editor.ShowWindow();

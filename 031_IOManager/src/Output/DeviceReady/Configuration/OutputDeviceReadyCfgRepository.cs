@@ -4,7 +4,6 @@ using System.Data;
 using Log;
 using DBLib.DataManager;
 using System.Windows.Forms;
-using Managed;
 using ManagedFramework.Utility;
 
 namespace IO_Manager.Output.DeviceReady.Configuration

@@ -7,7 +7,6 @@ using DBLib.DataManager;
 
 using AdvUIDataManager;
 using AdvUIDataManager.Editor;
-using AdvUIDataManager.Manager;
 
 namespace IO_Manager.Output.EvdelixDone.Configuration
 {
@@ -48,7 +47,7 @@ namespace IO_Manager.Output.EvdelixDone.Configuration
             // Value in seconds; it must be entered and must not be below zero.
             tmpTextBoxItemCycleTime.MinValue = 0;
             tmpTextBoxItemCycleTime.Obligatory = true;
-            tmpTextBoxItemCycleTime.VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.numeric;
+            tmpTextBoxItemCycleTime.VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             tmpEditorManager.AddItem(tmpTextBoxItemCycleTime);
 
             #endregion

@@ -34,7 +34,7 @@ namespace IO_Manager.Output.ScaleDosing.Configuration
 
             TextBoxItem t3 = new TextBoxItem();
             t3.BindingDataMember = "SlowPercentage";
-            t3.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NumericInteger;
+            t3.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC;
             // Only 1 to 99 can be entered, and the value is required.
             t3.MinValue = 1;
             t3.MaxValue = 99;

@@ -1,7 +1,5 @@
 using AdvUIControls;
-using AdvUIControls.Forms;
 using AdvUIDataManager;
-using AdvUIDataManager.Helpers;
 using AdvUIDataManager.Editor;
 using Log;
 using ManagedFramework.Device.IO;
@@ -50,7 +48,7 @@ namespace IO_Manager.Output.ScaleError.Configuration
             txt_ActivationTimeSec.BindingDataMember = "ActivationTimeSec";
             // Zero is allowed, which makes Signal pulse the output for 0 ms.
             txt_ActivationTimeSec.MinValue = 0;
-            txt_ActivationTimeSec.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Int;
+            txt_ActivationTimeSec.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC;
             manager.AddItem(txt_ActivationTimeSec);
 
             // ShowEditor

@@ -1,7 +1,5 @@
 using AdvUIControls;
-using AdvUIControls.Forms;
 using AdvUIDataManager;
-using AdvUIDataManager.Helpers;
 using AdvUIDataManager.List;
 using ManagedFramework.Device.IO;
 using Renvaren.UIElements;

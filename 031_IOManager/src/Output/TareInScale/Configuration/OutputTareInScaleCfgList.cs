@@ -4,7 +4,6 @@ using ManagedFramework.Device.IO;
 using System.Collections.Generic;
 using AdvUIDataManager.List;
 using CbScale;
-using CbScale.DataModel;
 
 namespace IO_Manager.Output.TareInScale.Configuration
 {

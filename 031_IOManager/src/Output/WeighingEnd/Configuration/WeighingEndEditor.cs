@@ -43,7 +43,7 @@ namespace IO_Manager.Output.WeighingEnd.Configuration
             // Negative pulse times are rejected in the editor; the value is counted in whole
             // seconds.
             item2.MinValue = 0;
-            item2.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.Int;
+            item2.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.NUMERIC;
             editor.AddItem(item2);
 
             editor.ShowWindow();

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using PrintedDataString.Configuration.Network;
+using PrintedDataString.Configuration.Serial;
+
+namespace PrintedDataString
+{
+    /// <summary>
+    /// Runs the printed data string transmissions the configuration enables (serial port and TCP
+    /// listener) and collects their answers. ONREQUEST sends each weighing when it is made; SPOOL
+    /// stores the weighings (table TxWeighing), sends them after each weighing and again when the
+    /// client asks with ENQ; ARCHIVE stores them and sends them only on ENQ.
+    /// </summary>
+    public class Manager
+    {
+        public static string ENQ = "\u0005";
+        public static string EOT = "\u0004";
+        public string ACK = "\u0006";
+
+        private static readonly Manager instance = new Manager();
+        public static Manager Instance
+        {
+            get { return instance; }
+        }
+
+        private readonly List<Transmission> pTransmissions = new List<Transmission>();
+        private readonly object pSync = new object();
+
+        /// <summary>
+        /// Set while a weighing is being sent, so the listeners leave the answers to the sender.
+        /// </summary>
+        public bool Wait { get; set; }
+
+        /// <summary>
+        /// The weighings table the stored records refer to, and its key.
+        /// </summary>
+        public string WeighingTableName = "Weighing";
+        public string IdWeighingTableName = "Id";
+
+        /// <summary>
+        /// Raised when a record was not acknowledged after its three attempts.
+        /// </summary>
+        public event EventHandler NoAckReceived;
+
+        /// <summary>
+        /// True when a running transmission sends stored records (SPOOL or ARCHIVE), so each
+        /// weighing must be stored for it.
+        /// </summary>
+        public bool SaveData
+        {
+            get
+            {
+                lock (pSync)
+                {
+                    return pTransmissions.Exists(t => t.Protocol != Protocol.ONREQUEST);
+                }
+            }
+        }
+
+        private Manager()
+        {
+        }
+
+        /// <summary>
+        /// Builds and starts the enabled transmissions; a running set is stopped first.
+        /// </summary>
+        public void Start()
+        {
+            Stop();
+            lock (pSync)
+            {
+                try
+                {
+                    SerialCfg serial = SerialCfgDbManager.SerialCfgDbMgr.Configuration;
+                    if (serial != null && (serial.param_Enabled ?? false))
+                        pTransmissions.Add(new SerialTransmission(serial));
+                    NetworkCfg network = NetworkCfgDbManager.NetworkCfgDbMgr.Configuration;
+                    if (network != null && (network.param_Enabled ?? false))
+                        pTransmissions.Add(new NetworkTransmission(network));
+                    foreach (Transmission transmission in pTransmissions)
+                        transmission.Start();
+                }
+                catch (Exception ex)
+                {
+                    Log.LogFile.StoreError(ex);
+                }
+            }
+        }
+
+        public void Stop()
+        {
+            lock (pSync)
+            {
+                foreach (Transmission transmission in pTransmissions)
+                    transmission.Stop();
+                pTransmissions.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Sends the current weighing on every transmission.
+        /// </summary>
+        public void SendPrintingData()
+        {
+            send(t => true, false);
+        }
+
+        /// <summary>
+        /// After a stored weighing: ONREQUEST sends it, SPOOL sends the stored records.
+        /// </summary>
+        public void SendPrintedData()
+        {
+            send(t => t.Protocol != Protocol.ARCHIVE, true);
+        }
+
+        private void send(Predicate<Transmission> which, bool stored)
+        {
+            lock (pSync)
+            {
+                Wait = true;
+                try
+                {
+                    foreach (Transmission transmission in pTransmissions.FindAll(which))
+                    {
+                        if (stored && transmission.Protocol == Protocol.SPOOL)
+                            transmission.SendPrintedData();
+                        else
+                            transmission.SendPrintingData();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Log.LogFile.StoreError(ex);
+                }
+                finally
+                {
+                    Wait = false;
+                }
+            }
+        }
+
+        public void OnAck(object sender, EventArgs e)
+        {
+        }
+
+        public void OnNoAck(object sender, EventArgs e)
+        {
+            EventHandler handler = NoAckReceived;
+            if (handler != null)
+                handler(sender, e);
+        }
+    }
+}

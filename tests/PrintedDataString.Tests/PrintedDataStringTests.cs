@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using DBLib;
+using PrintedDataString;
+using PrintedDataString.Configuration;
+using PrintedDataString.Configuration.Network;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>The weighings archive's side (019 WeighingDbManager): the string of weighing N is "$N".</summary>
+class Weighings : PrDataStrDbManager
+{
+    public Weighings() { SetManager(this); }
+    public override string CreatePrDataStr(int idWeighing, bool checksum, string decimalSeparator) { return "$" + idWeighing; }
+    public override string CreatePrDataStrFromCurrentWeighing(bool checksum, string decimalSeparator) { return "$7"; }
+    protected override void writeCSVHeader(StreamWriter file, IDbCommand command) { }
+    protected override void writeCSVItem(StreamWriter file, PrDataStr item, IDbCommand command) { }
+    public override List<PrDataStr> Load(DateTime? datetime) { return null; }
+    public override List<PrDataStr> Load(DateTime? datetime, IDbCommand command) { return null; }
+    public override List<PrDataStr> Load_FromTo(DateTime? f, bool fe, DateTime? t, bool te) { return null; }
+}
+
+public class PrintedDataStringTests : IDisposable
+{
+    readonly string Dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pdstests" + Guid.NewGuid().ToString("N"));
+    readonly Weighings weighings = new Weighings();
+    int noAck;
+    TcpClient client;
+
+    public PrintedDataStringTests()
+    {
+        Directory.CreateDirectory(Dir);
+        var conn = DispatcherManager.Instance.AddConnection("app", ConnectionTypeEnum.LOCAL_SQLITE, Dir + "/app", true, false);
+        var cmd = conn.BeginTransaction();
+        ConfigManager.Instance.Init(conn, cmd);
+        weighings.Init(conn, cmd);
+        conn.Commit(true, cmd);
+        Manager.Instance.NoAckReceived += onNoAck;
+    }
+
+    void onNoAck(object sender, EventArgs e) { noAck++; }
+
+    public void Dispose()
+    {
+        Manager.Instance.NoAckReceived -= onNoAck;
+        Manager.Instance.Stop();
+        if (client != null) client.Close();
+        foreach (var name in DispatcherManager.Instance.GetConnectionNames())
+            DispatcherManager.Instance[name].CloseConnection();
+        Directory.Delete(Dir, true);
+    }
+
+    /// <summary>Turns the TCP listener on with the given protocol and connects a client to it.</summary>
+    TcpClient Listen(string protocol, int timeout = 1000)
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        var cfg = NetworkCfgDbManager.NetworkCfgDbMgr.Configuration;
+        cfg.param_Enabled = true; cfg.param_Port = port; cfg.param_Protocol = protocol; cfg.param_TimeoutACKNACK = timeout;
+        NetworkCfgDbManager.NetworkCfgDbMgr.Repository.Update(cfg);
+        Manager.Instance.Start();
+        for (int i = 0; ; i++)
+        {
+            try
+            {
+                client = new TcpClient("127.0.0.1", port) { ReceiveTimeout = 5000 };
+                Thread.Sleep(1500);
+                return client;
+            }
+            catch (SocketException) when (i < 50)
+            {
+                Thread.Sleep(100);
+            }
+        }
+    }
+
+    static string Read(NetworkStream s)
+    {
+        var buf = new byte[256];
+        return Encoding.ASCII.GetString(buf, 0, s.Read(buf, 0, buf.Length));
+    }
+
+    [Fact]
+    public void Configuration_StartsWithBothTransmissionsOff()
+    {
+        Assert.False(NetworkCfgDbManager.NetworkCfgDbMgr.Configuration.param_Enabled.Value);
+        Assert.False(PrintedDataString.Configuration.Serial.SerialCfgDbManager.SerialCfgDbMgr.Configuration.param_Enabled.Value);
+        Manager.Instance.Start();
+        Assert.False(Manager.Instance.SaveData);
+    }
+
+    [Fact]
+    public void OnRequest_SendsTheWeighingAndTakesTheAck()
+    {
+        var tcp = Listen(ConfigManager.OnRequest);
+        Assert.False(Manager.Instance.SaveData);
+        var s = tcp.GetStream();
+        var reply = new Thread(() => { if (Read(s) == "$7") s.Write(new byte[] { 6 }, 0, 1); });
+        reply.Start();
+        Manager.Instance.SendPrintingData();
+        reply.Join();
+        Assert.Equal(0, noAck);
+    }
+
+    [Fact]
+    public void OnRequest_WithoutAnAnswer_ReportsNoAck()
+    {
+        Listen(ConfigManager.OnRequest, 200);
+        Manager.Instance.SendPrintingData();
+        Assert.Equal(1, noAck);
+    }
+
+    [Fact]
+    public void Spool_OnEnq_SendsTheStoredWeighingsThenEot()
+    {
+        var tcp = Listen(ConfigManager.Spool);
+        Assert.True(Manager.Instance.SaveData);
+        weighings.Repository.Create(new PrDataStr { IdWeighing = 3 });
+        var s = tcp.GetStream();
+        s.Write(new byte[] { 5 }, 0, 1);
+        Assert.Equal("$3", Read(s));
+        s.Write(new byte[] { 6 }, 0, 1);
+        Assert.Equal("\u0004", Read(s));
+        Assert.Equal(0, weighings.Repository.Count(""));
+    }
+}
