@@ -14,17 +14,17 @@ namespace TransmissionManager
     public class ConfigFunctions
     {
         private static ConfigFunctions _instance = new ConfigFunctions();
-        private TransmissionManager.DBStore.PluginTransmissionManager.DataRepository pConfigRepository;
+        private DBStore.PluginTransmissionManager.DataRepository pConfigRepository;
 
         public static ConfigFunctions Instance { get { return _instance; } }
 
-        public TransmissionManager.DBStore.PluginTransmissionManager.DataRepository ConfigRepository { get { return pConfigRepository; } }
+        public DBStore.PluginTransmissionManager.DataRepository ConfigRepository { get { return pConfigRepository; } }
 
-        private TransmissionManager.DBStore.PluginTransmissionManager.TerminalNumber pConfigTerminalNumber;
-        public TransmissionManager.DBStore.PluginTransmissionManager.TerminalNumber ConfigTerminalNumber { get { return pConfigTerminalNumber; } }
+        private DBStore.PluginTransmissionManager.TerminalNumber pConfigTerminalNumber;
+        public DBStore.PluginTransmissionManager.TerminalNumber ConfigTerminalNumber { get { return pConfigTerminalNumber; } }
 
-        private TransmissionManager.DBStore.PluginTransmissionManager.ConfigEvdelix pConfigConfigEvdelix;
-        public TransmissionManager.DBStore.PluginTransmissionManager.ConfigEvdelix ConfigConfigEvdelix { get { return pConfigConfigEvdelix; } }
+        private DBStore.PluginTransmissionManager.ConfigEvdelix pConfigConfigEvdelix;
+        public DBStore.PluginTransmissionManager.ConfigEvdelix ConfigConfigEvdelix { get { return pConfigConfigEvdelix; } }
 
         //***********************************CONFIGURAZIONE DATABASE******************************START
         internal void Init()
@@ -32,19 +32,19 @@ namespace TransmissionManager
             //********** Configurazione Database START *****************
             //Inizializzazione dell'oggetto contenitore degli oggetti database
             if (pConfigRepository == null)
-                pConfigRepository = new TransmissionManager.DBStore.PluginTransmissionManager.DataRepository();
+                pConfigRepository = new DBStore.PluginTransmissionManager.DataRepository();
 
             try
             {
                 // If the database file is absent it is created from scratch; if it exists only its
                 // tables are checked, so an existing file is never recreated here.
-                if (!File.Exists(TransmissionManager.DBStore.PluginTransmissionManager.EntityBase.SqlFullName))
+                if (!File.Exists(DBStore.PluginTransmissionManager.EntityBase.SqlFullName))
                 {
-                    TransmissionManager.DBStore.PluginTransmissionManager.DatabaseFile.CreateDatabase();
+                    DBStore.PluginTransmissionManager.DatabaseFile.CreateDatabase();
                 }
                 else
                 {
-                    TransmissionManager.DBStore.PluginTransmissionManager.DatabaseFile.CheckTables();
+                    DBStore.PluginTransmissionManager.DatabaseFile.CheckTables();
                 }
             }
             catch (Exception ex)
@@ -62,18 +62,18 @@ namespace TransmissionManager
             pConfigConfigEvdelix = ConfigEvdelixInstance;
         }
         
-        private TransmissionManager.DBStore.PluginTransmissionManager.TerminalNumber TerminalNumberInstance
+        private DBStore.PluginTransmissionManager.TerminalNumber TerminalNumberInstance
         {
             get
             {
-                TransmissionManager.DBStore.PluginTransmissionManager.TerminalNumberRepository repo = pConfigRepository.TerminalNumber;
-                TransmissionManager.DBStore.PluginTransmissionManager.TerminalNumber item = null;
+                DBStore.PluginTransmissionManager.TerminalNumberRepository repo = pConfigRepository.TerminalNumber;
+                DBStore.PluginTransmissionManager.TerminalNumber item = null;
                 // A row is created only when the table is empty, so both branches of this getter
                 // rely on the row being keyed by the instance name "SingleInstance".
                 if (repo.Count() == 0)
                 {
                     //create new item
-                    item = new TransmissionManager.DBStore.PluginTransmissionManager.TerminalNumber();
+                    item = new DBStore.PluginTransmissionManager.TerminalNumber();
                     item.Instance = "SingleInstance";
                     item.param_TerminalNumber = 0;
                     item.param_ProgressivoBrametro = "1"; 
@@ -111,16 +111,16 @@ namespace TransmissionManager
         /// serial, transmission at end of operation, with tare storage, ACK/NACK exclusion and
         /// scale selection all off.
         /// </summary>
-        private TransmissionManager.DBStore.PluginTransmissionManager.ConfigEvdelix ConfigEvdelixInstance
+        private DBStore.PluginTransmissionManager.ConfigEvdelix ConfigEvdelixInstance
         {
             get
             {
-                TransmissionManager.DBStore.PluginTransmissionManager.ConfigEvdelixRepository repo = pConfigRepository.ConfigEvdelix;
-                TransmissionManager.DBStore.PluginTransmissionManager.ConfigEvdelix item = null;
+                DBStore.PluginTransmissionManager.ConfigEvdelixRepository repo = pConfigRepository.ConfigEvdelix;
+                DBStore.PluginTransmissionManager.ConfigEvdelix item = null;
                 if (repo.Count() == 0)
                 {
                     //create new item
-                    item = new TransmissionManager.DBStore.PluginTransmissionManager.ConfigEvdelix();
+                    item = new DBStore.PluginTransmissionManager.ConfigEvdelix();
                     
                     item.Instance = "SingleInstance";
                     item.param_TipoRisposta = "val_Standard_2015";
@@ -229,7 +229,9 @@ namespace TransmissionManager
         public enum RichiestaPesaturaType
         {
             val_Serial,
-            val_Key
+            val_Key,
+            // The name the weighing request per single platform is read under (EvdelixCMD, 018).
+            val_SinglePlatform = val_Serial
         }
 
         public RichiestaPesaturaType RichiestaPesatura
@@ -251,7 +253,9 @@ namespace TransmissionManager
         public enum TrasmissioneDatiType
         {
             val_Serial,
-            val_EndOperation
+            val_EndOperation,
+            // The name the transmission per single platform is read under (EvdelixCMD).
+            val_SinglePlatform = val_Serial
         }
 
         public TrasmissioneDatiType TrasmissioneDati

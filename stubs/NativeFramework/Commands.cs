@@ -11,7 +11,10 @@
 //   lower and upper weight, is written to the instance's file.
 // - Scales (Bilancia.*, Core.SERVICECALL READ/WRITE/EXEC/TEST on a scale alias): the scales and
 //   their load are the ScaleX.* lines of the device state file (as for NativeCore); adding a scale
-//   adds its lines, deleting one removes them; zero and tare are kept in memory.
+//   adds its lines, deleting one removes them; zero and tare are kept in memory. A scale with
+//   ScaleX.Cells=N has N digital cells: READ CELLS NO, CELLS WEIGHT, CELL n DIAG and SCALE DIAG
+//   answer with NativeCore's values (SCALE DIAG adds the ScaleX.Errors codes).
+// - Core.GetDatetime: this machine's clock.
 // - Printers (Core.SERVICECALL on a CBPrinter.PrinterCB instance): the text of each NEWPRINT item
 //   is added to the paper file Printer.<Instance>.txt beside this program.
 // - Authentication: the device's key (NativeCore AUTHKEY) cannot be had here, so no key is valid:
@@ -24,6 +27,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Linq;
 
@@ -75,6 +79,11 @@ namespace NativeFramework
                 return "<Law Value=\"" + Get(state, "SealLaw", "0") + "\"/><SealType Value=\"" + Get(state, "SealType", "0") + "\"/><CurrentStatus Value=\"" + Flag(On(state, "Legal")) + "\"/>";
             };
             table["Core.SERVICECALL"] = ServiceCall;
+            table["Core.GetDatetime"] = d =>
+            {
+                DateTime now = DateTime.Now;
+                return new XElement("Datetime", new XAttribute("Date", now.ToString("yyyy-MM-dd")), new XAttribute("Time", now.ToString("HH.mm.ss"))).ToString();
+            };
 
             table["CbIOManager.GetInput"] = d => Flag(On(State(), "Input" + Io("Input", (string)d.Element("In"))));
             table["CbIOManager.GetOutput"] = d => { lock (outputs) return Flag(outputs.ContainsKey(Io("Output", (string)d.Element("Out"))) && outputs[(string)d.Element("Out")]); };
@@ -307,7 +316,12 @@ namespace NativeFramework
                     case "READ":
                         decimal value = name == "GROSS" ? gross : name == "NET" ? gross - currentTare : name == "TARE" ? currentTare : -1;
                         if (value == -1)
-                            throw new CommandException(0, "READ " + name + " not supported");
+                        {
+                            // the CELLS NO reply names its scale in Sender
+                            reply += (name == "CELLS NO" ? new XElement("Sender", new XAttribute("Value", instance)).ToString() : "")
+                                + new XElement("READ", new XAttribute("Name", name), ReadList(state, instance, name, gross, format)).ToString(SaveOptions.DisableFormatting);
+                            break;
+                        }
                         reply += "<READ Name=\"" + name + "\"><Item Value=\"" + value.ToString(format, CultureInfo.InvariantCulture) + "\"/></READ>";
                         break;
                     case "WRITE":
@@ -328,6 +342,32 @@ namespace NativeFramework
                 }
             }
             return reply;
+        }
+
+        /// <summary>The items of a read of several values (the scale's digital cells and diagnostics), as NativeCore's read_list.</summary>
+        static IEnumerable<XElement> ReadList(Dictionary<string, string> state, string instance, string name, decimal gross, string format)
+        {
+            int cells = int.Parse(Get(state, "Scale" + instance + ".Cells", "0"));
+            Match cell = Regex.Match(name, "^CELL ([0-9]+) DIAG$");
+            if (name == "CELLS NO")
+                return Items(null, cells.ToString());
+            if (name == "CELLS WEIGHT")
+                return Enumerable.Range(0, cells).SelectMany(i => Items(null, (gross / cells).ToString(format, CultureInfo.InvariantCulture)));
+            if (name == "SCALE DIAG")
+                return Items("serial no.", Get(state, "SerialNumber", ""), "Temp C", "21.5", "dip switch", "00000000", "Power Sup.", "12.0", "Max.V", "5.0", "Cell V", "5.0")
+                    .Concat(Get(state, "Scale" + instance + ".Errors", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).SelectMany(e => Items(null, e)));
+            int n = cell.Success ? int.Parse(cell.Groups[1].Value) : 0;
+            if (n < 1 || n > cells)
+                throw new CommandException(0, "READ " + name + " not supported");
+            return Items("firmware", Get(state, "Scale" + instance + ".Firmware", "1.00"), "address no.", n.ToString(), "serial no.", (100000 + n).ToString("D6"), "corner adj.", "1.00000",
+                "power supply", "12.0", "internal volt", "5.0", "cell temp.", "21.5", "cell status", "");
+        }
+
+        /// <summary>READ items from name, value pairs; a null name is left out.</summary>
+        static IEnumerable<XElement> Items(params string[] pairs)
+        {
+            for (int i = 0; i < pairs.Length; i += 2)
+                yield return new XElement("Item", pairs[i] == null ? null : new XAttribute("Name", pairs[i]), new XAttribute("Value", pairs[i + 1]));
         }
         #endregion
     }

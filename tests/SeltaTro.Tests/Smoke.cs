@@ -11,7 +11,7 @@ public class SmokeTests : IClassFixture<Devices>
     [Fact]
     public void Sequence_GrossIntoVariable()
     {
-        LocalSettings.FileName = Path.Combine(Path.GetTempPath(), "selta-smoke.config");
+        LocalSettings.FileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "selta-smoke.config");
         ZendaliaApplication.StartApplication("SMOKE");
         Guid seq = Guid.NewGuid();
         ZendaliaApplication.Session.ExecSQL("INSERT INTO [Sequences] ([Oid],[Name]) VALUES (@Param1,@Param2)", seq, "WEIGH");

@@ -32,6 +32,15 @@ class Host : IShortcut
 
 public class ShortcutsTests : IDisposable
 {
+    // The metrology file (Metro.crx) is not on this machine: its first reading shows the code's own
+    // "Metro.crx not found!" once per process (Standby reads it for its NTEP rule).
+    static ShortcutsTests()
+    {
+        Ui.OnNextForm(f => f.Close());
+        CbScale.Info.IsLawNTEP.ToString();
+        Ui.Reset();
+    }
+
     public ShortcutsTests()
     {
         // As the host starts: its folder for the custom bar, then the factory and the default bar.

@@ -47,7 +47,7 @@ namespace TransmissionManager.Commands
 
             // The scale selected in the request is kept only when scale selection is enabled;
             // otherwise the current scale stays unchanged.
-            if (!string.IsNullOrEmpty(bilancia) && global::TransmissionManager.Commands.ConfigFunctions.Instance.AbilitaSelBil)
+            if (!string.IsNullOrEmpty(bilancia) && ConfigFunctions.Instance.AbilitaSelBil)
             {
                 TransmissionManager.CurrentScale = bilancia;
             }

@@ -2,7 +2,7 @@ namespace TransmissionManager.Configuration
 {
     using System.ComponentModel;
     using AdvUIControls;
-    using TransmissionManager.Localization;
+    using global::TransmissionManager.Localization;
     using Renvaren.UIElements;
     using AdvUIControls.Drawing;
 

@@ -1,4 +1,5 @@
 using AdvUIControls;
+using Messagebox = AdvUIControls.Messagebox;
 using Renvaren.UIElements;
 using System;
 using System.Linq;

@@ -168,8 +168,8 @@ namespace TransmissionManager.Configuration
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(NetworkListForm));
             this.uiElementPanelControl1 = new AdvUIControls.AdvUIElementPanelControl();
             this.pLstComponent = new AdvUIControls.AdvUIListView();
-            this.pDataTemplate = new TransmissionManager.Configuration.NetworkDataTemplate();
-            this.pSelectedTemplate = new TransmissionManager.Configuration.NetworkSelectedTemplate();
+            this.pDataTemplate = new global::TransmissionManager.Configuration.NetworkDataTemplate();
+            this.pSelectedTemplate = new global::TransmissionManager.Configuration.NetworkSelectedTemplate();
             this.pLblTitle = new AdvUIControls.AdvUICaption();
             this.uiGridPanel1 = new Renvaren.UIElements.UIGridPanel();
             this.pBtnClose = new AccessLvl.AdvUIButton();

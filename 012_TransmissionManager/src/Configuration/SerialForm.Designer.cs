@@ -267,7 +267,7 @@ namespace TransmissionManager.Configuration
             // pTxtSleep
             // 
             this.pTxtSleep.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "param_Sleep", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtSleep.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Numeric;
+            this.pTxtSleep.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtSleep.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 243, 51);
             this.pTxtSleep.MaxValue = 3600;
             this.pTxtSleep.MinValue = 0;
@@ -406,7 +406,7 @@ namespace TransmissionManager.Configuration
             // uiTextBoxTimeout
             // 
             this.uiTextBoxTimeout.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "param_TimeoutBrametro", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.uiTextBoxTimeout.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Numeric;
+            this.uiTextBoxTimeout.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.uiTextBoxTimeout.Enabled = false;
             this.uiTextBoxTimeout.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 216, 51);
             this.uiTextBoxTimeout.MaxLength = 6;
@@ -566,7 +566,7 @@ namespace TransmissionManager.Configuration
             // pTxtModbusSlave
             // 
             this.pTxtModbusSlave.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "param_idModbusSlave", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtModbusSlave.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Numeric;
+            this.pTxtModbusSlave.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtModbusSlave.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 243, 51);
             this.pTxtModbusSlave.Name = "pTxtModbusSlave";
             this.pTxtModbusSlave.TabIndex = 5;
@@ -600,7 +600,7 @@ namespace TransmissionManager.Configuration
             // pTxtWeighVar
             // 
             this.pTxtWeighVar.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "param_WeighVar", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtWeighVar.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Numeric;
+            this.pTxtWeighVar.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtWeighVar.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 243, 51);
             this.pTxtWeighVar.Name = "pTxtWeighVar";
             this.pTxtWeighVar.TabIndex = 5;
@@ -633,7 +633,7 @@ namespace TransmissionManager.Configuration
             // pTxtPfisterTimeout
             // 
             this.pTxtPfisterTimeout.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "param_PfisterTimeout", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtPfisterTimeout.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Numeric;
+            this.pTxtPfisterTimeout.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtPfisterTimeout.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 243, 51);
             this.pTxtPfisterTimeout.MaxValue = 99;
             this.pTxtPfisterTimeout.MinValue = 0;

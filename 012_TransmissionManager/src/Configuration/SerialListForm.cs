@@ -183,7 +183,7 @@ namespace TransmissionManager.Configuration
             this.uiElementPanelControl1 = new AdvUIControls.AdvUIElementPanelControl();
             this.pLstComponent = new AdvUIControls.AdvUIListView();
             this.pDataTemplate = new SerialDataTemplate();
-            this.pSelectedTemplate = new TransmissionManager.Configuration.SerialSelectedTemplate();
+            this.pSelectedTemplate = new global::TransmissionManager.Configuration.SerialSelectedTemplate();
             this.pLblTitle = new AdvUIControls.AdvUICaption();
             this.uiGridPanel1 = new Renvaren.UIElements.UIGridPanel();
             this.pBtnClose = new AccessLvl.AdvUIButton();

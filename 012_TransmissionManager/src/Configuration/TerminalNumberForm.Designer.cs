@@ -122,7 +122,7 @@ namespace TransmissionManager.Configuration
 			// pTxtTerminal
 			// 
 			((Renvaren.UIElements.UIControl)(this.pTxtTerminal)).DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "param_TerminalNumber", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-			this.pTxtTerminal.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.INT;
+			this.pTxtTerminal.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
 			this.pTxtTerminal.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Middle, 0, 0, 0, 0, 304, 54);
 			this.pTxtTerminal.MaxValue = 99;
 			this.pTxtTerminal.MinValue = 0;
@@ -146,7 +146,7 @@ namespace TransmissionManager.Configuration
 			// pTxtProgressiveBrametro
 			// 
 			((Renvaren.UIElements.UIControl)(this.pTxtProgressiveBrametro)).DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "param_ProgressivoBrametro", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-			this.pTxtProgressiveBrametro.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.INT;
+			this.pTxtProgressiveBrametro.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
 			this.pTxtProgressiveBrametro.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Middle, 0, 0, 0, 0, 304, 54);
 			this.pTxtProgressiveBrametro.MinValue = 0;
 			this.pTxtProgressiveBrametro.Name = "pTxtProgressiveBrametro";

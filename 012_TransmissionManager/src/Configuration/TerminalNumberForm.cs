@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Renvaren.UIElements;
 using TransmissionManager.Localization;
-using TransmissionManager.BusinessLogic;
 using TransmissionManager.DBStore.PluginTransmissionManager;
 
 namespace TransmissionManager.Configuration

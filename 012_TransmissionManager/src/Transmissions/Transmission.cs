@@ -14,13 +14,9 @@ using Log;
 namespace TransmissionManager.Transmissions
 {
     using Commands;
-    using DorteTor.Messaging;
     using global::TransmissionManager.Strings;
-    using ManagedFramework.Builders;
     using ManagedFramework.Device.IO;
-    using ManagedFramework.Task;
     using global::TransmissionManager.ExtensionPoint;
-    using UserTransmissions;
 
 
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using DesignPatterns;
 using AdvUIControls;
+using Messagebox = AdvUIControls.Messagebox;
 using ScaleManager.Localization;
 using Log;
 using CbWeightViewer;

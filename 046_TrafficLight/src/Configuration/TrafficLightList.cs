@@ -47,7 +47,7 @@ namespace TrafficLight.Configuration
 			AdvUIDataManager.TextBoxItem itemVariation = new AdvUIDataManager.TextBoxItem();
 			itemVariation.BindingDataMember = "Variation";
 			itemVariation.MaxLength = TrafficLightCfg.Variation_Max_Length;
-			itemVariation.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.ASCII;
+			itemVariation.VirtualKeyboardType = AdvUITextBox.DataTypeEnum.STRING;
 			TrafficLightCfgListMngr.AddItem(itemVariation);
 
             AdvUIDataManager.ComboBoxItem itemGreenOutput = new AdvUIDataManager.ComboBoxItem();

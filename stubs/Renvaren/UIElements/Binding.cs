@@ -226,6 +226,17 @@ namespace Renvaren.UIElements
 				b.Unhook();
 		}
 
+		public event CollectionChangeEventHandler CollectionChanged;
+
+		protected override void OnInsertComplete(int index, object value) { OnCollectionChanged(CollectionChangeAction.Add, value); }
+		protected override void OnRemoveComplete(int index, object value) { OnCollectionChanged(CollectionChangeAction.Remove, value); }
+		protected override void OnClearComplete() { OnCollectionChanged(CollectionChangeAction.Refresh, null); }
+
+		private void OnCollectionChanged(CollectionChangeAction action, object element)
+		{
+			if (CollectionChanged != null) CollectionChanged(this, new CollectionChangeEventArgs(action, element));
+		}
+
 		internal void Bind(object context)
 		{
 			foreach (ElementBinding b in List)

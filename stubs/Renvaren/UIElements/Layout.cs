@@ -109,6 +109,8 @@ namespace Renvaren.UIElements
 		}
 	}
 
+	public enum DockLayout { None, Fill }
+
 	/// <summary>Size with float parts.</summary>
 	[Serializable]
 	public struct FloatSize
@@ -149,6 +151,10 @@ namespace Renvaren.UIElements
 		public ElementLayout(HAlignment h, VAlignment v, Thickness margin, FloatSize size) : this(h, v, margin, (Size)size) { }
 		public ElementLayout(Rectangle bounds)
 			: this(HAlignment.Left, VAlignment.Top, bounds.X, bounds.Y, 0, 0, bounds.Width, bounds.Height) { }
+		/// <summary>Fill stretches over the whole area; None is the default layout.</summary>
+		public ElementLayout(DockLayout dock)
+			: this(dock == DockLayout.Fill ? HAlignment.Stretch : HAlignment.Left, dock == DockLayout.Fill ? VAlignment.Stretch : VAlignment.Top, 0, 0, 0, 0, 0, 0) { }
+		public ElementLayout(int dock) : this((DockLayout)dock) { }
 
 		internal static HAlignment Normalize(HAlignment h)
 		{

@@ -2,11 +2,8 @@ using System.Windows.Forms;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using AdvUIControls;
-using CbLogger;
-using CbUtility;
 using Cursor = System.Windows.Forms.Cursor;
 using Cursors = System.Windows.Forms.Cursors;
-using CbHardwareConfiguration.PluginTransmissionManager;
 
 namespace TransmissionManager.DBStore.PluginTransmissionManager
 {

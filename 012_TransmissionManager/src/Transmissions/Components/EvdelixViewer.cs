@@ -5,7 +5,6 @@ using System.Drawing;
 using AdvUIControls.Drawing;
 using Renvaren.Drawing;
 using Renvaren.UIElements;
-using TransmissionManager.TransmissionManager;
 using TransmissionManager.Localization;
 using ScaleDefinition;
 using CbScale;

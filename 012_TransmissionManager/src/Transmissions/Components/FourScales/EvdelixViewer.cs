@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using TransmissionManager.Localization;
 using Renvaren.UIElements;
 using AdvUIControls.Drawing;
-using AdvUIControls.StyleComponents;
 using TransmissionManager;
 using CbScale;
-using CbBase;
 using ScaleDefinition;
 
 namespace Transmissions.Components.FourScales

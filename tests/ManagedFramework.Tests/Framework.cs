@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// ManagedFramework started as its Main does it, in this process: the start launches the native
+/// framework stand-in (\FlashDisk\Public\nativeframework\Framework.exe) itself, which reads the device
+/// state file named by DEVICE_STATE (inputs, badge). The stand-in's configuration files are put back
+/// afterwards.
+/// </summary>
+public class Framework : IDisposable
+{
+    public static readonly string NativeFolder = "/FlashDisk/Public/NativeFramework/";
+    public readonly string State = System.IO.Path.GetTempFileName();
+    readonly string savedConfig = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mf-tests-config");
+    public readonly Thread Start;
+
+    public Framework()
+    {
+        // Errors the code shows (LogFile.ShowError) go to the log file only: the log configuration is
+        // read once with no display level, then the shared file is put back.
+        string config = "/FlashDisk/Public/ManagedFramework/Config/LogCfg.xml";
+        string saved = File.Exists(config) ? File.ReadAllText(config) : null;
+        Directory.CreateDirectory(System.IO.Path.GetDirectoryName(config));
+        File.WriteAllText(config, "<Config param_DisplayLVL=\"\" param_FileLVL=\"ERROR\" param_FilePath=\"\\FlashDisk\\Extern\\\"/>");
+        Log.LogCfgManager.Instance.ToString();
+        if (saved != null)
+            File.WriteAllText(config, saved);
+        else
+            File.Delete(config);
+        Copy(NativeFolder + "Config", savedConfig);
+        File.WriteAllText(State, "Input1=1\nInput2=0\n");
+        Environment.SetEnvironmentVariable("DEVICE_STATE", State);
+        Start = new Thread(() => typeof(ManagedFramework.Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
+        Start.Start();
+        Start.Join(120000);
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from))
+            File.Copy(file, System.IO.Path.Combine(to, System.IO.Path.GetFileName(file)), true);
+        foreach (string dir in Directory.GetDirectories(from))
+            Copy(dir, System.IO.Path.Combine(to, System.IO.Path.GetFileName(dir)));
+    }
+
+    /// <summary>One request to a node's server, answered up to its 0 byte.</summary>
+    public static string Send(int port, string request)
+    {
+        using (var client = new TcpClient("127.0.0.1", port))
+        {
+            byte[] data = Encoding.UTF8.GetBytes(request + "\0");
+            client.GetStream().Write(data, 0, data.Length);
+            var reply = new StringBuilder();
+            int b;
+            while ((b = client.GetStream().ReadByte()) > 0)
+                reply.Append((char)b);
+            return reply.ToString();
+        }
+    }
+
+    public void Dispose()
+    {
+        ManagedFramework.Utility.UMFManagement.Instance.UMFStop();
+        Directory.Delete(NativeFolder + "Config", true);
+        Copy(savedConfig, NativeFolder + "Config");
+        Directory.Delete(savedConfig, true);
+        foreach (string paper in Directory.GetFiles(NativeFolder, "Printer.*.txt"))
+            File.Delete(paper);
+        File.Delete(State);
+    }
+}
+
+[CollectionDefinition("Framework")]
+public class FrameworkCollection : ICollectionFixture<Framework> { }
