@@ -4,6 +4,10 @@
 set -u
 cd "$(dirname "$0")/.."
 ROOT=$PWD
+# The whole run under one X server (xvfb-run -a), for the tests that open windows.
+if [ -z "${RUN_ALL_UNDER_X:-}" ]; then
+  RUN_ALL_UNDER_X=1 exec xvfb-run -a -s "-screen 0 1024x768x24" bash "$ROOT/tests/run-all.sh" "$@"
+fi
 if [ -f stubs/native/build.sh ]; then bash stubs/native/build.sh || exit 1; fi
 dotnet build Suite.sln -nologo -v q -clp:ErrorsOnly > /tmp/suite-build.log 2>&1 || { cat /tmp/suite-build.log; exit 1; }
 # The device's folders: \FlashDisk and \windows (whose programs are on the device's search path).
@@ -20,7 +24,7 @@ RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 passed=0; failed=0
 for dll in out/tests/*/*.Tests.dll; do
   log=$(mktemp)
-  (cd "$(dirname "$dll")" && xvfb-run -a mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
+  (cd "$(dirname "$dll")" && mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
   rc=$?
   pkill -f 'NativeFramework/Framework.exe|ManagedFramework.exe' 2>/dev/null   # what a failed test left running
   cat "$log"

@@ -8,7 +8,6 @@ using ManagedFramework.KeyManager;
 using ManagedFramework.Protocol;
 using System.Data;
 using ManagedFramework.ConfigurationSystem;
-using ManagedFramework.MessagingSystem.Begin.ExtPoint;
 using AxleWeighing.Resources;
 using TransmissionManager;
 

@@ -34,6 +34,8 @@ namespace Modbus.Device
             int address = (pdu[1] << 8) | pdu[2];
             int count = (pdu[3] << 8) | pdu[4];
             var reply = new List<byte> { fc };
+            if (fc <= 4 && address + count > 65535)
+                return new[] { (byte)(fc | 0x80), (byte)2 };
             try
             {
                 switch (fc)

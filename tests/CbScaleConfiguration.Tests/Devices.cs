@@ -91,7 +91,7 @@ static class Ui
         if (root is T) yield return (T)root;
         var children = new List<object>();
         if (root is Control) children.AddRange(((Control)root).Controls.Cast<object>());
-        var prop = root.GetType().GetProperty("Children");
+        var prop = root.GetType().GetProperties().FirstOrDefault(p => p.Name == "Children");
         if (prop != null && prop.GetValue(root, null) is IEnumerable) children.AddRange(((IEnumerable)prop.GetValue(root, null)).Cast<object>());
         foreach (var child in children)
             foreach (var found in Find<T>(child))

@@ -1,7 +1,11 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using AdvUIControls;
+using DAC.Configuration;
 using DAC.DBStore.DAC_DB;
 using ManagedFramework.Plugin;
 using Xunit;
@@ -31,11 +35,12 @@ public class DACTests : IClassFixture<Devices>, IDisposable
         File.AppendAllText(devices.State, "Slot1=40\nSlot2=FF\n");
     }
 
-    /// <summary>Stores the slot's settings and lets the plugin reload them, as the host's Restart and SetUp do.</summary>
+    /// <summary>Stores the slot's settings and lets the plugin reload them, as the host does around its configuration screen.</summary>
     void Configure(int slot, string scale, string weight, string output, bool restart = true)
     {
         new ConfigDACRepository().Update(new ConfigDAC { Slot = slot, Enabled = true, Scale = scale, WeightType = weight, OutputType = output });
         if (!restart) return;
+        plugin.Stop();
         plugin.Restart();
         plugin.SetUp();
     }
@@ -52,6 +57,7 @@ public class DACTests : IClassFixture<Devices>, IDisposable
     {
         plugin.Stop();
         DAC.Manager.CurrentScale = null;
+        Thread.Sleep(700);   // the output threads end at their next turn
     }
 
     [Fact]
@@ -76,5 +82,34 @@ public class DACTests : IClassFixture<Devices>, IDisposable
         Assert.Equal("0 mV", Output(100, "0 mV"));
         Assert.Null(Output(200, "none"));
         CbScale.ScaleDevice.ClearTare("A");
+    }
+
+    [Fact]
+    public void ListForm_ShowsTheSlotsWithACard_FormSavesTheSlotSettings()
+    {
+        using (var list = new DACListForm())
+        {
+            list.Show();
+            Assert.Equal(new[] { 1 }, ((IEnumerable)Find<AdvUIListView>(list).Single().DataSource).Cast<ConfigDAC>().Select(c => c.Slot));
+        }
+        new ConfigDACRepository().Update(new ConfigDAC { Slot = 1, Enabled = false, Scale = "", WeightType = "NET", OutputType = "CURRENT" });
+        using (var form = new DACForm())
+        {
+            form.Init(1);
+            form.Show();
+            Find<AdvUISwitchButton>(form).Single().Checked = true;
+            Find<AccessLvl.AdvUIButton>(form).Single(b => b.Name == "btnSave").PerformClick();
+            Assert.False(form.Visible);
+        }
+        Assert.True(new ConfigDACRepository().SelectBySlot(1).Enabled);
+    }
+
+    /// <summary>Every T below root, through WinForms controls and Renvaren element children.</summary>
+    static IEnumerable<T> Find<T>(object root)
+    {
+        var children = root is System.Windows.Forms.Control ? ((System.Windows.Forms.Control)root).Controls.Cast<object>() : Enumerable.Empty<object>();
+        var prop = root.GetType().GetProperties().FirstOrDefault(p => p.Name == "Children");
+        if (prop != null && prop.GetValue(root, null) is IEnumerable) children = children.Concat(((IEnumerable)prop.GetValue(root, null)).Cast<object>());
+        return (root is T ? new[] { (T)root } : new T[0]).Concat(children.SelectMany(Find<T>));
     }
 }

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
+using ManagedFramework.Plugin;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -36,6 +38,10 @@ public class Framework : IDisposable
             File.Delete(config);
         Copy(NativeFolder + "Config", savedConfig);
         File.WriteAllText(State, "Input1=1\nInput2=0\n");
+        // The plugins of the other parts laid out beside ManagedFramework's stay out of this start: their
+        // names are registered first (with no folder), and a plugin name registers only once.
+        foreach (string folder in Directory.GetDirectories("/FlashDisk/Public/ManagedFramework/Plugin").Where(f => !f.EndsWith("/ManagedFramework")))
+            List.Instance.Add(new Plugin { Name = (string)XElement.Load(folder + "/Manifest.xml").Element("Name").Attribute("Value"), Folder = "/nowhere" });
         Environment.SetEnvironmentVariable("DEVICE_STATE", State);
         Start = new Thread(() => typeof(ManagedFramework.Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
         Start.Start();

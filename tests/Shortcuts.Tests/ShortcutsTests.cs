@@ -84,7 +84,6 @@ public class ShortcutsTests : IDisposable
                 Press(tools, "uiButtonDelete");
                 Ui.OnNextForm(l => { var standby = Ui.Find<Shortcut>(l).First(s => s.Name == "Standby"); standby.PerformClick(); standby.PerformClick(); });
                 Press(tools, "uiButtonAdd");
-                Ui.Find<AdvUIControls.AdvUITextBox>(tools).First(b => b.Name == "uiTextBoxItemName").Text = "Sleep";
                 Press(tools, "uiButtonRename");
                 Ui.Find<AdvUIControls.AdvUITextBox>(tools).First(b => b.Name == "uiTextBoxItemName").Text = "Sleep";
                 Press(tools, "uiButtonPanelRenameExit");
@@ -113,13 +112,16 @@ public class ShortcutsTests : IDisposable
     }
 
     [Fact]
-    public void AccessLevelShortcut_OpensTheLoginForm()
+    public void BarShortcuts_OpenTheirForms()
     {
-        string opened = null;
         var bar = new UIShortcuts();
         bar.Init();
-        Ui.OnNextForm(f => { opened = f.Name; f.Close(); });
-        bar.ShortcutsList.First(s => s.Name == "AccessLevel").PerformClick();
-        Assert.Equal("UIFormLevel", opened);
+        foreach (var pair in new[] { new[] { "AccessLevel", "UIFormLevel" }, new[] { "ColorSet", "ColorSetForm" }, new[] { "DateTime", "DateTimeForm" } })
+        {
+            string opened = null;
+            Ui.OnNextForm(f => { opened = f.GetType().Name; f.Close(); });
+            bar.ShortcutsList.First(s => s.Name == pair[0]).PerformClick();
+            Assert.Equal(pair[1], opened);
+        }
     }
 }

@@ -256,9 +256,9 @@ namespace AxleWeighing.AxlesArchive
             }
             try
             {
-                // A NONE result means no printer was chosen, so nothing counts as printed.
+                // A NO_PRINTER result means no printer was chosen, so nothing counts as printed.
                 // Otherwise every selected row is reported as printed.
-                if (ManagedFramework.Device.Printer.PrinterChosenType.NONE == PrinterManager.Print(PrinterManager.SelectPrint(), LayoutName, rows, true))
+                if (ManagedFramework.Device.Printer.PrinterCheckType.NO_PRINTER == PrinterManager.Print(PrinterManager.SelectPrint(), LayoutName, rows, true))
                     return 0;
             }
             catch (Exception ex)
@@ -281,7 +281,7 @@ namespace AxleWeighing.AxlesArchive
             {
                 // Prints one record by reading its row again through its Id, so the output matches
                 // what is stored, not the values held in the passed object.
-                if (ManagedFramework.Device.Printer.PrinterChosenType.NONE == PrinterManager.Print(PrinterManager.SelectPrint(), LayoutName, IRepository.GetRows("Id", true, string.Format("WHERE Id = {0}", item.Id)), true))
+                if (ManagedFramework.Device.Printer.PrinterCheckType.NO_PRINTER == PrinterManager.Print(PrinterManager.SelectPrint(), LayoutName, IRepository.GetRows("Id", true, string.Format("WHERE Id = {0}", item.Id)), true))
                     
                     return 0;
             }

@@ -7,7 +7,6 @@ using AdvUIDataManager;
 using AdvUIDataManager.List;
 using Log;
 using AxleWeighing.Resources;
-using AxleWeighing.Common;
 
 
 namespace AxleWeighing.AxlesArchive
@@ -35,7 +34,7 @@ namespace AxleWeighing.AxlesArchive
             // The Id column takes its header from the manager's caption table, so it matches the
             // printed layout.
             columnId.CustomHeaderText = AxlesDbManager.Manager.GetCaption("Id");
-            columnId.VirtualKeyboardType = shared.AdvUITextBox.DataTypeEnum.Int;
+            columnId.VirtualKeyboardType = shared.AdvUITextBox.DataTypeEnum.NUMERIC;
             columnId.ColumnName ="Id";
             listManagerAxles.AddItem(columnId);
 

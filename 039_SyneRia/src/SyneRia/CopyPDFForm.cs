@@ -127,7 +127,7 @@ namespace SyneRia
         /// </summary>
         private void checkButtonCopyAll()
         {
-            if (memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NoDevice)
+            if (memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NONE)
             {
                 uiButtonCopyAll.Enabled = true;
             }
@@ -139,7 +139,7 @@ namespace SyneRia
 
         private void checkButtonCopy()
         {
-            if ((memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NoDevice) && checkFilesPanel.ItemChecked)
+            if ((memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NONE) && checkFilesPanel.ItemChecked)
             {
                 uiButtonCopy.Enabled = true;
             }

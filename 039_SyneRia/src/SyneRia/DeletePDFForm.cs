@@ -20,9 +20,9 @@ namespace SyneRia
         #region Members
         private IContainer components;
         private UIUniformGrid uiUniformGridCmd;
-        private AdvUIButton uiButtonClose;
-        private AdvUIButton uiButtonDelete;
-        private AdvUIButton uiButtonDeleteAll;
+        private AccessLvl.AdvUIButton uiButtonClose;
+        private AccessLvl.AdvUIButton uiButtonDelete;
+        private AccessLvl.AdvUIButton uiButtonDeleteAll;
         private CheckFilesPanel checkFilesPanel;
         private AdvUIElementPanelControl uiElementPanelControl;
         private Renvaren.UIElements.UIGridPanel uiGridPanel1;

@@ -64,7 +64,7 @@ namespace SyneRia
 				if (EnvironmentInfo.PDFisActive == false)
 				{
 					Log.LogFile.ShowMessage(Resource.Resource.msg_PdfNotActive);
-					return ManagedFramework.Device.Printer.PrinterCheckType.Error; //errore
+					return ManagedFramework.Device.Printer.PrinterCheckType.GENERIC_ERROR; //errore
 				}
 			}
 			else //NET
@@ -72,7 +72,7 @@ namespace SyneRia
 				if (EnvironmentInfo.NETisActive == false)
 				{
 					Log.LogFile.ShowMessage(Resource.Resource.msg_NetNotActive);
-					return ManagedFramework.Device.Printer.PrinterCheckType.Error; //errore
+					return ManagedFramework.Device.Printer.PrinterCheckType.GENERIC_ERROR; //errore
 				}
 			}
 
@@ -113,7 +113,7 @@ namespace SyneRia
 						//errore indirizzo mancante
 						print1.UnInit();
 						Log.LogFile.StoreMessage(instance + " " + Resource.Resource.msg_InvalidIP, Log.DebugLVL.Warning);
-						return ManagedFramework.Device.Printer.PrinterCheckType.Error; //errore
+						return ManagedFramework.Device.Printer.PrinterCheckType.GENERIC_ERROR; //errore
 					}
 
 					object obj = Registry.GetValue("HKEY_CURRENT_USER\\Software\\IneSoft\\PrintCE\\NetPrinters", "SelPath", null);
@@ -146,7 +146,7 @@ namespace SyneRia
 					//errore nella stampa
 					print1.UnInit();
 					Log.LogFile.StoreMessage(instance + " - SilentPrintSetup Error", Log.DebugLVL.Warning);
-					return ManagedFramework.Device.Printer.PrinterCheckType.Error; //errore
+					return ManagedFramework.Device.Printer.PrinterCheckType.GENERIC_ERROR; //errore
 				}
 
 				// Silent mode is switched on only after SilentPrintSetup has accepted the
@@ -157,7 +157,7 @@ namespace SyneRia
 			{
 				print1.UnInit();
 				Log.LogFile.StoreMessage(instance + " - SetupDlg Error", Log.DebugLVL.Warning);
-				return ManagedFramework.Device.Printer.PrinterCheckType.Error; //errore
+				return ManagedFramework.Device.Printer.PrinterCheckType.GENERIC_ERROR; //errore
 			}
 
 			//Parsing XML / stampa
@@ -175,13 +175,13 @@ namespace SyneRia
 				if (print1.StartDoc() == 0)
 				{
 					Log.LogFile.StoreMessage(instance + " - StartDoc Error", Log.DebugLVL.Warning);
-					return ManagedFramework.Device.Printer.PrinterCheckType.Error; //errore
+					return ManagedFramework.Device.Printer.PrinterCheckType.GENERIC_ERROR; //errore
 				}
 
 				if (print1.StartPage() == 0)
 				{
 					Log.LogFile.StoreMessage(instance + " - StartPage Error", Log.DebugLVL.Warning);
-					return ManagedFramework.Device.Printer.PrinterCheckType.Error; //errore
+					return ManagedFramework.Device.Printer.PrinterCheckType.GENERIC_ERROR; //errore
 				}
 
 				//Imposta i margini
@@ -209,7 +209,7 @@ namespace SyneRia
 			catch (System.Exception ex)
 			{
 				Log.LogFile.ReportError(ex);
-				return ManagedFramework.Device.Printer.PrinterCheckType.Error; //errore
+				return ManagedFramework.Device.Printer.PrinterCheckType.GENERIC_ERROR; //errore
 			}
 			finally
 			{

@@ -85,8 +85,8 @@ namespace SyneRia
 
                 // Size and style must be set before measuring, since the width depends on the
                 // current font.
-                this.SetFontFamily(Value[7], ref p_print);
-                this.SetFontType(Value[8], ref p_print);
+                SetFontFamily(Value[7], ref p_print);
+                SetFontType(Value[8], ref p_print);
                 this.pActualLength = GetWidthInChars(ref p_print);
 
                 this.pTextPreview = new char[this.pActualLength];

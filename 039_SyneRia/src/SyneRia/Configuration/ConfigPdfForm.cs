@@ -6,7 +6,6 @@ using Renvaren.UIElements;
 using Log;
 using AdvUIControls.Messagebox;
 using ManagedFramework;
-using AdvUIControls.AdvancedForms.Export;
 
 namespace SyneRia.Configuration
 {

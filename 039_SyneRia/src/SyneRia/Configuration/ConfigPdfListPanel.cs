@@ -1,7 +1,6 @@
 using AdvUIControls.Messagebox;
 using ManagedFramework;
 using ManagedFramework.Configuration;
-using ManagedFramework.ControlPanel;
 using ManagedFramework.Device;
 using ManagedFramework.Device.Printer;
 using Renvaren.UIElements;

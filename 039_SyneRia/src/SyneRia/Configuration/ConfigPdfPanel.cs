@@ -490,7 +490,7 @@ namespace SyneRia.Configuration
 			// uiTextBoxDelTxPdfAfterDays
 			// 
 			this.uiTextBoxDelTxPdfAfterDays.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "param_DelTxPdfAfterDays", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-			this.uiTextBoxDelTxPdfAfterDays.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.Numeric;
+			this.uiTextBoxDelTxPdfAfterDays.DataType = AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
 			this.uiTextBoxDelTxPdfAfterDays.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Fill, 0, 0, 0, 0, 274, 81);
 			this.uiTextBoxDelTxPdfAfterDays.MaxLength = 15;
 			this.uiTextBoxDelTxPdfAfterDays.Name = "uiTextBoxDelTxPdfAfterDays";

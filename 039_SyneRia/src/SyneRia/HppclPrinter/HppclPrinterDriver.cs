@@ -6,7 +6,6 @@ using ManagedFramework;
 using ManagedFramework.Device.Printer;
 using ManagedFramework.Device.Printer.Command;
 using SyneRia;
-using SyneRia.DBStruct;
 using SyneRia.ExtensionPoint;
 using PluginSyneRia.DBStore.PluginSyneRia;
 
@@ -39,7 +38,7 @@ namespace SyneRia.HppclPrinter
         public void InitPageSettings(ManagedFramework.Device.Printer.PageSettings pageSettings)
         {
             pPageSettings = pageSettings;
-            pPrinterType = PrinterTypeEnum.Network;
+            pPrinterType = PrinterTypeEnum.NET;
         }
 
         /// <summary>
@@ -53,8 +52,8 @@ namespace SyneRia.HppclPrinter
             // When several rows match the instance, only the first one is used.
             if(lPrinter == null || lPrinter.Count <= 0)
             {
-                Log.LogFile.ReportError(new MFException(ExceptionCategory.SYSTEM, ExceptionDetail.RY_FICN_INSTANCE_NOT_FOUND, pInstanceName + " Network Printer - Instance not found."));
-                return PrinterCheckType.PERIPHERAL_STATUS_INITIALIZED;
+                Log.LogFile.ReportError(new MFException(ExceptionCategory.Generic, ExceptionDetail.ObjectNotFound, pInstanceName + " Network Printer - Instance not found."));
+                return PrinterCheckType.CONFIGURATION_ERROR;
             }
 
             w_colors = lPrinter[0].param_Color;
@@ -64,28 +63,28 @@ namespace SyneRia.HppclPrinter
             // When no print driver name is configured, pPrintDriver keeps whatever value it
             // already had, which is null on a new instance.
             if(!string.IsNullOrEmpty(lPrinter[0].param_PrintDriver))
-                pPrintDriver = PrintManager.Instance.PrintList[lPrinter[0].param_PrintDriver];
+                pPrintDriver = DesignPatterns.Singleton<PrintManager>.Instance.PrintList[lPrinter[0].param_PrintDriver];
 
             // The IP is checked before the port, so a configuration with both wrong logs only the
             // IP error.
             if (!isValidIP(w_ip))
             {
-                Log.LogFile.ReportError(new MFException(ExceptionCategory.SYSTEM, ExceptionDetail.RY_FICN_INSTANCE_NOT_FOUND, "Network Printer - IP Address not valid."));
+                Log.LogFile.ReportError(new MFException(ExceptionCategory.Generic, ExceptionDetail.ObjectNotFound, "Network Printer - IP Address not valid."));
                 // Clearing the address keeps an earlier successful Initialize from leaving an
                 // address that Execute would still send to.
                 w_IpAddress = "";
-                return PrinterCheckType.PERIPHERAL_STATUS_INITIALIZED;
+                return PrinterCheckType.CONFIGURATION_ERROR;
             }
             else if (!isValidPort(w_port))
             {
-                Log.LogFile.ReportError(new MFException(ExceptionCategory.SYSTEM, ExceptionDetail.RY_FICN_INSTANCE_NOT_FOUND, "Network Printer - Port not valid."));
+                Log.LogFile.ReportError(new MFException(ExceptionCategory.Generic, ExceptionDetail.ObjectNotFound, "Network Printer - Port not valid."));
                 w_IpAddress = "";
-                return PrinterCheckType.PERIPHERAL_STATUS_INITIALIZED;
+                return PrinterCheckType.CONFIGURATION_ERROR;
             }
 
             //include port
             w_IpAddress = w_ip + ":" + w_port;
-            return PrinterCheckType.PERIPHERAL_STATUS_READY;
+            return PrinterCheckType.OK;
         }
 
         /// <summary>
@@ -115,12 +114,12 @@ namespace SyneRia.HppclPrinter
         /// </summary>
         public PrinterCheckType ToStartPrint()
         {
-            return PrinterCheckType.PERIPHERAL_STATUS_READY;
+            return PrinterCheckType.OK;
         }
 
         public PrinterCheckType ToEndPrint()
         {
-            return PrinterCheckType.PERIPHERAL_STATUS_READY;
+            return PrinterCheckType.OK;
         }
 
         /// <summary>
@@ -143,34 +142,34 @@ namespace SyneRia.HppclPrinter
             // A command name not listed here produces an empty list and nothing is printed for it.
             switch (item.Name)
             {
-                case CommandName.SingleText:
+                case CommandName.DoubleField:
                     pPrintCommand.Add(pParser.printDoubleField(item, row));
                     break;
-                case CommandName.DoubleText:
+                case CommandName.SingleField:
                     pPrintCommand.Add(pParser.printSingleField(item, row));
                     break;
-                case CommandName.SingleTextMobile:
+                case CommandName.MobileField:
                     pPrintCommand.Add(pParser.printMobileField(item, row));
                     break;
                 case CommandName.Barcode:
                     pPrintCommand.Add(pParser.printBarcode(item, row));
                     break;
-                case CommandName.MobileBarCode:
+                case CommandName.MobileBarcode:
                     pPrintCommand.Add(pParser.printMobileBarcode(item, row));
                     break;
-                case CommandName.PrintLine:
+                case CommandName.Line:
                     pPrintCommand.Add(pParser.printLine(item));
                     break;
-                case CommandName.PrintLogo:
+                case CommandName.Logo:
                     pPrintCommand.Add(pParser.printLogo(item));
                     break;
-                case CommandName.CutPaper:
+                case CommandName.Cut:
                     pPrintCommand.Add(pParser.printCut(item));
                     break;
-                case CommandName.FeedPaper:
+                case CommandName.Feed:
                     pPrintCommand.Add(pParser.printFeed(item));
                     break;
-                case CommandName.PrintList:
+                case CommandName.ListField:
                     // A list command can expand into several lines, so its results are appended as
                     // a range.
                     pPrintCommand.AddRange(pParser.printListField(item, row));
@@ -182,7 +181,7 @@ namespace SyneRia.HppclPrinter
 
         public PrinterCheckType CheckPrinter()
         {
-            return PrinterCheckType.PERIPHERAL_STATUS_READY;
+            return PrinterCheckType.OK;
         }
 
         /// <summary>

@@ -99,7 +99,7 @@ namespace SyneRia.HppclPrinter
                     return "Tahoma";
                 case FontName.Wingdings:
                     return "Wingdings";
-                case FontName.Times:
+                case FontName.TimesNewRoman:
                     return "Times New Roman";
                 default:
                     return "Arial";
@@ -150,11 +150,11 @@ namespace SyneRia.HppclPrinter
             // ad hoc per ogni stampante
             switch (font)
             {
-                case Font.A:
+                case Font.Normal:
                     return "FontA";
-                case Font.B:
+                case Font.Small:
                     return "FontB";
-                case Font.C:
+                case Font.Large:
                     return "FontC";
                 default:
                     return "FontA";
@@ -196,11 +196,11 @@ namespace SyneRia.HppclPrinter
             // ad hoc per ogni stampante
             switch (rotation)
             {
-                case Rotation.Rot0:
+                case Rotation.Zero:
                     return "0";
-                case Rotation.Rot90:
+                case Rotation.Ninety:
                     return "90";
-                case Rotation.Rot180:
+                case Rotation.OneHundred80:
                     return "180";
                 default:
                     return "0";
@@ -256,19 +256,19 @@ namespace SyneRia.HppclPrinter
             // ad hoc per ogni stampante
             switch (type)
             {
-                case BarcodeType.EAN8:
+                case BarcodeType.Ean8:
                     return "ean8";
-                case BarcodeType.EAN13:
+                case BarcodeType.Ean13:
                     return "ean13";
-                case BarcodeType.INDAD:
+                case BarcodeType.Indicod:
                     return "indicod_ean13";
-                case BarcodeType.EAN128:
+                case BarcodeType.Ean128:
                     return "ean128";
-                case BarcodeType.CODE128:
+                case BarcodeType.Code128:
                     return "code128";
-                case BarcodeType.CODE39:
+                case BarcodeType.Code39:
                     return "code39";
-                case BarcodeType.ITF2of5:
+                case BarcodeType.Itf2of5:
                     return "itf2of5";
                 default:
                     return "ean13";
@@ -284,13 +284,13 @@ namespace SyneRia.HppclPrinter
             {
                 // HRI values are sent as the Italian words the printer side expects; anything
                 // unmapped defaults to below the barcode.
-                case HRIType.NO:
+                case HRIType.no:
                     return "no";
-                case HRIType.BOTTOM:
+                case HRIType.down:
                     return "sotto";
-                case HRIType.TOP:
+                case HRIType.up:
                     return "sopra";
-                case HRIType.TOP_BOTTOM:
+                case HRIType.both:
                     return "sotto_sopra";
                 default:
                     return "sotto";
@@ -338,7 +338,7 @@ namespace SyneRia.HppclPrinter
                     // The position names are the reverse of the effect. Front adds the piece after
                     // the current text. Any other position puts it before. For example, "12" with
                     // Front, "/" and "AB" gives "12/AB"; with the other position it gives "AB/12".
-                    if (appendPositionType == PositionType.Front)
+                    if (appendPositionType == PositionType.Left)
                     {
                         _bufferMain = _bufferMain + separator + _valueAppendBuffer;
                     }
@@ -487,10 +487,10 @@ namespace SyneRia.HppclPrinter
 
         private bool isNumericBarcode(BarcodeType type)
         {
-            if (type == BarcodeType.EAN13 ||
-                type == BarcodeType.INDAD ||
-                type == BarcodeType.EAN8 ||
-                type == BarcodeType.ITF2of5)
+            if (type == BarcodeType.Ean13 ||
+                type == BarcodeType.Indicod ||
+                type == BarcodeType.Ean8 ||
+                type == BarcodeType.Itf2of5)
             {
                 return true;
             }
@@ -510,9 +510,9 @@ namespace SyneRia.HppclPrinter
                                             BarcodeType type)
         {
             if (isNumericBarcode(type))
-                separator = DecimalSeparatorType.Remove;
+                separator = DecimalSeparatorType.Without;
 
-            if (separator == DecimalSeparatorType.Remove)
+            if (separator == DecimalSeparatorType.Without)
             {
                 buffer = MathStr.GetWeight(buffer);
                 if (buffer.IndexOf('.') != -1)
@@ -709,7 +709,7 @@ namespace SyneRia.HppclPrinter
         /// </summary>
         private static string getBarcode(BarcodeType type, string buffer)
         {
-            if (type == BarcodeType.INDAD)
+            if (type == BarcodeType.Indicod)
             {
                 StringBuilder sb = new StringBuilder(buffer);
                 CB_ChecksumIndicod(sb);
@@ -963,7 +963,7 @@ namespace SyneRia.HppclPrinter
             Cut field = (Cut)item;
 
             // Any cut type other than Complete becomes a partial cut.
-            string cutType = (field.Type == CutType.Complete) ? "CUT_FULL" : "CUT_PARTIAL";
+            string cutType = (field.Type == CutType.Full) ? "CUT_FULL" : "CUT_PARTIAL";
 
             return string.Format(@"<Item CommandName=""{0}""><Cut Type=""{1}"" /></Item>",
                                                     GetCommand(CommandType.NewPrint),
@@ -1037,53 +1037,53 @@ namespace SyneRia.HppclPrinter
                 {
                     switch (itemCommand.Name)
                     {
-                        case CommandName.LF_DOUBLE:
+                        case CommandName.DoubleField:
                             {
                                 ret.Add(printDoubleField((DoubleField)itemCommand, row));
                                 break;
                             }
-                        case CommandName.LF_SINGLE:
+                        case CommandName.SingleField:
                             {
                                 ret.Add(printSingleField((SingleField)itemCommand, row));
                                 break;
                             }
-                        case CommandName.LF_MOBILE:
+                        case CommandName.MobileField:
                             {
                                 ret.Add(printMobileField((Mobile)itemCommand, row));
                                 break;
                             }
 
-                        case CommandName.LF_BARCODE:
+                        case CommandName.Barcode:
                             {
                                 ret.Add(printBarcode((Barcode)itemCommand, row));
                                 break;
                             }
-                        case CommandName.BARCODE_MOBILE:
+                        case CommandName.MobileBarcode:
                             {
                                 ret.Add(printMobileBarcode((MobileBarcode)itemCommand, row));
                                 break;
                             }
-                        case CommandName.LF_LINE:
+                        case CommandName.Line:
                             {
                                 ret.Add(printLine((Line)itemCommand));
                                 break;
                             }
-                        case CommandName.LF_LOGO:
+                        case CommandName.Logo:
                             {
                                 ret.Add(printLogo((Logo)itemCommand));
                                 break;
                             }
-                        case CommandName.CUT:
+                        case CommandName.Cut:
                             {
                                 ret.Add(printCut((Cut)itemCommand));
                                 break;
                             }
-                        case CommandName.FEED:
+                        case CommandName.Feed:
                             {
                                 ret.Add(printFeed((Feed)itemCommand));
                                 break;
                             }
-                        case CommandName.LIST:
+                        case CommandName.ListField:
                             {
                                 // A nested list reuses the same row. Its own Key and Value writes
                                 // overwrite the outer pair for any commands after it in this pass.

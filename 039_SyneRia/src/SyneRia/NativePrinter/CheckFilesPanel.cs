@@ -8,7 +8,6 @@ using System.IO;
 using AccessLvl;
 using AdvUIControls;
 using AdvUIControls.Drawing;
-using AdvUIControls.Drawing.Device;
 
 namespace SyneRia.NativePrinter
 {

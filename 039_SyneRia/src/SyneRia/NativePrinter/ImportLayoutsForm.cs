@@ -89,7 +89,7 @@ namespace SyneRia.NativePrinter
 		{
 			// Import is enabled only when the selected entry is not AddFolder and at least one
 			// file is checked.
-			uiButtonImport.Enabled = ( memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.AddFolder ) && ( checkFilesPanel.ItemChecked );
+			uiButtonImport.Enabled = ( memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NONE ) && ( checkFilesPanel.ItemChecked );
 		}
 
 		private void memoryDevices_SelectedItemChanged(MemoryDevices.MemoryDevicesPanel.Buttons buttonClick)
@@ -100,7 +100,7 @@ namespace SyneRia.NativePrinter
 			}
 
 			// Recomputed after loading the new path, so the button matches the list just loaded.
-			uiButtonImport.Enabled = ( memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.AddFolder ) && ( checkFilesPanel.ItemChecked );
+			uiButtonImport.Enabled = ( memoryDevices.SelectedItem != MemoryDevicesPanel.Buttons.NONE ) && ( checkFilesPanel.ItemChecked );
 		}
 		#endregion
 

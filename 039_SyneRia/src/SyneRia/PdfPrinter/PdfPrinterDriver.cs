@@ -59,9 +59,9 @@ namespace SyneRia.PdfPrinter
             // keeps its defaults and reports NotFound.
             if (list == null || list.Count <= 0)
             {
-                Log.LogFile.ReportError(new MFException(ExceptionCategory.Output, ExceptionDetail.PDFPrnInstanceNotFound,
+                Log.LogFile.ReportError(new MFException(ExceptionCategory.MakePrint, ExceptionDetail.ObjectNotFound,
                     pInstanceName + " Network Printer - Instance not found."));
-                return PrinterCheckType.NotFound;
+                return PrinterCheckType.NO_PRINTER;
             }
             ConfigPdf itm_par = list[0];
 
@@ -112,7 +112,7 @@ namespace SyneRia.PdfPrinter
             {
                 if (YesNoMessage.ShowDialog(Resource.Resource.err_device_not_found) != DialogResult.Yes)
                 {
-                    return PrinterCheckType.DeviceError;
+                    return PrinterCheckType.OFF_LINE;
                 }
                 // The fallback folder is used only after the user says yes. Otherwise the job ends
                 // with DeviceError and no file is made.
@@ -338,7 +338,7 @@ namespace SyneRia.PdfPrinter
                 Log.LogFile.StoreError(exc);
             }
         }
-        public System.Collections.Generic.IEnumerable<string> ComposePrint(ICommand item, DataRow row)
+        public System.Collections.Generic.IEnumerable<string> ComposePrint(ManagedFramework.Device.Printer.Command.ICommand item, DataRow row)
         {
 
             List<string> cmd = new List<string>();
@@ -351,34 +351,34 @@ namespace SyneRia.PdfPrinter
             }
             switch (item.Name)
             {
-                case CommandName.Text_double_field:
+                case CommandName.DoubleField:
                     cmd.Add(pParser.printDoubleField(item, row));
                     break;
-                case CommandName.Text_single_field:
+                case CommandName.SingleField:
                     cmd.Add(pParser.printSingleField(item, row));
                     break;
-                case CommandName.Formatted_single_field:
+                case CommandName.MobileField:
                     cmd.Add(pParser.printMobileField(item, row));
                     break;
-                case CommandName.Print_Barcode:
+                case CommandName.Barcode:
                     cmd.Add(pParser.printBarcode(item, row));
                     break;
-                case CommandName.Formatted_Barcode:
+                case CommandName.MobileBarcode:
                     cmd.Add(pParser.printMobileBarcode(item, row));
                     break;
-                case CommandName.Print_Line:
+                case CommandName.Line:
                     cmd.Add(pParser.printLine(item));
                     break;
-                case CommandName.Print_Logo:
+                case CommandName.Logo:
                     cmd.Add(pParser.printLogo(item));
                     break;
-                case CommandName.Cut_Paper:
+                case CommandName.Cut:
                     cmd.Add(pParser.printCut(item));
                     break;
-                case CommandName.Feed_Paper:
+                case CommandName.Feed:
                     cmd.Add(pParser.printFeed(item));
                     break;
-                case CommandName.PrintListOfField:
+                case CommandName.ListField:
                     cmd.AddRange(pParser.printListField(item, row));
                     break;
             }

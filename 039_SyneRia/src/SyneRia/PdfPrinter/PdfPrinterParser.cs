@@ -105,7 +105,7 @@ namespace SyneRia.PdfPrinter
                     return "Tahoma";
                 case FontName.Wingdings:
                     return "Wingdings";
-                case FontName.TNR:
+                case FontName.TimesNewRoman:
                     return "Times New Roman";
             }
             return "Arial";
@@ -156,11 +156,11 @@ namespace SyneRia.PdfPrinter
         {
             switch (font)
             {
-                case Font.A:
+                case Font.Normal:
                     return "FontA";
-                case Font.B:
+                case Font.Small:
                     return "FontB";
-                case Font.C:
+                case Font.Large:
                     return "FontC";
             }
             return "FontA";
@@ -184,11 +184,11 @@ namespace SyneRia.PdfPrinter
                     return "Cursive";
                 case TypeFont.Underline:
                     return "Underline";
-                case TypeFont.DoubleBeatCursive:
+                case TypeFont.DoubleBeat_Cursive:
                     return "DoubleBeat_Cursive";
-                case TypeFont.DoubleBeatUnderline:
+                case TypeFont.DoubleBeat_Underline:
                     return "DoubleBeat_Underline";
-                case TypeFont.CursiveUnderline:
+                case TypeFont.Cursive_Underline:
                     return "Cursive_Underline";
             }
             return "Normal";
@@ -202,11 +202,11 @@ namespace SyneRia.PdfPrinter
         {
             switch (rotation)
             {
-                case Rotation.Deg0:
+                case Rotation.Zero:
                     return "0";
-                case Rotation.Deg90:
+                case Rotation.Ninety:
                     return "90";
-                case Rotation.Deg180:
+                case Rotation.OneHundred80:
                     return "180";
             }
             return "0";
@@ -238,17 +238,17 @@ namespace SyneRia.PdfPrinter
         {
             switch (justify)
             {
-                case JustifySingleFieldType.PrinterLeft:
+                case JustifySingleFieldType.Left_Printer:
                     return "Left_Printer";
-                case JustifySingleFieldType.PrinterRight:
+                case JustifySingleFieldType.Right_Printer:
                     return "Right_Printer";
-                case JustifySingleFieldType.PrinterCenter:
+                case JustifySingleFieldType.Center_Printer:
                     return "Center_Printer";
-                case JustifySingleFieldType.WordLeft:
+                case JustifySingleFieldType.Left:
                     return "Left";
-                case JustifySingleFieldType.WordRight:
+                case JustifySingleFieldType.Right:
                     return "Right";
-                case JustifySingleFieldType.WordCenter:
+                case JustifySingleFieldType.Center:
                     return "Center";
             }
             return "Left";
@@ -262,19 +262,19 @@ namespace SyneRia.PdfPrinter
         {
             switch (type)
             {
-                case BarcodeType.EAN8:
+                case BarcodeType.Ean8:
                     return "ean8";
-                case BarcodeType.EAN13:
+                case BarcodeType.Ean13:
                     return "ean13";
-                case BarcodeType.INDICOD_EAN13:
+                case BarcodeType.Indicod:
                     return "indicod_ean13";
-                case BarcodeType.EAN128:
+                case BarcodeType.Ean128:
                     return "ean128";
-                case BarcodeType.CODE128:
+                case BarcodeType.Code128:
                     return "code128";
-                case BarcodeType.CODE39:
+                case BarcodeType.Code39:
                     return "code39";
-                case BarcodeType.ITF2OF5:
+                case BarcodeType.Itf2of5:
                     return "itf2of5";
             }
             return "ean13";
@@ -288,13 +288,13 @@ namespace SyneRia.PdfPrinter
         {
             switch (type)
             {
-                case HRIType.No:
+                case HRIType.no:
                     return "no";
-                case HRIType.Bottom:
+                case HRIType.down:
                     return "sotto";
-                case HRIType.Top:
+                case HRIType.up:
                     return "sopra";
-                case HRIType.Both:
+                case HRIType.both:
                     return "sotto_sopra";
             }
             // These are the HRI strings the backend reads: "sotto" for below and "sopra" for
@@ -335,7 +335,7 @@ namespace SyneRia.PdfPrinter
                     else
                         position = appendLoad(value, out buffer, index);
 
-                    if (position == PositionType.After)                        
+                    if (position == PositionType.Right)                        
                         tm = tm + sep + buffer;
                     else
                         tm = tm.Insert(0, buffer + sep);
@@ -469,10 +469,10 @@ namespace SyneRia.PdfPrinter
         /// </summary>
         private bool isNumericBarcode(BarcodeType type)
         {
-            return (type == BarcodeType.ITF2OF5 ||
-                    type == BarcodeType.INDICOD_EAN13 ||
-                    type == BarcodeType.EAN13 ||
-                    type == BarcodeType.EAN8);            
+            return (type == BarcodeType.Itf2of5 ||
+                    type == BarcodeType.Indicod ||
+                    type == BarcodeType.Ean13 ||
+                    type == BarcodeType.Ean8);            
         }
 
         /// <summary>
@@ -484,9 +484,9 @@ namespace SyneRia.PdfPrinter
             // Numeric barcode types always lose their decimal separator, whatever the field asks
             // for.
             if (isNumericBarcode(type))
-                separator = DecimalSeparatorType.PriceNotSeparator;
+                separator = DecimalSeparatorType.Without;
 
-            if (separator == DecimalSeparatorType.PriceNotSeparator)
+            if (separator == DecimalSeparatorType.Without)
             {
                 // After GetWeight, only one kind of separator is removed: every '.' if any is
                 // present, otherwise every ','. For example "12.50" becomes "1250".
@@ -497,12 +497,12 @@ namespace SyneRia.PdfPrinter
                     buffer = buffer.Replace(",", "");
                 buffer.Insert(0, character.ToString());
             }
-            else if (separator == DecimalSeparatorType.RemoveCommaDoIfNecessaryPoint)
+            else if (separator == DecimalSeparatorType.Point)
             {
                 if (buffer.IndexOf(',') != -1)
                     buffer = buffer.Replace(",", ".");
             }
-            else if (separator == DecimalSeparatorType.RemovePointAndDoIfNecessaryComma)
+            else if (separator == DecimalSeparatorType.Comma)
             {
                 if (buffer.IndexOf('.') != -1)
                     buffer = buffer.Replace(".", ",");
@@ -644,7 +644,7 @@ namespace SyneRia.PdfPrinter
         /// </summary>
         private static string getBarcode(BarcodeType type, string buffer)
         {
-            if (type == BarcodeType.INDICOD_EAN13)
+            if (type == BarcodeType.Indicod)
             {
                 StringBuilder bufferInd = new StringBuilder(buffer);
                 CB_ChecksumIndicod(bufferInd);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ManagedFramework.Device.Printer;
 using AdvUIControls;
 using DBLib;
+using Utility = DBLib.Utility;
 using System.Data;
 using AdvUIDataManager;
 using System.Windows.Forms;

@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
 using DBLib;
-using DBLib.Data;
 using AdvUIDataManager;
 using DBLib.DataManager;
 using SyneRia.Resource;
 using System.Data;
 using AdvUIDataManager.Editor;
-using DBLib.DataManager.Interface;
 
 namespace SyneRia.NativePrinter.HeaderText.Configuration
 {

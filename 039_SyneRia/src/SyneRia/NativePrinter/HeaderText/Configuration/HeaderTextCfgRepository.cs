@@ -1,6 +1,5 @@
 using System;
 using DBLib;
-using DBLib.Data;
 using System.Data;
 
 namespace SyneRia.NativePrinter.HeaderText.Configuration

@@ -1,0 +1,127 @@
+using System;
+using System.Net.Sockets;
+using System.Threading;
+using TransmissionManager;
+using TransmissionManager.DBStore.PluginTransmissionManager;
+using TransmissionManager.ExtensionPoint;
+using TransmissionManager.Transmissions;
+using Xunit;
+
+[Collection("Devices")]
+public class TransmissionTests
+{
+    [Fact]
+    public void CyclicTransmission_SendsTheDefaultStringOfItsScaleOnTcp()
+    {
+        int port = Devices.FreePort();
+        Devices.Configure(db => db.Network.Create(Devices.Network(port, "ExtendedString", "Ciclico")));
+        using (TcpClient client = Devices.Connect(port))
+            Assert.Equal("$    20,00         0 kg", Devices.ReadLine(client.GetStream()).Substring(0, 23));
+    }
+
+    [Fact]
+    public void RemoteCommands_AnswerOnTcp_WeightIoAndRefusals()
+    {
+        int port = Devices.FreePort();
+        Devices.Configure(db => db.Network.Create(Devices.Network(port, "ExtendedString", "ComandiRemoti")));
+        using (TcpClient client = Devices.Connect(port))
+        {
+            Assert.Equal("    20.00 kg B\r", Devices.Ask(client, "XBA"));
+            Assert.Equal("OK\r", Devices.Ask(client, "SO3"));
+            Assert.Equal("1\r", Devices.Ask(client, "TO3"));
+            Assert.Equal("1\r", Devices.Ask(client, "TI1"));
+            Assert.Equal("-\r", Devices.Ask(client, "TI9"));
+            Assert.Equal("??\r", Devices.Ask(client, "XBQ"));
+            Assert.Equal("??\r", Devices.Ask(client, "ZZ"));
+            // Licensed services stay locked: digital cells need key 32, EVDELIX its own key.
+            Assert.Equal("??\r", Devices.Ask(client, "DPA"));
+            Assert.Equal("??\r", Devices.Ask(client, "MP"));
+        }
+    }
+
+    class Echo : ICommand
+    {
+        public string Process(string dato, string bilancia, string valore, ITransmission transmission)
+        {
+            return bilancia + "|" + dato + "|" + valore + "|" + transmission.Instance;
+        }
+    }
+
+    [Fact]
+    public void AddedCommand_IsAskedBeforeTheBuiltInOnes_WithScaleNumberAndValue()
+    {
+        int port = Devices.FreePort();
+        TransmissionManager.TransmissionManager.Instance.AddCommand("XT", new Echo());
+        try
+        {
+            Devices.Configure(db => db.Network.Create(Devices.Network(port, "ExtendedString", "ComandiRemoti")));
+            using (TcpClient client = Devices.Connect(port))
+                Assert.Equal("A+B|12|7.5|net" + port + "\r", Devices.Ask(client, "XTA+B12 7.5"));
+        }
+        finally
+        {
+            TransmissionManager.TransmissionManager.Instance.AddCommand("XT", null);
+        }
+    }
+
+    [Fact]
+    public void Checksum_IsCheckedStrippedAndAddedToTheReply()
+    {
+        int port = Devices.FreePort();
+        Devices.Configure(db =>
+        {
+            NetworkObject row = Devices.Network(port, "ExtendedString", "ComandiRemoti");
+            row.param_Checksum = true;
+            db.Network.Create(row);
+        });
+        RemoteCommands commands = RemoteCommands.Instance;
+        using (TcpClient client = Devices.Connect(port))
+        {
+            string reply = "    20.00 kg B";
+            Assert.Equal(reply + commands.CalculateChecksum(reply) + "\r", Devices.Ask(client, "XBA" + commands.CalculateChecksum("XBA")));
+            // A wrong checksum gets no answer.
+            client.ReceiveTimeout = 1000;
+            Assert.Throws<System.IO.IOException>(() => Devices.Ask(client, "XBA00"));
+        }
+    }
+
+    /// <summary>Modbus TCP request: MBAP header then the PDU; returns the reply PDU.</summary>
+    static byte[] Modbus(TcpClient client, params byte[] pdu)
+    {
+        var frame = new byte[7 + pdu.Length];
+        frame[5] = (byte)(pdu.Length + 1);
+        frame[6] = 1;
+        pdu.CopyTo(frame, 7);
+        client.GetStream().Write(frame, 0, frame.Length);
+        var header = new byte[7];
+        for (int read = 0; read < 7; ) read += client.GetStream().Read(header, read, 7 - read);
+        var reply = new byte[header[5] - 1];
+        for (int read = 0; read < reply.Length; ) read += client.GetStream().Read(reply, read, reply.Length - read);
+        return reply;
+    }
+
+    [Fact]
+    public void ModbusTcpSlave_PublishesTheWeightAndTaresOnACoil()
+    {
+        int port = Devices.FreePort();
+        Devices.Configure(db => db.Network.Create(Devices.Network(port, "Modbus", "ModbusTCP")));
+        try
+        {
+            using (TcpClient client = Devices.Connect(port))
+            {
+                Thread.Sleep(1500);
+                // Input registers 0-1: gross of the configured scale as a float, high word first.
+                byte[] reply = Modbus(client, 4, 0, 0, 0, 2);
+                Assert.Equal(20f, BitConverter.ToSingle(new[] { reply[5], reply[4], reply[3], reply[2] }, 0));
+                // Coil 1 (zero-based): autotare; then the net reads 0.
+                Modbus(client, 5, 0, 1, 0xFF, 0);
+                Assert.Equal(0f, CbScale.ScaleDevice.GetNet("A").fValue);
+                Assert.Equal(new byte[] { 0x84, 2 }, Modbus(client, 4, 0xFF, 0xFF, 0, 2));
+            }
+        }
+        finally
+        {
+            CbScale.ScaleDevice.ClearTare("A");
+        }
+    }
+}
