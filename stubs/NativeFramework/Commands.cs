@@ -15,6 +15,8 @@
 //   ScaleX.Cells=N has N digital cells: READ CELLS NO, CELLS WEIGHT, CELL n DIAG and SCALE DIAG
 //   answer with NativeCore's values (SCALE DIAG adds the ScaleX.Errors codes).
 // - Core.GetDatetime: this machine's clock.
+// - Axle plugin (PluginGestioneAssi.*, component GestioneAssi): the last vehicle of each instance is
+//   the AxlesN.* lines of the device state file (see Axles).
 // - Printers (Core.SERVICECALL on a CBPrinter.PrinterCB instance): the text of each NEWPRINT item
 //   is added to the paper file Printer.<Instance>.txt beside this program.
 // - Authentication: the device's key (NativeCore AUTHKEY) cannot be had here, so no key is valid:
@@ -119,6 +121,12 @@ namespace NativeFramework
 
             table["CbSetpoint.SaveSetpointThreshold"] = d => SaveThreshold("CbSetpoint.Setpoint", d, "Threshold");
             table["CbSetpoint.SaveRangeThreshold"] = d => SaveThreshold("CbSetpoint.Range", d, "WeightMin", "WeightMax");
+
+            foreach (string name in new[] { "Start", "Stop", "VehicleEnd", "Reset", "ResetAlarm", "DisableAlarm", "GetData", "GetLoadData", "GetUnloadData" })
+            {
+                string command = name;
+                table["PluginGestioneAssi." + name] = d => Axles(command, (string)d.Element("Instance"));
+            }
 
             table["Bilancia.GetScaleList"] = d => string.Join(";", Scales());
             table["Bilancia.GetSN"] = d => new XElement("SN", new XAttribute("Value", Get(State(), "SerialNumber", ""))).ToString();
@@ -270,6 +278,54 @@ namespace NativeFramework
             lock (outputs)
                 outputs[id] = on;
             return "";
+        }
+        #endregion
+
+        #region Axle plugin
+        /// <summary>
+        /// An instance of the axle plugin (component GestioneAssi): Start and Stop keep AxlesN.Running=1|0,
+        /// VehicleEnd and Reset end the vehicle (AxlesN.Event=NO_DATA); the data requests answer the last
+        /// vehicle of the AxlesN.Event (LOAD, UNLOAD, NO_DATA), AxlesN.Direction and AxlesN.AxleK=weight,
+        /// condition,speed,overspeed lines of the state file, GetLoadData and GetUnloadData only a vehicle
+        /// of their event.
+        /// </summary>
+        static string Axles(string command, string instance)
+        {
+            if (!Instances("GestioneAssi").Any(i => Param(i, "Instance") == instance))
+                throw new CommandException(0, "Axle instance " + instance + " not found");
+            string key = "Axles" + instance + ".";
+            switch (command)
+            {
+                case "Start":
+                case "Stop":
+                    WriteState(new[] { key + "Running" }, new[] { key + "Running=" + (command == "Start" ? "1" : "0") });
+                    return "";
+                case "VehicleEnd":
+                case "Reset":
+                    WriteState(new[] { key + "Event" }, new[] { key + "Event=NO_DATA" });
+                    return "";
+                case "ResetAlarm":
+                case "DisableAlarm":
+                    return "";
+            }
+            Dictionary<string, string> state = State();
+            string operation = Get(state, key + "Event", "NO_DATA");
+            if (command != "GetData" && command != (operation == "LOAD" ? "GetLoadData" : "GetUnloadData"))
+                operation = "NO_DATA";
+            string reply = new XElement("InstanceName", new XAttribute("Value", instance)).ToString() + new XElement("Event", new XAttribute("Value", operation));
+            if (operation == "NO_DATA")
+                return reply;
+            decimal total = 0;
+            string unit = "";
+            for (int n = 1; state.ContainsKey(key + "Axle" + n); n++)
+            {
+                string[] axle = state[key + "Axle" + n].Split(',');
+                string[] weight = axle[0].Split(' ');
+                total += decimal.Parse(weight[0], CultureInfo.InvariantCulture);
+                unit = weight.Length > 1 ? " " + weight[1] : "";
+                reply += new XElement("Axle", new XAttribute("Number", n), new XAttribute("Weight", axle[0]), new XAttribute("Cond", axle[1]), new XAttribute("Speed", axle[2]), new XAttribute("Overspeed", axle[3]));
+            }
+            return reply + new XElement("Total", new XAttribute("Value", total.ToString(CultureInfo.InvariantCulture) + unit)) + new XElement("Direction", new XAttribute("Value", Get(state, key + "Direction", "")));
         }
         #endregion
 

@@ -81,7 +81,7 @@ namespace SeltaTro.Data {
       if (connection.State == ConnectionState.Open)
         return;
 
-      if (!Is32Bit)
+      if (!Is32Bit && Environment.OSVersion.Platform == PlatformID.Win32NT)
         throw new DBException("SQL Ce is 32-bit only");
 
       // Close is a no-op here when KeepOpen is set, since the early return already covered an open

@@ -1,0 +1,199 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Xml;
+using DBLib;
+using ManagedFramework.Device.Printer;
+using ManagedFramework.Plugin;
+using PluginSyneRia.DBStore.PluginSyneRia;
+using PrintCENET;
+using SyneRia.NativePrinter;
+using SyneRia.NativePrinter.Configuration;
+using SyneRia.NativePrinter.HeaderText.Configuration;
+using SyneRia.NativePrinter.FooterText.Configuration;
+using SyneRia.HppclPrinter;
+using SyneRia.PdfPrinter;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// SyneRia as ManagedFramework starts it (the processor its manifest names), its database in the
+/// configuration folder, with a PDF printer Pdf1 and a network printer Net1. No key of the PDF (38) or
+/// network (35) printer service can be had here, so printing is refused: the tests of the rendering
+/// begin behind that check, with the steps GeneratePrinting takes after it.
+/// </summary>
+public class SyneRiaTests
+{
+    static readonly Assembly SyneRia = typeof(PdfPrinterDriver).Assembly;
+    static readonly IPluginProcessor plugin = (IPluginProcessor)ManagedFramework.Utility.Reflection.Instance.CreateObject(SyneRia, "SyneRia.StartPlugin");
+    static readonly string Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "syneria-tests");
+    static readonly DataRow Setpoint;
+
+    static SyneRiaTests()
+    {
+        Log.LogCfgManager.Instance.CurrentCfg.param_DisplayLVL = "";
+        File.Delete(EntityBase.SQLFullName.Replace('\\', '/'));
+        if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+        Directory.CreateDirectory(Folder);
+        plugin.Start();
+        new ConfigPdfRepository().Create("Pdf1", "ticket", Folder, false, null, null, null, false, null, null, false, null, 0, null);
+        new ConfigNetPrinterRepository().Create("Net1", "127.0.0.1", "val_HPPCL5", "val_Mono", 9100, null);
+        LayoutManager.Instance.LoadPrintLayouts();
+        var table = new DataTable();
+        foreach (string column in new[] { "Instance", "Threshold", "param_ScaleAlias", "param_OutputNumber" })
+            table.Columns.Add(column);
+        Setpoint = table.Rows.Add("Setpoint1", "12.5", "A", "2");
+    }
+
+    static string Page(IPrinterDriver driver)
+    {
+        return string.Concat(LayoutManager.Instance["setpoint.xml"].CommandList.SelectMany(c => driver.ComposePrint(c, Setpoint)));
+    }
+
+    /// <summary>What GeneratePrinting does once the service key has been found: set PrintCE up, parse the page, end the document.</summary>
+    static void Render(string driver, string address, string file, string page)
+    {
+        Type type = SyneRia.GetType("SyneRia.NetPrintComponent");
+        object component = Activator.CreateInstance(type, driver, address, "val_Mono", file);
+        var print = new PrintCE();
+        print.Init("");
+        print.MeasureUnit = MeasureUnit.kMillimeters;
+        print.PDFFile = file;
+        if (address != "")
+            Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\Software\IneSoft\PrintCE\NetPrinters", "SelPath", address);
+        Assert.True(print.SilentPrintSetup(IntPtr.Zero, new PrintInfo { printer = driver == "PDF" ? 9 : 19, port = driver == "PDF" ? 9 : 10, portrait = true }));
+        print.StartDoc();
+        print.StartPage();
+        var document = new XmlDocument();
+        document.LoadXml("<root>" + page + "</root>");
+        type.GetMethod("XmlBodyParser", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(component, new object[] { new XmlNodeReader(document), print, 0 });
+        print.EndDoc();
+    }
+
+    [Fact]
+    public void Start_MakesTheDatabase_RegistersBothServices_NoPrinterWithoutTheirKeys()
+    {
+        plugin.Start();
+        var services = ManagedFramework.KeyManager.KeyManager.Instance.ServiceList;
+        Assert.Contains(services, s => s.Name == "PDF_Printer" && s.Code == 38);
+        Assert.Contains(services, s => s.Name == "NET_Printer" && s.Code == 35);
+        Assert.Equal(new[] { "Net1" }, new ConfigNetPrinterRepository().ToList().Select(p => p.Instance));
+        Assert.DoesNotContain("Pdf1", PrinterService.Instance.GetLocalAliasList());
+        Assert.DoesNotContain("Net1", PrinterService.Instance.GetLocalAliasList());
+    }
+
+    [Fact]
+    public void PdfPrinter_ComposesTheLayout_PrintIsRefusedWithoutKey38()
+    {
+        var driver = new PdfPrinterDriver("Printer", "Pdf1");
+        Assert.Equal(PrinterCheckType.NO_PRINTER, new PdfPrinterDriver("Printer", "Nothing").Initialize());
+        Assert.Equal(PrinterCheckType.OK, driver.Initialize());
+        string page = Page(driver);
+        Assert.Contains("<LeftField>Setpoint1</LeftField><RightField>12.5</RightField>", page);
+        Assert.Equal(PrinterCheckType.GENERIC_ERROR, driver.Execute(page));
+        Assert.Empty(Directory.GetFiles(Folder, "*.pdf"));
+    }
+
+    [Fact]
+    public void Rendering_WritesThePdfFile_AndSendsThePageToTheNetworkPrinter()
+    {
+        string page = Page(new PdfPrinterDriver("Printer", "Pdf1"));
+        string file = System.IO.Path.Combine(Folder, "render.pdf");
+        Render("PDF", "", file, page);
+        Assert.Equal(1, PdfSharp.Pdf.IO.PdfReader.Open(file, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
+
+        var printer = new TcpListener(IPAddress.Loopback, 0);
+        printer.Start();
+        var received = printer.AcceptTcpClientAsync().ContinueWith(t => new StreamReader(t.Result.GetStream()).ReadToEnd());
+        Render("val_HPPCL5", "127.0.0.1:" + ((IPEndPoint)printer.LocalEndpoint).Port, "", page);
+        Assert.True(received.Wait(10000));
+        printer.Stop();
+        Assert.Matches(@"Setpoint1 +12\.5\r\nA +2\r\n", received.Result);
+    }
+
+    [Fact]
+    public void AfterThePrint_TheFileIsMailedAndUploaded_SentFilesAreDeletedAfterTheirDays()
+    {
+        using (var smtp = new SmtpListener())
+        using (var ftp = new FtpListener())
+        {
+            var mail = EMail.Client.Service.Instance.Config;
+            mail.param_Host = "127.0.0.1";
+            mail.param_Port = smtp.Port;
+            mail.param_FromMail = "terminal@example.com";
+            mail.param_Security = "None";
+            FtpClient.Config.Manager.Save(new FtpClient.Config.Config { Host = "127.0.0.1", Port = ftp.Port, UserName = "weigh", Password = "secret", Protocol = "FTP" });
+            Directory.CreateDirectory(ftp.Root + "/in");
+            new ConfigPdfRepository().Create("Pdf2", "mailed", Folder, false, "office@example.com", null, null, true, "Ticket", "", true, "in", 3, null);
+            var files = new ConfigTxPdfFileRepository();
+            string old = System.IO.Path.Combine(Folder, "old.pdf"), printed = System.IO.Path.Combine(Folder, "mailed.pdf");
+            File.WriteAllText(old, "%PDF");
+            File.WriteAllText(printed, "%PDF");
+            files.Create(old, DateTime.Today.AddDays(-3).ToShortDateString(), true, true);
+
+            var driver = new PdfPrinterDriver("Printer", "Pdf2");
+            driver.Initialize();
+            typeof(PdfPrinterDriver).GetField("pFileName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(driver, printed);   // as its print made it
+            Assert.Equal(PrinterCheckType.OK, driver.ToEndPrint());
+
+            Assert.Equal(new[] { "office@example.com" }, smtp.Rcpt);
+            Assert.Contains("mailed.pdf", smtp.Data);
+            Assert.Equal("%PDF", File.ReadAllText(ftp.Root + "/in/mailed.pdf"));
+            Assert.False(File.Exists(old));
+            Assert.Equal(new[] { printed }, files.ToList().Select(f => f.PdfFileName));
+            Assert.Equal(DateTime.Today.ToShortDateString(), files.ToList()[0].SentDate);
+        }
+    }
+
+    [Fact]
+    public void NetworkPrinter_ChecksAddressAndPort_PrintIsRefusedWithoutKey35()
+    {
+        var repository = new ConfigNetPrinterRepository();
+        var driver = new HppclPrinterDriver("Printer", "Net1");
+        Assert.Equal(PrinterCheckType.OK, driver.Initialize());
+        Assert.Equal(PrinterCheckType.CONFIGURATION_ERROR, new HppclPrinterDriver("Printer", "Nothing").Initialize());
+        ConfigNetPrinter net = repository.SelectByInstance("Net1")[0];
+        try
+        {
+            net.param_IP = "300.1.1.1";
+            repository.Update(net);
+            Assert.Equal(PrinterCheckType.CONFIGURATION_ERROR, driver.Initialize());
+            net.param_IP = "127.0.0.1";
+            net.param_Port = 70000;
+            repository.Update(net);
+            Assert.Equal(PrinterCheckType.CONFIGURATION_ERROR, driver.Initialize());
+        }
+        finally
+        {
+            net.param_Port = 9100;
+            repository.Update(net);
+        }
+        driver.Initialize();
+        Assert.Equal(PrinterCheckType.GENERIC_ERROR, driver.Execute(Page(driver)));
+    }
+
+    [Fact]
+    public void PrinterSettings_DefaultsAreStored_AnUpdateIsReadAgain()
+    {
+        var connection = DispatcherManager.Instance.AddConnection("syneria", ConnectionTypeEnum.LOCAL_SQLITE, System.IO.Path.Combine(Folder, "config"), true, false);
+        IDbCommand command = connection.BeginTransaction();
+        PrinterCfgDbManager.PrinterCfgDbMgr.Init(connection, command);
+        HeaderTextCfgDbManager.HeaderTextCfgDbMgr.Init(connection, command);
+        FooterTextCfgDbManager.FooterTextCfgDbMgr.Init(connection, command);
+        connection.Commit(true, command);
+
+        Assert.Equal(PrinterCfgDbManager.MainPrinter, Manager.Instance.PrinterCfg.WeighingPrinter);
+        Assert.Equal(PrinterCfgDbManager.Stop, Manager.Instance.PrinterCfg.DeviceBehaviorAfterSecondaryPrinterFaults);
+        HeaderTextCfg header = Manager.Instance.HeaderTextCfg;
+        header.Text1 = "ACME weighbridge";
+        HeaderTextCfgDbManager.HeaderTextCfgDbMgr.Update(header);
+        Assert.Equal("ACME weighbridge", HeaderTextCfgDbManager.HeaderTextCfgDbMgr.Configuration.Text1);
+        Assert.NotSame(header, Manager.Instance.HeaderTextCfg);
+        Assert.NotNull(Manager.Instance.FooterTextCfg);
+    }
+}
