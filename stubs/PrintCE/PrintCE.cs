@@ -97,6 +97,8 @@ namespace PrintCENET
         public int StartDoc()
         {
             document = info.printer == 9 ? new PdfDocument() : null;
+            if (document != null)
+                document.Options.NoCompression = true;   // PDFsharp's zlib streams fail their checksum under Mono
             text.Clear();
             return 1;
         }

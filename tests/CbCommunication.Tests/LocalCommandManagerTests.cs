@@ -16,7 +16,7 @@ public class LocalCommandManagerTests : IDisposable
     [Fact]
     public void SendCommand_ReturnsTheDataOfTheNativeFrameworksReply()
     {
-        framework = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")
+        framework = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
         framework.BeginOutputReadLine();
         for (int i = 0; i < 100 && !Listening(); i++)

@@ -43,7 +43,11 @@ public class SyneRiaTests
         plugin.Start();
         new ConfigPdfRepository().Create("Pdf1", "ticket", Folder, false, null, null, null, false, null, null, false, null, 0, null);
         new ConfigNetPrinterRepository().Create("Net1", "127.0.0.1", "val_HPPCL5", "val_Mono", 9100, null);
-        LayoutManager.Instance.LoadPrintLayouts();
+        // A layout of two lines (laid out in the custom layouts folder, under a lower-case name as the manager keeps it).
+        File.WriteAllText(Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder.Replace('\\', '/') + "/syneria-tests.xml", "<Layout Name=\"Tests\"><PrintModel Name=\"\" Type=\"Text\" Paper=\"Ticket\" Orientation=\"Portrait\" /><CommandsList>"
+            + "<Command><DoubleField Separator=\" \"><LeftField><LeftValue Name=\"Instance\" /></LeftField><RightField><RightValue Name=\"Threshold\" /></RightField></DoubleField></Command>"
+            + "<Command><DoubleField Separator=\" \"><LeftField><LeftValue Name=\"param_ScaleAlias\" /></LeftField><RightField><RightValue Name=\"param_OutputNumber\" /></RightField></DoubleField></Command></CommandsList></Layout>");
+        LayoutManager.Instance.LoadNewLayout("syneria-tests.xml");
         var table = new DataTable();
         foreach (string column in new[] { "Instance", "Threshold", "param_ScaleAlias", "param_OutputNumber" })
             table.Columns.Add(column);
@@ -52,7 +56,7 @@ public class SyneRiaTests
 
     static string Page(IPrinterDriver driver)
     {
-        return string.Concat(LayoutManager.Instance["setpoint.xml"].CommandList.SelectMany(c => driver.ComposePrint(c, Setpoint)));
+        return string.Concat(LayoutManager.Instance["syneria-tests.xml"].CommandList.SelectMany(c => driver.ComposePrint(c, Setpoint)));
     }
 
     /// <summary>What GeneratePrinting does once the service key has been found: set PrintCE up, parse the page, end the document.</summary>
