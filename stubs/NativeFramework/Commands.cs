@@ -17,8 +17,9 @@
 // - Core.GetDatetime: this machine's clock.
 // - Axle plugin (PluginGestioneAssi.*, component GestioneAssi): the last vehicle of each instance is
 //   the AxlesN.* lines of the device state file (see Axles).
-// - Printers (Core.SERVICECALL on a CBPrinter.PrinterCB instance): the text of each NEWPRINT item
-//   is added to the paper file Printer.<Instance>.txt beside this program.
+// - Printers (Core.SERVICECALL on a CBPrinter.PrinterCB instance): the text of each NEWPRINT item, and
+//   each printer-language line (CMD) of the second layout format, is added to the paper file
+//   Printer.<Instance>.txt beside this program.
 // - Authentication: the device's key (NativeCore AUTHKEY) cannot be had here, so no key is valid:
 //   Core.Authentication is always refused. Unauthenticated peers are answered as the code expects
 //   (the managed framework's own connection never authenticates), except the list of node keys and
@@ -353,6 +354,9 @@ namespace NativeFramework
                 foreach (XElement field in command.Elements("Item").Where(i => (string)i.Attribute("CommandName") == "NEWPRINT").Elements())
                     paper += field.Name == "Linefeed" ? new string('\n', (int)field.Attribute("Value"))
                         : string.Join(" ", field.DescendantNodes().OfType<XText>().Select(t => t.Value)) + "\n";
+                // The commands of the second layout format come as printer-language lines (<CMD Value=".."/>).
+                foreach (XElement line in command.Elements("CMD"))
+                    paper += (string)line.Attribute("Value") + "\n";
                 File.AppendAllText(Path.Combine(Program.Folder, "Printer." + instance + ".txt"), paper);
                 return "";
             }

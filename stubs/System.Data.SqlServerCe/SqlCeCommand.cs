@@ -1,6 +1,6 @@
 // Stand-in for SQL Server Compact's SqlCeCommand and SqlCeParameterCollection: an SQLite command. The
 // SQL CE forms SQLite lacks are rewritten before it runs: SELECT TOP(n) becomes LIMIT n, and
-// INFORMATION_SCHEMA.TABLES/COLUMNS read SQLite's catalog, @@IDENTITY is last_insert_rowid().
+// INFORMATION_SCHEMA.TABLES/COLUMNS/INDEXES read SQLite's catalog, @@IDENTITY is last_insert_rowid().
 using System.Collections;
 using System.Data.Common;
 using System.Data.SQLite;
@@ -11,7 +11,12 @@ namespace System.Data.SqlServerCe
     public class SqlCeCommand : DbCommand
     {
         private const string TABLES = "(SELECT name AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%')";
-        private const string COLUMNS = "(SELECT m.name AS TABLE_NAME, p.name AS COLUMN_NAME, p.type AS DATA_TYPE, p.cid + 1 AS ORDINAL_POSITION"
+        private const string COLUMNS = "(SELECT m.name AS TABLE_NAME, p.name AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION,"
+            + " lower(CASE WHEN instr(p.type, '(') > 0 THEN substr(p.type, 1, instr(p.type, '(') - 1) ELSE p.type END) AS DATA_TYPE,"
+            + " CASE WHEN instr(p.type, '(') > 0 THEN CAST(substr(p.type, instr(p.type, '(') + 1, instr(p.type, ')') - instr(p.type, '(') - 1) AS INTEGER)"
+            + " WHEN lower(p.type) = 'ntext' THEN 536870911 ELSE NULL END AS CHARACTER_MAXIMUM_LENGTH"
+            + " FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table')";
+        private const string INDEXES = "(SELECT m.name AS TABLE_NAME, p.name AS COLUMN_NAME, CASE WHEN p.pk > 0 THEN 1 ELSE 0 END AS PRIMARY_KEY"
             + " FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table')";
 
         internal readonly SQLiteCommand Inner = new SQLiteCommand();
@@ -42,6 +47,7 @@ namespace System.Data.SqlServerCe
         {
             sql = Regex.Replace(sql, @"\bINFORMATION_SCHEMA\.TABLES\b", TABLES, RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bINFORMATION_SCHEMA\.COLUMNS\b", COLUMNS, RegexOptions.IgnoreCase);
+            sql = Regex.Replace(sql, @"\bINFORMATION_SCHEMA\.INDEXES\b", INDEXES, RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"@@IDENTITY\b", "last_insert_rowid()", RegexOptions.IgnoreCase);
             Match top = Regex.Match(sql, @"^\s*SELECT\s+TOP\s*\(?\s*(\d+)\s*\)?", RegexOptions.IgnoreCase);
             if (top.Success)
@@ -75,7 +81,30 @@ namespace System.Data.SqlServerCe
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
-            return Prepared().ExecuteReader(behavior);
+            if (CommandText.IndexOf("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) < 0)
+                return Prepared().ExecuteReader(behavior);
+            // SQL CE types the catalog's numbers as int, where SQLite reads them as 64-bit.
+            DataTable result = new DataTable();
+            System.Collections.Generic.List<object[]> rows = new System.Collections.Generic.List<object[]>();
+            using (SQLiteCommand command = Prepared())
+            using (DbDataReader reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    object[] values = new object[reader.FieldCount];
+                    reader.GetValues(values);
+                    rows.Add(values);
+                }
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    int column = i;
+                    bool numbers = rows.Exists(r => r[column] is long) && rows.TrueForAll(r => r[column] is long || r[column] is DBNull);
+                    result.Columns.Add(reader.GetName(i), numbers ? typeof(int) : reader.GetFieldType(i));
+                }
+            }
+            foreach (object[] values in rows)
+                result.Rows.Add(values);
+            return result.CreateDataReader();
         }
 
         protected override DbParameter CreateDbParameter()

@@ -22,7 +22,10 @@ namespace System.Data.SqlServerCe
         internal static string FileOf(string connectionString)
         {
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = connectionString };
-            return Convert.ToString(builder["Data Source"]);
+            object file;
+            // SQL CE takes the keyword with or without the space.
+            if (!builder.TryGetValue("Data Source", out file)) builder.TryGetValue("DataSource", out file);
+            return Convert.ToString(file);
         }
 
         public override string ConnectionString
@@ -68,8 +71,9 @@ namespace System.Data.SqlServerCe
 
         protected override void Dispose(bool disposing)
         {
+            // Closed, not disposed: SQL CE's connection still answers State (Closed) after Dispose.
             if (disposing)
-                Inner.Dispose();
+                Inner.Close();
             base.Dispose(disposing);
         }
     }

@@ -27,6 +27,7 @@ public class AxleWeighingTests : IClassFixture<Devices>
             return;
         // As ManagedFramework's start reads the native configuration, sets its printers and layouts up,
         // and 018 opens its database.
+        ManagedFramework.Plugin.List.Instance.Add(new ManagedFramework.Plugin.Plugin { Name = "AxleWeighing", Assembly = typeof(AxleManager).Assembly });   // as its manifest registers it
         PrinterService.Instance.Start();
         typeof(ConfigurationManager).GetMethod("LoadLocalUMF", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(ConfigurationManager.Instance, null);
         PrinterService.Instance.CreatePrinterDevice("Printer1", new ManagedFramework.Device.Printer.NativePrinter.NativePrinterDriver("Printer", "Printer1"));
@@ -93,7 +94,7 @@ public class AxleWeighingTests : IClassFixture<Devices>
         string paper = "/FlashDisk/Public/NativeFramework/Printer.Printer1.txt";
         File.Delete(paper);
         Assert.Equal(1, AxlesDbManager.Manager.Print(AxlesDbManager.Manager.Repository.Select("WHERE Id = " + id), null));
-        Assert.Contains("1300 kg", File.ReadAllText(paper));
+        Assert.Contains("Axle 2 1300 kg\nForward\n", File.ReadAllText(paper));
         File.Delete(paper);
     }
 

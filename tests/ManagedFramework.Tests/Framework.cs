@@ -57,19 +57,26 @@ public class Framework : IDisposable
             Copy(dir, System.IO.Path.Combine(to, System.IO.Path.GetFileName(dir)));
     }
 
-    /// <summary>One request to a node's server, answered up to its 0 byte.</summary>
-    public static string Send(int port, string request)
+    static TcpClient peer;
+
+    /// <summary>
+    /// A request to ManagedFramework's server, answered up to its 0 byte, on one kept connection: the
+    /// server serves one connection for each remote address, 127.0.0.1 being the native framework's.
+    /// </summary>
+    public static string Send(string request)
     {
-        using (var client = new TcpClient("127.0.0.1", port))
+        if (peer == null)
         {
-            byte[] data = Encoding.UTF8.GetBytes(request + "\0");
-            client.GetStream().Write(data, 0, data.Length);
-            var reply = new StringBuilder();
-            int b;
-            while ((b = client.GetStream().ReadByte()) > 0)
-                reply.Append((char)b);
-            return reply.ToString();
+            peer = new TcpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Parse("127.0.0.2"), 0));
+            peer.Connect("127.0.0.1", 5005);
         }
+        byte[] data = Encoding.UTF8.GetBytes(request + "\0");
+        peer.GetStream().Write(data, 0, data.Length);
+        var reply = new StringBuilder();
+        int b;
+        while ((b = peer.GetStream().ReadByte()) > 0)
+            reply.Append((char)b);
+        return reply.ToString();
     }
 
     public void Dispose()

@@ -21,8 +21,8 @@ public class StartTests
     public void TcpServer_RunsTheCommandsOfTheLocalTable()
     {
         Assert.Equal("<ResultOperation><Ok><AliasList><Alias Name=\"Printer1\"/></AliasList></Ok></ResultOperation>",
-            Framework.Send(5005, "<Command><Name>ManagedFramework.GetServiceAlias</Name><Data><Service Name=\"Printer\"/></Data></Command>"));
-        Assert.StartsWith("<ResultOperation><Error>", Framework.Send(5005, "<Command><Name>Nothing</Name></Command>"));
-        Assert.StartsWith("<ResultOperation><Error>", Framework.Send(5005, "no xml"));
+            Framework.Send("<Command><Name>ManagedFramework.GetServiceAlias</Name><Data><Service Name=\"Printer\"/></Data></Command>"));
+        Assert.StartsWith("<ResultOperation><Error>", Framework.Send("<Command><Name>Nothing</Name></Command>"));
+        Assert.StartsWith("<ResultOperation><Error>", Framework.Send("no xml"));
     }
 }

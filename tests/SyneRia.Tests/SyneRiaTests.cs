@@ -38,6 +38,18 @@ public class SyneRiaTests
     {
         Log.LogCfgManager.Instance.CurrentCfg.param_DisplayLVL = "";
         File.Delete(EntityBase.SQLFullName.Replace('\\', '/'));
+        // The database of the plugin's earlier version (SQL CE, whose stand-in keeps an SQLite file) with a network printer.
+        string sdf = EntityBase.SQLFullName.Replace('\\', '/').Replace(".sqlite", ".sdf");
+        File.Delete(sdf);
+        File.Delete(sdf.Replace(".sdf", "_old.sdf"));
+        using (var old = new System.Data.SQLite.SQLiteConnection("Data Source=" + sdf))
+        {
+            old.Open();
+            var command = old.CreateCommand();
+            command.CommandText = "CREATE TABLE ConfigNetPrinter(Instance NVARCHAR(50), param_IP NVARCHAR(15), param_Driver NVARCHAR(50), param_Color NVARCHAR(50), param_Port INT, param_PrintDriver NVARCHAR(100));"
+                + "INSERT INTO ConfigNetPrinter VALUES ('Net0', '192.168.0.9', 'val_Zeb', 'val_Mono', 9100, 'Default')";
+            command.ExecuteNonQuery();
+        }
         if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
         Directory.CreateDirectory(Folder);
         plugin.Start();
@@ -80,15 +92,15 @@ public class SyneRiaTests
     }
 
     [Fact]
-    public void Start_MakesTheDatabase_RegistersBothServices_NoPrinterWithoutTheirKeys()
+    public void Start_MakesTheDatabase_TakesTheOldOnesPrinters_RegistersBothServices_NoPrinterWithoutTheirKeys()
     {
-        plugin.Start();
+        Assert.True(File.Exists(EntityBase.SQLFullName.Replace('\\', '/').Replace(".sqlite", "_old.sdf")));
+        Assert.Equal("192.168.0.9", new ConfigNetPrinterRepository().SelectByInstance("Net0")[0].param_IP);
         var services = ManagedFramework.KeyManager.KeyManager.Instance.ServiceList;
         Assert.Contains(services, s => s.Name == "PDF_Printer" && s.Code == 38);
         Assert.Contains(services, s => s.Name == "NET_Printer" && s.Code == 35);
-        Assert.Equal(new[] { "Net1" }, new ConfigNetPrinterRepository().ToList().Select(p => p.Instance));
         Assert.DoesNotContain("Pdf1", PrinterService.Instance.GetLocalAliasList());
-        Assert.DoesNotContain("Net1", PrinterService.Instance.GetLocalAliasList());
+        Assert.DoesNotContain("Net0", PrinterService.Instance.GetLocalAliasList());
     }
 
     [Fact]
@@ -199,5 +211,51 @@ public class SyneRiaTests
         Assert.Equal("ACME weighbridge", HeaderTextCfgDbManager.HeaderTextCfgDbMgr.Configuration.Text1);
         Assert.NotSame(header, Manager.Instance.HeaderTextCfg);
         Assert.NotNull(Manager.Instance.FooterTextCfg);
+    }
+
+    class PrintExtension : IExtension
+    {
+        public PrintExtension(string content) { Content = content; }
+        public IPlugin Plugin { get { return new Plugin { Name = "Tests", Assembly = SyneRia }; } }
+        public string Content { get; private set; }
+        public string ExtensionPointName { get { return "Print"; } }
+        public string Name { get { return null; } }
+    }
+
+    [Fact]
+    public void PrintExtensions_GiveTheDriverOfAPrinter_TheFormMakesANewOneOnTheDefaultAddress()
+    {
+        // The manifest's extension point processor, given the manifest's own extension and one of another plugin.
+        var manifest = System.Xml.Linq.XElement.Load("/FlashDisk/Public/ManagedFramework/Plugin/SyneRia/Manifest.xml");
+        var processor = (IExtensionProcessor)ManagedFramework.Utility.Reflection.Instance.CreateObject(SyneRia, (string)manifest.Element("ExtensionPoint").Element("ExtensionProcessor").Attribute("Value"));
+        processor.ProcessExtension(new PrintExtension(manifest.Element("Extension").Element("Content").ToString()));
+        processor.ProcessExtension(new PrintExtension("<Print DriverName=\"Blank\" PrintFullClassName=\"SyneRia.ExtensionPoint.DefaultDriver\" />"));
+        var repository = new ConfigNetPrinterRepository();
+        using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(SyneRia.GetType("SyneRia.Configuration.ConfigNetPrinterForm"), true))
+        {
+            form.GetType().GetMethod("Init").Invoke(form, new object[] { "Net2" });
+            form.Show();
+            Find<AccessLvl.AdvUIButton>(form).Single(b => b.Name == "pBtnSave").PerformClick();
+        }
+        ConfigNetPrinter net = repository.SelectByInstance("Net2")[0];
+        Assert.Equal(new object[] { "127.0.0.1", 9100, "Default" }, new object[] { net.param_IP, net.param_Port, net.param_PrintDriver });
+        FieldInfo printDriver = typeof(HppclPrinterDriver).GetField("pPrintDriver", BindingFlags.NonPublic | BindingFlags.Instance);
+        var driver = new HppclPrinterDriver("Printer", "Net2");
+        Assert.Equal(PrinterCheckType.OK, driver.Initialize());
+        Assert.Null(printDriver.GetValue(driver));   // the page is rendered from the layout
+        net.param_PrintDriver = "Blank";
+        repository.Update(net);
+        driver.Initialize();
+        Assert.Equal("DefaultDriver", printDriver.GetValue(driver).GetType().Name);
+        repository.Delete(net);
+    }
+
+    /// <summary>Every T below root, through WinForms controls and Renvaren element children.</summary>
+    static System.Collections.Generic.IEnumerable<T> Find<T>(object root)
+    {
+        var children = root is System.Windows.Forms.Control ? ((System.Windows.Forms.Control)root).Controls.Cast<object>() : Enumerable.Empty<object>();
+        var prop = root.GetType().GetProperties().FirstOrDefault(p => p.Name == "Children");
+        if (prop != null && prop.GetValue(root, null) is System.Collections.IEnumerable) children = children.Concat(((System.Collections.IEnumerable)prop.GetValue(root, null)).Cast<object>());
+        return (root is T ? new[] { (T)root } : new T[0]).Concat(children.SelectMany(Find<T>));
     }
 }

@@ -19,7 +19,7 @@ namespace Network
        public static List<string> PortList;
        
        [DllImport("frameworklib.dll", SetLastError = true)]
-       extern static void GetMACByte([In, Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)]byte[] mac);
+       extern static void GetMACByte([In, Out, MarshalAs(UnmanagedType.LPArray)]byte[] mac);
 
         /// <summary>
         /// Gets the MAC

@@ -163,7 +163,8 @@ namespace ManagedFramework.Device.Printer
         {
           // Lower-cased so that the keys match IsValid, which also lower-cases.
           string layoutFileName = getFileName(layouts[i].ToString().ToLower());
-          string path = getFullPath(layoutFileName);
+          // The path keeps the file's own case, which a case-sensitive file system needs.
+          string path = getFullPath(getFileName(layouts[i]));
           string packageName = getLayoutName(path);
           // A layout is recorded only when the store has not checked this name and path; the list
           // is saved once after the loop.
@@ -193,7 +194,7 @@ namespace ManagedFramework.Device.Printer
         return false;
 
       string layoutFileName = getFileName(name.ToLower());
-      string path = getFullPath(layoutFileName);
+      string path = getFullPath(getFileName(name));
       string packageName = getLayoutName(path);
       if (!LayoutInfoStore.Instance.CheckedLayout(layoutFileName, path))
       {

@@ -260,12 +260,12 @@ namespace SeltaTro.Data {
     #region Remote Server
 
     /// <summary>
-    /// The server only runs on Windows CE and only when enabled in settings. Any exception is
-    /// swallowed so a server failure cannot stop construction or the settings pages.
+    /// The server runs (on the device, not on desktop Windows) only when enabled in settings. Any
+    /// exception is swallowed so a server failure cannot stop construction or the settings pages.
     /// </summary>
     public virtual void StartServer() {
       try {
-        if (System.Environment.OSVersion.Platform == System.PlatformID.WinCE) {
+        if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT) {
           if (LocalSettings.ReadBool("Database", "Server_Enabled", this.ServerEnabled)) {
             Trace.WriteLine("Starting database server");
             this.server.Port = LocalSettings.ReadInt("Database", "Server_Port", this.ServerPort);
@@ -278,7 +278,7 @@ namespace SeltaTro.Data {
 
     public virtual void StopServer() {
       try {
-        if (System.Environment.OSVersion.Platform == System.PlatformID.WinCE) {
+        if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT) {
           if (LocalSettings.ReadBool("Database", "Server_Enabled", true)) this.server.StopServer();
         }
       } catch {

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ManagedFramework.Device.IO;
+using ManagedFramework.Device.Printer;
+using ManagedFramework.Device.Range;
+using ManagedFramework.Device.Setpoint;
+using Xunit;
+
+/// <summary>The devices, through the native framework stand-in started by the start.</summary>
+[Collection("Framework")]
+public class DeviceTests
+{
+    readonly Framework framework;
+    public DeviceTests(Framework framework) { this.framework = framework; }
+
+    /// <summary>Waits up to 10 s for the value an event handler sets.</summary>
+    static T Wait<T>(Func<T> value) where T : class
+    {
+        for (int i = 0; i < 100 && value() == null; i++)
+            Thread.Sleep(100);
+        return value();
+    }
+
+    [Fact]
+    public void Io_ReadsInputsSetsOutputsAndRaisesInputEdges()
+    {
+        Assert.Equal(new Dictionary<string, bool> { { "1", true }, { "2", false }, { "3", false }, { "4", false } }, IOManager.GetInputs());
+        IOManager.SetOutput("3", true);
+        Assert.True(IOManager.GetOutput("3"));
+        IOManager.SetOutput("3", false);
+        Assert.Throws<SystemException>(() => IOManager.GetOutput("9"));
+
+        string edge = null;
+        IOManager.StatusChangedHandler handler = (id, status) => edge = id + "=" + status;
+        IOManager.StatusChanged += handler;
+        File.WriteAllText(framework.State, "Input1=1\nInput2=1\n");
+        Assert.Equal("2=True", Wait(() => edge));
+        IOManager.StatusChanged -= handler;
+        File.WriteAllText(framework.State, "Input1=1\nInput2=0\n");
+    }
+
+    [Fact]
+    public void CardReader_RaisesTheBadgeOfTheReader()
+    {
+        string card = null;
+        ManagedFramework.Device.Reader.Manager.NewCardExtHandler handler = (number, reader) => card = number + "/" + reader;
+        ManagedFramework.Device.Reader.Manager.Instance.NewCardExt += handler;
+        File.AppendAllText(framework.State, "Badge=4711,Reader2\n");
+        Assert.Equal("4711/Reader2", Wait(() => card));
+        ManagedFramework.Device.Reader.Manager.Instance.NewCardExt -= handler;
+        File.WriteAllText(framework.State, "Input1=1\nInput2=0\n");
+    }
+
+    [Fact]
+    public void SetpointsAndRanges_AreSavedByTheNativeFramework()
+    {
+        var setpoint = SetpointManager.Instance.Load(0, 6).Cast<Setpoint>().Single();
+        setpoint.Threshold = "12.5";
+        Assert.True(SetpointManager.Instance.Update(setpoint));
+        Assert.Contains("Name=\"Threshold\" Value=\"12.5\"", File.ReadAllText(Framework.NativeFolder + "Config/CbSetpoint.Setpoint.Setpoint1.xml"));
+
+        var range = RangeManager.Instance.Load(0, 6).Cast<Range>().Single();
+        range.WeightMin = "7";
+        range.WeightMax = "30";
+        Assert.True(RangeManager.Instance.Update(range));
+        Assert.Contains("Name=\"WeightMax\" Value=\"30\"", File.ReadAllText(Framework.NativeFolder + "Config/CbSetpoint.Range.Range1.xml"));
+        Assert.Equal("30", Convert.ToString(ManagedFramework.ConfigurationSystem.ConfigurationManager.Instance.GetComponent("CbSetpoint.Range").Rows[0]["WeightMax"]));
+    }
+
+    [Fact]
+    public void Printer_PrintsBothLayoutFormats()
+    {
+        Assert.Equal(PrinterCheckType.OK, PrinterManager.Print("Printer1", SetpointManager.LayoutName, SetpointManager.Instance.Rows, true));
+        Assert.Contains("Setpoint1", File.ReadAllText(Framework.NativeFolder + "Printer.Printer1.txt"));
+
+        string bpl = "/FlashDisk/Extern/Customized/PrintLayouts/TestTicket.bpl";
+        File.WriteAllText(bpl, "<Layout Version=\"1\"><PageSetup TopMargin=\"0\"/><CommandsList><Command><Text><Txt Value=\"TICKET\"/></Text></Command></CommandsList></Layout>");
+        try
+        {
+            PrinterManager.LoadLayouts();
+            Assert.Equal(PrinterCheckType.OK, PrinterManager.Print("Printer1", "TestTicket.bpl", new Dictionary<string, string>(), true));
+            Assert.Contains("TICKET", File.ReadAllText(Framework.NativeFolder + "Printer.Printer1.txt"));
+        }
+        finally
+        {
+            File.Delete(bpl);
+        }
+        Assert.Equal(PrinterCheckType.SYNTAX_ERROR, PrinterManager.Print("Printer1", "missing.xml", SetpointManager.Instance.Rows, true));
+    }
+}

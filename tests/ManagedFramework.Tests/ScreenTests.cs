@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AdvUIControls;
+using ManagedFramework;
+using ManagedFramework.ConfigurationSystem;
+using ManagedFramework.ConfigurationSystem.Graphics;
+using ManagedFramework.KeyManager;
+using Renvaren.Controls.MessageBox;
+using Xunit;
+
+/// <summary>The screens, opened as the code's callers open them.</summary>
+[Collection("Framework")]
+public class ScreenTests
+{
+    readonly Framework framework;
+    public ScreenTests(Framework framework) { this.framework = framework; }
+
+    internal static object Field(object owner, string name)
+    {
+        return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    /// <summary>Runs act while closing, each 50 ms, the forms of the given type it opens; returns their texts.</summary>
+    internal static List<string> Close<T>(Action act) where T : Form
+    {
+        var texts = new List<string>();
+        var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible).ToList())
+            {
+                texts.Add(form is PopupMenuForm ? (string)Field(form, "m_text") : form.Text);
+                form.Close();
+            }
+        };
+        timer.Start();
+        try { act(); }
+        finally { timer.Dispose(); }
+        return texts;
+    }
+
+    [Fact]
+    public void HardwareConfiguration_ListsTheComponentsAndInstancesOfItsPage()
+    {
+        using (var form = new ConfigurationFormNew((int)ConfigurationFormEnum.PRINTER, false))
+        {
+            string[] list = ((AdvUIListView)Field(Field(form, "pPanPrinters"), "advListView")).StringData;
+            Assert.Equal(new[] { "Printers", "   Printer1", "Setpoints", "   Setpoint1", "Ranges", "   Range1" }, list.Take(6));
+        }
+    }
+
+    [Fact]
+    public void ServiceKeys_AWrongKeyIsRefusedAndNothingIsStored()
+    {
+        KeyManager.Instance.AddService("Test", new ServiceInfo { Name = "Test", Caption = "Test service", Code = 77 });
+        using (var services = new UIServiceForm())
+            Assert.False(((Renvaren.UIElements.OptionSection)Field(services, "optionSection")).Items.Cast<Renvaren.UIElements.OptionSwitchButton>().Single(o => o.Name == "Test").Checked);
+        using (var form = new UIKeyForm("Test service", 77))
+        {
+            string code = string.Concat(Enumerable.Range(1, 4).Select(i => ((AdvUILabel)Field(form, "pLblValue" + i)).Text));
+            Assert.Equal(24, code.Length);
+            Assert.Equal(BitConverter.ToString(Network.NetInfo.GetEthMACByte()).Replace("-", "") + "4D", code.Substring(0, 14));
+            ((AdvUITextBox)Field(form, "uiTextKey")).Text = "123456";
+            Assert.Single(Close<PopupMenuForm>(() => form.GetType().GetMethod("CheckKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null)));
+            Assert.Equal(DialogResult.Cancel, form.DialogResult);
+        }
+        Assert.False(KeyManager.CheckStoredKey(77));
+        Assert.False(KeyManager.Instance.CheckStoredKey("Test"));
+        Assert.False(File.Exists("/FlashDisk/Private/Keys/77.key"));
+    }
+
+    [Fact]
+    public void FatalScreen_ShowsTheException()
+    {
+        using (var form = new FatalExceptionForm { ExceptionText = "System.IO.IOException", ExceptionMessage = "disk full" })
+            Assert.Equal("disk full", ((Label)Field(form, "labelMessage")).Text);
+    }
+
+    [Fact]
+    public void LogViewer_ShowsTheErrorLogOfExtern()
+    {
+        using (var form = new ManagedFramework.SysManagers.LogManager.UILogForm())
+            Assert.Equal("MF_ErrorLOG.txt", ((AdvUIComboBox)Field(form, "advUIComboBox")).Text);
+    }
+
+    [Fact]
+    public void TestMenu_CardReaderShowsTheLastBadge()
+    {
+        using (var form = new ManagedFramework.Device.Test.ReaderForm())
+        {
+            File.AppendAllText(framework.State, "Badge=815\n");
+            for (int i = 0; i < 100 && ((AdvUILabel)Field(form, "uiCard")).Text != "815"; i++)
+            {
+                Thread.Sleep(100);
+                Application.DoEvents();
+            }
+            Assert.Equal("815", ((AdvUILabel)Field(form, "uiCard")).Text);
+        }
+        File.WriteAllText(framework.State, "Input1=1\nInput2=0\n");
+    }
+
+    [Fact]
+    public void Standby_TurnsTheBacklightOffUntilTheScreenIsTouched()
+    {
+        string state = "/FlashDisk/Public/Utility/backlight.state";
+        Assert.Single(Close<ManagedFramework.Standby.WakeUp>(() => GraphicCommand.Standby()));
+        for (int i = 0; i < 50 && (!File.Exists(state) || File.ReadAllText(state) != "on\n"); i++)
+            Thread.Sleep(100);
+        Assert.Equal("on\n", File.ReadAllText(state));
+        File.Delete(state);
+    }
+
+    [Fact]
+    public void DateTime_SetsTheDeviceClock()
+    {
+        var setSystemDate = typeof(GraphicCommand).GetMethod("SetSystemDate", BindingFlags.NonPublic | BindingFlags.Static);
+        setSystemDate.Invoke(null, new object[] { DateTime.Now.AddDays(2) });
+        Assert.InRange(AdvUIControls.DateTimeComponent.DateTimeManager.GetLocalDateTime(), DateTime.Now.AddDays(2).AddMinutes(-1), DateTime.Now.AddDays(2).AddMinutes(1));
+        setSystemDate.Invoke(null, new object[] { DateTime.Now });
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SeltaTro.Garvevo;
+using SeltaTro.Template.Application;
+using SeltaTro.Template.Code;
+using SeltaTro.Template.Forms;
+using Xunit;
+
+[CollectionDefinition("Selta")]
+public class SeltaCollection : ICollectionFixture<Selta> { }
+
+[Collection("Selta")]
+public class SequenceTests
+{
+    readonly Selta selta;
+
+    public SequenceTests(Selta selta)
+    {
+        this.selta = selta;
+        selta.Devices.Load("20.00");
+        selta.Errors.Clear();
+        selta.Answer = null;
+    }
+
+    static string Unique(string name) { return name + Guid.NewGuid().ToString("N").Substring(0, 6); }
+
+    [Fact]
+    public void Sequence_RunsItsStepsInOrder_WithTheScaleWeight()
+    {
+        string name = Unique("WEIGH");
+        selta.Sequence(name,
+            new object[] { Actions.SetVar, "5", "A" },
+            new object[] { Actions.MathAdd, null, "B", "A", "3" },
+            new object[] { Actions.Gross, "A", "W" });
+        ZendaliaApplication.ExecuteSequence(name);
+        Assert.Equal(8.0, Convert.ToDouble(ZendaliaApplication.GetValue("B")));
+        Assert.Equal(20.0, Convert.ToDouble(ZendaliaApplication.GetValue("W")));
+    }
+
+    [Fact]
+    public void Compare_RunsTheSuccessOrFailSequence()
+    {
+        Guid yes = selta.Sequence(Unique("YES"), new object[] { Actions.SetVar, "Y", "R" });
+        Guid no = selta.Sequence(Unique("NO"), new object[] { Actions.SetVar, "N", "R" });
+        string name = Unique("CMP");
+        Guid cmp = selta.Sequence(name, new object[] { Actions.MathCompare, Comparisons.GreaterThan.ToString(), "W", null, "15" });
+        ZendaliaApplication.Session.ExecSQL("UPDATE [Steps] SET [OnSuccess]=@Param1, [OnFail]=@Param2 WHERE [Sequence]=@Param3", yes, no, cmp);
+        ZendaliaApplication.SetValue("W", 20);
+        ZendaliaApplication.ExecuteSequence(name);
+        Assert.Equal("Y", ZendaliaApplication.GetValue("R"));
+        ZendaliaApplication.SetValue("W", 10);
+        ZendaliaApplication.ExecuteSequence(name);
+        Assert.Equal("N", ZendaliaApplication.GetValue("R"));
+    }
+
+    [Fact]
+    public void Sequence_StopsOnAbortAndUnknownSteps()
+    {
+        Assert.Equal("Sequence 'NONE' not found", Assert.Throws<Exception>(() => ZendaliaApplication.ExecuteSequence("NONE")).Message);
+        string bad = Unique("BAD");
+        selta.Sequence(bad, new object[] { 999 });
+        Assert.Equal("Step Id 999 not implemented", Assert.Throws<Exception>(() => ZendaliaApplication.ExecuteSequence(bad)).Message);
+        string abort = Unique("ABORT");
+        selta.Sequence(abort, new object[] { Actions.Abort }, new object[] { Actions.SetVar, "X", "AFTER" });
+        ZendaliaApplication.ClearVariable("AFTER");
+        Assert.Throws<EAbort>(() => ZendaliaApplication.ExecuteSequence(abort));
+        Assert.Null(ZendaliaApplication.GetValue("AFTER"));
+    }
+
+    [Fact]
+    public void Prompt_TakesTheOperatorsEntry()
+    {
+        string name = Unique("ASK");
+        selta.Sequence(name, new object[] { Actions.AlphaKb, null, "TRUCK" });
+        selta.Answer = dialog =>
+        {
+            ((zendalia.Panels.ucKeyboard)Selta.Field(dialog, "keyboard")).Entry = "AB-123";
+            return DialogResult.OK;
+        };
+        ZendaliaApplication.ExecuteSequence(name);
+        Assert.Equal("AB-123", ZendaliaApplication.GetValue("TRUCK"));
+        selta.Answer = dialog => DialogResult.Cancel;
+        Assert.Throws<EAbort>(() => ZendaliaApplication.ExecuteSequence(name));
+    }
+
+    [Fact]
+    public void Variables_AreRaisedAskedForAndSaved()
+    {
+        List<string> changed = new List<string>();
+        ZendaliaApplication.VariableDelegate onChanged = (n, v) => changed.Add(n + "=" + v);
+        ZendaliaApplication.VarRequestHandler onNeeded = args => { if (args.Name == "ASKED") args.Value = 42; };
+        ZendaliaApplication.OnVariableChanged += onChanged;
+        ZendaliaApplication.OnVariableNeeded += onNeeded;
+        try
+        {
+            ZendaliaApplication.SetValue("OPERATOR", "ANN");
+            Assert.Contains("OPERATOR=ANN", changed);
+            Assert.Equal(42, ZendaliaApplication.GetValue("asked"));
+            ZendaliaApplication.SaveValue("OPERATOR");
+            ZendaliaApplication.SetValue("OPERATOR", "BOB");
+            Assert.Equal("ANN", ZendaliaApplication.LoadValue("OPERATOR"));
+        }
+        finally
+        {
+            ZendaliaApplication.OnVariableChanged -= onChanged;
+            ZendaliaApplication.OnVariableNeeded -= onNeeded;
+        }
+    }
+
+    [Fact]
+    public void ScaleManager_ReadsAndTaresTheScale()
+    {
+        selta.Devices.Load("12.50");
+        Assert.Equal(12.5, ScaleManager.Gross("A"), 2);
+        ScaleManager.AutoTare("A");
+        Assert.Equal(12.5, ScaleManager.Tare("A"), 2);
+        Assert.Equal(0, ScaleManager.Net("A"), 2);
+        ScaleManager.ClearTare("A");
+        Assert.Equal(0, ScaleManager.Gross("Q"));
+    }
+}
