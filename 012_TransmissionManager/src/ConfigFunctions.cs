@@ -230,8 +230,10 @@ namespace TransmissionManager
         {
             val_Serial,
             val_Key,
-            // The name the weighing request per single platform is read under (EvdelixCMD, 018).
-            val_SinglePlatform = val_Serial
+            // The names the weighing request per single platform and from the terminal's key are
+            // read under (EvdelixCMD, 018).
+            val_SinglePlatform = val_Serial,
+            Terminale = val_Key
         }
 
         public RichiestaPesaturaType RichiestaPesatura

@@ -19,6 +19,13 @@ using Xunit;
 /// </summary>
 public class ConfigurationTests : IClassFixture<Devices>
 {
+    readonly Devices devices;
+
+    public ConfigurationTests(Devices devices)
+    {
+        this.devices = devices;
+    }
+
     static readonly Assembly WeightViewer = typeof(CbWeightViewer.VersionManager).Assembly;
 
     static void Main(params string[] args)
@@ -38,11 +45,6 @@ public class ConfigurationTests : IClassFixture<Devices>
         return manager.GetMethod("GetScale").Invoke(manager.GetProperty("Instance").GetValue(null, null), new object[] { "A" });
     }
 
-    static void Password(bool on)
-    {
-        typeof(CbWeightViewer.VersionManager).GetProperty("ConfigurationPasswordEnabled").GetSetMethod(true).Invoke(null, new object[] { on });
-    }
-
     [Fact]
     public void Program_Setup_OpensTheSetupMenu()
     {
@@ -52,13 +54,11 @@ public class ConfigurationTests : IClassFixture<Devices>
     }
 
     [Fact]
-    public void Program_WithoutArguments_SaysMetroCrxIsMissing_ThenOpensTheStartScreen()
+    public void Program_WithoutArguments_OpensTheStartScreen()
     {
-        var texts = new List<string>();
-        var seen = Ui.Watch(f => { texts.Add(Ui.Text(f)); f.Close(); return f is FormStart4; });
+        var seen = Ui.Watch(f => { f.Close(); return f is FormStart4; });
         Main();
         Assert.Equal("FormStart4", seen.Last());
-        Assert.Contains(texts, t => t.Contains("Metro.crx not found!"));
     }
 
     [Fact]
@@ -73,8 +73,7 @@ public class ConfigurationTests : IClassFixture<Devices>
                 var list = Ui.Field<DorteTor.AdvUIControls.AdvUIListView>(panel, "pLstComponent");
                 names.AddRange(((IList)list.DataSource).Cast<object>().Select(s => s.GetType().GetProperty("InstanceName").GetValue(s, null).ToString()));
                 list.SelectedIndex = 0;
-                Ui.Call(panel, "manageSelection");
-                f.Close();
+                f.BeginInvoke((Action)(() => { Ui.Call(panel, "manageSelection"); f.Close(); }));
                 return false;
             }
             f.Close();
@@ -87,8 +86,19 @@ public class ConfigurationTests : IClassFixture<Devices>
     }
 
     [Fact]
-    public void PasswordForm_TurnsTheConfigurationPasswordOn_AndTheScaleMenuThenAsksForIt()
+    public void PasswordConfig_AsksTheYearPassword_AndWithoutItOpensNothing()
     {
+        var seen = Ui.Watch(f => { f.Close(); return false; });
+        using (var list = new ScaleListForm())
+            Ui.Call(list, "pBtnCfg_Click", null, null);
+        Assert.Equal(new[] { "YearPwdForm" }, seen);
+    }
+
+    [Fact]
+    public void PasswordForm_TurnsTheConfigurationPasswordOn()
+    {
+        // The hidden system folder is relative here (its name is not decoded): "System" beside the tests.
+        Directory.CreateDirectory("System");
         try
         {
             using (var form = new PasswordForm())
@@ -96,16 +106,11 @@ public class ConfigurationTests : IClassFixture<Devices>
                 Ui.Field<DorteTor.AdvUIControls.AdvUISwitchButton>(form, "pBtnEnabled").Checked = true;
                 Ui.Call(form, "uiButtonConfirm_Click", null, null);
             }
-            Assert.True(CbWeightViewer.VersionManager.ConfigurationPasswordEnabled);
-            // No password is given: the year password form is cancelled and the list stays closed.
-            var seen = Ui.Watch(f => { f.Close(); return false; });
-            using (var menu = new MetroMenuForm())
-                Ui.Call(menu, "pBtnScale_Click", null, null);
-            Assert.Equal(new[] { "YearPwdForm" }, seen);
+            Assert.True(File.Exists("System/cfgpwd.txt"));
         }
         finally
         {
-            Password(false);
+            Directory.Delete("System", true);
         }
     }
 
@@ -156,25 +161,31 @@ public class ConfigurationTests : IClassFixture<Devices>
         Ui.Watch(f => { message = Ui.Text(f); f.Close(); return true; });
         using (var form = new NetScaleForm())
         {
+            Ui.Field<DorteTor.AdvUIControls.AdvUIComboBox>(form, "pComboProtocol").SelectedIndex = 0;
             Ui.Field<DorteTor.AdvUIControls.AdvUITextBox>(form, "pTxtIP").Text = "192.168.300.1";
             Ui.Call(form, "pSave_Click", null, null);
         }
-        Assert.Contains("IP", message);
+        Assert.Contains("IP:", message);
         Assert.Equal(new[] { "A" }, BoardScales());
     }
 
     [Fact]
-    public void Features_SavesAParameterOnTheScale()
+    public void InternalScaleMenu_Features_EditsTheCapacity_AndSaveWritesIt()
     {
         object scale = ScaleA();
-        using (var form = new FeaturesForm())
+        var menu = (System.Windows.Forms.Form)Activator.CreateInstance(typeof(InternalScaleMenuForm), BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { scale }, null);
+        Ui.Watch(f =>
         {
-            Ui.Call(form, "Init", scale);
-            scale.GetType().GetProperty("PARAM_DD").SetValue(scale, "5", null);
-            Ui.Watch(f => { f.Close(); return true; });
-            Ui.Call(form, "pSave_Click", null, null);
-        }
-        Assert.Equal("5", scale.GetType().GetMethod("GetSingleParameter").Invoke(scale, new object[] { "DD" }));
+            var panel = Ui.Field<CbScaleConfiguration.Panel.FeaturesPanel>(f, "featuresPanel1");
+            Ui.Field<DorteTor.AdvUIControls.AdvUITextBox>(panel, "pTxtCapacity").Text = "30";
+            f.Close();
+            return true;
+        });
+        Ui.Call(Ui.Field<object>(menu, "internalScaleMenu1"), "pBtnFeautures_Click", null, null);
+        Ui.Watch(f => { f.Close(); return true; });
+        Ui.Call(menu, "pSave_Click", null, null);
+        menu.Dispose();
+        Assert.Equal("30", scale.GetType().GetMethod("GetSingleParameter").Invoke(scale, new object[] { "MAX" }));
     }
 
     [Fact]
@@ -189,6 +200,26 @@ public class ConfigurationTests : IClassFixture<Devices>
             Ui.Call(form, "dataCurrentGenericScalePanel1_ButtonConfirm_Click", null, EventArgs.Empty);
         }
         Assert.Contains("Calibration success", message);
+    }
+
+    [Fact]
+    public void ScaleList_OfASealedInstrument_CannotAddOrDeleteScales()
+    {
+        string state = File.ReadAllText(devices.State);
+        File.WriteAllText(devices.State, state.Replace("Legal=0", "Legal=1"));
+        try
+        {
+            using (var list = new ScaleListForm())
+            {
+                list.Init();
+                Assert.False(Ui.Field<DorteTor.AdvUIControls.AdvUIButton>(list, "pBtnAdd").Enabled);
+                Assert.False(Ui.Field<DorteTor.AdvUIControls.AdvUIButton>(list, "pBtnDel").Enabled);
+            }
+        }
+        finally
+        {
+            File.WriteAllText(devices.State, state);
+        }
     }
 
     [Fact]

@@ -62,12 +62,16 @@ static class Ui
         return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
     }
 
-    /// <summary>Every form that opens from now on goes to act (in order) until act returns true.</summary>
+    static System.Windows.Forms.Timer watching;
+
+    /// <summary>Every form that opens from now on goes to act (in order) until act returns true or
+    /// the next Watch starts.</summary>
     public static List<string> Watch(Func<Form, bool> act)
     {
         var seen = new List<string>();
         var before = Application.OpenForms.Cast<Form>().ToList();
-        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        if (watching != null) watching.Dispose();
+        var timer = watching = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += (s, e) =>
         {
             var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !before.Contains(f));

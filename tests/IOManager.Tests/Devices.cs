@@ -13,7 +13,8 @@ using Xunit;
 /// The devices: the native framework stand-in (inputs 1-4, outputs 1-6, scale list) on
 /// 127.0.0.1:5001 and the NativeCore stand-in (scale A with 20.00 kg), both reading the state file
 /// named by DEVICE_STATE; the native configuration read as ManagedFramework's start reads it; the
-/// I/O tables in a configuration database of their own, opened as the weighing plugin opens them.
+/// ManagedFramework's event server; the I/O tables in a configuration database of their own, opened as
+/// the weighing plugin opens them.
 /// </summary>
 public class Devices : IDisposable
 {
@@ -37,6 +38,10 @@ public class Devices : IDisposable
         framework.BeginOutputReadLine();
         for (int i = 0; i < 100 && !Listening(); i++)
             Thread.Sleep(100);
+        // The event server the stand-in sends input edges to, started as ManagedFramework's Main starts it.
+        ManagedFramework.Sys.EventManager.Instance.StartEventManagerThread();
+        int port = Path.EnvironmentInfo.Instance.MFServerPortNumber;
+        ManagedFramework.Net.Sockets.TcpListener.Instance = new ManagedFramework.Net.Sockets.TcpListener(port, ManagedFramework.ServerProtocol.ProtocolProviderFactory.Instance.GetProtocolProvider(port));
         typeof(ManagedFramework.ConfigurationSystem.ConfigurationManager).GetMethod("LoadLocalUMF", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
             .Invoke(ManagedFramework.ConfigurationSystem.ConfigurationManager.Instance, null);
         Directory.CreateDirectory(folder);

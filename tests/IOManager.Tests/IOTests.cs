@@ -107,7 +107,7 @@ public class IOTests
         devices.Init((c, cmd) =>
         {
             InputEnableWeighingCfgDbManager.InputEnableWeighingCfgDbMgr.Init(c, cmd);
-            InputEnableWeighingCfgDbManager.InputEnableWeighingCfgDbMgr.Insert(new InputEnableWeighingCfg { Instance = "local", InputNumber = "2", ScaleAlias = "A" }, cmd);
+            InputEnableWeighingCfgDbManager.InputEnableWeighingCfgDbMgr.Insert(new InputEnableWeighingCfg { Instance = "local", InputNumber = "2", ScaleAlias = "A", RemotePhotocellEnable = false }, cmd);
             InputEnableWeighingCfgDbManager.InputEnableWeighingCfgDbMgr.Insert(new InputEnableWeighingCfg
             {
                 Instance = "remote", InputNumber = "3", ScaleAlias = "B", RemotePhotocellEnable = true,

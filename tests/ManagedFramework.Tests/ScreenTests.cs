@@ -10,7 +10,6 @@ using ManagedFramework;
 using ManagedFramework.ConfigurationSystem;
 using ManagedFramework.ConfigurationSystem.Graphics;
 using ManagedFramework.KeyManager;
-using Renvaren.Controls.MessageBox;
 using Xunit;
 
 /// <summary>The screens, opened as the code's callers open them.</summary>
@@ -34,7 +33,7 @@ public class ScreenTests
         {
             foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible).ToList())
             {
-                texts.Add(form is PopupMenuForm ? (string)Field(form, "m_text") : form.Text);
+                texts.Add(form.Text);
                 form.Close();
             }
         };
@@ -66,7 +65,7 @@ public class ScreenTests
             Assert.Equal(24, code.Length);
             Assert.Equal(BitConverter.ToString(Network.NetInfo.GetEthMACByte()).Replace("-", "") + "4D", code.Substring(0, 14));
             ((AdvUITextBox)Field(form, "uiTextKey")).Text = "123456";
-            Assert.Single(Close<PopupMenuForm>(() => form.GetType().GetMethod("CheckKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null)));
+            Assert.Single(Close<AdvUIControls.Base.BaseForm>(() => form.GetType().GetMethod("CheckKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null)));
             Assert.Equal(DialogResult.Cancel, form.DialogResult);
         }
         Assert.False(KeyManager.CheckStoredKey(77));

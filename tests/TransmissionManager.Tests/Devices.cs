@@ -120,6 +120,7 @@ public class Devices : IDisposable
         framework.Kill();
         framework.WaitForExit();
         File.Delete(database);
+        File.Delete(database + "-journal");
         if (new FileInfo(savedDatabase).Length > 0)
             File.Copy(savedDatabase, database);
         File.Delete(savedDatabase);

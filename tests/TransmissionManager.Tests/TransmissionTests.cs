@@ -33,6 +33,10 @@ public class TransmissionTests
             Assert.Equal("-\r", Devices.Ask(client, "TI9"));
             Assert.Equal("??\r", Devices.Ask(client, "XBQ"));
             Assert.Equal("??\r", Devices.Ask(client, "ZZ"));
+            // XI10 reads the current scale and, with a value, selects another.
+            TransmissionManager.TransmissionManager.CurrentScale = "A";
+            Assert.Equal("A\r", Devices.Ask(client, "XI10"));
+            Assert.Equal("??\r", Devices.Ask(client, "XI10 Q"));
             // Licensed services stay locked: digital cells need key 32, EVDELIX its own key.
             Assert.Equal("??\r", Devices.Ask(client, "DPA"));
             Assert.Equal("??\r", Devices.Ask(client, "MP"));
@@ -122,6 +126,83 @@ public class TransmissionTests
         finally
         {
             CbScale.ScaleDevice.ClearTare("A");
+        }
+    }
+
+    [Fact]
+    public void ConfigurationScreen_StopsTheLinksWhileOpen_AndStartsThemAgainOnClose()
+    {
+        int port = Devices.FreePort();
+        Devices.Configure(db => db.Network.Create(Devices.Network(port, "ExtendedString", "Ciclico")));
+        using (var form = new TransmissionManager.Configuration.TransmissionForm())
+        {
+            Assert.True(TransmissionManager.TransmissionManager.Instance.ConfigWindowOpen);
+            Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));
+            form.Show();
+            form.Close();
+        }
+        Assert.False(TransmissionManager.TransmissionManager.Instance.ConfigWindowOpen);
+        using (TcpClient client = Devices.Connect(port))
+            Assert.StartsWith("$", Devices.ReadLine(client.GetStream()));
+    }
+
+    [Fact]
+    public void AckNakTransmission_SendsOnRequest_AndReportsTheAcknowledge()
+    {
+        int port = Devices.FreePort();
+        Devices.Configure(db => db.Network.Create(Devices.Network(port, "ExtendedString", "AckNak")));
+        var acknowledged = new ManualResetEvent(false);
+        AckEventHandler ack = (s, e) => acknowledged.Set();
+        TransmissionManager.TransmissionManager.Instance.Ack += ack;
+        try
+        {
+            using (TcpClient client = Devices.Connect(port))
+            {
+                Thread.Sleep(500);
+                TransmissionManager.TransmissionManager.Instance.SendString();
+                Assert.StartsWith("$    20,00", Devices.ReadLine(client.GetStream()));
+                client.GetStream().WriteByte(6);
+                Assert.True(acknowledged.WaitOne(5000));
+            }
+        }
+        finally
+        {
+            TransmissionManager.TransmissionManager.Instance.Ack -= ack;
+        }
+    }
+
+    /// <summary>A string of another assembly that shows the traffic-light bit of its scale.</summary>
+    public class LightString : TransmissionManager.Strings.ExtendedTrafficLight
+    {
+        public override string Create(ITransmission transmission)
+        {
+            return "L" + TrafficLightBit + "\r\n";
+        }
+    }
+
+    [Fact]
+    public void TrafficLightCommands_SetTheBitOfTheStringsOfTheirScale()
+    {
+        int commands = Devices.FreePort(), light = Devices.FreePort();
+        Assert.Contains("LightString", TransmissionManager.TransmissionManager.Instance.AvailableStrings.Keys);
+        Devices.Configure(db =>
+        {
+            db.Network.Create(Devices.Network(commands, "ExtendedString", "ComandiRemoti"));
+            db.Network.Create(Devices.Network(light, "LightString", "Ciclico"));
+        });
+        TransmissionManager.TransmissionManager.CurrentScale = "A";
+        using (TcpClient client = Devices.Connect(commands))
+        using (TcpClient lightClient = Devices.Connect(light))
+        {
+            Assert.Equal("Ok\r", Devices.Ask(client, "TG"));
+            string line = null;
+            for (int i = 0; i < 10 && line != "L1\r"; i++)
+                line = Devices.ReadLine(lightClient.GetStream());
+            Assert.Equal("L1\r", line);
+            Assert.Equal("Ok\r", Devices.Ask(client, "TR"));
+            for (int i = 0; i < 10 && line != "L2\r"; i++)
+                line = Devices.ReadLine(lightClient.GetStream());
+            Assert.Equal("L2\r", line);
         }
     }
 }

@@ -85,17 +85,17 @@ namespace ManagedFramework.ConfigurationSystem
 
         /// <summary>
         /// The trailing separator matters: without it, "C:\cfg" would also match
-        /// "C:\cfgX\file.xml".
+        /// "C:\cfgX\file.xml". Backslashes are read as separators where they are not (Mono).
         /// </summary>
         private static bool IsInsideFolder(string folder, string file)
         {
-            string basePath = System.IO.Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder);
+            string basePath = System.IO.Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             string separator = System.IO.Path.DirectorySeparatorChar.ToString();
             if (!basePath.EndsWith(separator))
             {
                 basePath += separator;
             }
-            string fullPath = System.IO.Path.GetFullPath(file);
+            string fullPath = System.IO.Path.GetFullPath(file.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
         }
     }

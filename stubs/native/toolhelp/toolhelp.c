@@ -31,7 +31,10 @@ static void proc_name(const char *pid, char *name, size_t n)
 	if (!strncmp(base, "mono", 4))
 		for (arg = cmd + strlen(cmd) + 1; arg < cmd + len; arg += strlen(arg) + 1)
 			if (strlen(arg) > 4 && !strcasecmp(arg + strlen(arg) - 4, ".exe")) {
-				base = strrchr(arg, '/') ? strrchr(arg, '/') + 1 : arg;
+				/* The .exe may be named by a backslash path (Process.Start("\\FlashDisk\\...\\X.exe")). */
+				for (base = arg; *arg; arg++)
+					if (*arg == '/' || *arg == '\\')
+						base = arg + 1;
 				break;
 			}
 	snprintf(name, n, "%s", base);

@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using ManagedFramework.Plugin;
+using Xunit;
+
+/// <summary>The processor of a test extension point: it keeps the content of each extension it processes.</summary>
+public class GreetingProcessor : IExtensionProcessor
+{
+    public static readonly List<string> Processed = new List<string>();
+
+    public void ProcessExtension(IExtension extension)
+    {
+        Processed.Add(extension.Plugin.Name + ":" + extension.Content);
+    }
+}
+
+[Collection("Framework")]
+public class PluginTests
+{
+    public PluginTests(Framework framework) { }
+
+    /// <summary>
+    /// Two plugin folders beside this test's DLL (two levels above a plugin folder, where the loader
+    /// looks for it): TestBase defines the extension point Greeting, TestUser extends it.
+    /// </summary>
+    [Fact]
+    public void Processor_LoadsPluginsExtensionPointsAndExtensions()
+    {
+        string folder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugin");
+        string tested = "/FlashDisk/Public/ManagedFramework/TestedPluginList.xml";
+        string testedBefore = File.Exists(tested) ? File.ReadAllText(tested) : null;
+        Directory.CreateDirectory(folder + "/TestBase");
+        Directory.CreateDirectory(folder + "/TestUser");
+        File.WriteAllText(folder + "/TestBase/Manifest.xml", "<Plugin><Name Value=\"TestBase\"/><Version Value=\"1\"/><DllFileName Value=\"ManagedFramework.Tests.dll\"/>"
+            + "<LoadPriority Value=\"5\"/><ExtensionPoint><Name Value=\"Greeting\"/><SchemaList><Schema Name=\"Greeting.xsd\"/></SchemaList>"
+            + "<ExtensionProcessor Value=\"GreetingProcessor\"/></ExtensionPoint></Plugin>");
+        File.WriteAllText(folder + "/TestUser/Manifest.xml", "<Plugin><Name Value=\"TestUser\"/><Version Value=\"1\"/>"
+            + "<Extension Base=\"TestBase\" Point=\"Greeting\" Name=\"Hello\"><Content><Text>hello</Text></Content></Extension></Plugin>");
+        try
+        {
+            // What the start's Processor.Process does for each plugin folder: the plugin and its extension
+            // points first, then the extensions.
+            foreach (string step in new[] { "Load_PluginAndExtensionPoint", "Load_PluginExtension" })
+                foreach (string plugin in new[] { "/TestUser", "/TestBase" })
+                    typeof(Processor).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(List<string>) }, null)
+                        .Invoke(Processor.Instance, new object[] { folder + plugin, null });
+            ExtensionManager.Instance.Process(List.Instance["TestBase"]);
+
+            Assert.Equal("ManagedFramework", List.Instance.Keys[0]);
+            Assert.True(List.Instance.Keys.IndexOf("TestBase") < List.Instance.Keys.IndexOf("TestUser"));
+            Assert.Same(typeof(GreetingProcessor).Assembly, List.Instance["TestBase"].Assembly);
+            Assert.Equal(new[] { "TestUser:<Content><Text>hello</Text></Content>" }, GreetingProcessor.Processed);
+        }
+        finally
+        {
+            Processor.Instance.RemovePlugin("TestBase");
+            Processor.Instance.RemovePlugin("TestUser");
+            Directory.Delete(folder, true);
+            if (testedBefore == null)
+                File.Delete(tested);
+            else
+                File.WriteAllText(tested, testedBefore);
+        }
+    }
+}
