@@ -13,9 +13,10 @@ namespace AxleWeigher
         public frmMain()
         {
             Controls.Add(control);
-            // The shared prompt and message windows belong to this (the UI) thread.
-            frmDialog.Instance.CreateControl();
-            MsgDlg.Instance.CreateControl();
+            // The shared prompt and message windows belong to this (the UI) thread; a hidden
+            // top-level form creates its handle only when asked for it.
+            IntPtr handle = frmDialog.Instance.Handle;
+            handle = MsgDlg.Instance.Handle;
         }
 
         protected override void OnShown(EventArgs e)

@@ -12,7 +12,7 @@ namespace CbScaleCommunication
     /// parameters (ScaleParameter names) are held here and loaded/saved on request. 038's MetroScale
     /// sets the instance and the communication.
     /// </summary>
-    internal class Scale
+    internal partial class Scale
     {
         protected char pInstanceName;
         protected LocalCommunication pCommunication;
@@ -253,9 +253,15 @@ namespace CbScaleCommunication
             return pCommunication.ExecuteCommandInternal(pInstanceName, ScaleFunctions.ScalesFunctionType.STORE_REMOTE_PARAM);
         }
 
+        /// <summary>
+        /// The configuration parameters are read once the scale is in parameter mode (038's
+        /// ScaleManager reads them at start only for the scales that are not internal).
+        /// </summary>
         public virtual bool EnterParamMode()
         {
-            return pCommunication.ExecuteCommandInternal(pInstanceName, ScaleFunctions.ScalesFunctionType.ENTER_PARAM_MODE);
+            bool entered = pCommunication.ExecuteCommandInternal(pInstanceName, ScaleFunctions.ScalesFunctionType.ENTER_PARAM_MODE);
+            LoadParameters();
+            return entered;
         }
 
         public virtual bool ExitParamMode()

@@ -25,5 +25,7 @@ namespace CbScaleCommunication
         NOACTIVE,
         COEFF_OK,
         COEFF_ERR,
+        // Names used by other parts (025)
+        MEASURING = PROCESSING, OK = END_PROCESS, STAT_RUNNING = PROCESSING, STAT_DONE = END_PROCESS, STAT_ERROR = ERROR, STAT_NOT_RUNNING = NOACTIVE,
     }
 }

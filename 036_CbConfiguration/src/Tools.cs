@@ -168,8 +168,7 @@ using AccessLvl;
 			// 
 			// uiButtonSystemConfig
 			// 
-			this.uiButtonSystemConfig.AccessLevel = ((AccessLvl.AccessLevelEnum)(((AccessLevelEnum.Service | AccessLevelEnum.System) 
-						| AccessLevelEnum.Vertrieb)));
+			this.uiButtonSystemConfig.AccessLevel = AccessLvl.AccessLevelEnum.SETUP;
 			this.uiButtonSystemConfig.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Left, Renvaren.UIElements.VAlignment.Top, 0, 0, 0, 0, 305, 83);
 			this.uiButtonSystemConfig.Name = "uiButtonSystemConfig";
 			this.uiButtonSystemConfig.SmartImage = ((System.Drawing.Image)(resources.GetObject("uiButtonSystemConfig.SmartImage")));
@@ -190,8 +189,7 @@ using AccessLvl;
 			// 
 			// uiButtonTransmission
 			// 
-			this.uiButtonTransmission.AccessLevel = ((AccessLvl.AccessLevelEnum)(((AccessLevelEnum.Service | AccessLevelEnum.System) 
-						| AccessLevelEnum.Vertrieb)));
+			this.uiButtonTransmission.AccessLevel = AccessLvl.AccessLevelEnum.SETUP;
 			this.uiButtonTransmission.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Left, Renvaren.UIElements.VAlignment.Top, 0, 0, 0, 0, 305, 83);
 			this.uiButtonTransmission.Name = "uiButtonTransmission";
 			this.uiButtonTransmission.SmartImage = ((System.Drawing.Image)(resources.GetObject("uiButtonTransmission.SmartImage")));
@@ -202,8 +200,7 @@ using AccessLvl;
 			// 
 			// uiButtonPrinter
 			// 
-			this.uiButtonPrinter.AccessLevel = ((AccessLvl.AccessLevelEnum)(((AccessLevelEnum.Service | AccessLevelEnum.System) 
-						| AccessLevelEnum.Vertrieb)));
+			this.uiButtonPrinter.AccessLevel = AccessLvl.AccessLevelEnum.SETUP;
 			this.uiButtonPrinter.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Left, Renvaren.UIElements.VAlignment.Top, 0, 0, 0, 0, 305, 83);
 			this.uiButtonPrinter.Name = "uiButtonPrinter";
 			this.uiButtonPrinter.SmartImage = ((System.Drawing.Image)(resources.GetObject("uiButtonPrinter.SmartImage")));

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AccessLvl;
@@ -12,8 +13,19 @@ public class AccessLvlTests : IDisposable
 {
     static Repository Repo { get { return Singleton<Database>.Instance.Repository; } }
 
-    // As the host starts: the table is set up, then the manager reads it (making the default row).
-    static AccessLvlTests() { Singleton<Database>.Instance.Init(); Manager.Instance.ToString(); }
+    static AccessLvlTests()
+    {
+        // The code's messages show as dialogs, as with the default log configuration (display level ERROR),
+        // whatever the shared file holds now; the file is put back.
+        string config = "/FlashDisk/Public/ManagedFramework/Config/LogCfg.xml";
+        string saved = File.Exists(config) ? File.ReadAllText(config) : null;
+        File.WriteAllText(config, "<Config param_DisplayLVL=\"ERROR\" param_FileLVL=\"ERROR\" param_FilePath=\"\\FlashDisk\\Extern\\\"/>");
+        Log.LogCfgManager.Instance.ToString();
+        if (saved != null) File.WriteAllText(config, saved); else File.Delete(config);
+        // As the host starts: the table is set up, then the manager reads it (making the default row).
+        Singleton<Database>.Instance.Init();
+        Manager.Instance.ToString();
+    }
 
     /// <summary>Stores the settings row and lets the manager read it again, as closing the configuration form does.</summary>
     static void Settings(bool enabled, bool permitEmpty)

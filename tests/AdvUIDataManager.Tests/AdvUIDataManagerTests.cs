@@ -63,6 +63,17 @@ public class AdvUIDataManagerTests : IDisposable
     readonly Codes Mgr = new Codes();
     string message;
 
+    static AdvUIDataManagerTests()
+    {
+        // The code's messages show as dialogs, as with the default log configuration (display level ERROR),
+        // whatever the shared file holds now; the file is put back.
+        string config = "/FlashDisk/Public/ManagedFramework/Config/LogCfg.xml";
+        string saved = File.Exists(config) ? File.ReadAllText(config) : null;
+        File.WriteAllText(config, "<Config param_DisplayLVL=\"ERROR\" param_FileLVL=\"ERROR\" param_FilePath=\"\\FlashDisk\\Extern\\\"/>");
+        Log.LogCfgManager.Instance.ToString();
+        if (saved != null) File.WriteAllText(config, saved); else File.Delete(config);
+    }
+
     public AdvUIDataManagerTests()
     {
         Directory.CreateDirectory(Dir);
@@ -102,16 +113,20 @@ public class AdvUIDataManagerTests : IDisposable
     public void Editor_InsertsRecord_RefusesDuplicateAndEmptyFields()
     {
         var editor = Editor();
+        string first = null;
         Ui.OnNextForm(f =>
         {
             Box(f, 0).Text = "D";
             Answer(DialogResult.OK);
             Press(f, "DMFORMuiButtonSaveClose");
-            Assert.Contains("Description: field is obligatory", message);
+            first = message;
             Box(f, 1).Text = "ds D";
+            Answer(DialogResult.OK);
             Press(f, "DMFORMuiButtonSaveClose");
+            if (f.Visible) f.Close();
         });
         Assert.Equal(DialogResult.Yes, editor.ShowDialogWindow());
+        Assert.Contains("Description: field is obligatory", first);
         Assert.Equal("ds D", Mgr.SelectSingle("WHERE Code = 'D'").Description);
 
         message = null;
@@ -140,7 +155,7 @@ public class AdvUIDataManagerTests : IDisposable
         {
             shown = Ui.Find<WrapDataView>(f).First().DataSource.Count;
             Press(f, "TableCMDuiButtonNextCmd");
-            Ui.OnNextForm(e => { Box(e, 0).Text = "E"; Box(e, 1).Text = "ds E"; Press(e, "DMFORMuiButtonSaveClose"); });
+            Ui.OnNextForm(e => { Box(e, 0).Text = "E"; Box(e, 1).Text = "ds E"; Answer(DialogResult.OK); Press(e, "DMFORMuiButtonSaveClose"); if (e.Visible) e.Close(); });
             Press(f, "TCuiButtonAdd");
             afterAdd = Ui.Find<WrapDataView>(f).First().DataSource.Count;
             Ui.OnNextForm(s => { Box(s, 0).Text = "E"; Press(s, "DMFORMuiButtonSaveClose"); });

@@ -62,6 +62,21 @@ public class ConfigurationTests : IClassFixture<Devices>
     }
 
     [Fact]
+    public void StartScreen_ZerosTheScaleOfItsSlot_AndOpensTheCOMList()
+    {
+        using (var start = new FormStart4())
+        {
+            Ui.Watch(f => { f.Close(); return false; });
+            Ui.Call(start, "FormStart4_Load", null, EventArgs.Empty);
+            Ui.Call(start, "pBtnZero_Click", Ui.Field<object>(start, "pBtnZero1"), null);
+            Assert.Equal("0.00 kg", CbWeightViewer.Scale.GetGross("A").sValue);
+            var seen = Ui.Watch(f => { f.Close(); return true; });
+            Ui.Call(start, "pBtnCOM_Click", null, null);
+            Assert.Equal(new[] { "COMConfigurationListForm" }, seen);
+        }
+    }
+
+    [Fact]
     public void SetupMenu_Scale_ListsTheBoardsScales_AndOpensTheInternalScaleMenu()
     {
         var names = new List<string>();
@@ -155,6 +170,37 @@ public class ConfigurationTests : IClassFixture<Devices>
     }
 
     [Fact]
+    public void SerialScale_AddsAScaleOnACOMPort_AndReservesThePort()
+    {
+        string com2 = DorteTor.Path.EnvironmentInfo.Instance.UMFConfigFolder + "\\_COM2.txt", before = File.ReadAllText(com2);
+        Type manager = WeightViewer.GetType("CbWeightViewer.ScaleManager");
+        try
+        {
+            using (var form = new CbScaleConfiguration.Form.Scale.SerialScale.SerialScaleForm())
+            {
+                Ui.Field<DorteTor.AdvUIControls.AdvUIComboBox>(form, "pComboProtocol").SelectedIndex = 1;
+                Ui.Field<CbHardwareConfiguration.AdvUICOMComboBox>(form, "pComboPort").SelectedCOM = "COM2";
+                Ui.Call(form, "pBtnConfirm_Click", null, null);
+            }
+            Assert.Equal(new[] { "A", "B" }, BoardScales());
+            Assert.Equal("SERIAL SCALE (B)", CbHardwareConfiguration.Command.GetCOMConfiguration("COM2").DescriptionString);
+        }
+        finally
+        {
+            manager.GetMethod("DeleteScale").Invoke(manager.GetProperty("Instance").GetValue(null, null), new object[] { "B" });
+            File.WriteAllText(com2, before);
+        }
+    }
+
+    [Fact]
+    public void GraphicCommand_ShowMetroMenu_OpensTheSetupMenu()
+    {
+        var seen = Ui.Watch(f => { f.Close(); return true; });
+        GraphicCommand.ShowMetroMenu();
+        Assert.Equal(new[] { "MetroMenuForm" }, seen);
+    }
+
+    [Fact]
     public void NetScale_RefusesAnAddressThatIsNoIPv4()
     {
         string message = null;
@@ -220,6 +266,27 @@ public class ConfigurationTests : IClassFixture<Devices>
         {
             File.WriteAllText(devices.State, state);
         }
+    }
+
+    /// <summary>Every form that edits or calibrates a scale opens on scale A (its resources, bindings
+    /// and reads of the scale) and closes.</summary>
+    [Theory]
+    [InlineData("Form.Scale.FeaturesForm"), InlineData("Form.Scale.TareForm"), InlineData("Form.Scale.ZeroForm"), InlineData("Form.Scale.StabilityForm")]
+    [InlineData("Form.Scale.SecondaryForm"), InlineData("Form.Scale.FieldsForm"), InlineData("Form.Scale.InternalScale.SpecificForm")]
+    [InlineData("Form.Scale.InternalScale.DataCalibrationForm"), InlineData("Form.Scale.InternalScale.CalibrationMenu"), InlineData("Form.Scale.InternalScale.SyncroMenu")]
+    [InlineData("Form.Scale.InternalScale.FormZeroFullScale"), InlineData("Form.Scale.InternalScale.FormLinearized1PT"), InlineData("Form.Scale.InternalScale.FormLinearized2PT")]
+    [InlineData("Form.Scale.InternalScale.FormHysteresis1PT"), InlineData("Form.Scale.InternalScale.FormHysteresis2PT"), InlineData("Form.Scale.InternalScale.FormReverseExecution")]
+    [InlineData("Form.Scale.InternalScale.FormCorrection"), InlineData("Form.Scale.InternalScale.FormEstimatedCalibration"), InlineData("Form.Scale.Emula.EMULACmaForm")]
+    [InlineData("Form.Scale.SerialScale.CbForm"), InlineData("Form.Scale.SerialScale.CmaForm"), InlineData("Form.Scale.SerialScale.PgeEhpForm"), InlineData("Form.Scale.SerialScale.SerialScaleParamForm")]
+    [InlineData("Form.Scale.SumScale.SpecificSumForm"), InlineData("Form.Scale.SumScale.SpecificCfgSumForm"), InlineData("Form.Scale.SumScale.SumStabilityForm"), InlineData("Form.Scale.NetScale.NetScaleForm")]
+    public void ScaleForm_OpensOnScaleA(string name)
+    {
+        var form = (System.Windows.Forms.Form)Activator.CreateInstance(typeof(MetroMenuForm).Assembly.GetType("CbScaleConfiguration." + name), true);
+        Ui.Call(form, "Init", ScaleA());
+        form.Show();
+        Application.DoEvents();
+        Assert.True(form.Visible);
+        form.Close();
     }
 
     [Fact]

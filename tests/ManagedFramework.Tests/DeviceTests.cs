@@ -68,6 +68,8 @@ public class DeviceTests
         Assert.True(RangeManager.Instance.Update(range));
         Assert.Contains("Name=\"WeightMax\" Value=\"30\"", File.ReadAllText(Framework.NativeFolder + "Config/CbSetpoint.Range.Range1.xml"));
         Assert.Equal("30", Convert.ToString(ManagedFramework.ConfigurationSystem.ConfigurationManager.Instance.GetComponent("CbSetpoint.Range").Rows[0]["WeightMax"]));
+        using (var form = new RangeListForm())
+            Assert.Equal("RANGES [1 / 1]", ((AdvUIControls.AdvUICaption)ScreenTests.Field(form, "uiLabelCaption")).Text);
     }
 
     [Fact]
@@ -89,5 +91,18 @@ public class DeviceTests
             File.Delete(bpl);
         }
         Assert.Equal(PrinterCheckType.SYNTAX_ERROR, PrinterManager.Print("Printer1", "missing.xml", SetpointManager.Instance.Rows, true));
+
+        // The configuration log of the weight viewer (038) prints through its event, with ConfigLogLayout.xml.
+        var header = new System.Data.DataTable();
+        header.Columns.Add("ID", typeof(int));
+        header.Columns.Add("User");
+        header.Rows.Add(1, "service");
+        var detail = new System.Data.DataTable();
+        detail.Columns.Add("Parameter");
+        detail.Columns.Add("Current");
+        detail.Columns.Add("Header_ID", typeof(int));
+        detail.Rows.Add("Division", "0.5", 1);
+        CbWeightViewer.Events.OnPrintConfigLog(new CbWeightViewer.Events.PrintConfigLogEventArgs(header, detail));
+        Assert.Contains("Division 0.5", File.ReadAllText(Framework.NativeFolder + "Printer.Printer1.txt"));
     }
 }

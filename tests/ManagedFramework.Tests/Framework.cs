@@ -4,8 +4,6 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Xml.Linq;
-using ManagedFramework.Plugin;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -39,13 +37,29 @@ public class Framework : IDisposable
         Copy(NativeFolder + "Config", savedConfig);
         File.WriteAllText(State, "Input1=1\nInput2=0\n");
         // The plugins of the other parts laid out beside ManagedFramework's stay out of this start: their
-        // names are registered first (with no folder), and a plugin name registers only once.
-        foreach (string folder in Directory.GetDirectories("/FlashDisk/Public/ManagedFramework/Plugin").Where(f => !f.EndsWith("/ManagedFramework")))
-            List.Instance.Add(new Plugin { Name = (string)XElement.Load(folder + "/Manifest.xml").Element("Name").Attribute("Value"), Folder = "/nowhere" });
+        // folders are hidden (a leading dot on this file system), and hidden folders are no plugins.
+        string[] others = Directory.GetDirectories(Plugins).Where(f => !f.EndsWith("/ManagedFramework") && !System.IO.Path.GetFileName(f).StartsWith(".")).ToArray();
+        foreach (string folder in others)
+            Directory.Move(folder, Hidden(folder));
         Environment.SetEnvironmentVariable("DEVICE_STATE", State);
         Start = new Thread(() => typeof(ManagedFramework.Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
-        Start.Start();
-        Start.Join(120000);
+        try
+        {
+            Start.Start();
+            Start.Join(120000);
+        }
+        finally
+        {
+            foreach (string folder in others)
+                Directory.Move(Hidden(folder), folder);
+        }
+    }
+
+    const string Plugins = "/FlashDisk/Public/ManagedFramework/Plugin";
+
+    static string Hidden(string folder)
+    {
+        return Plugins + "/." + System.IO.Path.GetFileName(folder);
     }
 
     static void Copy(string from, string to)

@@ -54,6 +54,19 @@ public class ScreenTests
     }
 
     [Fact]
+    public void SystemMenu_ItsFrameworkButtonOpensTheBuzzerSetting()
+    {
+        using (var form = new ManagedFramework.Configuration.SystemForm())
+        {
+            form.GetType().GetMethod("pBtnBeeper_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+            var buzzer = Application.OpenForms.OfType<ManagedFramework.Configuration.BeeperCfgForm>().Single();
+            Assert.NotNull(((AdvUISwitchButton)Field(buzzer, "pSwitchBeep")).DataContext);
+            buzzer.Close();
+            form.Close();
+        }
+    }
+
+    [Fact]
     public void ServiceKeys_AWrongKeyIsRefusedAndNothingIsStored()
     {
         KeyManager.Instance.AddService("Test", new ServiceInfo { Name = "Test", Caption = "Test service", Code = 77 });
@@ -71,6 +84,7 @@ public class ScreenTests
         Assert.False(KeyManager.CheckStoredKey(77));
         Assert.False(KeyManager.Instance.CheckStoredKey("Test"));
         Assert.False(File.Exists("/FlashDisk/Private/Keys/77.key"));
+        Assert.Equal("The key is not valid.", ManagedFramework.Utility.Localizator.GetLocalizableText("ManagedFramework.msg_KeyNoValid"));
     }
 
     [Fact]

@@ -23,26 +23,30 @@ public class Selta : IDisposable
     readonly Thread ui;
     Form host;
 
-    public Selta()
+    public Selta() : this("SELTATRO TEST") { }
+
+    /// <summary>Opens the named application on the UI thread; null leaves that to the test.</summary>
+    protected Selta(string application)
     {
-        LocalSettings.FileName = System.IO.Path.GetTempFileName();
+        LocalSettings.FileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".config");
         LocalSettings.WriteString("TrafficLight", "Threshold", "5");
         ManualResetEvent ready = new ManualResetEvent(false);
         ui = new Thread(() =>
         {
             host = new Form();
-            frmDialog.Instance.CreateControl();
-            MsgDlg.Instance.CreateControl();
+            IntPtr handle = frmDialog.Instance.Handle;   // a top-level form gets its handle only when asked
+            handle = MsgDlg.Instance.Handle;
             System.Windows.Forms.Timer operate = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
             operate.Tick += Operate;
-            host.CreateControl();
+            handle = host.Handle;
             ready.Set();
             Application.Run();
         }) { IsBackground = true };
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
         ready.WaitOne();
-        Ui(() => ZendaliaApplication.StartApplication("SELTATRO TEST"));
+        if (application != null)
+            Ui(() => ZendaliaApplication.StartApplication(application));
     }
 
     public void Ui(Action a) { host.Invoke(a); }
@@ -85,10 +89,13 @@ public class Selta : IDisposable
         {
             object[] s = steps[i];
             ZendaliaApplication.Session.ExecSQL("INSERT INTO [Steps] ([Oid],[Sequence],[StepId],[Action],[Value],[Variable],[DisplayMember],[ValueMember]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7,@Param8)",
-                Guid.NewGuid(), seq, i + 1, s[0], s.Length > 1 ? s[1] : DBNull.Value, s.Length > 2 ? s[2] : DBNull.Value, s.Length > 3 ? s[3] : DBNull.Value, s.Length > 4 ? s[4] : DBNull.Value);
+                Guid.NewGuid(), seq, i + 1, s[0], Arg(s, 1), Arg(s, 2), Arg(s, 3), Arg(s, 4));
         }
         return seq;
     }
+
+    // The provider traces every parameter, so a missing one goes as DBNull rather than null.
+    static object Arg(object[] step, int i) { return i < step.Length && step[i] != null ? step[i] : DBNull.Value; }
 
     public static void WaitFor(Func<bool> condition, int seconds = 20)
     {
@@ -96,7 +103,7 @@ public class Selta : IDisposable
         while (!condition() && w.Elapsed.TotalSeconds < seconds) Thread.Sleep(100);
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         Ui(() => { ZendaliaApplication.StopApplicatiion(); Application.ExitThread(); });
         Devices.Dispose();

@@ -194,7 +194,7 @@ namespace CbScaleConfiguration.Panel
             // 
             this.pTxtMin.Buttons.Add(this.uiTextBoxButton4);
             this.pTxtMin.DataBindings.Add(new ElementBinding("Text", "PARAM_PESMIN", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtMin.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.RealNumber;
+            this.pTxtMin.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtMin.DefaultText = "20";
             this.pTxtMin.Layout = new ElementLayout(HAlignment.Center, VAlignment.Middle, 0, 0, 0, 0, 305, 61);
             this.pTxtMin.MaxLength = 10;
@@ -227,7 +227,7 @@ namespace CbScaleConfiguration.Panel
             // 
             this.pTxtCapacity.Buttons.Add(this.uiTextBoxButton2);
             this.pTxtCapacity.DataBindings.Add(new ElementBinding("Text", "PARAM_MAX", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtCapacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Numeric;
+            this.pTxtCapacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtCapacity.DefaultText = "20000";
             this.pTxtCapacity.Layout = new ElementLayout(HAlignment.Center, VAlignment.Middle, 0, 0, 0, 0, 305, 61);
             this.pTxtCapacity.MaxLength = 20;

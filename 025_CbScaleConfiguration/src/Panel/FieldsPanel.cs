@@ -152,7 +152,7 @@ namespace CbScaleConfiguration.Panel
             // 
             this.pTxtFiled1Capacity.Buttons.Add(this.uiTextBoxButton9);
             this.pTxtFiled1Capacity.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_MAX1", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtFiled1Capacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Decimal;
+            this.pTxtFiled1Capacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtFiled1Capacity.DefaultText = "0";
             this.pTxtFiled1Capacity.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 290, 76);
             this.pTxtFiled1Capacity.MaxLength = 15;
@@ -183,7 +183,7 @@ namespace CbScaleConfiguration.Panel
             // 
             this.pTxtFiled2Capacity.Buttons.Add(this.uiTextBoxButton10);
             this.pTxtFiled2Capacity.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_MAX2", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtFiled2Capacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Decimal;
+            this.pTxtFiled2Capacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtFiled2Capacity.DefaultText = "0";
             this.pTxtFiled2Capacity.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 290, 76);
             this.pTxtFiled2Capacity.MaxLength = 15;

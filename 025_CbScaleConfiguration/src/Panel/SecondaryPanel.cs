@@ -210,10 +210,10 @@ namespace CbScaleConfiguration.Panel
             // 
             this.pTxt2Max.Buttons.Add(this.uiTextBoxButton3);
             this.pTxt2Max.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_2_MAX", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxt2Max.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Double;
+            this.pTxt2Max.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxt2Max.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 290, 76);
             this.pTxt2Max.MaxLength = 15;
-            this.pTxt2Max.MinValue = 0D;
+            this.pTxt2Max.MinValue = 0;
             this.pTxt2Max.Name = "pTxt2Max";
             this.pTxt2Max.TabIndex = 5;
             this.pTxt2Max.TextChanged += new System.EventHandler(this.pTxt2Max_TextChanged);
@@ -242,10 +242,10 @@ namespace CbScaleConfiguration.Panel
             // 
             this.pTxt2Max1.Buttons.Add(this.uiTextBoxButton5);
             this.pTxt2Max1.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_2_MAX1", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxt2Max1.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Double;
+            this.pTxt2Max1.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxt2Max1.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 290, 76);
             this.pTxt2Max1.MaxLength = 15;
-            this.pTxt2Max1.MinValue = 0D;
+            this.pTxt2Max1.MinValue = 0;
             this.pTxt2Max1.Name = "pTxt2Max1";
             this.pTxt2Max1.TabIndex = 9;
             // 
@@ -273,10 +273,10 @@ namespace CbScaleConfiguration.Panel
             // 
             this.pTxt2Max2.Buttons.Add(this.uiTextBoxButton6);
             this.pTxt2Max2.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_2_MAX2", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxt2Max2.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Double;
+            this.pTxt2Max2.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxt2Max2.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 290, 76);
             this.pTxt2Max2.MaxLength = 15;
-            this.pTxt2Max2.MinValue = 0D;
+            this.pTxt2Max2.MinValue = 0;
             this.pTxt2Max2.Name = "pTxt2Max2";
             this.pTxt2Max2.TabIndex = 9;
             // 

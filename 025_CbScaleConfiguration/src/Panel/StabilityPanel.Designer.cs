@@ -190,7 +190,7 @@ namespace CbScaleConfiguration.Panel
             // 
             this.pTxtFilt_Som.Buttons.Add(this.uiTextBoxButton1);
             this.pTxtFilt_Som.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_FILT_SOM", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.pTxtFilt_Som.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.pTxtFilt_Som.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtFilt_Som.DefaultText = "0";
             this.pTxtFilt_Som.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 305, 51);
             this.pTxtFilt_Som.MaxLength = 3;
@@ -223,7 +223,7 @@ namespace CbScaleConfiguration.Panel
             // 
             this.pTxtFilt_Mon.Buttons.Add(this.uiTextBoxButton2);
             this.pTxtFilt_Mon.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_FILT_MON", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.pTxtFilt_Mon.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.pTxtFilt_Mon.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtFilt_Mon.DefaultText = "0";
             this.pTxtFilt_Mon.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 305, 51);
             this.pTxtFilt_Mon.MaxLength = 3;

@@ -33,13 +33,13 @@ namespace CbScaleConfiguration.Panel
             // DataSource is set after InitializeComponent so the SelectedValue binding there
             // resolves against these items; the bound field must hold one of the Value codes or no
             // entry is selected.
-            this.pComboMultipleTare.DataSource = (object) new ComboResource[3]
+            this.pComboMultipleTare.DataSource = new ComboResource[3]
             {
         new ComboResource("NO", CbScaleConfiguration.Resource.Resource.val_MultipleTare_NO),
         new ComboResource("1", "1"),
         new ComboResource("2", "2")
             };
-            this.pComboDistara.DataSource = (object) new ComboResource[4]
+            this.pComboDistara.DataSource = new ComboResource[4]
             {
         new ComboResource("SI", CbScaleConfiguration.Resource.Resource.val_DISTARA_Activate),
         new ComboResource("AUTOP", CbScaleConfiguration.Resource.Resource.val_DISTARA_OnlyAuto),

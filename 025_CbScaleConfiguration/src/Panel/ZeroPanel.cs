@@ -33,7 +33,7 @@ namespace CbScaleConfiguration.Panel
             this.InitializeComponent();
             // Codes are stored through ValueMember "Value", so PARAM_F_ACCE must hold one of these
             // four strings, such as "MEMO+AUTOZ".
-            this.pComboF_ACCE.DataSource = (object) new ComboResource[4]
+            this.pComboF_ACCE.DataSource = new ComboResource[4]
             {
         new ComboResource("ZERCAM", CbScaleConfiguration.Resource.Resource.ZERCAM),
         new ComboResource("AUTOZ", CbScaleConfiguration.Resource.Resource.AUTOZ),
@@ -42,7 +42,7 @@ namespace CbScaleConfiguration.Panel
             };
             // These two combos bind SelectedItem, not SelectedValue, so the bound field must equal
             // one of these strings exactly: "1.0" would match nothing.
-            this.pComboZ_Forz.DataSource = (object) new string[6]
+            this.pComboZ_Forz.DataSource = new string[6]
             {
         "0",
         "0.5",
@@ -51,7 +51,7 @@ namespace CbScaleConfiguration.Panel
         "2",
         "3"
             };
-            this.pComboZ_track.DataSource = (object) new string[6]
+            this.pComboZ_track.DataSource = new string[6]
             {
         "0",
         "0.5",
@@ -144,7 +144,6 @@ namespace CbScaleConfiguration.Panel
             resources.ApplyResources((object)this.pLblAzzauto, "pLblAzzauto");
             this.pLblAzzauto.TextAlignment = Alignment.CenterRight;
             this.pComboF_ACCE.DataBindings.Add(new ElementBinding("SelectedValue", "PARAM_F_ACCE", DataSourceUpdateMode.OnPropertyChanged));
-            this.pComboF_ACCE.DataSourceMember = "(None)";
             this.pComboF_ACCE.DisplayMember = "Translated";
             this.pComboF_ACCE.IsFocusable = false;
             this.pComboF_ACCE.Layout = new ElementLayout(HAlignment.Center, VAlignment.Center, 0, 0, 0, 0, 305, 76);

@@ -128,7 +128,7 @@ namespace ManagedFramework.Configuration
 				LogCfgManager.Instance.ShowCfg();
 				// The native log path is pushed after ShowCfg returns, so a path changed in that
 				// dialog reaches native code as well.
-				Command.SetNativeLogPath(LogCfgManager.Instance.FilePath);
+				CbHardwareConfiguration.Command.SetNativeLogPath(LogCfgManager.Instance.FilePath);
 
 			} catch (Exception err) {
 				LogFile.ReportError(err);
@@ -145,7 +145,7 @@ namespace ManagedFramework.Configuration
 
 		private void pBtnCOM_Click(object sender, UIMouseEventArgs e) {
 			try {
-				Command.ShowCOMListForm();
+				CbHardwareConfiguration.Command.ShowCOMListForm();
 			} catch (Exception err) {
 				LogFile.ReportError(err);
 			}
@@ -169,10 +169,10 @@ namespace ManagedFramework.Configuration
 
 		private void pBtnScale_Click(object sender, UIMouseEventArgs e) {
 			try {
-				// The metrology menu is drawn with the Normal shade bitmaps, and the theme is
+				// The metrology menu is drawn with the normal (light) shade bitmaps, and the theme is
 				// restored afterwards. If ShowMetroMenu throws, the restore is skipped and the
-				// Normal shade stays in use.
-				AdvUIControls.Drawing.ColorSet.SetControlsBitmaps(AdvUIControls.Drawing.ColorSet.ThemeShade.Normal);
+				// light shade stays in use.
+				AdvUIControls.Drawing.ColorSet.SetControlsBitmaps(AdvUIControls.Drawing.ColorSet.ThemeShade.Light);
 				CbScaleConfiguration.GraphicCommand.ShowMetroMenu();
 				AdvUIControls.Drawing.ColorSet.SetControlsBitmaps(AdvUIControls.Drawing.ColorSet.Theme);
 			} catch (Exception err) {

@@ -14,9 +14,10 @@ namespace SeltaTro.Template
         public frmMain()
         {
             Controls.Add(main);
-            // The shared prompt and message windows belong to this (the UI) thread.
-            frmDialog.Instance.CreateControl();
-            MsgDlg.Instance.CreateControl();
+            // The shared prompt and message windows belong to this (the UI) thread; a hidden
+            // top-level form creates its handle only when asked for it.
+            IntPtr handle = frmDialog.Instance.Handle;
+            handle = MsgDlg.Instance.Handle;
         }
 
         protected override void OnShown(EventArgs e)

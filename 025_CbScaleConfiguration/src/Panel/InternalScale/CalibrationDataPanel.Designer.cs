@@ -155,7 +155,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtC_ZERO.Buttons.Add(this.uiTextBoxButton7);
             this.pTxtC_ZERO.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_C_ZERO", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtC_ZERO.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtC_ZERO.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtC_ZERO.DefaultText = "0";
             this.pTxtC_ZERO.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtC_ZERO.MaxLength = 20;
@@ -186,7 +186,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtC_FS.Buttons.Add(this.uiTextBoxButton8);
             this.pTxtC_FS.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_C_FS", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtC_FS.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtC_FS.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtC_FS.DefaultText = "350000";
             this.pTxtC_FS.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtC_FS.MaxLength = 20;
@@ -209,7 +209,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtP_FS.Buttons.Add(this.uiTextBoxButton14);
             this.pTxtP_FS.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_P_FS", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtP_FS.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtP_FS.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtP_FS.DefaultText = "20000";
             this.pTxtP_FS.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtP_FS.MaxLength = 20;
@@ -240,7 +240,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtP_INTC.Buttons.Add(this.uiTextBoxButton15);
             this.pTxtP_INTC.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_P_INTC", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtP_INTC.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtP_INTC.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtP_INTC.DefaultText = "0";
             this.pTxtP_INTC.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtP_INTC.MaxLength = 20;
@@ -263,7 +263,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtC_INTC.Buttons.Add(this.uiTextBoxButton16);
             this.pTxtC_INTC.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_C_INTC", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtC_INTC.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtC_INTC.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtC_INTC.DefaultText = "0";
             this.pTxtC_INTC.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtC_INTC.MaxLength = 20;
@@ -294,7 +294,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtP_INT2C.Buttons.Add(this.uiTextBoxButton17);
             this.pTxtP_INT2C.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_P_INT2C", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtP_INT2C.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtP_INT2C.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtP_INT2C.DefaultText = "0";
             this.pTxtP_INT2C.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtP_INT2C.MaxLength = 20;
@@ -317,7 +317,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtC_INT2C.Buttons.Add(this.uiTextBoxButton18);
             this.pTxtC_INT2C.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_C_INT2C", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtC_INT2C.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtC_INT2C.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtC_INT2C.DefaultText = "0";
             this.pTxtC_INT2C.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtC_INT2C.MaxLength = 20;
@@ -348,7 +348,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtP_INT2S.Buttons.Add(this.uiTextBoxButton21);
             this.pTxtP_INT2S.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_P_INT2S", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtP_INT2S.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtP_INT2S.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtP_INT2S.DefaultText = "0";
             this.pTxtP_INT2S.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtP_INT2S.MaxLength = 20;
@@ -371,7 +371,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtC_INT2S.Buttons.Add(this.uiTextBoxButton22);
             this.pTxtC_INT2S.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_C_INT2S", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtC_INT2S.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtC_INT2S.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtC_INT2S.DefaultText = "0";
             this.pTxtC_INT2S.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtC_INT2S.MaxLength = 20;
@@ -402,7 +402,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtP_INTS.Buttons.Add(this.uiTextBoxButton19);
             this.pTxtP_INTS.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_P_INTS", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtP_INTS.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtP_INTS.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtP_INTS.DefaultText = "0";
             this.pTxtP_INTS.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtP_INTS.MaxLength = 20;
@@ -425,7 +425,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtC_INTS.Buttons.Add(this.uiTextBoxButton20);
             this.pTxtC_INTS.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_C_INTS", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtC_INTS.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int32;
+            this.pTxtC_INTS.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtC_INTS.DefaultText = "0";
             this.pTxtC_INTS.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 207, 67);
             this.pTxtC_INTS.MaxLength = 20;

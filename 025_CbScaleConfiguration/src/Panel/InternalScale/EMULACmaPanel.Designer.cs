@@ -88,7 +88,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtDest.Buttons.Add(this.uiTextBoxButton1);
             this.pTxtDest.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_DEST", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtDest.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Number;
+            this.pTxtDest.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtDest.DefaultText = "0";
             this.pTxtDest.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 294, 62);
             this.pTxtDest.MaxLength = 3;
@@ -121,7 +121,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtTempolet.Buttons.Add(this.uiTextBoxButton3);
             this.pTxtTempolet.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_TEMPOLET", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtTempolet.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Number;
+            this.pTxtTempolet.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtTempolet.DefaultText = "20";
             this.pTxtTempolet.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 294, 62);
             this.pTxtTempolet.MaxLength = 3;

@@ -189,7 +189,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtTLet.Buttons.Add(this.uiTextBoxButton12);
             this.pTxtTLet.DataBindings.Add(new ElementBinding("Text", "PARAM_TEMPOLET", DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtTLet.DataType = AdvUITextBox.DataTypeEnum.Numeric;
+            this.pTxtTLet.DataType = AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtTLet.DefaultText = "50";
             this.pTxtTLet.Layout = new ElementLayout(HAlignment.Center, VAlignment.Center, 0F, 0F, 0F, 0F, 305F, 61F);
             this.pTxtTLet.MaxLength = 3;
@@ -222,7 +222,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // 
             this.pTxtSpeed.Buttons.Add(this.uiTextBoxButton13);
             this.pTxtSpeed.DataBindings.Add(new ElementBinding("Text", "PARAM_VCONV", DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtSpeed.DataType = AdvUITextBox.DataTypeEnum.Numeric;
+            this.pTxtSpeed.DataType = AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtSpeed.DefaultText = "25";
             this.pTxtSpeed.Layout = new ElementLayout(HAlignment.Center, VAlignment.Center, 0F, 0F, 0F, 0F, 305F, 61F);
             this.pTxtSpeed.MaxLength = 5;
@@ -254,7 +254,7 @@ namespace CbScaleConfiguration.Panel.InternalScale
             // pTxtCellsNr
             // 
             this.pTxtCellsNr.Buttons.Add(this.uiTextBoxButton1);
-            this.pTxtCellsNr.DataType = AdvUITextBox.DataTypeEnum.Numeric;
+            this.pTxtCellsNr.DataType = AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtCellsNr.Layout = new ElementLayout(HAlignment.Center, VAlignment.Center, 0F, 0F, 0F, 0F, 305F, 61F);
             this.pTxtCellsNr.MaxLength = 2;
             this.pTxtCellsNr.MaxValue = 16;

@@ -216,7 +216,7 @@ namespace CbScaleConfiguration.Panel.SerialScale
             // pTxtDest
             // 
             this.pTxtDest.Buttons.Add(this.uiTextBoxButton1);
-            this.pTxtDest.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Hexadecimal;
+            this.pTxtDest.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.STRING;
             this.pTxtDest.DefaultText = "0";
             this.pTxtDest.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 294, 41);
             this.pTxtDest.MaxLength = 5;

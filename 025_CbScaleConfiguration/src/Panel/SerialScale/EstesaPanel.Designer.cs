@@ -153,7 +153,7 @@ namespace CbScaleConfiguration.Panel.SerialScale
             //
             this.pTxtMAX2.Buttons.Add(this.uiTextBoxButton4);
             this.pTxtMAX2.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_MAX2", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.pTxtMAX2.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Decimal;
+            this.pTxtMAX2.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtMAX2.DefaultText = "0";
             this.pTxtMAX2.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 294, 41);
             this.pTxtMAX2.MaxLength = 20;
@@ -218,7 +218,7 @@ namespace CbScaleConfiguration.Panel.SerialScale
             //
             this.pTxtMAX1.Buttons.Add(this.uiTextBoxButton1);
             this.pTxtMAX1.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_MAX1", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.pTxtMAX1.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Decimal;
+            this.pTxtMAX1.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtMAX1.DefaultText = "0";
             this.pTxtMAX1.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 294, 41);
             this.pTxtMAX1.MaxLength = 20;

@@ -461,7 +461,7 @@ namespace CbScaleConfiguration.Panel.SerialScale
             // 
             this.pTxtCapacity.Buttons.Add(this.uiTextBoxButton7);
             this.pTxtCapacity.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_MAX", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtCapacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Decimal;
+            this.pTxtCapacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtCapacity.DefaultText = "20000";
             this.pTxtCapacity.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 251, 49);
             this.pTxtCapacity.MaxLength = 20;

@@ -187,7 +187,7 @@ namespace CbScaleConfiguration.Panel.SerialScale
             // 
             this.pTxtCapacity.Buttons.Add(this.uiTextBoxButton2);
             this.pTxtCapacity.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_MAX", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtCapacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.IntType;
+            this.pTxtCapacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtCapacity.DefaultText = "20000";
             this.pTxtCapacity.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 290, 61);
             this.pTxtCapacity.MaxLength = 20;

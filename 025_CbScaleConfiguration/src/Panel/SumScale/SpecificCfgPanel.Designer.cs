@@ -96,7 +96,7 @@ namespace CbScaleConfiguration.Panel.SumScale
             // 
             this.pTxtTLet.Buttons.Add(this.uiTextBoxButton12);
             this.pTxtTLet.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_NSOMME", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtTLet.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.pTxtTLet.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtTLet.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 290, 76);
             this.pTxtTLet.MaxLength = 3;
             this.pTxtTLet.MaxValue = 255;

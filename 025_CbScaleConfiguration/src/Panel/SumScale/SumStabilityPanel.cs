@@ -204,7 +204,7 @@ namespace CbScaleConfiguration.Panel.SumScale
             // 
             this.pTxtFilt_Som.Buttons.Add(this.uiTextBoxButton1);
             this.pTxtFilt_Som.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_FILT_SOM", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtFilt_Som.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.pTxtFilt_Som.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtFilt_Som.DefaultText = "0";
             this.pTxtFilt_Som.MaxLength = 3;
             this.pTxtFilt_Som.MaxValue = 128;
@@ -243,7 +243,7 @@ namespace CbScaleConfiguration.Panel.SumScale
             // 
             this.pTxtFilt_Mon.Buttons.Add(this.uiTextBoxButton2);
             this.pTxtFilt_Mon.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_FILT_MON", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtFilt_Mon.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.pTxtFilt_Mon.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtFilt_Mon.DefaultText = "0";
             this.pTxtFilt_Mon.MaxLength = 3;
             this.pTxtFilt_Mon.MaxValue = 128;

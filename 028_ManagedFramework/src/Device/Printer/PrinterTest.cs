@@ -66,7 +66,7 @@ namespace ManagedFramework.Device.Printer
             EditorManager<Print> editor = new EditorManager<Print>();
             editor.EditorCaption = Translator.Instance.GetText("ManagedFramework.printer");
             editor.SaveBtnText = Translator.Instance.GetText("ManagedFramework.print");
-            editor.SaveBtnIcon = SaveBtnIconEnum.save;
+            editor.SaveBtnIcon = SaveBtnIconEnum.SAVE;
             // Keeps the dialog open after the print action so the operator can print again or
             // change the selection.
             editor.CloseAfterSave = false;

@@ -18,7 +18,7 @@ namespace ManagedFramework.Device.Setpoint
                 components.Dispose();
             }
             base.Dispose(disposing);
-            this.tableCmd.Click -= new TableCmd.ClickDelegate(this.tableCmd_Click);
+            this.tableCmd.Click -= new AccessLvl.TableCmd.ClickDelegate(this.tableCmd_Click);
             this.wrapDataView.ItemClicked -= this.itemClicked;
         }
 

@@ -32,7 +32,7 @@ namespace SyneRia.HppclPrinter
         }
 
         /// <summary>
-        /// This is the only place the printer type is set, so PrinterType reports Network only
+        /// This is the only place the printer type is set, so PrinterType reports NET only
         /// after this call.
         /// </summary>
         public void InitPageSettings(ManagedFramework.Device.Printer.PageSettings pageSettings)
@@ -42,8 +42,8 @@ namespace SyneRia.HppclPrinter
         }
 
         /// <summary>
-        /// Only a fully valid configuration returns READY. A missing instance, bad IP or bad port
-        /// is logged and returns INITIALIZED instead.
+        /// Only a fully valid configuration returns OK. A missing instance, bad IP or bad port
+        /// is logged and returns CONFIGURATION_ERROR instead.
         /// </summary>
         public PrinterCheckType Initialize()
         {

@@ -56,7 +56,7 @@ namespace SyneRia.PdfPrinter
             ConfigPdfRepository repository = new ConfigPdfRepository();
             List<ConfigPdf> list = repository.SelectByInstance(pInstanceName);
             // Only the first configuration row for the instance is used. With no rows, the driver
-            // keeps its defaults and reports NotFound.
+            // keeps its defaults and reports NO_PRINTER.
             if (list == null || list.Count <= 0)
             {
                 Log.LogFile.ReportError(new MFException(ExceptionCategory.MakePrint, ExceptionDetail.ObjectNotFound,
@@ -115,7 +115,7 @@ namespace SyneRia.PdfPrinter
                     return PrinterCheckType.OFF_LINE;
                 }
                 // The fallback folder is used only after the user says yes. Otherwise the job ends
-                // with DeviceError and no file is made.
+                // with OFF_LINE and no file is made.
                 exportPath = Path.EnvironmentInfo.Instance.ExternFolder;
             }
             string filename = PrinterManager.FileName;

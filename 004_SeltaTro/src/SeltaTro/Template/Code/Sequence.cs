@@ -66,13 +66,28 @@ namespace SeltaTro.Template.Code
 
 
 
+        // The .NET Framework's Control.Invoke rethrows the sequence's own exception (EAbort, a
+        // missing sequence); Mono wraps it in a TargetInvocationException. Unwrapped here so that
+        // callers on other threads see the same exceptions on both.
+        static void InvokeOnDialog(Delegate method, object argument)
+        {
+            try
+            {
+                frmDialog.Instance.Invoke(method, argument);
+            }
+            catch (System.Reflection.TargetInvocationException error)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error.GetBaseException()).Throw();
+            }
+        }
+
         public void Execute(string Name)
         {
             // Steps show modal dialogs on the dialog form, so the whole sequence is marshalled
             // onto that form's UI thread. Invoke blocks the caller until the sequence finishes.
             if (frmDialog.Instance.InvokeRequired)
             {
-                frmDialog.Instance.Invoke(new ExecByNameDelegate(Execute), Name);
+                InvokeOnDialog(new ExecByNameDelegate(Execute), Name);
                 return;
             }
 
@@ -90,7 +105,7 @@ namespace SeltaTro.Template.Code
             // already runs on the UI thread, so it runs inline.
             if (frmDialog.Instance.InvokeRequired)
             {
-                frmDialog.Instance.Invoke(new ExecDelegate(Execute), Oid);
+                InvokeOnDialog(new ExecDelegate(Execute), Oid);
                 return;
             }
 

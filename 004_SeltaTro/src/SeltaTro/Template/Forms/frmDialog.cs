@@ -83,7 +83,11 @@ namespace SeltaTro.Template.Forms
             result = null;
             button = null;
             if (Visible) Hide();
-            return ShowDialog();
+            DialogResult r = ShowDialog();
+            // Sequences marshal onto this window (Invoke), so it keeps a handle between prompts;
+            // Mono destroys a modal form's handle when the dialog closes.
+            IntPtr handle = Handle;
+            return r;
         }
 
         DialogResult GetEntry(string Caption, ucKeyboard.KeyboardMode Mode, ref string Value)

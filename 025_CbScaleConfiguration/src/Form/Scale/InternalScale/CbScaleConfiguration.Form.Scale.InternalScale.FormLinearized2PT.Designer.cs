@@ -87,7 +87,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
 			this.genericScalePanelZero.Name = "genericScalePanelZero";
 			this.genericScalePanelZero.TabIndex = 1;
 			this.genericScalePanelZero.WeightEnabled = false;
-			this.genericScalePanelZero.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Left;
+			this.genericScalePanelZero.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.AUTO;
 			this.genericScalePanelZero.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelZero_ButtonCalibrate_Click);
 			// 
 			// genericScalePanel1StLoading
@@ -96,7 +96,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
 			this.genericScalePanel1StLoading.Layout = new global::Renvaren.UIElements.ElementLayout(global::Renvaren.UIElements.HAlignment.Stretch, global::Renvaren.UIElements.VAlignment.Stretch, 3, 3, 3, 3, 634, 82);
 			this.genericScalePanel1StLoading.Name = "genericScalePanel1StLoading";
 			this.genericScalePanel1StLoading.TabIndex = 3;
-			this.genericScalePanel1StLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Left;
+			this.genericScalePanel1StLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.AUTO;
 			this.genericScalePanel1StLoading.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanel1StLoading_ButtonCalibrate_Click);
 			// 
 			// genericScalePanel2NdLoading
@@ -105,7 +105,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
 			this.genericScalePanel2NdLoading.Layout = new global::Renvaren.UIElements.ElementLayout(global::Renvaren.UIElements.HAlignment.Stretch, global::Renvaren.UIElements.VAlignment.Stretch, 3, 3, 3, 3, 634, 82);
 			this.genericScalePanel2NdLoading.Name = "genericScalePanel2NdLoading";
 			this.genericScalePanel2NdLoading.TabIndex = 3;
-			this.genericScalePanel2NdLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Right;
+			this.genericScalePanel2NdLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.AUTO;
 			this.genericScalePanel2NdLoading.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanel2NdLoading_ButtonCalibrate_Click);
 			// 
 			// genericScalePanelFullScale
@@ -114,7 +114,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
 			this.genericScalePanelFullScale.Layout = new global::Renvaren.UIElements.ElementLayout(global::Renvaren.UIElements.HAlignment.Stretch, global::Renvaren.UIElements.VAlignment.Stretch, 3, 3, 3, 3, 634, 82);
 			this.genericScalePanelFullScale.Name = "genericScalePanelFullScale";
 			this.genericScalePanelFullScale.TabIndex = 3;
-			this.genericScalePanelFullScale.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Right;
+			this.genericScalePanelFullScale.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.AUTO;
 			this.genericScalePanelFullScale.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelFullScale_ButtonCalibrate_Click);
 			// 
 			// dataCurrentGenericScalePanel1

@@ -247,7 +247,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       this.uiGridPanel3.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 309, 330);
       this.uiGridPanel3.Name = "uiGridPanel3";
       this.uiGridPanel3.Padding = new Renvaren.UIElements.Thickness(3);
-      this.uiGridPanel3.RoundedCornerRadius = 3F;
+      this.uiGridPanel3.RoundedCornerRadius = 3;
       this.uiGridPanel3.Rows.Add(new Renvaren.UIElements.GridLinePosition(100D, Renvaren.UIElements.GridLineValueType.Star, true));
       this.uiGridPanel3.Rows.Add(new Renvaren.UIElements.GridLinePosition(100D, Renvaren.UIElements.GridLineValueType.Star, true));
       this.uiGridPanel3.Rows.Add(new Renvaren.UIElements.GridLinePosition(100D, Renvaren.UIElements.GridLineValueType.Star, true));
@@ -588,7 +588,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       this.uiGridPanel4.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 309, 330);
       this.uiGridPanel4.Name = "uiGridPanel4";
       this.uiGridPanel4.Padding = new Renvaren.UIElements.Thickness(3);
-      this.uiGridPanel4.RoundedCornerRadius = 3F;
+      this.uiGridPanel4.RoundedCornerRadius = 3;
       this.uiGridPanel4.Rows.Add(new Renvaren.UIElements.GridLinePosition(100D, Renvaren.UIElements.GridLineValueType.Star, true));
       this.uiGridPanel4.Rows.Add(new Renvaren.UIElements.GridLinePosition(100D, Renvaren.UIElements.GridLineValueType.Star, true));
       this.uiGridPanel4.Rows.Add(new Renvaren.UIElements.GridLinePosition(100D, Renvaren.UIElements.GridLineValueType.Star, true));
@@ -611,7 +611,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard1
       // 
       this.uiTextBoxScaleBoard1.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF1", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard1.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard1.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard1.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard1, "uiTextBoxScaleBoard1");
       this.uiTextBoxScaleBoard1.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 1, 1, 1, 1, 98, 38);
@@ -633,7 +633,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard2
       // 
       this.uiTextBoxScaleBoard2.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF2", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard2.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard2.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard2.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard2, "uiTextBoxScaleBoard2");
       this.uiTextBoxScaleBoard2.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 1, 1, 1, 1, 98, 38);
@@ -655,7 +655,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard3
       // 
       this.uiTextBoxScaleBoard3.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF3", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard3.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard3.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard3.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard3, "uiTextBoxScaleBoard3");
       this.uiTextBoxScaleBoard3.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 1, 1, 1, 1, 98, 38);
@@ -677,7 +677,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard4
       // 
       this.uiTextBoxScaleBoard4.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF4", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard4.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard4.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard4.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard4, "uiTextBoxScaleBoard4");
       this.uiTextBoxScaleBoard4.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 1, 1, 1, 1, 98, 38);
@@ -699,7 +699,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard5
       // 
       this.uiTextBoxScaleBoard5.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF5", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard5.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard5.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard5.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard5, "uiTextBoxScaleBoard5");
       this.uiTextBoxScaleBoard5.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 1, 1, 1, 1, 98, 38);
@@ -721,7 +721,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard6
       // 
       this.uiTextBoxScaleBoard6.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF6", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard6.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard6.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard6.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard6, "uiTextBoxScaleBoard6");
       this.uiTextBoxScaleBoard6.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 1, 1, 1, 1, 98, 38);
@@ -743,7 +743,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard7
       // 
       this.uiTextBoxScaleBoard7.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF7", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard7.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard7.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard7.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard7, "uiTextBoxScaleBoard7");
       this.uiTextBoxScaleBoard7.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
@@ -765,7 +765,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard8
       // 
       this.uiTextBoxScaleBoard8.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF8", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard8.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard8.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard8.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard8, "uiTextBoxScaleBoard8");
       this.uiTextBoxScaleBoard8.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
@@ -787,7 +787,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard9
       // 
       this.uiTextBoxScaleBoard9.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF9", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard9.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard9.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard9.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard9, "uiTextBoxScaleBoard9");
       this.uiTextBoxScaleBoard9.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
@@ -827,7 +827,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard10
       // 
       this.uiTextBoxScaleBoard10.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF10", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard10.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard10.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard10.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard10, "uiTextBoxScaleBoard10");
       this.uiTextBoxScaleBoard10.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
@@ -840,7 +840,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard11
       // 
       this.uiTextBoxScaleBoard11.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF11", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard11.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard11.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard11.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard11, "uiTextBoxScaleBoard11");
       this.uiTextBoxScaleBoard11.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
@@ -853,7 +853,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard12
       // 
       this.uiTextBoxScaleBoard12.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF12", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard12.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard12.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard12.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard12, "uiTextBoxScaleBoard12");
       this.uiTextBoxScaleBoard12.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
@@ -902,7 +902,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard13
       // 
       this.uiTextBoxScaleBoard13.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF13", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard13.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard13.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard13.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard13, "uiTextBoxScaleBoard13");
       this.uiTextBoxScaleBoard13.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
@@ -915,7 +915,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard14
       // 
       this.uiTextBoxScaleBoard14.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF14", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard14.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard14.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard14.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard14, "uiTextBoxScaleBoard14");
       this.uiTextBoxScaleBoard14.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
@@ -928,7 +928,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard15
       // 
       this.uiTextBoxScaleBoard15.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF15", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard15.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard15.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard15.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard15, "uiTextBoxScaleBoard15");
       this.uiTextBoxScaleBoard15.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);
@@ -941,7 +941,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       // uiTextBoxScaleBoard16
       // 
       this.uiTextBoxScaleBoard16.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_COEF16", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-      this.uiTextBoxScaleBoard16.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.dtDecimal;
+      this.uiTextBoxScaleBoard16.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
       this.uiTextBoxScaleBoard16.DefaultTextFont = new System.Drawing.Font("Roboto", 13F, System.Drawing.FontStyle.Bold);
       resources.ApplyResources(this.uiTextBoxScaleBoard16, "uiTextBoxScaleBoard16");
       this.uiTextBoxScaleBoard16.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 100, 40);

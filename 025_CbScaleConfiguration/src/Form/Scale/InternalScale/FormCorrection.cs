@@ -102,7 +102,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             // pTxtCorrection
             // 
             this.pTxtCorrection.Buttons.Add(this.uiTextBoxButton2);
-            this.pTxtCorrection.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Decimal;
+            this.pTxtCorrection.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             resources.ApplyResources(this.pTxtCorrection, "pTxtCorrection");
             this.pTxtCorrection.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Fill, Renvaren.UIElements.VAlignment.Fill, 0, 0, 0, 0, 410, 69);
             this.pTxtCorrection.MaxLength = 15;

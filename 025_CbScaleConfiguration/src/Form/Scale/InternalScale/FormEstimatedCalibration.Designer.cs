@@ -163,7 +163,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             // pTxtCellNr
             // 
             this.pTxtCellNr.Buttons.Add(this.uiTextBoxButton9);
-            this.pTxtCellNr.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Int;
+            this.pTxtCellNr.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtCellNr.DefaultText = "1";
             this.pTxtCellNr.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 305, 64);
             this.pTxtCellNr.MaxLength = 2;
@@ -185,7 +185,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             // 
             this.pTxtCapacity.Buttons.Add(this.uiTextBoxButton1);
             this.pTxtCapacity.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "Capacity", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtCapacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Float;
+            this.pTxtCapacity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtCapacity.Enabled = false;
             this.pTxtCapacity.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 305, 64);
             this.pTxtCapacity.MaxLength = 15;
@@ -205,7 +205,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             // pTxtCellMaxLoad
             // 
             this.pTxtCellMaxLoad.Buttons.Add(this.uiTextBoxButton2);
-            this.pTxtCellMaxLoad.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Float;
+            this.pTxtCellMaxLoad.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtCellMaxLoad.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 305, 64);
             this.pTxtCellMaxLoad.MaxLength = 15;
             this.pTxtCellMaxLoad.MinValue = 0;
@@ -225,7 +225,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             // pTxtInitialTare
             // 
             this.pTxtInitialTare.Buttons.Add(this.uiTextBoxButton3);
-            this.pTxtInitialTare.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Float;
+            this.pTxtInitialTare.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtInitialTare.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 305, 64);
             this.pTxtInitialTare.MaxLength = 15;
             this.pTxtInitialTare.MinValue = 0;
@@ -245,7 +245,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             // pTxtSensitivity
             // 
             this.pTxtSensitivity.Buttons.Add(this.uiTextBoxButton4);
-            this.pTxtSensitivity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Float;
+            this.pTxtSensitivity.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC_DEC;
             this.pTxtSensitivity.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 305, 64);
             this.pTxtSensitivity.MaxLength = 15;
             this.pTxtSensitivity.MinValue = 0;

@@ -339,7 +339,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       this.genericScalePanel1StLoading.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Bottom, 0, 0, 0, 0, 634, 77);
       this.genericScalePanel1StLoading.Name = "genericScalePanel1StLoading";
       this.genericScalePanel1StLoading.TabIndex = 3;
-      this.genericScalePanel1StLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.top;
+      this.genericScalePanel1StLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.TOP;
       this.genericScalePanel1StLoading.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanel1StLoading_ButtonCalibrate_Click);
       // 
       // genericScalePanelFullScale
@@ -348,7 +348,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       this.genericScalePanelFullScale.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Bottom, 0, 0, 0, 0, 634, 77);
       this.genericScalePanelFullScale.Name = "genericScalePanelFullScale";
       this.genericScalePanelFullScale.TabIndex = 3;
-      this.genericScalePanelFullScale.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.bottom;
+      this.genericScalePanelFullScale.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
       this.genericScalePanelFullScale.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelFullScale_ButtonCalibrate_Click);
       // 
       // genericScalePanel1StUnloading
@@ -357,7 +357,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
       this.genericScalePanel1StUnloading.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Bottom, 0, 0, 0, 0, 634, 77);
       this.genericScalePanel1StUnloading.Name = "genericScalePanel1StUnloading";
       this.genericScalePanel1StUnloading.TabIndex = 3;
-      this.genericScalePanel1StUnloading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.top;
+      this.genericScalePanel1StUnloading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.TOP;
       this.genericScalePanel1StUnloading.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanel1StUnloading_ButtonCalibrate_Click);
       // 
       // dataCurrentGenericScalePanel1

@@ -89,7 +89,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanelZero.Name = "genericScalePanelZero";
             this.genericScalePanelZero.TabIndex = 1;
             this.genericScalePanelZero.WeightEnabled = false;
-            this.genericScalePanelZero.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Bottom;
+            this.genericScalePanelZero.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
             this.genericScalePanelZero.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelZero_ButtonCalibrate_Click);
             // 
             // genericScalePanel1StLoading
@@ -98,7 +98,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanel1StLoading.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 640, 60);
             this.genericScalePanel1StLoading.Name = "genericScalePanel1StLoading";
             this.genericScalePanel1StLoading.TabIndex = 3;
-            this.genericScalePanel1StLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Bottom;
+            this.genericScalePanel1StLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
             this.genericScalePanel1StLoading.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanel1StLoading_ButtonCalibrate_Click);
             // 
             // genericScalePanel2NdLoading
@@ -107,7 +107,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanel2NdLoading.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 640, 60);
             this.genericScalePanel2NdLoading.Name = "genericScalePanel2NdLoading";
             this.genericScalePanel2NdLoading.TabIndex = 3;
-            this.genericScalePanel2NdLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Bottom;
+            this.genericScalePanel2NdLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
             this.genericScalePanel2NdLoading.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanel2NdLoading_ButtonCalibrate_Click);
             // 
             // genericScalePanelFullScale
@@ -116,7 +116,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanelFullScale.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 640, 60);
             this.genericScalePanelFullScale.Name = "genericScalePanelFullScale";
             this.genericScalePanelFullScale.TabIndex = 3;
-            this.genericScalePanelFullScale.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Bottom;
+            this.genericScalePanelFullScale.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
             this.genericScalePanelFullScale.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelFullScale_ButtonCalibrate_Click);
             // 
             // genericScalePanel2NdUnloading
@@ -125,7 +125,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanel2NdUnloading.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 640, 60);
             this.genericScalePanel2NdUnloading.Name = "genericScalePanel2NdUnloading";
             this.genericScalePanel2NdUnloading.TabIndex = 3;
-            this.genericScalePanel2NdUnloading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Top;
+            this.genericScalePanel2NdUnloading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.TOP;
             this.genericScalePanel2NdUnloading.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanel2NdUnloading_ButtonCalibrate_Click);
             // 
             // genericScalePanel1StUnloading
@@ -134,7 +134,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanel1StUnloading.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 640, 60);
             this.genericScalePanel1StUnloading.Name = "genericScalePanel1StUnloading";
             this.genericScalePanel1StUnloading.TabIndex = 3;
-            this.genericScalePanel1StUnloading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Top;
+            this.genericScalePanel1StUnloading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.TOP;
             this.genericScalePanel1StUnloading.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanel1StUnloading_ButtonCalibrate_Click);
             // 
             // dataCurrentGenericScalePanel1

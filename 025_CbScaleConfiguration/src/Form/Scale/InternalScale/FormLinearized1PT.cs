@@ -338,7 +338,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanelZero.Padding = new Renvaren.UIElements.Thickness(0);
             this.genericScalePanelZero.TabIndex = 1;
             this.genericScalePanelZero.WeightEnabled = false;
-            this.genericScalePanelZero.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BottomRigth;
+            this.genericScalePanelZero.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
             this.genericScalePanelZero.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelZero_ButtonCalibrate_Click);
             // 
             // genericScalePanel1StLoading
@@ -348,7 +348,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanel1StLoading.Name = "genericScalePanel1StLoading";
             this.genericScalePanel1StLoading.Padding = new Renvaren.UIElements.Thickness(0);
             this.genericScalePanel1StLoading.TabIndex = 3;
-            this.genericScalePanel1StLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BottomRigth;
+            this.genericScalePanel1StLoading.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
             this.genericScalePanel1StLoading.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanel1StLoading_ButtonCalibrate_Click);
             // 
             // genericScalePanelFullScale
@@ -358,7 +358,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanelFullScale.Name = "genericScalePanelFullScale";
             this.genericScalePanelFullScale.Padding = new Renvaren.UIElements.Thickness(0);
             this.genericScalePanelFullScale.TabIndex = 3;
-            this.genericScalePanelFullScale.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BottomLeft;
+            this.genericScalePanelFullScale.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
             this.genericScalePanelFullScale.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelFullScale_ButtonCalibrate_Click);
             // 
             // dataCurrentGenericScalePanel1

@@ -232,7 +232,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanelZero.Padding = new Renvaren.UIElements.Thickness(0);
             this.genericScalePanelZero.TabIndex = 1;
             this.genericScalePanelZero.WeightEnabled = false;
-            this.genericScalePanelZero.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BottomRigth;
+            this.genericScalePanelZero.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
             this.genericScalePanelZero.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelZero_ButtonCalibrate_Click);
             // 
             // dataCurrentGenericScalePanel1

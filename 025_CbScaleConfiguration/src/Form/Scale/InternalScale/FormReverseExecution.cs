@@ -73,7 +73,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanelInitialWeght.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Fill, Renvaren.UIElements.VAlignment.Fill, 3, 3, 3, 3, 634, 151);
             this.genericScalePanelInitialWeght.Name = "genericScalePanelInitialWeght";
             this.genericScalePanelInitialWeght.TabIndex = 1;
-            this.genericScalePanelInitialWeght.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Bottom;
+            this.genericScalePanelInitialWeght.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.BOTTOM;
             this.genericScalePanelInitialWeght.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelInitialWeight_ButtonCalibrate_Click);
             // 
             // genericScalePanelFinalWeight
@@ -82,7 +82,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             this.genericScalePanelFinalWeight.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Fill, Renvaren.UIElements.VAlignment.Fill, 3, 3, 3, 3, 634, 151);
             this.genericScalePanelFinalWeight.Name = "genericScalePanelFinalWeight";
             this.genericScalePanelFinalWeight.TabIndex = 3;
-            this.genericScalePanelFinalWeight.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.Top;
+            this.genericScalePanelFinalWeight.WeightKeyboardPosition = DorteTor.AdvUIControls.AdvUITextBox.KeyboardPositionEnum.TOP;
             this.genericScalePanelFinalWeight.ButtonCalibrate_Click += new System.EventHandler(this.genericScalePanelFinalWeight_ButtonCalibrate_Click);
             // 
             // dataCurrentGenericScalePanel1

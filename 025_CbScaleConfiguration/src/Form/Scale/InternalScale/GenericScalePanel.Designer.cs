@@ -82,7 +82,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             // 
             // uiTextBoxWeight
             // 
-            this.uiTextBoxWeight.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.UnsignedInteger;
+            this.uiTextBoxWeight.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             resources.ApplyResources(this.uiTextBoxWeight, "uiTextBoxWeight");
             this.uiTextBoxWeight.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, new Renvaren.UIElements.Thickness(0, 0, 0, 0), new Renvaren.UIElements.FloatSize(157F, 29F));
             this.uiTextBoxWeight.MaxLength = 16;

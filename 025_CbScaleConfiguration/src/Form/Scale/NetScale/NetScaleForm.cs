@@ -421,7 +421,7 @@ namespace CbScaleConfiguration.Form.Scale.NetScale
             // 
             this.pTxtPort.Buttons.Add(this.uiTextBoxButton3);
             this.pTxtPort.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_NET_IP_PORT", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtPort.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Unsigned;
+            this.pTxtPort.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtPort.DefaultText = "5001";
             this.pTxtPort.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 310, 53);
             this.pTxtPort.MaxLength = 6;
@@ -489,7 +489,7 @@ namespace CbScaleConfiguration.Form.Scale.NetScale
             // 
             this.pTxtTLet.Buttons.Add(this.uiTextBoxButton12);
             this.pTxtTLet.DataBindings.Add(new Renvaren.UIElements.ElementBinding("Text", "PARAM_TEMPOLET", System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
-            this.pTxtTLet.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.Unsigned;
+            this.pTxtTLet.DataType = DorteTor.AdvUIControls.AdvUITextBox.DataTypeEnum.NUMERIC;
             this.pTxtTLet.DefaultText = "50";
             this.pTxtTLet.Layout = new Renvaren.UIElements.ElementLayout(Renvaren.UIElements.HAlignment.Center, Renvaren.UIElements.VAlignment.Center, 0, 0, 0, 0, 310, 53);
             this.pTxtTLet.MaxLength = 3;

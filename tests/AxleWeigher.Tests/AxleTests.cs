@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using AxleWeigher;
+using SeltaTro.Template.Application;
+using SeltaTro.Template.Code;
+using SeltaTro.Utility;
+using Xunit;
+
+/// <summary>
+/// The axle weigher as its plugin shows it: frmMain on the SeltaTro UI thread, application
+/// "AXLE WEIGHING" with its two sequences, one-second settle and final times, threshold 5 kg.
+/// </summary>
+public class Axles : Selta
+{
+    public frmMain Form;
+    public readonly List<string> Changes = new List<string>();
+
+    public Axles() : base(null)
+    {
+        LocalSettings.WriteInt("Settle", "AxleWeigher", 1);
+        LocalSettings.WriteInt("Final", "AxleWeigher", 1);
+        Devices.Load("0");
+        ZendaliaApplication.OnVariableChanged += (name, value) => { lock (Changes) Changes.Add(name + "=" + value); };
+        Ui(() => { Form = new frmMain(); Form.Show(); });
+        WaitFor(() => ZendaliaApplication.Session != null);
+        // Each capture copies the count, the completed ticket copies the total (variables are
+        // cleared before every sequence, so the test follows their changes).
+        Sequence("AXLE CAPTURED", new object[] { Actions.MathAdd, null, "CAPTURED", "AXLE_COUNT", "0" });
+        Sequence("COMPLETE TICKET", new object[] { Actions.MathAdd, null, "TICKET", "GROSS_WEIGHT", "0" });
+    }
+
+    public AxleWeighControl Control { get { return (AxleWeighControl)Form.Controls[0]; } }
+
+    public bool Has(string change) { lock (Changes) return Changes.Contains(change); }
+
+    public override void Dispose()
+    {
+        Ui(() => Form.Close());
+        // Stop leaves the polling thread running (IsStarted stays set); the test ends it.
+        typeof(AxleWeighControl).GetField("IsStarted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Control, false);
+        base.Dispose();
+    }
+}
+
+[CollectionDefinition("Axles")]
+public class AxlesCollection : ICollectionFixture<Axles> { }
+
+[Collection("Axles")]
+public class AxleTests
+{
+    readonly Axles axles;
+
+    public AxleTests(Axles axles)
+    {
+        this.axles = axles;
+        lock (axles.Changes) axles.Changes.Clear();
+        ZendaliaApplication.SetValue("AUTO_MODE", true);
+        ZendaliaApplication.SetValue("AXLE_COUNT", 0);
+        axles.Devices.Load("0");
+        Selta.WaitFor(() => !(bool)Selta.Field(axles.Control, "WaitingForClear"));
+        lock (axles.Changes) axles.Changes.Clear();
+    }
+
+    [Fact]
+    public void TwoAxles_AreCapturedAndCompleteTheTicket()
+    {
+        axles.Devices.Load("20.00");
+        Selta.WaitFor(() => axles.Has("CAPTURED=1"));
+        Assert.True(axles.Has("CAPTURED=1"));
+        Assert.True(axles.Has("FRONT_LABEL=AXLE 1 CAPTURED"));
+        axles.Devices.Load("0");
+        Selta.WaitFor(() => axles.Has("FRONT_LABEL=AXLE OFF SCALE"), 5);
+        axles.Devices.Load("15.00");
+        Selta.WaitFor(() => axles.Has("CAPTURED=2"));
+        Assert.Equal(2, ZendaliaApplication.GetValue("AXLE_COUNT"));
+        Assert.Equal(15.0, Convert.ToDouble(ZendaliaApplication.GetValue("AXLE2")), 2);
+        Assert.Equal(35.0, Convert.ToDouble(ZendaliaApplication.GetValue("GROSS_WEIGHT")), 2);
+        axles.Devices.Load("0");
+        Selta.WaitFor(() => axles.Has("TICKET=35"));
+        Assert.True(axles.Has("TICKET=35"));
+        Selta.WaitFor(() => axles.Has("FRONT_LABEL=TICKET COMPLETE"), 5);
+        Assert.True(axles.Has("FRONT_LABEL=TICKET COMPLETE"));
+        Assert.Equal(0, ZendaliaApplication.GetValue("AXLE_COUNT"));
+    }
+
+    [Fact]
+    public void Variables_SetTheAxlesAndAZeroCountResets()
+    {
+        ZendaliaApplication.SetValue("AXLE3", 7.5);
+        Assert.Equal(3, ZendaliaApplication.GetValue("AXLE_COUNT"));
+        Assert.Equal(7.5, ZendaliaApplication.GetValue("AXLE3"));
+        Assert.Null(ZendaliaApplication.GetValue("AXLE4"));
+        ZendaliaApplication.SetValue("AXLE_COUNT", 0);
+        Assert.Equal(0.0, ZendaliaApplication.GetValue("GROSS_WEIGHT"));
+        Assert.Null(ZendaliaApplication.GetValue("AXLE1"));
+    }
+
+    [Fact]
+    public void ManualMode_StoresNoWeight()
+    {
+        ZendaliaApplication.SetValue("AUTO_MODE", false);
+        axles.Devices.Load("20.00");
+        Selta.WaitFor(() => axles.Has("FRONT_LABEL=WAITING FOR STABILITY"), 5);
+        System.Threading.Thread.Sleep(2000);
+        Assert.False(axles.Has("CAPTURED=1"));
+        Assert.Equal(0, ZendaliaApplication.GetValue("AXLE_COUNT"));
+    }
+
+    [Fact]
+    public void OneAxle_NeverCompletesATicket()
+    {
+        axles.Devices.Load("20.00");
+        Selta.WaitFor(() => axles.Has("CAPTURED=1"));
+        axles.Devices.Load("0");
+        System.Threading.Thread.Sleep(2500);
+        Assert.False(axles.Changes.Exists(c => c.StartsWith("TICKET=")));
+        Assert.Equal(1, ZendaliaApplication.GetValue("AXLE_COUNT"));
+    }
+}
