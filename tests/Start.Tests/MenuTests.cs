@@ -136,6 +136,7 @@ public class SystemTabTests : StartTest
                 Field<UICheckBox>(panel, "pChkDHCP").Checked = false;
                 Field<UITextBox>(panel, "pTxtIP").Text = "192.168.1.20";
                 Field<UITextBox>(panel, "pTxtMask").Text = "255.255.255.0";
+                Field<UITextBox>(panel, "pTxtGateway").Text = "";
                 // A fixed address needs its gateway.
                 Assert.Equal(new[] { Text("NetConfigMissParam") }, Popups(() => Call(form, "pBtnSave_Click", null, null)));
                 Field<UITextBox>(panel, "pTxtGateway").Text = "192.168.1.1";
