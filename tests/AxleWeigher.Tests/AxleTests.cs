@@ -18,6 +18,7 @@ public class Axles : Selta
 
     public Axles() : base(null)
     {
+        System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener("/tmp/axle-trace.log")); System.Diagnostics.Trace.AutoFlush = true; // DEBUG
         LocalSettings.WriteInt("Settle", "AxleWeigher", 1);
         LocalSettings.WriteInt("Final", "AxleWeigher", 1);
         Devices.Load("0");
@@ -32,13 +33,16 @@ public class Axles : Selta
 
     public AxleWeighControl Control { get { return (AxleWeighControl)Form.Controls[0]; } }
 
+    public string Log { get { lock (Changes) return string.Join(", ", Changes) + " / errors: " + string.Join(", ", Errors); } }
+
     public bool Has(string change) { lock (Changes) return Changes.Contains(change); }
 
     public override void Dispose()
     {
+        AxleWeighControl control = Control;
         Ui(() => Form.Close());
         // Stop leaves the polling thread running (IsStarted stays set); the test ends it.
-        typeof(AxleWeighControl).GetField("IsStarted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Control, false);
+        typeof(AxleWeighControl).GetField("IsStarted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(control, false);
         base.Dispose();
     }
 }
@@ -67,7 +71,7 @@ public class AxleTests
     {
         axles.Devices.Load("20.00");
         Selta.WaitFor(() => axles.Has("CAPTURED=1"));
-        Assert.True(axles.Has("CAPTURED=1"));
+        Assert.True(axles.Has("CAPTURED=1"), axles.Log);
         Assert.True(axles.Has("FRONT_LABEL=AXLE 1 CAPTURED"));
         axles.Devices.Load("0");
         Selta.WaitFor(() => axles.Has("FRONT_LABEL=AXLE OFF SCALE"), 5);

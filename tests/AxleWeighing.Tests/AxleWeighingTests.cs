@@ -31,6 +31,7 @@ public class AxleWeighingTests : IClassFixture<Devices>
         PrinterService.Instance.Start();
         typeof(ConfigurationManager).GetMethod("LoadLocalUMF", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(ConfigurationManager.Instance, null);
         PrinterService.Instance.CreatePrinterDevice("Printer1", new ManagedFramework.Device.Printer.NativePrinter.NativePrinterDriver("Printer", "Printer1"));
+        System.IO.Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder);
         LayoutManager.Instance.LoadPrintLayouts();
         string db = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "axles-tests");
         File.Delete(db);

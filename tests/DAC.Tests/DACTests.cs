@@ -56,6 +56,8 @@ public class DACTests : IClassFixture<Devices>, IDisposable
     public void Dispose()
     {
         plugin.Stop();
+        foreach (int slot in new[] { 1, 2 })
+            new ConfigDACRepository().Update(new ConfigDAC { Slot = slot, Enabled = false, Scale = "", WeightType = "NET", OutputType = "CURRENT" });
         DAC.Manager.CurrentScale = null;
         Thread.Sleep(700);   // the output threads end at their next turn
     }

@@ -80,10 +80,14 @@ public class Selta : IDisposable
         foreach (Form f in Application.OpenForms) yield return f;
     }
 
-    /// <summary>Adds a sequence of steps (Action, Value, Variable, DisplayMember, ValueMember) to the open application.</summary>
+    /// <summary>Adds (or replaces) a sequence of steps (Action, Value, Variable, DisplayMember, ValueMember) to the open application.</summary>
     public Guid Sequence(string name, params object[][] steps)
     {
         Guid seq = Guid.NewGuid();
+        // The application database stays on the flash disk between runs: a sequence of that name
+        // is replaced.
+        ZendaliaApplication.Session.ExecSQL("DELETE FROM [Steps] WHERE [Sequence] IN (SELECT [Oid] FROM [Sequences] WHERE [Name]=@Param1)", name);
+        ZendaliaApplication.Session.ExecSQL("DELETE FROM [Sequences] WHERE [Name]=@Param1", name);
         ZendaliaApplication.Session.ExecSQL("INSERT INTO [Sequences] ([Oid],[Name]) VALUES (@Param1,@Param2)", seq, name);
         for (int i = 0; i < steps.Length; i++)
         {

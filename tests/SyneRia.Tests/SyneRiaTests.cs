@@ -55,7 +55,9 @@ public class SyneRiaTests
         plugin.Start();
         new ConfigPdfRepository().Create("Pdf1", "ticket", Folder, false, null, null, null, false, null, null, false, null, 0, null);
         new ConfigNetPrinterRepository().Create("Net1", "127.0.0.1", "val_HPPCL5", "val_Mono", 9100, null);
-        // A layout of two lines (laid out in the custom layouts folder, under a lower-case name as the manager keeps it).
+        // A layout of two lines (laid out in the custom layouts folder, which the host's start makes, under a
+        // lower-case name as the manager keeps it).
+        Directory.CreateDirectory(Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder);
         File.WriteAllText(Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder.Replace('\\', '/') + "/syneria-tests.xml", "<Layout Name=\"Tests\"><PrintModel Name=\"\" Type=\"Text\" Paper=\"Ticket\" Orientation=\"Portrait\" /><CommandsList>"
             + "<Command><DoubleField Separator=\" \"><LeftField><LeftValue Name=\"Instance\" /></LeftField><RightField><RightValue Name=\"Threshold\" /></RightField></DoubleField></Command>"
             + "<Command><DoubleField Separator=\" \"><LeftField><LeftValue Name=\"param_ScaleAlias\" /></LeftField><RightField><RightValue Name=\"param_OutputNumber\" /></RightField></DoubleField></Command></CommandsList></Layout>");
