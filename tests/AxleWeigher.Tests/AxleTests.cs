@@ -2,36 +2,40 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using AxleWeigher;
+using System.Windows.Forms;
+using SeltaTro;
+using SeltaTro.Controls;
+using SeltaTro.Forms;
 using SeltaTro.Template.Application;
 using SeltaTro.Template.Code;
 using SeltaTro.Utility;
 using Xunit;
 
 /// <summary>
-/// The axle weigher as its plugin shows it: frmMain on the SeltaTro UI thread, application
+/// The axle weigher as ManagedFramework starts it (AxleWeigher.StartPlugin): application
 /// "AXLE WEIGHING" with its two sequences, one-second settle and final times, threshold 5 kg.
 /// </summary>
 public class Axles : Selta
 {
-    public frmMain Form;
     public readonly List<string> Changes = new List<string>();
 
-    public Axles() : base(null)
+    public Axles() : base(typeof(frmMain).Assembly.GetType("AxleWeigher.StartPlugin"), "AxleWeigher.config", "AXLE WEIGHING")
     {
-        System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener("/tmp/axle-trace.log")); System.Diagnostics.Trace.AutoFlush = true; // DEBUG
-        LocalSettings.WriteInt("Settle", "AxleWeigher", 1);
-        LocalSettings.WriteInt("Final", "AxleWeigher", 1);
         Devices.Load("0");
         ZendaliaApplication.OnVariableChanged += (name, value) => { lock (Changes) Changes.Add(name + "=" + value); };
-        Ui(() => { Form = new frmMain(); Form.Show(); });
-        WaitFor(() => ZendaliaApplication.Session != null);
         // Each capture copies the count, the completed ticket copies the total (variables are
         // cleared before every sequence, so the test follows their changes).
         Sequence("AXLE CAPTURED", new object[] { Actions.MathAdd, null, "CAPTURED", "AXLE_COUNT", "0" });
         Sequence("COMPLETE TICKET", new object[] { Actions.MathAdd, null, "TICKET", "GROSS_WEIGHT", "0" });
     }
 
-    public AxleWeighControl Control { get { return (AxleWeighControl)Form.Controls[0]; } }
+    protected override void Setup()
+    {
+        LocalSettings.WriteInt("Settle", "AxleWeigher", 1);
+        LocalSettings.WriteInt("Final", "AxleWeigher", 1);
+    }
+
+    public AxleWeighControl Control { get { return (AxleWeighControl)Host.Controls[0]; } }
 
     public string Log { get { lock (Changes) return string.Join(", ", Changes) + " / errors: " + string.Join(", ", Errors); } }
 
@@ -40,10 +44,9 @@ public class Axles : Selta
     public override void Dispose()
     {
         AxleWeighControl control = Control;
-        Ui(() => Form.Close());
+        base.Dispose();
         // Stop leaves the polling thread running (IsStarted stays set); the test ends it.
         typeof(AxleWeighControl).GetField("IsStarted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(control, false);
-        base.Dispose();
     }
 }
 
@@ -120,5 +123,40 @@ public class AxleTests
         System.Threading.Thread.Sleep(2500);
         Assert.False(axles.Changes.Exists(c => c.StartsWith("TICKET=")));
         Assert.Equal(1, ZendaliaApplication.GetValue("AXLE_COUNT"));
+    }
+
+    [Fact]
+    public void TimersPage_EditsAndSavesTheSettings()
+    {
+        AdminPageItem item = AdminDialog.RegisteredPanels.Find(i => i.GroupName == "Axle Weigher" && i.Caption == "Timers");
+        Assert.Equal(AdminGroup.Administrator, item.Mode);
+        try
+        {
+            axles.Ui(() =>
+            {
+                PopupPanel page = (PopupPanel)Activator.CreateInstance(item.PageType);
+                page.Load();
+                Control final = (Control)Selta.Field(page, "lblFinal");
+                Assert.Equal("1", final.Text);
+                axles.Answer = dialog => { ((zendalia.Panels.ucKeyboard)Selta.Field(dialog, "keyboard")).Entry = "12"; return DialogResult.OK; };
+                Click(final);
+                Assert.Equal("12", final.Text);
+                axles.Answer = dialog => DialogResult.Cancel;
+                Click((Control)Selta.Field(page, "lblSettle"));
+                page.Save();
+            });
+            Assert.Equal(12, LocalSettings.ReadInt("Final", "AxleWeigher", 30));
+            Assert.Equal(1, LocalSettings.ReadInt("Settle", "AxleWeigher", 5));
+            Assert.Equal(5000.0, LocalSettings.ReadDouble("Threshold", "AxleWeigher", 0));
+        }
+        finally
+        {
+            LocalSettings.WriteInt("Final", "AxleWeigher", 1);
+        }
+    }
+
+    static void Click(Control c)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -10,9 +11,10 @@ using SeltaTro.Template.Forms;
 using SeltaTro.Utility;
 
 /// <summary>
-/// SeltaTro as its plugin runs it: the devices (scale A through the NativeCore stand-in), a UI
-/// thread that owns the prompt and message windows, local settings in a temporary file, and an
-/// operator: error dialogs are closed and recorded, prompts are answered by Answer.
+/// SeltaTro as ManagedFramework runs it: the devices (scale A through the NativeCore stand-in),
+/// the plugin entry's Start, which names the settings file in \FlashDisk\Extern and runs the main
+/// form on its own UI thread (the settings file is put back afterwards), and an operator on that
+/// thread: error dialogs are closed and recorded, prompts are answered by Answer.
 /// </summary>
 public class Selta : IDisposable
 {
@@ -20,33 +22,52 @@ public class Selta : IDisposable
     public readonly List<string> Errors = new List<string>();
     /// <summary>Answers the next prompt of the prompt window (its panel is passed); null leaves it open.</summary>
     public Func<frmDialog, DialogResult?> Answer;
-    readonly Thread ui;
+    /// <summary>Answers any other modal window (PopupDlg with its panel, ...); null leaves it open.</summary>
+    public Func<Form, DialogResult?> OnDialog;
+    readonly string settings, saved;
     Form host;
 
-    public Selta() : this("SELTATRO TEST") { }
+    /// <summary>The SeltaTro plugin (Aurora.StartPlugin) with application "SELTATRO TEST".</summary>
+    public Selta() : this(typeof(ZendaliaApplication).Assembly.GetType("Aurora.StartPlugin"), "Aurora.config", "SELTATRO TEST") { }
 
-    /// <summary>Opens the named application on the UI thread; null leaves that to the test.</summary>
-    protected Selta(string application)
+    protected Selta(Type plugin, string config, string application)
     {
-        LocalSettings.FileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".config");
+        Trace.Listeners.Add(new TextWriterTraceListener("/tmp/selta-trace.log")); Trace.AutoFlush = true; // DEBUG
+        settings = System.IO.Path.Combine("/FlashDisk/Extern", config);
+        saved = File.Exists(settings) ? File.ReadAllText(settings) : null;
+        File.Delete(settings);
+        LocalSettings.FileName = settings;
         LocalSettings.WriteString("TrafficLight", "Threshold", "5");
-        ManualResetEvent ready = new ManualResetEvent(false);
-        ui = new Thread(() =>
+        LocalSettings.WriteString("Application", "Start", application);
+        Setup();
+        object entry = Activator.CreateInstance(plugin);
+        plugin.GetMethod("Start").Invoke(entry, null);
+        WaitFor(() => (host = MainForm()) != null && host.IsHandleCreated);
+        Ui(() =>
         {
-            host = new Form();
-            IntPtr handle = frmDialog.Instance.Handle;   // a top-level form gets its handle only when asked
-            handle = MsgDlg.Instance.Handle;
             System.Windows.Forms.Timer operate = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
             operate.Tick += Operate;
-            handle = host.Handle;
-            ready.Set();
-            Application.Run();
-        }) { IsBackground = true };
-        ui.SetApartmentState(ApartmentState.STA);
-        ui.Start();
-        ready.WaitOne();
-        if (application != null)
-            Ui(() => ZendaliaApplication.StartApplication(application));
+        });
+        WaitFor(() => ZendaliaApplication.Session != null && ZendaliaApplication.Name == application);
+    }
+
+    /// <summary>Before each test: 20 kg on scale A, no recorded errors, no answers.</summary>
+    public void Reset()
+    {
+        Devices.Load("20.00");
+        Errors.Clear();
+        Answer = null;
+        OnDialog = null;
+    }
+
+    /// <summary>Settings written before the plugin starts.</summary>
+    protected virtual void Setup() { }
+
+    static Form MainForm()
+    {
+        foreach (Form f in Forms())
+            if (f.GetType().Name == "frmMain") return f;
+        return null;
     }
 
     public void Ui(Action a) { host.Invoke(a); }
@@ -60,7 +81,7 @@ public class Selta : IDisposable
 
     void Operate(object sender, EventArgs e)
     {
-        foreach (Form f in new List<Form>(Application.OpenForms.Count > 0 ? Forms() : new Form[0]))
+        foreach (Form f in Forms())
         {
             if (f is ErrorDialog && f.Visible)
             {
@@ -72,12 +93,26 @@ public class Selta : IDisposable
                 DialogResult? r = Answer((frmDialog)f);
                 if (r != null) f.DialogResult = r.Value;
             }
+            else if (!(f is frmDialog) && !(f is ErrorDialog) && f.Modal && OnDialog != null)
+            {
+                DialogResult? r = OnDialog(f);
+                if (r != null) f.DialogResult = r.Value;
+            }
         }
     }
 
-    static IEnumerable<Form> Forms()
+    /// <summary>The open forms of every thread (the list can change while it is read).</summary>
+    static List<Form> Forms()
     {
-        foreach (Form f in Application.OpenForms) yield return f;
+        List<Form> forms = new List<Form>();
+        try
+        {
+            foreach (Form f in Application.OpenForms) forms.Add(f);
+        }
+        catch (InvalidOperationException)
+        {
+        }
+        return forms;
     }
 
     /// <summary>Adds (or replaces) a sequence of steps (Action, Value, Variable, DisplayMember, ValueMember) to the open application.</summary>
@@ -109,7 +144,11 @@ public class Selta : IDisposable
 
     public virtual void Dispose()
     {
-        Ui(() => { ZendaliaApplication.StopApplicatiion(); Application.ExitThread(); });
+        Ui(() => host.Close());
         Devices.Dispose();
+        if (saved != null)
+            File.WriteAllText(settings, saved);
+        else
+            File.Delete(settings);
     }
 }

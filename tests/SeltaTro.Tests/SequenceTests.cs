@@ -18,9 +18,7 @@ public class SequenceTests
     public SequenceTests(Selta selta)
     {
         this.selta = selta;
-        selta.Devices.Load("20.00");
-        selta.Errors.Clear();
-        selta.Answer = null;
+        selta.Reset();
     }
 
     static string Unique(string name) { return name + Guid.NewGuid().ToString("N").Substring(0, 6); }

@@ -159,8 +159,17 @@ namespace SeltaTro.Data {
                 ServerResponse response = lService.GetRecords(this.Session.Catalog, sql, p);
                 if (string.IsNullOrEmpty(response.Error)) {
                     DataTable table = new DataTable();
-                    if ((response.Data != null) && (response.Data.Length > 0))
-                        table.ReadXml(response.Data);
+                    if ((response.Data != null) && (response.Data.Length > 0)) {
+                        // The server writes the rows without a schema (XmlWriteMode.IgnoreSchema),
+                        // and a DataTable with no columns cannot infer one; a DataSet can (every
+                        // column as text).
+                        DataSet rows = new DataSet();
+                        rows.ReadXml(response.Data);
+                        if (rows.Tables.Count > 0) {
+                            table = rows.Tables[0];
+                            rows.Tables.Remove(table);
+                        }
+                    }
                     return table;
                 } else
                     throw new DBException(response.Error);

@@ -286,7 +286,8 @@ namespace SeltaTro.Template.Admin
 			RefreshColumns();
 
 			// Show selected column
-			listBox1.SelectedIndex = listBox1.Items.IndexOf(Selected);
+			// (The desktop ListBox throws on IndexOf(null); with none selected nothing is.)
+			listBox1.SelectedIndex = Selected == null ? -1 : listBox1.Items.IndexOf(Selected);
 		}
 
 		private void RefreshColumns() {

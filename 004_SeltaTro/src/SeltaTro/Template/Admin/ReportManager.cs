@@ -322,7 +322,9 @@ namespace SeltaTro.Template.Admin
 			}
 
 			// select the one we're supposed to have
-			listBox1.SelectedIndex=listBox1.Items.IndexOf(Selected);
+			// (The desktop ListBox throws on IndexOf(null) where the device's answered -1, so no
+			// selection is tested for first: ChooseReport(null) opens with none.)
+			listBox1.SelectedIndex=Selected==null?-1:listBox1.Items.IndexOf(Selected);
 		}
 		/// <summary>
 		/// Clean up any resources being used.

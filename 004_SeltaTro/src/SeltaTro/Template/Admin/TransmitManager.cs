@@ -66,7 +66,8 @@ public class TransmitManager : SeltaTro.Controls.PopupPanel
 
         // Scroll to the selected name
         
-		listBox1.SelectedIndex = listBox1.Items.IndexOf(Selected);
+		// (The desktop ListBox throws on IndexOf(null); with none selected nothing is.)
+		listBox1.SelectedIndex = Selected == null ? -1 : listBox1.Items.IndexOf(Selected);
 	}
 
 

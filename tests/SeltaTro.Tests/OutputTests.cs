@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using SeltaTro.Forms;
+using SeltaTro.Template.Admin;
+using SeltaTro.Template.Application;
+using SeltaTro.Template.Code;
+using SeltaTro.Utility;
+using Xunit;
+
+/// <summary>Tickets printed by a sequence to a network printer, and reports exported as CSV.</summary>
+[Collection("Selta")]
+public class OutputTests
+{
+    readonly Selta selta;
+
+    public OutputTests(Selta selta)
+    {
+        this.selta = selta;
+        selta.Reset();
+    }
+
+    static string Unique(string name) { return name + Guid.NewGuid().ToString("N").Substring(0, 6); }
+
+    /// <summary>A network printer on this machine: what one connection sends until it closes.</summary>
+    sealed class PrinterStandIn : IDisposable
+    {
+        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        readonly MemoryStream received = new MemoryStream();
+        readonly Thread thread;
+        public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+        public PrinterStandIn()
+        {
+            listener.Start();
+            thread = new Thread(() =>
+            {
+                try
+                {
+                    using (TcpClient c = listener.AcceptTcpClient())
+                        c.GetStream().CopyTo(received);
+                }
+                catch (SocketException) { }
+            }) { IsBackground = true };
+            thread.Start();
+        }
+
+        public string Text { get { thread.Join(5000); return Encoding.ASCII.GetString(received.ToArray()); } }
+
+        public void Dispose() { listener.Stop(); }
+    }
+
+    [Fact]
+    public void Print_SendsTheTicketWithItsVariables()
+    {
+        using (PrinterStandIn printer = new PrinterStandIn())
+        {
+            LocalSettings.WriteInt("Printer", "Mode", 1);
+            LocalSettings.WriteString("Printer", "Host", "127.0.0.1");
+            LocalSettings.WriteInt("Printer", "Port", printer.Port);
+            LocalSettings.WriteString("Printer", "Model", "Generic");
+            LocalSettings.WriteInt("Ticket", "Copies", 1);
+            string ticket = Unique("TICKET");
+            ZendaliaApplication.Session.ExecSQL("INSERT INTO [Templates] ([Oid],[Name],[Template]) VALUES (@Param1,@Param2,@Param3)",
+                Guid.NewGuid(), ticket, "TRUCK {VAR(TRUCK)}\r\nGROSS {VAR(W)}");
+            string name = Unique("PRINT");
+            selta.Sequence(name,
+                new object[] { Actions.SetVar, "AB-123", "TRUCK" },
+                new object[] { Actions.Gross, "A", "W" },
+                new object[] { Actions.Print, ticket });
+            ZendaliaApplication.ExecuteSequence(name);
+            string text = printer.Text;
+            Assert.Contains("TRUCK AB-123", text);
+            Assert.Contains("GROSS 20", text);
+        }
+    }
+
+    [Fact]
+    public void Report_ExportsItsRowsAsCsv()
+    {
+        ZendaliaApplication.SetValue("REPORT_VAR", "HELLO");
+        ZendaliaApplication.SaveValue("REPORT_VAR");
+        string report = Unique("DAILY");
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Reports] ([Oid],[Name],[SQL],[Filter]) VALUES (@Param1,@Param2,@Param3,@Param4)",
+            Guid.NewGuid(), report, "SELECT [Name],[Value] FROM [Variables]", "[Name]='REPORT_VAR'");
+        string usb = "/USB HD";
+        bool made = !Directory.Exists(usb);
+        Directory.CreateDirectory(usb);
+        try
+        {
+            // Reports / Export in the admin dialog: the report is chosen in the report list.
+            selta.OnDialog = f =>
+            {
+                ReportManager list = (ReportManager)Selta.Field(f, "editor");
+                list.Selected = report;
+                return DialogResult.OK;
+            };
+            AdminPageItem export = AdminDialog.RegisteredPanels.Find(i => i.GroupName == "Reports" && i.Caption == "Export");
+            selta.Ui(() => export.DoCallback());
+            string[] files = Directory.GetFiles(usb, report + " *.csv");
+            Assert.True(files.Length == 1, string.Join(" / ", selta.Errors));
+            string csv = File.ReadAllText(files[0]);
+            File.Delete(files[0]);
+            Assert.Contains("REPORT_VAR", csv);
+            Assert.Contains("HELLO", csv);
+            Assert.Empty(selta.Errors);
+
+            ZendaliaApplication.Session.ExecSQL("UPDATE [Reports] SET [Filter]=@Param1 WHERE [Name]=@Param2", "[Name]='NOTHING'", report);
+            selta.Ui(() => export.DoCallback());
+            Assert.Equal("No data is ready to export", selta.Errors[0]);
+        }
+        finally
+        {
+            foreach (string f in Directory.GetFiles(usb, report + "*")) File.Delete(f);
+            if (made) Directory.Delete(usb);
+        }
+    }
+}
