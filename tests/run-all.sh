@@ -14,6 +14,8 @@ dotnet build Suite.sln -nologo -v q -clp:ErrorsOnly > /tmp/suite-build.log 2>&1 
 ln -sfn "$ROOT/out/FlashDisk" /FlashDisk
 ln -sfn "$ROOT/out/FlashDisk" /flashdisk
 ln -sfn "$ROOT/out/windows" /windows
+# The device starts with no memory device (USB storage, \USB HD..4) plugged in; tests that need one make it.
+rm -rf "/USB HD" "/USB HD2" "/USB HD3" "/USB HD4"
 export MONO_IOMAP=all PATH="/windows:$PATH"
 # Mono 6.8's hybrid suspend can abort a P/Invoke that passes a large struct by value (011's scale
 # queue RequestInfo) when a GC comes: "Cannot transition thread ... from STATE_BLOCKING with STATE_POLL".
