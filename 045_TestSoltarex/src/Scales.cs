@@ -266,7 +266,7 @@ namespace TestSoltarex
                     string command = "/c \"\\FlashDisk\\Public\\Utility\\bil_loader.exe\" ";
                     command += filename + " ";
 
-                    command += @"""\USB HD\"" ";
+                    command += @"""\USB HD\\"" ";
                     command += string.Format("{0} ", option_scale.Instance.selected_scale);
                     // COM10 and COM11 are tested after COM2 and COM3. Because Contains is used,
                     // "COM10" is never matched as "COM1".

@@ -56,9 +56,11 @@ public class Devices : IDisposable
         Connection.Commit(true, command);
     }
 
+    /// <summary>Sets the inputs and waits two of the stand-in's 200 ms polls, so that each change is an edge.</summary>
     public void SetInputs(string input1, string input2)
     {
         File.WriteAllText(State, "ScaleA.Load=20.00\nScaleA.Unit=kg\nScaleA.Decimals=2\nScaleA.MaxLoad=60\nInput1=" + input1 + "\nInput2=" + input2 + "\n");
+        Thread.Sleep(400);
     }
 
     static bool Listening()

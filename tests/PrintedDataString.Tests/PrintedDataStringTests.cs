@@ -10,9 +10,9 @@ using DBLib;
 using PrintedDataString;
 using PrintedDataString.Configuration;
 using PrintedDataString.Configuration.Network;
+using AdvUIControls.Messagebox;
+using Renvaren.UIElements;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>The weighings archive's side (019 WeighingDbManager): the string of weighing N is "$N".</summary>
 class Weighings : PrDataStrDbManager
@@ -49,6 +49,7 @@ public class PrintedDataStringTests : IDisposable
 
     public void Dispose()
     {
+        Ui.Reset();
         Manager.Instance.NoAckReceived -= onNoAck;
         Manager.Instance.Stop();
         if (client != null) client.Close();
@@ -130,6 +131,30 @@ public class PrintedDataStringTests : IDisposable
         Assert.Equal("$3", Read(s));
         s.Write(new byte[] { 6 }, 0, 1);
         Assert.Equal("\u0004", Read(s));
+        Assert.Equal(0, weighings.Repository.Count(""));
+    }
+
+    static void Press(System.Windows.Forms.Form form, System.Windows.Forms.DialogResult result)
+    {
+        System.Linq.Enumerable.First(Ui.Find<ButtonMessage>(form), b => b.Result == result).PerformClick();
+    }
+
+    static void Press(System.Windows.Forms.Form form, string name)
+    {
+        System.Linq.Enumerable.First(Ui.Find<UIButton>(form), b => b.Name == name).PerformClick();
+    }
+
+    [Fact]
+    public void ConfigMenu_DeleteItems_EmptiesTheStoreAfterYes()
+    {
+        weighings.Repository.Create(new PrDataStr { IdWeighing = 3 });
+        Ui.OnNextForm(cfg =>
+        {
+            Ui.OnNextForm(yes => { Ui.OnNextForm(ok => Press(ok, System.Windows.Forms.DialogResult.OK)); Press(yes, System.Windows.Forms.DialogResult.Yes); });
+            Press(cfg, "uiButtonDeleteItems");
+            Press(cfg, "uiButtonClose");
+        });
+        PrintedDataStringCfgEditor.Show();
         Assert.Equal(0, weighings.Repository.Count(""));
     }
 }

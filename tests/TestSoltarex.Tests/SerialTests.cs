@@ -91,6 +91,28 @@ namespace TestSoltarex.Tests
         }
 
         [Fact]
+        public void FirmwareUpgradeRunsTheLoaderWithTheBoardsFilePortAndBaud()
+        {
+            string log = "/FlashDisk/Public/Utility/bil_loader.log";
+            File.Delete(log);
+            using (Scales f = new Scales(true))
+            {
+                var asked = new List<string>();
+                var yes = new System.Windows.Forms.Timer { Interval = 100 };
+                yes.Tick += (s, e) =>
+                {
+                    foreach (Form m in new List<Form>(System.Linq.Enumerable.OfType<Form>(Application.OpenForms)))
+                        if (m.GetType().Name == "MessageBoxForm" && m.DialogResult == DialogResult.None) { asked.Add(m.Text); m.DialogResult = DialogResult.Yes; }
+                };
+                yes.Start();
+                Click(f, "upg_button_Click");
+                yes.Stop();
+                Assert.Equal(new[] { "Upgrade scale firmware", "Upgrade scale firmware" }, asked);
+                Assert.Equal(@"491040.S19 \USB HD\ 1 COM2 " + Get<ComboBox>(f, "comboSpeed").Text, File.ReadAllText(log).Trim());
+            }
+        }
+
+        [Fact]
         public void ScaleToolShowsNoBoardOnAnEmptyPort()
         {
             using (Scales f = new Scales(false))
