@@ -149,10 +149,15 @@ namespace NativeFramework
             }
         }
 
-        /// <summary>Raises CbIOManager.InputEdge for each input that changed and CBReader.Badge for a new badge.</summary>
+        /// <summary>
+        /// Raises CbIOManager.InputEdge for each input that changed, CBReader.Badge for a new badge and
+        /// CORE.DevMonitor (Attached 1 or 0) when a USB drive folder (\USB HD, \USB HD2) appears or goes.
+        /// </summary>
         static void Poll()
         {
             Dictionary<string, string> last = Commands.State();
+            string[] usbDrives = { "\\USB HD", "\\USB HD2" };
+            int lastDrives = usbDrives.Count(Directory.Exists);
             while (true)
             {
                 Thread.Sleep(200);
@@ -169,6 +174,10 @@ namespace NativeFramework
                     Signal("CBReader.Badge", new XElement("Number", new XAttribute("Value", parts[0])).ToString()
                         + new XElement("IstanceName", new XAttribute("Value", parts.Length > 1 ? parts[1] : "Reader1")));
                 }
+                int drives = usbDrives.Count(Directory.Exists);
+                if (drives != lastDrives)
+                    Signal("CORE.DevMonitor", "<Device Attached=\"" + (drives > lastDrives ? 1 : 0) + "\"/>");
+                lastDrives = drives;
                 last = state;
             }
         }

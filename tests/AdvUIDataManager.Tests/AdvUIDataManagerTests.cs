@@ -121,7 +121,6 @@ public class AdvUIDataManagerTests : IDisposable
             Press(f, "DMFORMuiButtonSaveClose");
             first = message;
             Box(f, 1).Text = "ds D";
-            Answer(DialogResult.OK);
             Press(f, "DMFORMuiButtonSaveClose");
             if (f.Visible) f.Close();
         });
@@ -155,7 +154,7 @@ public class AdvUIDataManagerTests : IDisposable
         {
             shown = Ui.Find<WrapDataView>(f).First().DataSource.Count;
             Press(f, "TableCMDuiButtonNextCmd");
-            Ui.OnNextForm(e => { Box(e, 0).Text = "E"; Box(e, 1).Text = "ds E"; Answer(DialogResult.OK); Press(e, "DMFORMuiButtonSaveClose"); if (e.Visible) e.Close(); });
+            Ui.OnNextForm(e => { Box(e, 0).Text = "E"; Box(e, 1).Text = "ds E"; Press(e, "DMFORMuiButtonSaveClose"); if (e.Visible) e.Close(); });
             Press(f, "TCuiButtonAdd");
             afterAdd = Ui.Find<WrapDataView>(f).First().DataSource.Count;
             Ui.OnNextForm(s => { Box(s, 0).Text = "E"; Press(s, "DMFORMuiButtonSaveClose"); });
@@ -220,6 +219,17 @@ public class AdvUIDataManagerTests : IDisposable
         typeof(UIControl).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { new UIMouseEventArgs(box) });
         Assert.Equal(new[] { "c", "d" }, page);
         Assert.Equal("c", box.Text);
+    }
+
+    [Fact]
+    public void DateItem_TakesTheDatePickedInDateForm()
+    {
+        var item = new DateItem { BindingDataMember = "Code" };
+        var box = Ui.Find<AdvUITextBox>(item.UIControl).First();
+        Ui.OnNextForm(f => Press(f, "btnOK"));
+        typeof(UIControl).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { new UIMouseEventArgs(box) });
+        Assert.Equal(DateTime.Today, item.DateTimeValue.Date);
+        Assert.Equal(DateTime.Today.ToShortDateString(), box.Text);
     }
 
     [Fact]

@@ -104,6 +104,16 @@ public class ScaleManagerTests : IDisposable
         Assert.Equal(0f, ScaleDevice.GetGross("B").fValue);
     }
 
+    [Fact]
+    public void SemiAutomaticRange_StepsFromRangeOneBackToAutomatic()
+    {
+        ScaleManager.ScaleManager.Init();
+        ScaleManager.ScaleManager.Current = "A";
+        Assert.Equal("1", CbWeightViewer.Scale.GetCurrentWr("A"));
+        Assert.Equal(true, new ScaleManager.Command.SemiAutomaticRange().Execute(null));
+        Assert.Equal("0", CbWeightViewer.Scale.GetCurrentWr("A"));
+    }
+
     public void Dispose()
     {
         DispatcherManager.Instance.GetConnection("appconfig").CloseConnection();

@@ -419,8 +419,9 @@ namespace Renvaren.UIElements
 		protected override void OnParentChanged(EventArgs e)
 		{
 			base.OnParentChanged(e);
-			if (m_dataContext == null && m_dataBindings != null && m_dataBindings.Count > 0)
-				m_dataBindings.Bind(DataContext);
+			// An inherited context changes with the parent, for this element and (UIPanel) its children.
+			if (m_dataContext == null)
+				OnDataContextChanged(EventArgs.Empty);
 		}
 	}
 }
