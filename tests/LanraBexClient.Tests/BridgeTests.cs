@@ -235,4 +235,48 @@ public class BridgeTests
             relay.Stop();
         }
     }
+
+    [Fact]
+    public void ConnectionRequestOfType2IsSentBackToTheRelay()
+    {
+        TcpListener relay = new TcpListener(IPAddress.Loopback, 80);
+        relay.Start();
+        try
+        {
+            f.ConnectionType = 2;
+            f.RequestConnection = true;
+            using (Peer peer = new Peer(relay.AcceptTcpClient()))
+            {
+                f.RequestConnection = false;
+                string request = peer.ReadUntil("</ConnectionRequest>");
+                Assert.Contains("<Id>7</Id>", request);
+                Assert.Contains("<ConnectionTypeId>2</ConnectionTypeId>", request);
+                peer.Send("<PairingDisconnect><Reason>done</Reason></PairingDisconnect>");
+                Assert.True(peer.Closed());
+                Thread.Sleep(300);
+            }
+        }
+        finally
+        {
+            f.RequestConnection = false;
+            f.ConnectionType = 3;
+            relay.Stop();
+        }
+    }
+
+    [Fact]
+    public void DisconnectedNoticeSetsTheDeviceOfflineAndListensAgain()
+    {
+        using (Peer peer = Peer.Connect())
+        {
+            int offline = f.Count("SetUserOffline");
+            peer.Send("Disconnected");
+            using (Peer next = Peer.Connect())
+            {
+                next.Send("ECHO|again|t12");
+                Assert.Contains("again", next.ReadUntil("</ZENDALIA>"));
+            }
+            Assert.True(f.Count("SetUserOffline") > offline);
+        }
+    }
 }

@@ -78,6 +78,7 @@ public class BridgeFixture : IDisposable
     public readonly ZENDALIABridge Bridge;
     public volatile bool RequestConnection, RequesterOnline = true, CloseRequested;
     public TimeSpan ClockOffset;
+    public volatile int ConnectionType = 3;
     readonly bool hadKey = Registry.LocalMachine.GetSubKeyNames().Contains("LanraBex", StringComparer.OrdinalIgnoreCase);
 
     public BridgeFixture()
@@ -88,7 +89,7 @@ public class BridgeFixture : IDisposable
             + "<WeightCheckIdle>200</WeightCheckIdle><WeightCheckActive>200</WeightCheckActive><RelayInactiveDisc>10</RelayInactiveDisc>";
         Portal.Results["DeviceCheckIn"] = b => SecurityElement.Escape("<CheckInResponse><DeviceId>1</DeviceId><SerialNumber>SN1</SerialNumber><isConnectionRequested>" + (RequestConnection ? "true" : "false")
             + "</isConnectionRequested><CheckInterval>1</CheckInterval><NextCheckIn>" + DateTime.UtcNow.Add(ClockOffset).AddSeconds(1).ToString("o") + "</NextCheckIn><RelayServer>127.0.0.1</RelayServer></CheckInResponse>");
-        Portal.Results["GetConnectionRequest"] = b => SecurityElement.Escape("<ConnectionRequest><Id>7</Id><RequesterId>req-1</RequesterId><DeviceId>1</DeviceId><ConnectionTypeId>3</ConnectionTypeId></ConnectionRequest>");
+        Portal.Results["GetConnectionRequest"] = b => SecurityElement.Escape("<ConnectionRequest><Id>7</Id><RequesterId>req-1</RequesterId><DeviceId>1</DeviceId><ConnectionTypeId>" + ConnectionType + "</ConnectionTypeId></ConnectionRequest>");
         Bridge = new ZENDALIABridge();
         Bridge.CloseRequested += (s, e) => CloseRequested = true;
         Bridge.Listen(Port);
