@@ -22,13 +22,15 @@ export MONO_IOMAP=all PATH="/windows:$PATH"
 export MONO_THREADS_SUSPEND=preemptive
 # Mono's serial code sets modem lines that the pseudo-terminals of stubs/serial lack (see ports.sh).
 bash stubs/serial/ports.sh config out/serial && export MONO_CONFIG="$ROOT/out/serial/mono.config"
+# No sound card here: ALSA's default device is a null one, so Mono's message-box sounds find a device.
+printf 'pcm.!default { type null }\nctl.!default { type hw card 0 }\n' > out/alsa-null.conf && export ALSA_CONFIG_PATH="$ROOT/out/alsa-null.conf"
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 passed=0; failed=0
 for dll in out/tests/*/*.Tests.dll; do
   log=$(mktemp)
   (cd "$(dirname "$dll")" && mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
   rc=$?
-  pkill -f 'NativeFramework/Framework.exe|ManagedFramework.exe' 2>/dev/null   # what a failed test left running
+  pkill -i -f 'nativeframework.Framework.exe|ManagedFramework.exe' 2>/dev/null   # what a failed test left running
   cat "$log"
   line=$(grep -E "Total: [0-9]+" "$log" | tail -1)
   if [ -z "$line" ]; then echo "no result from $dll (exit $rc)"; failed=$((failed+1)); rm -f "$log"; continue; fi
