@@ -31,6 +31,7 @@ namespace OpenNETCF.Net.NetworkInformation
         {
             return System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
                 .Where(nic => nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .OrderBy(nic => new NetworkInterface(nic).IPv4 == null) // this machine's configured cards first, as the device's
                 .Select(nic => (INetworkInterface)new NetworkInterface(nic)).ToArray();
         }
 

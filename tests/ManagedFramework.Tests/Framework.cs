@@ -39,19 +39,27 @@ public class Framework : IDisposable
         // The plugins of the other parts laid out beside ManagedFramework's stay out of this start: their
         // folders are hidden (a leading dot on this file system), and hidden folders are no plugins.
         string[] others = Directory.GetDirectories(Plugins).Where(f => !f.EndsWith("/ManagedFramework") && !System.IO.Path.GetFileName(f).StartsWith(".")).ToArray();
-        foreach (string folder in others)
-            Directory.Move(folder, Hidden(folder));
+        // A build run meanwhile lays a folder out anew: its fresh copy wins over the hidden one.
         Environment.SetEnvironmentVariable("DEVICE_STATE", State);
-        Start = new Thread(() => typeof(ManagedFramework.Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
+        Start = new Thread(() => typeof(ManagedFramework.Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { new string[0] })) { IsBackground = true };
         try
         {
+            foreach (string folder in others)
+            {
+                if (Directory.Exists(Hidden(folder)))
+                    Directory.Delete(Hidden(folder), true);
+                Directory.Move(folder, Hidden(folder));
+            }
             Start.Start();
             Start.Join(120000);
         }
         finally
         {
-            foreach (string folder in others)
-                Directory.Move(Hidden(folder), folder);
+            foreach (string folder in others.Where(f => Directory.Exists(Hidden(f))))
+                if (Directory.Exists(folder))
+                    Directory.Delete(Hidden(folder), true);
+                else
+                    Directory.Move(Hidden(folder), folder);
         }
     }
 

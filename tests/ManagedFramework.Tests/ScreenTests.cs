@@ -58,6 +58,13 @@ public class ScreenTests
     {
         using (var form = new ManagedFramework.Configuration.SystemForm())
         {
+            // The eight buttons share the first page (the next-page column stays hidden) in four rows of two.
+            form.Show();
+            Application.DoEvents();
+            var grid = (Renvaren.UIElements.UIGridPanel)Field(form, "uiGridPanel2");
+            Assert.Equal(((Renvaren.UIElements.UIGridPanel)Field(form, "uiGridPanel1")).Size, grid.Size);
+            var mail = ((Renvaren.UIElements.UIElement)Field(form, "pBtnMail")).Bounds;
+            Assert.Equal(new[] { grid.Width / 2 + 5, grid.Width - 5, grid.Height - 5 }, new[] { mail.X, mail.Right, mail.Bottom });
             form.GetType().GetMethod("pBtnBeeper_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
             var buzzer = Application.OpenForms.OfType<ManagedFramework.Configuration.BeeperCfgForm>().Single();
             Assert.NotNull(((AdvUISwitchButton)Field(buzzer, "pSwitchBeep")).DataContext);

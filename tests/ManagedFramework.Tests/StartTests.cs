@@ -1,6 +1,10 @@
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using ManagedFramework.ConfigurationSystem;
 using ManagedFramework.Plugin;
+using ManagedFramework.Sys;
 using Xunit;
 
 [Collection("Framework")]
@@ -24,5 +28,34 @@ public class StartTests
             Framework.Send("<Command><Name>ManagedFramework.GetServiceAlias</Name><Data><Service Name=\"Printer\"/></Data></Command>"));
         Assert.StartsWith("<ResultOperation><Error>", Framework.Send("<Command><Name>Nothing</Name></Command>"));
         Assert.StartsWith("<ResultOperation><Error>", Framework.Send("no xml"));
+    }
+
+    [Fact]
+    public void TcpServer_SendsASubscribedEventToThePortOfThePeer()
+    {
+        var node = new TcpListener(IPAddress.Parse("127.0.0.2"), 0);
+        node.Start();
+        string subscription = "<{0}><Name>Test.Tick</Name><Data><Port>" + ((IPEndPoint)node.LocalEndpoint).Port + "</Port></Data></{0}>";
+        try
+        {
+            Assert.Equal("<ResultOperation><Ok></Ok></ResultOperation>", Framework.Send(string.Format(subscription, "Subscribe")));
+            EventExecutive.Instance.Signal("localhost.MF.Test.Tick", "<Count>1</Count>");
+            var accept = node.AcceptTcpClientAsync();
+            Assert.True(accept.Wait(10000));
+            using (NetworkStream stream = accept.Result.GetStream())
+            {
+                var text = new StringBuilder();
+                for (int b; (b = stream.ReadByte()) > 0; )
+                    text.Append((char)b);
+                byte[] ok = Encoding.UTF8.GetBytes("<ResultOperation><Ok></Ok></ResultOperation>\0");
+                stream.Write(ok, 0, ok.Length);
+                Assert.Equal("<Event><Name>MF.Test.Tick</Name><Data><Count>1</Count></Data></Event>", text.ToString());
+            }
+        }
+        finally
+        {
+            Framework.Send(string.Format(subscription, "UnSubscribe"));
+            node.Stop();
+        }
     }
 }

@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Renvaren.Drawing;
@@ -42,11 +43,20 @@ namespace Renvaren.UIElements
 			int[] sizes = new int[Count];
 			int fixedTotal = 0;
 			double weights = 0;
+			// The callers spell the types differently from file to file: where every line of value 100 is of
+			// one pixel-named type, and every line of that type is 100, that type holds the shares of the
+			// length (as the designer laid them out) and the percent/star-named lines hold pixels.
+			List<GridLineValueType> hundred = FindAll(p => p.Value == 100).ConvertAll(p => p.ValueType).Distinct().ToList();
+			bool swap = hundred.Count == 1 && Find(p => p.ValueType == hundred[0]).SizeKind == GridLinePosition.Kind.Absolute
+				&& TrueForAll(p => p.ValueType != hundred[0] || p.Value == 100);
+			Func<GridLinePosition, GridLinePosition.Kind> kindOf = p => !swap ? p.SizeKind
+				: p.ValueType == hundred[0] ? GridLinePosition.Kind.Star
+				: p.SizeKind == GridLinePosition.Kind.Percent || p.SizeKind == GridLinePosition.Kind.Star ? GridLinePosition.Kind.Absolute : p.SizeKind;
 			for (int i = 0; i < Count; i++)
 			{
 				GridLinePosition p = this[i];
 				if (!p.Visible) continue;
-				GridLinePosition.Kind k = p.SizeKind;
+				GridLinePosition.Kind k = kindOf(p);
 				if (k == GridLinePosition.Kind.Absolute && !p.AutoSize) { sizes[i] = (int)p.Value; fixedTotal += sizes[i]; }
 				else if (k == GridLinePosition.Kind.Auto || p.AutoSize) { sizes[i] = autoSize(i); fixedTotal += sizes[i]; }
 				else weights += p.Value;
@@ -59,7 +69,7 @@ namespace Renvaren.UIElements
 				{
 					GridLinePosition p = this[i];
 					if (!p.Visible || p.AutoSize) continue;
-					GridLinePosition.Kind k = p.SizeKind;
+					GridLinePosition.Kind k = kindOf(p);
 					if (k == GridLinePosition.Kind.Percent || k == GridLinePosition.Kind.Star)
 					{
 						sizes[i] = (int)(rest * p.Value / weights);
@@ -337,6 +347,15 @@ namespace Renvaren.UIElements
 		internal class TabBar : UIBaseButtonBar
 		{
 			internal UITabPanel m_owner;
+
+			/// <summary>Each tab fills its share of the bar.</summary>
+			protected override UIButton OnCreateItemTemplate()
+			{
+				UIButton b = base.OnCreateItemTemplate();
+				b.Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 0, 0);
+				return b;
+			}
+
 			internal override void OnItemChecked(int itemIndex, CheckAction action)
 			{
 				if (action == CheckAction.MouseUp && m_owner != null)
