@@ -159,4 +159,14 @@ public class AxleTests
     {
         typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
     }
+
+    [Fact]
+    public void Manifest_NamesThePluginEntry()
+    {
+        string folder = "/FlashDisk/Public/ManagedFramework/Plugin/AxleWeigher";
+        Type manager = typeof(ManagedFramework.Plugin.IPluginProcessor).Assembly.GetType("ManagedFramework.Plugin.PluginManager");
+        ManagedFramework.Plugin.IPlugin plugin = (ManagedFramework.Plugin.IPlugin)manager.GetMethod("Load", new[] { typeof(string), typeof(string), typeof(bool) })
+            .Invoke(manager.GetProperty("Instance").GetValue(null), new object[] { folder, "Manifest.xml", false });
+        Assert.Equal("AxleWeigher.StartPlugin", plugin.Processor.GetType().FullName);
+    }
 }

@@ -68,6 +68,7 @@ public class ApplicationTests
         selta.Ui(() => ok = ZendaliaApplication.CloneApplication(ZendaliaApplication.Name, clone));
         Assert.False(ok);
         Assert.Contains("already exists", selta.Errors[0]);
+        Assert.NotNull(ZendaliaApplication.Session);
         Assert.True(ZendaliaApplication.RenameApplication(clone, renamed));
         Assert.False(System.IO.File.Exists(File(clone)));
         Assert.False(ZendaliaApplication.RenameApplication(clone, renamed));

@@ -99,6 +99,8 @@ public class OutputTests
                 list.Selected = report;
                 return DialogResult.OK;
             };
+            string message = null;
+            selta.Answer = dialog => { message = ((Control)Selta.Field(dialog, "messageText")).Text; return DialogResult.OK; };
             AdminPageItem export = AdminDialog.RegisteredPanels.Find(i => i.GroupName == "Reports" && i.Caption == "Export");
             selta.Ui(() => export.DoCallback());
             string[] files = Directory.GetFiles(usb, report + " *.csv");
@@ -107,6 +109,7 @@ public class OutputTests
             File.Delete(files[0]);
             Assert.Contains("REPORT_VAR", csv);
             Assert.Contains("HELLO", csv);
+            Assert.Equal("Export complete.", message);
             Assert.Empty(selta.Errors);
 
             ZendaliaApplication.Session.ExecSQL("UPDATE [Reports] SET [Filter]=@Param1 WHERE [Name]=@Param2", "[Name]='NOTHING'", report);

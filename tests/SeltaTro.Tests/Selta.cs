@@ -32,7 +32,6 @@ public class Selta : IDisposable
 
     protected Selta(Type plugin, string config, string application)
     {
-        Trace.Listeners.Add(new TextWriterTraceListener("/tmp/selta-trace.log")); Trace.AutoFlush = true; // DEBUG
         settings = System.IO.Path.Combine("/FlashDisk/Extern", config);
         saved = File.Exists(settings) ? File.ReadAllText(settings) : null;
         File.Delete(settings);
@@ -133,6 +132,13 @@ public class Selta : IDisposable
         return seq;
     }
 
+    /// <summary>Adds (or replaces) a sequence and gives its name.</summary>
+    public string SequenceName(string name, params object[][] steps)
+    {
+        Sequence(name, steps);
+        return name;
+    }
+
     // The provider traces every parameter, so a missing one goes as DBNull rather than null.
     static object Arg(object[] step, int i) { return i < step.Length && step[i] != null ? step[i] : DBNull.Value; }
 
@@ -146,6 +152,8 @@ public class Selta : IDisposable
     {
         Ui(() => host.Close());
         Devices.Dispose();
+        // Background loops still write settings for a moment: they go to a scratch file.
+        LocalSettings.FileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "SeltaTro.Tests.late.config");
         if (saved != null)
             File.WriteAllText(settings, saved);
         else

@@ -39,9 +39,9 @@ namespace SeltaTro.Controls
                 else
                     this.BackColor = Color.Silver;
 
-                // Signal names are only queried on Windows CE; elsewhere the list holds just
-                // "Disabled".
-                if (Environment.OSVersion.Platform == PlatformID.WinCE)
+                // Signal names are only queried on the device (Windows CE, or this build with its
+                // stand-ins); on desktop Windows the list holds just "Disabled".
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 {
                     try
                     {

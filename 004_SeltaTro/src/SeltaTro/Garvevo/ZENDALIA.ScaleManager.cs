@@ -1066,9 +1066,9 @@ namespace SeltaTro.Garvevo
 
         public static bool CheckForTare(string ScaleName)
         {
-            // Preset tare is only queried on Windows CE with a local scale system. Everywhere else
-            // it reports false.
-            if (Environment.OSVersion.Platform == PlatformID.WinCE && !IsStandAlone)
+            // Preset tare is only queried on the device (Windows CE, or this build with its
+            // stand-ins) with a local scale system. Everywhere else it reports false.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT && !IsStandAlone)
                 return ScaleDevice.CheckPresetTare(ScaleName);
 
             return false;

@@ -88,9 +88,9 @@ namespace SeltaTro.Serial
         {
             InitializeComponent();
 
-            // The shortcut to the mail server settings is only registered when running on Windows
-            // CE.
-            if (Environment.OSVersion.Platform == PlatformID.WinCE)
+            // The shortcut to the mail server settings is only registered on the device (Windows
+            // CE, or this build with its stand-ins).
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
             {
                 AdminDialog.RegisterCallback("E-Mail", "Server", AdminGroup.Both, null, diade_ExecuteAction);
 

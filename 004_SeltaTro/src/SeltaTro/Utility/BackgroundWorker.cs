@@ -52,8 +52,10 @@ namespace SeltaTro.Utility {
 		private void DoWorkComplete() {
 			// Called from the worker thread, this re-enters itself on the InvokeThrough control's
 			// thread through a blocking Invoke. With no control set, handlers run on the worker
-			// thread.
-			if (InvokeThrough!=null && InvokeThrough.InvokeRequired)
+			// thread. A control whose window is gone (a screen closed while its worker finishes)
+			// has nothing to marshal to: the .NET Framework then says no invoke is required, Mono
+			// says one is and throws, so the handle is checked too.
+			if (InvokeThrough!=null && InvokeThrough.InvokeRequired && InvokeThrough.IsHandleCreated)
 				InvokeThrough.Invoke(new ThreadEventHandler(DoWorkComplete));
 			else
 				if (WorkComplete!=null)
@@ -62,7 +64,7 @@ namespace SeltaTro.Utility {
 		private void DoReportProgress(int progressPercentage, object userState) {
 			// The arguments are packed in delegate order so the marshalled call re-enters with the
 			// same values on the control's thread.
-			if (InvokeThrough!=null && InvokeThrough.InvokeRequired)
+			if (InvokeThrough!=null && InvokeThrough.InvokeRequired && InvokeThrough.IsHandleCreated)
 				InvokeThrough.Invoke(new ProgressEventHandler(DoReportProgress), new object[]{progressPercentage, userState});
 			else
 				if (ProgressChanged!=null)

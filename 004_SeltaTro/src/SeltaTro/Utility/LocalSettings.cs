@@ -55,6 +55,14 @@ namespace SeltaTro.Utility
 
         #region Configuration Backup and Restore
         /// <summary>
+        /// Puts Backup and Restore on the admin dialog's System page (nothing registered them).
+        /// </summary>
+        public static void RegisterAdminItems()
+        {
+            Forms.AdminDialog.RegisterCallback("System", "Backup", AdminGroup.Both, null, diade_ExecuteAction);
+            Forms.AdminDialog.RegisterCallback("System", "Restore", AdminGroup.Both, null, diade_ExecuteAction);
+        }
+        /// <summary>
         /// This dispatches on the visible caption text, so the admin page items must be captioned
         /// exactly "Backup" or "Restore".
         /// </summary>

@@ -103,7 +103,7 @@ namespace SeltaTro.Scales
                 viewer.ScaleLabelFont = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold);
                 viewer.ScaleLabelSize = new Size(21, 21);
 
-                if (Environment.OSVersion.Platform == PlatformID.WinCE)
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 {
                     BranoMex.SDK.TypeManager.TypeAssemblies.Add(typeof(ScaleService).Assembly);
                     SeltaTro.Components.StringFormatter.RegisterExtension(new ScalePrintFunctions());
@@ -326,7 +326,7 @@ namespace SeltaTro.Scales
             get 
             {
                 int cnt = 0;
-                if (Environment.OSVersion.Platform == PlatformID.WinCE)
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 {
                     // A zero or negative piece weight yields a count of 0 instead of a division by
                     // zero. The quotient is rounded by Convert.ToInt32, so 10.5 / 1.0 gives 10
@@ -383,7 +383,7 @@ namespace SeltaTro.Scales
                 {
                     _ScaleName = value;
                     DoScaleChanged(value);
-                    if (Environment.OSVersion.Platform == PlatformID.WinCE)
+                    if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                     {
                         if (viewer != null) viewer.ScaleInstanceName = value;
                     }

@@ -8,8 +8,8 @@ namespace SeltaTro.Scales
     public partial class ucScales : UserControl
     {
         /// <summary>
-        /// These four fields are created only when running on Windows CE. On other platforms they
-        /// stay null.
+        /// These four fields are created only on the device (Windows CE, or this build with its
+        /// stand-ins). On desktop Windows they stay null.
         /// </summary>
         ScaleControl scaleA;
         ScaleControl scaleB;
@@ -56,9 +56,10 @@ namespace SeltaTro.Scales
             {
                 InitializeComponent();
 
-                // The scale controls are built only on Windows CE. The "Scale" settings are
+                // The scale controls are built only on the device (Windows CE, or this build with
+                // its stand-ins; not on desktop Windows). The "Scale" settings are
                 // written before any ScaleControl is created.
-                if (Environment.OSVersion.Platform == PlatformID.WinCE)
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 {
                     LocalSettings.WriteString("Scale", "scaleA", "A");
                     LocalSettings.WriteString("Scale", "scaleB", "B");
@@ -146,7 +147,7 @@ namespace SeltaTro.Scales
                 // throws and the exception is caught below.
                 IsActive = true;
 
-                if (Environment.OSVersion.Platform == PlatformID.WinCE)
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 {
                     // scaleA's visibility is never changed here, so it stays visible from
                     // construction. B, C and S are hidden whenever their names are not valid.

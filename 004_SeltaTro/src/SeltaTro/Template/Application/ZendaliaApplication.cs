@@ -146,6 +146,7 @@ namespace SeltaTro.Template.Application
             AdminDialog.RegisterPanel("Ticket", "Aux Printer", AdminGroup.Both, Resources.print, typeof(AuxPrinterSettings));
             AdminDialog.RegisterPanel("Ticket", "Printer", AdminGroup.Both, Resources.print, typeof(PrinterSettings));
             AdminDialog.RegisterPanel("System", "Auto Reboot", AdminGroup.Both, Resources.history, typeof(AutoRestart));//Configuracion de reinicio periodico
+            LocalSettings.RegisterAdminItems();
             AdminDialog.OnGallerySetup += new AdminDialog.ItemHandler(AdminDialog_OnGallerySetup);
         }
 
@@ -765,12 +766,19 @@ namespace SeltaTro.Template.Application
                 string SourceDB = Path.Combine(ApplicationFolder, Path.ChangeExtension(Name, ".sdf"));
                 string CloneDB = Path.Combine(ApplicationFolder, Path.ChangeExtension(Clone, ".sdf"));
                 // The open database is closed first so its file can be copied, then it is
-                // reopened. The copy throws if the clone file already exists.
+                // reopened. The copy throws if the clone file already exists; the application is
+                // reopened then too (it used to stay closed, leaving Session null).
                 if (Name == _Name)
                 {
                     CloseApplication();
-                    File.Copy(SourceDB, CloneDB);
-                    OpenApplication(_Name);
+                    try
+                    {
+                        File.Copy(SourceDB, CloneDB);
+                    }
+                    finally
+                    {
+                        OpenApplication(_Name);
+                    }
                 }
                 else
                 {

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using SeltaTro.Controls;
+using SeltaTro.Forms;
+using SeltaTro.Utility;
+using zendalia.Panels;
+using Xunit;
+
+/// <summary>The admin dialog, opened from the main screen's logo held down and the password.</summary>
+[Collection("Selta")]
+public class AdminTests
+{
+    readonly Selta selta;
+
+    public AdminTests(Selta selta)
+    {
+        this.selta = selta;
+        selta.Reset();
+    }
+
+    List<string> Open(string password, int seconds = 10)
+    {
+        List<string> pages = null;
+        selta.OnDialog = f =>
+        {
+            if (f is PasswordDialog) { ((PasswordDialog)f).Password = password; return DialogResult.OK; }
+            pages = ((GalleryControl)Selta.Field(f, "galleryControl1")).Items.ConvertAll(i => i.Caption);
+            return DialogResult.Cancel;
+        };
+        LogoButton logo = (LogoButton)Selta.Field(ucMain.Instance, "logoButton1");
+        selta.Ui(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(logo, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
+        Selta.WaitFor(() => pages != null, seconds);
+        return pages;
+    }
+
+    [Fact]
+    public void LogoAndPassword_OpenThePagesOfThatLevel()
+    {
+        LocalSettings.WriteString("Passwords", "Tech", "4711");
+        LocalSettings.WriteString("Passwords", "User", "1234");
+        List<string> tech = Open("4711");
+        Assert.Contains("Ports", tech);
+        Assert.Contains("Card Reader", tech);
+        Assert.Contains("Backup", tech);
+        List<string> user = Open("1234");
+        Assert.Contains("Export", user);
+        Assert.DoesNotContain("Ports", user);
+        Assert.Null(Open("0000", 5));
+    }
+}

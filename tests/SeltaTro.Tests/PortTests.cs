@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using SeltaTro.Garvevo;
+using SeltaTro.Template.Application;
+using SeltaTro.Template.Code;
+using Xunit;
+
+/// <summary>
+/// Ports, transmits, remote scales and input interpreters as the application's tables configure
+/// them (the application is restarted to pick them up), over TCP on this machine.
+/// </summary>
+[Collection("Selta")]
+public class PortTests : IDisposable
+{
+    readonly Selta selta;
+    readonly List<IDisposable> ends = new List<IDisposable>();
+
+    public PortTests(Selta selta)
+    {
+        this.selta = selta;
+        selta.Reset();
+        Clear();
+    }
+
+    public void Dispose()
+    {
+        Clear();
+        Restart();
+        foreach (IDisposable d in ends) d.Dispose();
+    }
+
+    static void Clear()
+    {
+        foreach (string table in new[] { "Ports", "Scales", "Transmits", "Interpreters" })
+            ZendaliaApplication.Session.ExecSQL("DELETE FROM [" + table + "]");
+    }
+
+    void Restart()
+    {
+        selta.Ui(() => { ZendaliaApplication.StopApplicatiion(); ZendaliaApplication.StartApplication("SELTATRO TEST"); });
+    }
+
+    /// <summary>A Ports row: mode 1 connects to host:port, mode 2 listens on port.</summary>
+    static Guid Port(int mode, int port)
+    {
+        Guid oid = Guid.NewGuid();
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Ports] ([Oid],[Port],[Host],[Mode],[Baud],[DataBits],[Parity],[Ignore]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7,@Param8)",
+            oid, port, "127.0.0.1", mode, 8, 0, 0, false);
+        return oid;
+    }
+
+    TcpListener Listen()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        ends.Add(new Ender(listener.Stop));
+        return listener;
+    }
+
+    static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    sealed class Ender : IDisposable
+    {
+        readonly Action end;
+        public Ender(Action end) { this.end = end; }
+        public void Dispose() { end(); }
+    }
+
+    [Fact]
+    public void Transmit_SendsTheWeightOnItsPort()
+    {
+        TcpListener display = Listen();
+        Guid port = Port(1, ((IPEndPoint)display.LocalEndpoint).Port);
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Transmits] ([Oid],[Name],[Port],[Mode],[Preamble],[Postamble],[Model],[Scale]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7,@Param8)",
+            Guid.NewGuid(), "DISPLAY", port, 0, 2, 3, 1, "A");
+        Restart();
+        string name = "TX" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        selta.Sequence(name, new object[] { Actions.SendTx, null, null, null, "DISPLAY" });
+        ZendaliaApplication.ExecuteSequence(name);
+        display.Server.ReceiveTimeout = 5000;
+        using (TcpClient c = display.AcceptTcpClient())
+        {
+            c.ReceiveTimeout = 5000;
+            byte[] buffer = new byte[64];
+            int n = c.GetStream().Read(buffer, 0, buffer.Length);
+            Assert.Equal("\u0002       20 Kg G\r", Encoding.ASCII.GetString(buffer, 0, n));
+        }
+    }
+
+    [Fact]
+    public void RemoteScale_ReadsTheWeightFromItsPort()
+    {
+        TcpListener scale = Listen();
+        Guid port = Port(1, ((IPEndPoint)scale.LocalEndpoint).Port);
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Scales] ([Oid],[Name],[Port],[Model]) VALUES (@Param1,@Param2,@Param3,@Param4)",
+            Guid.NewGuid(), "R", port, 0);
+        Thread sender = new Thread(() =>
+        {
+            try
+            {
+                using (TcpClient c = scale.AcceptTcpClient())
+                    for (int i = 0; i < 50; i++)
+                    {
+                        byte[] frame = Encoding.ASCII.GetBytes("\u0002  012.50K  \r");
+                        c.GetStream().Write(frame, 0, frame.Length);
+                        Thread.Sleep(200);
+                    }
+            }
+            catch (Exception) { }
+        }) { IsBackground = true };
+        sender.Start();
+        Restart();
+        Selta.WaitFor(() => ScaleManager.Gross("R") == 12.5, 10);
+        Assert.Equal(12.5, ScaleManager.Gross("R"));
+        Assert.True(ScaleManager.IsValidName("R"));
+    }
+
+    [Fact]
+    public void Interpreter_SplitsTheInputAndRunsItsSequence()
+    {
+        int listen = FreePort();
+        Guid port = Port(2, listen);
+        Guid seq = selta.Sequence("SCAN" + Guid.NewGuid().ToString("N").Substring(0, 6),
+            new object[] { Actions.MathAdd, null, "DOUBLE", "AXLES", "AXLES" });
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Interpreters] ([Oid],[Port],[Name],[Preamble],[Postamble],[Format],[Macro]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7)",
+            Guid.NewGuid(), port, "BARCODE", "", "\\r", "T={TRUCK};A={AXLES}", seq);
+        Restart();
+        List<string> changes = new List<string>();
+        ZendaliaApplication.VariableDelegate changed = (n, v) => { lock (changes) changes.Add(n + "=" + v); };
+        ZendaliaApplication.OnVariableChanged += changed;
+        try
+        {
+            using (TcpClient c = new TcpClient("127.0.0.1", listen))
+            {
+                byte[] data = Encoding.ASCII.GetBytes("T=AB12;A=3\r");
+                c.GetStream().Write(data, 0, data.Length);
+                Selta.WaitFor(() => { lock (changes) return changes.Contains("DOUBLE=6"); }, 10);
+            }
+        }
+        finally
+        {
+            ZendaliaApplication.OnVariableChanged -= changed;
+        }
+        Assert.Contains("TRUCK=AB12", changes);
+        Assert.Contains("DOUBLE=6", changes);
+    }
+}

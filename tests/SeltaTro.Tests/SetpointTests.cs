@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using SeltaTro.Garvevo;
+using SeltaTro.Template.Application;
+using SeltaTro.Template.Code;
+using SeltaTro.Utility;
+using Xunit;
+
+/// <summary>Weight setpoints that run their sequences, and the traffic light on a network port.</summary>
+[Collection("Selta")]
+public class SetpointTests : IDisposable
+{
+    readonly Selta selta;
+    readonly List<string> changes = new List<string>();
+    readonly ZendaliaApplication.VariableDelegate changed;
+
+    public SetpointTests(Selta selta)
+    {
+        this.selta = selta;
+        selta.Reset();
+        changed = (n, v) => { lock (changes) changes.Add(n + "=" + v); };
+        ZendaliaApplication.OnVariableChanged += changed;
+    }
+
+    public void Dispose()
+    {
+        ZendaliaApplication.OnVariableChanged -= changed;
+        ZendaliaApplication.Session.ExecSQL("DELETE FROM [Setpoints]");
+        ZendaliaApplication.Session.ExecSQL("DELETE FROM [Ports]");
+        LocalSettings.WriteInt("TrafficLight", "Mode", 0);
+        Restart();
+    }
+
+    void Restart()
+    {
+        selta.Ui(() => { ZendaliaApplication.StopApplicatiion(); ZendaliaApplication.StartApplication("SELTATRO TEST"); });
+    }
+
+    bool Seen(string change) { lock (changes) return changes.Contains(change); }
+
+    [Fact]
+    public void WeightSetpoint_RunsItsSequencesOnAndOff()
+    {
+        selta.Devices.Load("0");
+        Guid on = selta.Sequence("SP ON", new object[] { Actions.SetVar, "ON", "SP" });
+        Guid off = selta.Sequence("SP OFF", new object[] { Actions.SetVar, "OFF", "SP" });
+        // Number 0: the row's state only, no output; active from 15 kg, inactive under 5 kg.
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Setpoints] ([Oid],[Number],[Mode],[ActiveOn],[InactiveOn],[ActiveMacro],[InactiveMacro],[ActiveDelay],[InactiveDelay],[Weight1],[Weight3],[Scale],[IsActive]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7,@Param8,@Param9,@Param10,@Param11,@Param12,@Param13)",
+            Guid.NewGuid(), 0, 1, 3, 4, on, off, 0, 0, 15.0, 5.0, "A", false);
+        Restart();
+        selta.Devices.Load("20.00");
+        Selta.WaitFor(() => Seen("SP=ON"), 10);
+        Assert.True(Seen("SP=ON"));
+        Assert.False(Seen("SP=OFF"));
+        selta.Devices.Load("10.00");
+        System.Threading.Thread.Sleep(2000);
+        Assert.False(Seen("SP=OFF"));
+        selta.Devices.Load("0");
+        Selta.WaitFor(() => Seen("SP=OFF"), 10);
+        Assert.True(Seen("SP=OFF"));
+    }
+
+    [Fact]
+    public void NetworkTrafficLight_GetsTheRedAndGreenStrings()
+    {
+        TcpListener light = new TcpListener(IPAddress.Loopback, 0);
+        light.Start();
+        try
+        {
+            Guid port = Guid.NewGuid();
+            ZendaliaApplication.Session.ExecSQL("INSERT INTO [Ports] ([Oid],[Port],[Host],[Mode],[Baud],[DataBits],[Parity],[Ignore]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7,@Param8)",
+                port, ((IPEndPoint)light.LocalEndpoint).Port, "127.0.0.1", 1, 8, 0, 0, true);
+            LocalSettings.WriteInt("TrafficLight", "Mode", 1);
+            LocalSettings.WriteString("TrafficLight", "Port", port.ToString());
+            LocalSettings.WriteString("A", "RED", "R1");
+            LocalSettings.WriteString("A", "GREEN", "G1");
+            // An empty scale: the scale view's own light latch (red from the threshold up) stays out.
+            selta.Devices.Load("0");
+            Restart();
+            Selta.WaitFor(() => ScaleManager.LightState == SeltaTro.Controls.TrafficLight.LightState.Green, 5);
+            ZendaliaApplication.ExecuteSequence(selta.SequenceName("LIGHTS", new object[] { Actions.RedLight }, new object[] { Actions.GreenLight }));
+            StringBuilder text = new StringBuilder();
+            Selta.WaitFor(light.Pending, 5);
+            using (TcpClient c = light.AcceptTcpClient())
+            {
+                byte[] buffer = new byte[64];
+                while (text.Length < 100 && !text.ToString().Contains("G1G1") && c.Client.Poll(5000000, SelectMode.SelectRead))
+                {
+                    int n = c.GetStream().Read(buffer, 0, buffer.Length);
+                    if (n <= 0) break;
+                    text.Append(Encoding.ASCII.GetString(buffer, 0, n));
+                }
+                // Red stops the repeated green string while the light is still connected.
+                selta.Ui(() => ScaleManager.LightState = SeltaTro.Controls.TrafficLight.LightState.Red);
+            }
+            Assert.StartsWith("R1", text.ToString());
+            Assert.Contains("G1G1", text.ToString());
+        }
+        finally
+        {
+            light.Stop();
+        }
+    }
+}
