@@ -139,7 +139,7 @@ namespace PrintedDataString
         {
             // Bytes left over from earlier traffic are dropped so that only a reply to this record
             // is read as ACK or NACK.
-            pSerialPort.ReadExisting(); // remove unread bytes
+            pSerialPort.DiscardInBuffer(); // remove unread bytes
 
             int ackCounter = 0;
             string pds = PrDataStrDbManager.PrDataStrDbMgr.CreatePrDataStrFromCurrentWeighing(pChecksum, pDecimalSeparator);
@@ -204,7 +204,7 @@ namespace PrintedDataString
                 // this method reads.
                 stopRead(); // suspend reading
 
-                pSerialPort.ReadExisting(); // remove unread bytes
+                pSerialPort.DiscardInBuffer(); // remove unread bytes
 
                 // This counter is shared by every record in the batch. Three failed attempts in
                 // total end the batch, not three per record.

@@ -17,7 +17,7 @@ using Xunit;
 /// The configuration program against the stand-ins: scale A on the board, no Metro.crx, no
 /// configuration password file unless a test turns it on (and off again).
 /// </summary>
-public class ConfigurationTests : IClassFixture<Devices>
+public partial class ConfigurationTests : IClassFixture<Devices>
 {
     readonly Devices devices;
 

@@ -271,11 +271,14 @@ public class BridgeTests
         {
             int offline = f.Count("SetUserOffline");
             peer.Send("Disconnected");
-            using (Peer next = Peer.Connect())
+            // A connection may still reach the closing socket: the device listens again shortly after.
+            string reply = null;
+            for (int i = 0; reply == null && i < 50; i++)
             {
-                next.Send("ECHO|again|t12");
-                Assert.Contains("again", next.ReadUntil("</ZENDALIA>"));
+                try { using (Peer next = Peer.Connect()) { next.Send("ECHO|again|t12"); reply = next.ReadUntil("</ZENDALIA>"); } }
+                catch (System.IO.IOException) { Thread.Sleep(100); }
             }
+            Assert.Contains("again", reply);
             Assert.True(f.Count("SetUserOffline") > offline);
         }
     }

@@ -115,9 +115,9 @@ public class BridgeFixture : IDisposable
 
     public void Dispose()
     {
+        ((IDisposable)typeof(ZENDALIABridge).GetField("NetClient", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Bridge)).Dispose();
         foreach (FieldInfo f in typeof(ZENDALIABridge).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(Timer)))
             ((Timer)f.GetValue(Bridge))?.Dispose();
-        ((IDisposable)typeof(ZENDALIABridge).GetField("NetClient", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Bridge)).Dispose();
         Portal.Dispose();
         Umf.Dispose();
         if (!hadKey) Registry.LocalMachine.DeleteSubKeyTree("LanraBex");

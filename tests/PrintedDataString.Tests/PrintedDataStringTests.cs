@@ -134,6 +134,50 @@ public class PrintedDataStringTests : IDisposable
         Assert.Equal(0, weighings.Repository.Count(""));
     }
 
+    [Fact]
+    public void SerialPort_SendsOnRequest_AndTheStoredWeighingsOnEnq()
+    {
+        // COM5 is a pseudo-terminal in the working folder (Mono opens the port name there); COM5.peer is the client.
+        File.Delete("COM5.peer");
+        var socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat", "PTY,link=COM5,raw,echo=0 PTY,link=COM5.peer,raw,echo=0") { UseShellExecute = false });
+        for (int i = 0; i < 50 && !File.Exists("COM5.peer"); i++) Thread.Sleep(100);
+        var cfg = PrintedDataString.Configuration.Serial.SerialCfgDbManager.SerialCfgDbMgr.Configuration;
+        cfg.param_Enabled = true; cfg.param_Port = "COM5"; cfg.param_Protocol = ConfigManager.Spool;
+        PrintedDataString.Configuration.Serial.SerialCfgDbManager.SerialCfgDbMgr.Repository.Update(cfg);
+        using (var peer = new System.IO.Ports.SerialPort("COM5.peer") { ReadTimeout = 5000 })
+        {
+            try
+            {
+                peer.Open();
+                Manager.Instance.Start();
+                var reply = new Thread(() => { if (Read(peer, 2) == "$7") peer.Write("\u0006"); });
+                reply.Start();
+                Manager.Instance.SendPrintingData();
+                reply.Join();
+                Assert.Equal(0, noAck);
+                weighings.Repository.Create(new PrDataStr { IdWeighing = 3 });
+                peer.Write("\u0005");
+                Assert.Equal("$3", Read(peer, 2));
+                peer.Write("\u0006");
+                Assert.Equal("\u0004", Read(peer, 1));
+                Assert.Equal(0, weighings.Repository.Count(""));
+            }
+            finally
+            {
+                Manager.Instance.Stop();
+                socat.Kill();
+                socat.WaitForExit();
+            }
+        }
+    }
+
+    static string Read(System.IO.Ports.SerialPort port, int count)
+    {
+        var text = new StringBuilder();
+        while (text.Length < count) text.Append((char)port.ReadByte());
+        return text.ToString();
+    }
+
     static void Press(System.Windows.Forms.Form form, System.Windows.Forms.DialogResult result)
     {
         System.Linq.Enumerable.First(Ui.Find<ButtonMessage>(form), b => b.Result == result).PerformClick();

@@ -130,7 +130,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
           // A false result is turned into an exception so the catch below logs and shows it, and
           // nothing is saved.
           if (!pScale.GetParamFromCells())
-            throw new Exception(Resource.Resource.msg_ok_RetrieveFromCell);
+            throw new Exception(Resource.Resource.msg_err_RetrieveFromCell);
 
           //Auto Save
           pScale.SaveParameters();
