@@ -328,14 +328,14 @@ namespace Renvaren.UIElements
 		public Thickness BarPadding { get; set; }
 		public Thickness TextPadding { get; set; }
 
-		/// <summary>Percentage shown in the bar, formatted by TextFormat.</summary>
+		/// <summary>Text shown in the bar: TextFormat of {0} the filled fraction ("{0:P0}") and {1} the value.</summary>
 		public virtual string DisplayText
 		{
 			get
 			{
 				int range = m_max - m_min;
-				int pct = range > 0 ? (int)((long)(m_value - m_min) * 100 / range) : 0;
-				return string.Format(m_format ?? "{0}", pct);
+				double done = range > 0 ? (double)(m_value - m_min) / range : 0;
+				return string.Format(m_format ?? "{0:P0}", done, m_value);
 			}
 		}
 
