@@ -14,10 +14,14 @@ using Catalogue.Plate;
 using Catalogue.Plate.Configuration;
 using Catalogue.Product;
 using Catalogue.Product.Configuration;
+using AdvUIControls;
 using DBLib;
+using ManagedFramework.ConfigurationSystem;
+using ManagedFramework.Device.Printer;
+using Renvaren.UIElements;
 using Xunit;
 
-public class CatalogueTests : IDisposable
+public class CatalogueTests : IClassFixture<Printer>, IDisposable
 {
     readonly string db = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cataloguetests" + Guid.NewGuid().ToString("N"));
 
@@ -51,6 +55,7 @@ public class CatalogueTests : IDisposable
             DispatcherManager.Instance[name].CloseConnection();
         Directory.Delete(db, true);
         Ui.Reset();
+        KeyboardClosed();
     }
 
     [Fact]
@@ -125,21 +130,94 @@ public class CatalogueTests : IDisposable
         Assert.Equal("Smith", customers.Current.Description);
     }
 
+    /// <summary>The operator closes the on-screen keyboard (which a form shows no other form over), then presses the button.</summary>
+    static void Press(object root, string name)
+    {
+        KeyboardClosed();
+        Ui.Find<UIButton>(root).First(b => b.Name == name).PerformClick();
+    }
+    static void KeyboardClosed() { typeof(FormManager).GetProperty("ActiveKeyboard").SetValue(FormManager.Instance, false, null); }
+    static AdvUITextBox Box(Form f, int i) { return Ui.Find<AdvUITextBox>(f).ElementAt(i); }
+    static Form Shown(Action show)
+    {
+        var before = Application.OpenForms.Cast<Form>().ToList();
+        show();
+        return Application.OpenForms.Cast<Form>().Last(f => !before.Contains(f));
+    }
+
     [Fact]
-    public void CustomerList_ShowsTheCatalogue()
+    public void CustomerList_AddsThroughTheEditor_SearchFindsIt_PrintsWhatIsFound()
     {
         CustomerDbManager.CustomerDbMgr.Insert(new Customer { Code = "C1", Description = "Smith" });
-        CustomerDbManager.CustomerDbMgr.Insert(new Customer { Code = "C2", Description = "Jones" });
-        string[] labels = null;
+        int found = 0;
+        string message = null;
+        File.Delete(Printer.Paper);
         Ui.OnNextForm(f =>
         {
-            Ui.WaitFor(() => (labels = Ui.Find<Renvaren.UIElements.UILabel>(f).Select(l => l.Text).ToArray()).Contains("Jones"));
-            string shot = Environment.GetEnvironmentVariable("CATALOGUE_SCREENSHOT");
-            if (shot != null) using (var p = System.Diagnostics.Process.Start("import", "-window root " + shot)) p.WaitForExit();
-            f.Close();
+            Press(f, "TableCMDuiButtonNextCmd");
+            Ui.OnNextForm(e => { Box(e, 0).Text = "C2"; Box(e, 1).Text = "Jones"; Press(e, "DMFORMuiButtonSaveClose"); });
+            Press(f, "TCuiButtonAdd");
+            Ui.OnNextForm(s => { Box(s, 0).Text = "C2"; Press(s, "DMFORMuiButtonSaveClose"); });
+            Press(f, "TableCMDuiButtonSearch");
+            found = Ui.Find<WrapDataView>(f).First().DataSource.Count;
+            Ui.OnNextForm(m => { message = string.Join(" ", Ui.Find<UILabel>(m).Select(l => l.Text)); m.Close(); });
+            Press(f, "TCuiButtonNext2");
+            Press(f, "TCuiButtonPrint");
+            Press(f, "TableCMDuiButtonClose");
         });
         CustomerList.Show(false, true);
-        Assert.Contains("Smith", labels);
-        Assert.Contains("Jones", labels);
+        Assert.Equal("Jones", CustomerDbManager.CustomerDbMgr.Repository.Select("WHERE Code = 'C2'").Description);
+        Assert.Equal(1, found);
+        Assert.Contains("Printed items: 1", message);
+        Assert.Contains("Customer code C2\nCustomer description Jones\n", File.ReadAllText(Printer.Paper));
+    }
+
+    [Fact]
+    public void CustomerSettings_CustomHeaderNamesTheCatalogue()
+    {
+        var f = Shown(CustomerCfgEditor.Show);
+        Ui.Find<AdvUITextBox>(f).Last().Text = "Clients";
+        Press(f, "DMFORMuiButtonSaveClose");
+        Assert.Equal("Clients", CustomerDbManager.CustomerDbMgr.TextHeader);
+        var cfg = Catalogue.Configuration.Manager.Instance.CustomerCfg;
+        cfg.CustomTextHeader = "";
+        CustomerCfgDbManager.CustomerCfgDbMgr.Update(cfg);
+    }
+
+    [Fact]
+    public void FieldsScreen_SavesTheTypedValues()
+    {
+        var cfg = Catalogue.Configuration.Manager.Instance.FieldCfg;
+        cfg.Enabled = true;
+        FieldCfgDbManager.FieldCfgDbMgr.Update(cfg);
+        var f = Shown(Catalogue.Field.Shortcut.FieldsShortcut.ShowFieldsForm);
+        Box(f, 2).Text = "north gate";
+        Press(f, "uiButtonSaveExit");
+        Assert.Equal("north gate", FieldDbManager.FieldDbMgr.Repository.ToList()[2].Value);
+    }
+}
+
+/// <summary>The printer Printer1 of the native framework stand-in, set up as ManagedFramework's start does.</summary>
+public class Printer : IDisposable
+{
+    public const string Paper = "/FlashDisk/Public/NativeFramework/Printer.Printer1.txt";
+    readonly System.Diagnostics.Process framework = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+        "\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"") { UseShellExecute = false });
+
+    public Printer()
+    {
+        for (int i = 0; i < 100; i++, Thread.Sleep(100))
+            try { using (new System.Net.Sockets.TcpClient("127.0.0.1", 5001)) break; } catch (System.Net.Sockets.SocketException) { }
+        PrinterService.Instance.Start();
+        typeof(ConfigurationManager).GetMethod("LoadLocalUMF", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(ConfigurationManager.Instance, null);
+        PrinterService.Instance.CreatePrinterDevice("Printer1", new ManagedFramework.Device.Printer.NativePrinter.NativePrinterDriver("Printer", "Printer1"));
+        LayoutManager.Instance.LoadPrintLayouts();
+    }
+
+    public void Dispose()
+    {
+        framework.Kill();
+        framework.WaitForExit();
+        File.Delete(Paper);
     }
 }

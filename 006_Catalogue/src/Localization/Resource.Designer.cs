@@ -44,6 +44,13 @@ namespace Catalogue.Localization {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Layouts configuration.
+        /// </summary>
+        public static string cfgLayoutsConfiguration {
+            get { return ResourceManager.GetString("cfgLayoutsConfiguration", resourceCulture); }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Create during weighing.
         /// </summary>
         public static string CreateInWeight {

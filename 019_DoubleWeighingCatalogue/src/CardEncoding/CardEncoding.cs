@@ -387,7 +387,7 @@ namespace DoubleWeighingCatalogue.CardEncoding
             {
                 var printerPara = PrinterManager.SelectPrint();
                 var result = PrinterManager.Print(printerPara, LayoutName, data, true);
-                if (result != PrinterCheckType.CheckOK && result != PrinterCheckType.NothingPrintedUserCanceled)
+                if (result != PrinterCheckType.Ok && result != PrinterCheckType.PrintCanceled)
                 {
                     return 0;
                 }

@@ -90,7 +90,7 @@ namespace DoubleWeighingCatalogue.PDR
                     // The final argument is passed as true to PrinterManager.Print here and in the
                     // single-item overload.
                     PrinterCheckType result = PrinterManager.Print(PrinterManager.SelectPrint(), base.LayoutName, rows, true);
-                    if ((result != PrinterCheckType.Success) && (result != PrinterCheckType.CancelCommand))
+                    if ((result != PrinterCheckType.Ok) && (result != PrinterCheckType.PrintCanceled))
                     {
                         return 0;
                     }
@@ -107,7 +107,7 @@ namespace DoubleWeighingCatalogue.PDR
 
         /// <summary>
         /// Prints the one record whose Code matches the item's code. Unlike the overload above, any
-        /// result other than Success returns 0, so a cancel counts as nothing printed.
+        /// result other than Ok returns 0, so a cancel counts as nothing printed.
         /// </summary>
         public override int Print(PDR item, IDbCommand command)
         {
@@ -120,7 +120,7 @@ namespace DoubleWeighingCatalogue.PDR
                 // Single quotes in the code are doubled so the value stays inside the SQL string
                 // literal; for example, A'1 becomes WHERE Code = 'A''1'. A null code turns into an
                 // empty string.
-                if (PrinterManager.Print(PrinterManager.SelectPrint(), base.LayoutName, IRepository.GetRows("Code", true, "WHERE Code = '" + (item.Code ?? string.Empty).Replace("'", "''") + "'"), true) != PrinterCheckType.Success)
+                if (PrinterManager.Print(PrinterManager.SelectPrint(), base.LayoutName, IRepository.GetRows("Code", true, "WHERE Code = '" + (item.Code ?? string.Empty).Replace("'", "''") + "'"), true) != PrinterCheckType.Ok)
                 {
                     return 0;
                 }

@@ -16,6 +16,11 @@ namespace DoubleWeighingCatalogue.Total
         /// </summary>
         protected virtual string Condition { get { return null; } }
 
+        protected ACodeTotalDbManager()
+        {
+            LayoutName = "TotalArchive.xml";
+        }
+
         private string where(string filter)
         {
             string condition = Condition;

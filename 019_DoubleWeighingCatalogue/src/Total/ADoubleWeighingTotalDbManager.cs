@@ -127,8 +127,8 @@ namespace DoubleWeighingCatalogue.Total
             {
                 // Only these two printer results count as success and return the number of rows
                 // printed; every other result returns 0.
-                case PrinterCheckType.AllSent:
-                case PrinterCheckType.ChargeLevelOk:
+                case PrinterCheckType.OK:
+                case PrinterCheckType.NO_PAPER_ROLL:
                     return list.Count;
                 default:
                     return 0;
