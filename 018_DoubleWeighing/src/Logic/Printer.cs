@@ -150,11 +150,11 @@ namespace DoubleWeighing.Logic
 
 			Manager.Instance.OperationMessage = Localization.Resource.txt_CheckPrinterStatus;
 			PrinterCheckType idCheck = PrinterManager.CheckPrinter( PrinterName );
-			if( idCheck == PrinterCheckType.PrinterOk )
+			if( idCheck == PrinterCheckType.OK )
 				return true;
 
 			IdError = Device.GetPrinterIdMessage( idCheck );
-			if( idCheck == PrinterCheckType.ManualOfflineMode ) {
+			if( idCheck == PrinterCheckType.OFF_LINE ) {
 				// Visualizza ma prosegue comunque
 				ErrorManager.ShowById( IdError );
 				return true;
@@ -175,9 +175,9 @@ namespace DoubleWeighing.Logic
 		private bool checkAtEndWeighing(PrinterCheckType check , bool failure_negligible)
 		{
 			// Se negoziabile o se non ci sono errori o se la stammpante è in modalita manual offline prosegue la stampa
-			if( failure_negligible || check == PrinterCheckType.PrinterOk || check == PrinterCheckType.BufferBusy || check == PrinterCheckType.ManualOfflineMode ) {
+			if( failure_negligible || check == PrinterCheckType.OK || check == PrinterCheckType.PRINTING_IN_PROGRESS || check == PrinterCheckType.OFF_LINE ) {
 				// Manual offline still counts as success, but the operator is shown the message.
-				if( check == PrinterCheckType.ManualOfflineMode ) {
+				if( check == PrinterCheckType.OFF_LINE ) {
 					IdError = Device.GetPrinterIdMessage( check );
 					ErrorManager.ShowById( IdError );
 				}
@@ -429,7 +429,7 @@ namespace DoubleWeighing.Logic
 						// Waits in 500 ms steps while the main printer reports its buffer busy, so
 						// each copy is sent only after the previous one has left the buffer. There
 						// is no upper bound, so a buffer that stays busy keeps this thread here.
-						while( PrinterManager.CheckPrinter( SyneRia.NativePrinter.Manager.Instance.PrinterCfg.MainPrinterAlias ) == PrinterCheckType.BufferBusy ) {
+						while( PrinterManager.CheckPrinter( SyneRia.NativePrinter.Manager.Instance.PrinterCfg.MainPrinterAlias ) == PrinterCheckType.PRINTING_IN_PROGRESS ) {
 							Thread.Sleep( 500 );
 						}
 

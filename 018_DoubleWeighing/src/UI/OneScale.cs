@@ -579,7 +579,7 @@ namespace DoubleWeighing.UI
         /// </summary>
         void initResources()
         {
-            if (ManagedFramework.EnvironmentInfo.MPPisActive && TransmissionManager.ConfigFunctions.Instance.RichiestaPesatura == TransmissionManager.ConfigFunctions.RichiestaPesaturaType.IN &&
+            if (ManagedFramework.EnvironmentInfo.MPPisActive && TransmissionManager.ConfigFunctions.Instance.RichiestaPesatura == TransmissionManager.ConfigFunctions.RichiestaPesaturaType.val_Serial &&
                 !string.IsNullOrEmpty(TransmissionManager.ConfigFunctions.Instance.ConfigConfigEvdelix.Transmission))
             {
                 uiButtonWeighingOperation.Text = Localization.Resource.txt_WeighingOperation;

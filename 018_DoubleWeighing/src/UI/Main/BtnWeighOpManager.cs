@@ -224,7 +224,7 @@ namespace DoubleWeighing.UI.Main
 
                 // With this configuration the state is still recorded above, but the button is
                 // left exactly as it is.
-                if (EnvironmentInfo.MPPisActive && ConfigFunctions.Instance.RichiestaPesatura == ConfigFunctions.RichiestaPesaturaType.SoloBarcode && string.IsNullOrEmpty(ConfigFunctions.Instance.ConfigConfigEvdelix.Transmission) == false)
+                if (EnvironmentInfo.MPPisActive && ConfigFunctions.Instance.RichiestaPesatura == ConfigFunctions.RichiestaPesaturaType.val_Serial && string.IsNullOrEmpty(ConfigFunctions.Instance.ConfigConfigEvdelix.Transmission) == false)
                 {
                     return;
                 }

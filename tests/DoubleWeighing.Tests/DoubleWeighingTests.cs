@@ -1,0 +1,240 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using System.Reflection;
+using System.Threading;
+using DoubleWeighingCatalogue.ADR;
+using DoubleWeighingCatalogue.ADR.Configuration;
+using DoubleWeighingCatalogue.Weighing;
+using ManagedFramework.Device.Printer;
+using SyneRia.NativePrinter.Configuration;
+using System.IO;
+using ManagedFramework.Plugin;
+using TransmissionManager;
+using IO_Manager.Input.WeighingOp.Configuration;
+using Catalogue.Customer;
+using DoubleWeighingCatalogue.CardEncoding.Configuration;
+using EditableObjectForm = AdvUIDataManager.List.EditableObjectForm<DoubleWeighingCatalogue.Weighing.Weighing>;
+using Xunit;
+
+/// <summary>The plugin started as ManagedFramework starts it from its Manifest.xml, on the device stand-ins.</summary>
+public class Plugin : Devices, IDisposable
+{
+    public readonly string Paper = "/FlashDisk/Public/NativeFramework/Printer.Printer1.txt";
+
+    public Plugin()
+    {
+        // ManagedFramework's start around the plugins: its event server (input edges), card reader and device
+        // services, the plugins, then the native hardware configuration (printers, inputs).
+        ManagedFramework.Sys.EventManager.Instance.StartEventManagerThread();
+        int port = Path.EnvironmentInfo.Instance.MFServerPortNumber;
+        ManagedFramework.Net.Sockets.TcpListener.Instance = new ManagedFramework.Net.Sockets.TcpListener(port, ManagedFramework.ServerProtocol.ProtocolProviderFactory.Instance.GetProtocolProvider(port));
+        ManagedFramework.Device.Reader.Manager.Instance.SubscribeToUMFEvent();
+        ManagedFramework.Device.InputOutput.IOService.Instance.Start();
+        PrinterService.Instance.Start();
+        // The plugin list as the host makes it from the Manifest.xml files (their DLLs are this process's).
+        List.Instance.Add(new ManagedFramework.Plugin.Plugin { Name = "ManagedFramework", Assembly = typeof(List).Assembly });
+        Assembly dw = typeof(DoubleWeighing.Logic.Manager).Assembly;
+        List.Instance.Add(new ManagedFramework.Plugin.Plugin { Name = "DoubleWeighing", Assembly = dw, Processor = (IPluginProcessor)Activator.CreateInstance(dw.GetType("DoubleWeighing.Start"), true) });
+        List.Instance["DoubleWeighing"].Processor.Start();
+        typeof(ManagedFramework.ConfigurationSystem.ConfigurationManager).GetMethod("LoadLocalUMF", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(ManagedFramework.ConfigurationSystem.ConfigurationManager.Instance, null);
+        PrinterService.Instance.Init();
+        for (int i = 0; i < 300 && !Application.OpenForms.OfType<DoubleWeighing.UI.OneScale>().Any(f => f.Visible); i++)
+            Thread.Sleep(100);
+    }
+
+    public new void Dispose()
+    {
+        base.Dispose();
+        var form = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        form.Invoke(new Action(form.Close));
+    }
+}
+
+public class DoubleWeighingTests : IClassFixture<Plugin>
+{
+    readonly Plugin plugin;
+
+    public DoubleWeighingTests(Plugin plugin)
+    {
+        this.plugin = plugin;
+    }
+
+    static string Remote(string command)
+    {
+        return RemoteCommands.Instance.ProcessCommand(command, null, null, null);
+    }
+
+    static void WaitWeighing()
+    {
+        Thread.Sleep(500);
+        for (int i = 0; i < 300 && DoubleWeighing.Logic.Manager.ImWeighing; i++)
+            Thread.Sleep(100);
+    }
+
+    /// <summary>With ADR on, PR weighs the truck in under a new recall code and prints its entry ticket on the
+    /// main printer; after the scale was unloaded and the recall code selected, PR weighs it out on the same
+    /// archive record. PA gives the last weight, CP clears it.</summary>
+    [Fact]
+    public void RemoteWeighing_InThenOutByRecallCode_StoresTheArchiveAndTheLastWeight()
+    {
+        var adr = ADRCfgDbManager.ADRCfgDbMgr.Configuration;
+        adr.Enabled = true;
+        adr.MainPrinterTicketLayoutIN = "dwticket.xml";
+        ADRCfgDbManager.ADRCfgDbMgr.Update(adr);
+        var printer = PrinterCfgDbManager.PrinterCfgDbMgr.Configuration;
+        printer.MainPrinterAlias = "Printer1";
+        PrinterCfgDbManager.PrinterCfgDbMgr.Update(printer);
+        string layout = Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder.Replace('\\', '/') + "/dwticket.xml";
+        File.WriteAllText(layout, "<Layout Name=\"DW\"><PrintModel Name=\"\" Type=\"Text\" Paper=\"Ticket\" Orientation=\"Portrait\" /><CommandsList>"
+            + "<Command><DoubleField Separator=\" \"><LeftField><LeftText Name=\"Code\" /></LeftField><RightField><RightValue Name=\"RecallCode\" /></RightField></DoubleField></Command></CommandsList></Layout>");
+        PrinterManager.LoadLayouts();
+        try
+        {
+            plugin.Load("20.00");
+            Assert.Equal("OK", Remote("PR"));
+            WaitWeighing();
+            Weighing first = WeighingDbManager.WeighingDbMgr.Repository.Select("WHERE Status = 'FirstWeighing' ORDER BY Id DESC");
+            Assert.False(string.IsNullOrEmpty(first.RecallCode));
+            Assert.Contains("Code " + first.RecallCode, File.ReadAllText(plugin.Paper));
+            Assert.Equal(string.Format("{0,12} PA", first.FirstWeight), Remote("PA"));
+            Assert.Equal("OK", Remote("CP"));
+            Assert.Null(DoubleWeighing.Logic.Manager.Instance.LastWeight);
+
+            plugin.Load("0.00");
+            Thread.Sleep(2000);
+            plugin.Load("35.00");
+            Assert.True(ADRDbManager.ADRDbMgr.SetCurrentByCode(first.RecallCode));
+            Assert.Equal("OK", Remote("PR"));
+            WaitWeighing();
+            Weighing second = WeighingDbManager.WeighingDbMgr.Repository.Select("WHERE Id = " + first.Id);
+            Assert.Equal("SecondWeighing", second.Status);
+            Assert.Equal(first.FirstWeight, second.FirstWeight);
+            Assert.Equal(second.SecondWeight, DoubleWeighing.Logic.Manager.Instance.LastWeight);
+        }
+        finally
+        {
+            adr.Enabled = false;
+            adr.MainPrinterTicketLayoutIN = null;
+            printer.MainPrinterAlias = null;
+            PrinterCfgDbManager.PrinterCfgDbMgr.Update(printer);
+            ADRCfgDbManager.ADRCfgDbMgr.Update(adr);
+            File.Delete(layout);
+        }
+    }
+
+    static bool Wait(Func<bool> condition)
+    {
+        for (int i = 0; i < 100 && !condition(); i++)
+            Thread.Sleep(100);
+        return condition();
+    }
+
+    static int? LastId()
+    {
+        return WeighingDbManager.WeighingDbMgr.Repository.Select("ORDER BY Id DESC")?.Id;
+    }
+
+    /// <summary>A change of the weighing input (here digital input 1, set in the configuration and taken up by
+    /// the host's Stop/SetUp) weighs the load in as PR does.</summary>
+    [Fact]
+    public void WeighingInput_StartsAWeighing()
+    {
+        var input = InputWeighingCfgDbManager.InputWeighingCfgDbMgr.Configuration;
+        input.InputNumber = "1";
+        InputWeighingCfgDbManager.InputWeighingCfgDbMgr.Update(input);
+        IPluginProcessor processor = List.Instance["DoubleWeighing"].Processor;
+        processor.Stop();
+        processor.SetUp();
+        int? last = LastId();
+        try
+        {
+            plugin.Load("0.00");
+            Thread.Sleep(2000);
+            File.AppendAllText(plugin.State, "Input1=1\n");
+            Assert.True(Wait(() => LastId() != last));
+            WaitWeighing();
+        }
+        finally
+        {
+            plugin.Load("20.00");
+            input.InputNumber = null;
+            InputWeighingCfgDbManager.InputWeighingCfgDbMgr.Update(input);
+            processor.Stop();
+            processor.SetUp();
+        }
+    }
+
+    /// <summary>A badge read while the main screen shows selects the customer it is linked to and, with automatic
+    /// weighing on, weighs the truck in for that customer.</summary>
+    [Fact]
+    public void Badge_SelectsItsCustomerAndWeighs()
+    {
+        var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
+        string codeType = card.CodeType, linkType = card.LinkType;
+        card.CodeType = "Neutral";
+        card.LinkType = CardEncodingCfgDbManager.LinkCustomer;
+        card.AutoWeighing = true;
+        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+        if (CustomerDbManager.CustomerDbMgr.Repository.SelectByCode("4711") == null)
+            CustomerDbManager.CustomerDbMgr.Insert(new Customer { Code = "4711", Description = "Badge" });
+        int? last = LastId();
+        try
+        {
+            plugin.Load("0.00");
+            Thread.Sleep(2000);
+            File.AppendAllText(plugin.State, "Badge=4711\n");
+            Assert.True(Wait(() => LastId() != last));
+            WaitWeighing();
+            Assert.Equal("4711", WeighingDbManager.WeighingDbMgr.Repository.Select("ORDER BY Id DESC").CustomerCode);
+        }
+        finally
+        {
+            plugin.Load("20.00");
+            card.CodeType = codeType;
+            card.LinkType = linkType;
+            card.AutoWeighing = false;
+            CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+            CustomerDbManager.CustomerDbMgr.Current = null;
+        }
+    }
+
+    /// <summary>The Data page's weighings button opens the weighings archive with its records.</summary>
+    [Fact]
+    public void DataPanel_OpensTheWeighingsArchive()
+    {
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        var before = Application.OpenForms.Cast<Form>().ToList();
+        screen.Invoke(new Action(() => typeof(DoubleWeighing.UI.DataPanel).GetMethod("uiButtonWeighing_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(new DoubleWeighing.UI.DataPanel(), new object[] { null, null })));
+        Form list = (Form)screen.Invoke(new Func<Form>(() => Application.OpenForms.Cast<Form>().Last(f => !before.Contains(f))));
+        int items = (int)typeof(EditableObjectForm).GetField("pItemNumber", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+        screen.Invoke(new Action(list.Close));
+        Assert.Equal(WeighingDbManager.WeighingDbMgr.Repository.ToList().Count, items);
+    }
+
+    static DBLib.Response Dispatcher(string request)
+    {
+        return (DBLib.Response)typeof(DBLib.Request).Assembly.GetType("DBLib.DispatcherProcessing")
+            .GetMethod("ProcessRequest", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { request, "127.0.0.1", 0 });
+    }
+
+    [Fact]
+    public void DispatcherCommands_InformationAndReprintOfAnUnknownWeighing()
+    {
+        DBLib.Response info = Dispatcher("{\"Command\":\"DWInformation\"}");
+        Assert.True(info.Status);
+        Assert.Equal(3, ((DoubleWeighing.AppInfo)info.Object).InfoList.Count);
+        DBLib.Response reprint = Dispatcher("{\"Command\":\"TicketReprinting\",\"Object\":\"{\\\"ID\\\":999999,\\\"Reprint\\\":true}\"}");
+        Assert.False(reprint.Status);
+        Assert.Equal("Weighing ID not found!", reprint.Text);
+    }
+
+    [Fact]
+    public void RemoteCommands_WithArguments_AreRefused()
+    {
+        Assert.Equal("??", Remote("PAA"));
+        Assert.Equal("??", Remote("CP1"));
+    }
+}
