@@ -46,6 +46,7 @@ namespace AdvUIControls
         {
             pParent = parent;
             PanelPlacement = PanelPlacementType.FormBottom;
+            pParent.Closed += delegate { Show(false); };
         }
 
         public Map Style { get; set; }

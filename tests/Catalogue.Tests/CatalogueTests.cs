@@ -55,7 +55,6 @@ public class CatalogueTests : IClassFixture<Printer>, IDisposable
             DispatcherManager.Instance[name].CloseConnection();
         Directory.Delete(db, true);
         Ui.Reset();
-        KeyboardClosed();
     }
 
     [Fact]
@@ -130,13 +129,13 @@ public class CatalogueTests : IClassFixture<Printer>, IDisposable
         Assert.Equal("Smith", customers.Current.Description);
     }
 
-    /// <summary>The operator closes the on-screen keyboard (which a form shows no other form over), then presses the button.</summary>
+    /// <summary>The operator's tap comes after the form's pending focus work (the keyboard it opens on focus) is done.</summary>
     static void Press(object root, string name)
     {
-        KeyboardClosed();
+        Pump();
         Ui.Find<UIButton>(root).First(b => b.Name == name).PerformClick();
     }
-    static void KeyboardClosed() { typeof(FormManager).GetProperty("ActiveKeyboard").SetValue(FormManager.Instance, false, null); }
+    static void Pump() { for (int i = 0; i < 5; i++, Thread.Sleep(10)) Application.DoEvents(); }
     static AdvUITextBox Box(Form f, int i) { return Ui.Find<AdvUITextBox>(f).ElementAt(i); }
     static Form Shown(Action show)
     {
@@ -194,6 +193,99 @@ public class CatalogueTests : IClassFixture<Printer>, IDisposable
         Box(f, 2).Text = "north gate";
         Press(f, "uiButtonSaveExit");
         Assert.Equal("north gate", FieldDbManager.FieldDbMgr.Repository.ToList()[2].Value);
+    }
+
+    [Fact]
+    public void CoefficientSettings_CustomResultHeaderNamesTheResult()
+    {
+        var f = Shown(CoeffcientCfgEditor.Show);
+        Ui.Find<AdvUITextBox>(f).Last().Text = "Net";
+        Press(f, "DMFORMuiButtonSaveClose");
+        Assert.Equal("Net", CoefficientCfgDbManager.GetTextResult());
+        var cfg = Catalogue.Configuration.Manager.Instance.CoefficientCfg;
+        cfg.CustomResultHeader = "";
+        CoefficientCfgDbManager.CoefficientCfgDbMgr.Update(cfg);
+    }
+
+    [Fact]
+    public void FieldSettings_TappedHeaderOpensTheFieldEditor_ItsTextIsSaved()
+    {
+        string label = null;
+        Ui.OnNextForm(f =>
+        {
+            Ui.OnNextForm(e => { Ui.Find<AdvUITextBox>(e).First(b => b.Name == "uiTextBoxText").Text = "Driver"; Press(e, "uiButtonSaveExit"); });
+            Ui.Tap(Ui.Find<UILabel>(f).First(l => l.Text == Catalogue.Localization.Resource.txt_Field1));
+            label = string.Join(" ", Ui.Find<UILabel>(f).Select(l => l.Text));
+            Press(f, "DMFORMuiButtonClose");
+        });
+        FieldCfgEditor.Show(true);
+        Assert.Equal("Driver", FieldDbManager.FieldDbMgr.Repository.SelectByCode("1").Text);
+        Assert.Contains("Driver", label);
+    }
+
+    [Fact]
+    public void ProductEditor_CoefficientLinkPicksFromTheCoefficientList()
+    {
+        CoefficientDbManager.CoefficientDbMgr.Insert(new Coefficient { Code = 5, Value = 2, Operation = CoefficientDbManager.Multiplication, Round = 0 });
+        var cfg = CoefficientCfgDbManager.CoefficientCfgDbMgr.Configuration;
+        cfg.Enabled = true;
+        CoefficientCfgDbManager.CoefficientCfgDbMgr.Update(cfg);
+        Ui.OnNextForm(list =>
+        {
+            Ui.OnNextForm(e =>
+            {
+                Box(e, 0).Text = "P9";
+                Pump();
+                AdvKeyboard.SendBaseKey((int)Keys.Enter);
+                Ui.OnNextForm(c => { Ui.WaitFor(() => Ui.Find<CoeffListTemplate>(c).Any()); Ui.Tap(Ui.Find<CoeffListTemplate>(c).First()); });
+                Ui.Tap(Ui.Find<UILabel>(e).First(l => l.Text == CoefficientDbManager.CoefficientDbMgr.TextHeader));
+                Press(e, "DMFORMuiButtonSaveClose");
+            });
+            Press(list, "TableCMDuiButtonNextCmd");
+            Press(list, "TCuiButtonAdd");
+            Press(list, "TableCMDuiButtonClose");
+        });
+        ProductList.Show(false, true);
+        Assert.Equal(5, ProductDbManager.ProductDbMgr.Repository.Select("WHERE Code = 'P9'").CoeffCode);
+    }
+
+    [Fact]
+    public void CoefficientList_TappedItemIsModifiedThroughTheEditor()
+    {
+        CoefficientDbManager.CoefficientDbMgr.Insert(new Coefficient { Code = 7, Value = 2, Operation = CoefficientDbManager.Multiplication, Round = 0 });
+        Ui.OnNextForm(f =>
+        {
+            Ui.WaitFor(() => Ui.Find<CoeffListTemplate>(f).Any());
+            Ui.Tap(Ui.Find<CoeffListTemplate>(f).First());
+            Ui.OnNextForm(e => { Box(e, 1).Text = "3"; Press(e, "DMFORMuiButtonSaveClose"); });
+            Press(f, "TableCMDuiButtonNextCmd");
+            Press(f, "TCuiButtonModify");
+            Press(f, "TableCMDuiButtonClose");
+            Press(f, "TableCMDuiButtonClose");
+        });
+        CoefficientList.Show(false, true);
+        Assert.Equal(3, CoefficientDbManager.CoefficientDbMgr.Repository.Select("WHERE Code = 7").Value);
+    }
+
+    [Fact]
+    public void ErrorManagerSettings_MappedOutputIsSetWhenTheMessageShows()
+    {
+        Press(Shown(Catalogue.ErrorManager.Configuration.ErrorManagerEditor.Show), "uiButtonPrinter");
+        var f = Application.OpenForms.Cast<Form>().Last();
+        var grid = Ui.Find<Renvaren.Controls.SmartGrid.SmartGrid>(f).First();
+        typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, grid.ClientSize.Width - 20, 150, 0) });
+        var combo = Ui.Find<ComboBox>(f).First(c => c.Visible);
+        var output = (string)combo.Items[1];
+        combo.SelectedItem = output;
+        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(Ui.Find<Control>(f).First(c => c.Name == "imageButtonSave"), new object[] { EventArgs.Empty });
+        ManagedFramework.Device.IO.IOManager.SetOutput(output, false);
+        Catalogue.ErrorManager.ErrorManager.ShowById("pt_BarcodeDataMissing");
+        Assert.True(ManagedFramework.Device.IO.IOManager.GetOutput(output));
+        Catalogue.ErrorManager.ErrorManager.ResetOutput("pt_BarcodeDataMissing");
+        Assert.False(ManagedFramework.Device.IO.IOManager.GetOutput(output));
+        Application.OpenForms.Cast<Form>().ToList().ForEach(o => o.Close());
     }
 }
 
