@@ -71,13 +71,19 @@ public class PluginTests : IDisposable
     string Close()
     {
         closed = true;
-        using (TcpClient c = Connect())
-        {
-            string reply = Send(c, "RESTARTPLUGIN||t2");
-            Assert.Equal(0, c.GetStream().Read(new byte[16], 0, 16));
-            Thread.Sleep(2500);   // the bridge waits 2 s before it closes its socket for good
-            return reply;
-        }
+        // A connection may still reach the socket of a peer that just left: the bridge listens again shortly after.
+        for (int i = 0; ; i++, Thread.Sleep(100))
+            try
+            {
+                using (TcpClient c = Connect())
+                {
+                    string reply = Send(c, "RESTARTPLUGIN||t2");
+                    Assert.Equal(0, c.GetStream().Read(new byte[16], 0, 16));
+                    Thread.Sleep(2500);   // the bridge waits 2 s before it closes its socket for good
+                    return reply;
+                }
+            }
+            catch (System.IO.IOException) { if (i > 50) throw; }
     }
 
     [Fact]
