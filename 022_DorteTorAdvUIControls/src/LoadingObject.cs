@@ -145,6 +145,8 @@ namespace AdvUIControls
 			// Releases any thread still waiting on the start event.
 			_eventStart.Set();
 			Application.DoEvents();
+			// Mono's DoEvents takes the quit that closing the form posted: end this thread's loop.
+			Application.ExitThread();
 		}
 		#endregion
 	}

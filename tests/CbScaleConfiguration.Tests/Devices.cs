@@ -27,7 +27,7 @@ public class Devices : IDisposable
         File.WriteAllText(State, "ScaleA.Load=1.00\nScaleA.Unit=kg\nScaleA.Decimals=2\nScaleA.MaxLoad=60\nLegal=0\n");
         Environment.SetEnvironmentVariable("DEVICE_STATE", State);
         if (Listening()) return;
-        framework = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")
+        framework = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Devices).Assembly.Location), "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
         framework.BeginOutputReadLine();
         for (int i = 0; i < 100 && !Listening(); i++)
