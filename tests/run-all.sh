@@ -28,9 +28,14 @@ RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 passed=0; failed=0
 for dll in out/tests/*/*.Tests.dll; do
   log=$(mktemp)
-  (cd "$(dirname "$dll")" && mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
-  rc=$?
-  pkill -i -f 'nativeframework.Framework.exe|ManagedFramework.exe' 2>/dev/null   # what a failed test left running
+  for try in 1 2; do
+    (cd "$(dirname "$dll")" && timeout 900 mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
+    rc=$?
+    pkill -i -f 'nativeframework.Framework.exe|ManagedFramework.exe' 2>/dev/null   # what a failed test left running
+    grep -qE "Total: [0-9]+" "$log" && break
+    # No summary: Mono itself died (a native fault under Xvfb) or hung; the project runs once more.
+    [ $try = 1 ] && { cat "$log"; echo "no result from $dll (exit $rc), running it again"; }
+  done
   cat "$log"
   line=$(grep -E "Total: [0-9]+" "$log" | tail -1)
   if [ -z "$line" ]; then echo "no result from $dll (exit $rc)"; failed=$((failed+1)); rm -f "$log"; continue; fi
