@@ -20,6 +20,8 @@ export MONO_IOMAP=all PATH="/windows:$PATH"
 # Mono 6.8's hybrid suspend can abort a P/Invoke that passes a large struct by value (011's scale
 # queue RequestInfo) when a GC comes: "Cannot transition thread ... from STATE_BLOCKING with STATE_POLL".
 export MONO_THREADS_SUSPEND=preemptive
+# Mono's X input-method code is not safe on two UI threads (022's wait overlay runs on its own): no input method.
+export MONO_WINFORMS_XIM_STYLE=disabled
 # Mono's serial code sets modem lines that the pseudo-terminals of stubs/serial lack (see ports.sh).
 bash stubs/serial/ports.sh config out/serial && export MONO_CONFIG="$ROOT/out/serial/mono.config"
 # No sound card here: ALSA's default device is a null one, so Mono's message-box sounds find a device.

@@ -11,7 +11,8 @@
 //   lower and upper weight, is written to the instance's file.
 // - Scales (Bilancia.*, Core.SERVICECALL READ/WRITE/EXEC/TEST on a scale alias): the scales and
 //   their load are the ScaleX.* lines of the device state file (as for NativeCore); adding a scale
-//   adds its lines, deleting one removes them; zero and tare are kept in memory. A scale with
+//   adds its lines (a sum scale its type and SumSetting, e.g. "A+B"), deleting one removes them;
+//   zero and tare are kept in memory. A scale with
 //   ScaleX.Cells=N has N digital cells: READ CELLS NO, CELLS WEIGHT, CELL n DIAG and SCALE DIAG
 //   answer with NativeCore's values (SCALE DIAG adds the ScaleX.Errors codes).
 // - Core.GetDatetime: this machine's clock.
@@ -131,8 +132,10 @@ namespace NativeFramework
 
             table["Bilancia.GetScaleList"] = d => string.Join(";", Scales());
             table["Bilancia.GetSN"] = d => new XElement("SN", new XAttribute("Value", Get(State(), "SerialNumber", ""))).ToString();
-            foreach (string name in new[] { "AddInternalScale", "AddSumScale", "AddCfgSumScale", "AddSerialScale", "AddNetScale", "AddEmula" })
+            foreach (string name in new[] { "AddInternalScale", "AddSerialScale", "AddNetScale", "AddEmula" })
                 table["Bilancia." + name] = d => AddScale();
+            table["Bilancia.AddSumScale"] = d => AddScale("Type=SUM_STD", "SumSetting=" + Value(d, "SumSetting"));
+            table["Bilancia.AddCfgSumScale"] = d => AddScale("Type=SUM_CFG", "SumSetting=" + Value(d, "SumSetting"));
             table["Bilancia.Delete"] = d => { WriteState(State().Keys.Where(k => k.StartsWith("Scale" + Value(d, "Scale") + ".")), null); return ""; };
             table["PluginScaleDiag.START"] = d => { diagnostic = true; return ""; };
             table["PluginScaleDiag.STOP"] = d => { diagnostic = false; return ""; };
@@ -166,13 +169,17 @@ namespace NativeFramework
             get { return Environment.GetEnvironmentVariable("DEVICE_STATE") ?? Path.Combine(Program.Folder, "device.state"); }
         }
 
+        /// <summary>Reads and rewrites of the state file take turns: Mono refuses a read while this process writes it.</summary>
+        static readonly object StateLock = new object();
+
         /// <summary>The key=value lines of the device state file (none when it is missing).</summary>
         public static Dictionary<string, string> State()
         {
             var state = new Dictionary<string, string>();
-            if (File.Exists(StateFile))
-                foreach (string line in File.ReadAllLines(StateFile).Where(l => l.Contains('=') && !l.StartsWith("#")))
-                    state[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+            lock (StateLock)
+                if (File.Exists(StateFile))
+                    foreach (string line in File.ReadAllLines(StateFile).Where(l => l.Contains('=') && !l.StartsWith("#")))
+                        state[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
             return state;
         }
 
@@ -181,9 +188,12 @@ namespace NativeFramework
         {
             var keys = new HashSet<string>(removed);
             string temp = StateFile + ".tmp";
-            File.WriteAllLines(temp, File.ReadAllLines(StateFile).Where(l => !keys.Contains(l.Split('=')[0])).Concat(added ?? new string[0]));
-            File.Copy(temp, StateFile, true);
-            File.Delete(temp);
+            lock (StateLock)
+            {
+                File.WriteAllLines(temp, File.ReadAllLines(StateFile).Where(l => !keys.Contains(l.Split('=')[0])).Concat(added ?? new string[0]));
+                File.Copy(temp, StateFile, true);
+                File.Delete(temp);
+            }
         }
 
         static string Get(Dictionary<string, string> state, string key, string missing)
@@ -336,11 +346,11 @@ namespace NativeFramework
             return State().Keys.Where(k => k.Length == 11 && k.StartsWith("Scale") && k.EndsWith(".Load")).Select(k => k.Substring(5, 1)).OrderBy(s => s);
         }
 
-        /// <summary>Adds the first free scale letter with an empty load, kg, 2 decimals, division 0.01, capacity 60.</summary>
-        static string AddScale()
+        /// <summary>Adds the first free scale letter with an empty load, kg, 2 decimals, division 0.01, capacity 60 and the given lines.</summary>
+        static string AddScale(params string[] lines)
         {
             string name = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Select(c => c.ToString()).First(s => !Scales().Contains(s));
-            WriteState(new string[0], new[] { "Load=0.00", "Unit=kg", "Decimals=2", "Interval=0.01", "MaxLoad=60", "Firmware=1.00" }.Select(l => "Scale" + name + "." + l));
+            WriteState(new string[0], new[] { "Load=0.00", "Unit=kg", "Decimals=2", "Interval=0.01", "MaxLoad=60", "Firmware=1.00" }.Concat(lines).Select(l => "Scale" + name + "." + l));
             return name;
         }
 
@@ -420,7 +430,7 @@ namespace NativeFramework
             if (n < 1 || n > cells)
                 throw new CommandException(0, "READ " + name + " not supported");
             return Items("firmware", Get(state, "Scale" + instance + ".Firmware", "1.00"), "address no.", n.ToString(), "serial no.", (100000 + n).ToString("D6"), "corner adj.", "1.00000",
-                "power supply", "12.0", "internal volt", "5.0", "cell temp.", "21.5", "cell status", "");
+                "power supply", "12.0", "internal volt", "5.0", "cell temp.", "21.5", "cell status", Get(state, "Scale" + instance + ".Cell" + n + ".Status", ""));
         }
 
         /// <summary>READ items from name, value pairs; a null name is left out.</summary>

@@ -23,7 +23,7 @@ public class CbScaleTests : IClassFixture<Devices>
         devices.Load("3.25");
         IMPPWeight weight = Print.GetWeightData("A");
         Assert.True(weight.ID > 0);
-        Assert.Equal("3.25 kg", weight.Weight1.Brute);
+        Assert.Equal("      3.25 kg", weight.Weight1.Brute);
         Assert.Equal("GetWeightData: Invalid scale name", Assert.Throws<Exception>(() => Print.GetWeightData("Q")).Message);
     }
 

@@ -90,7 +90,7 @@ public class ScaleCommunicationTests : IDisposable
         List<string> record = scale.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.EVDELIX_NEW, "A", "1", "10");
         Assert.Equal("EVDELIX NEW", record[0]);
         string[] fields = record[1].Split(';');
-        Assert.Equal(new[] { "A", "5.00 kg", "5.00 kg" }, new[] { fields[2], fields[3], fields[4] });
+        Assert.Equal(new[] { "A", "      5.00 kg", "      5.00 kg" }, new[] { fields[2], fields[3], fields[4] });
         Assert.Equal(record[1], scale.ExecuteSystemOperationCommand('@', SystemOperation.SystemOperationType.EVDELIX_GETLAST, "", "", "")[1]);
     }
 

@@ -112,8 +112,10 @@ public partial class ConfigurationTests : IClassFixture<Devices>
     [Fact]
     public void PasswordForm_TurnsTheConfigurationPasswordOn()
     {
-        // The hidden system folder is relative here (its name is not decoded): "System" beside the tests.
-        Directory.CreateDirectory("System");
+        // The hidden system folder is relative here (its name is not decoded): "System" in a working folder of the test's own.
+        string cwd = Environment.CurrentDirectory, own = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+        Directory.CreateDirectory(System.IO.Path.Combine(own, "System"));
+        Environment.CurrentDirectory = own;
         try
         {
             using (var form = new PasswordForm())
@@ -125,7 +127,8 @@ public partial class ConfigurationTests : IClassFixture<Devices>
         }
         finally
         {
-            Directory.Delete("System", true);
+            Environment.CurrentDirectory = cwd;
+            Directory.Delete(own, true);
         }
     }
 

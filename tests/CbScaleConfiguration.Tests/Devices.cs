@@ -65,7 +65,8 @@ static class Ui
     static System.Windows.Forms.Timer watching;
 
     /// <summary>Every form that opens from now on goes to act (in order) until act returns true or
-    /// the next Watch starts.</summary>
+    /// the next Watch starts. Forms of other threads (the wait overlay) are left to their owner:
+    /// closing one from here breaks its owner's own close.</summary>
     public static List<string> Watch(Func<Form, bool> act)
     {
         var seen = new List<string>();
@@ -74,7 +75,7 @@ static class Ui
         var timer = watching = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += (s, e) =>
         {
-            var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !before.Contains(f));
+            var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.InvokeRequired && !before.Contains(f));
             if (form == null) return;
             before.Add(form);
             seen.Add(form.GetType().Name);

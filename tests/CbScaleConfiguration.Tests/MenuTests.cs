@@ -45,7 +45,7 @@ public partial class ConfigurationTests
         return texts;
     }
 
-    [Fact(Skip = "timing: its dialog watcher races the modal loop under Xvfb")]
+    [Fact]
     public void SetupMenu_MetroInfoAndSeal_OpenTheirForms_AndASealedInstrumentCannotChangeItsLaw()
     {
         var locked = new List<bool>();
@@ -110,14 +110,15 @@ public partial class ConfigurationTests
     }
 
     [Fact]
-    public void StartScreen_ChangeUnitWithoutASecondaryUnitIsRefused_AndDiagnosticOpens()
+    public void StartScreen_ChangeUnitSwitchesToTheSecondaryUnitAndBack_WhichAScaleWithoutOneRefuses_AndDiagnosticOpens()
     {
         using (var start = new FormStart4())
         {
             Ui.Call(start, "FormStart4_Load", null, EventArgs.Empty);
             var seen = Ui.Watch(f => { f.Close(); return false; });
-            Ui.Call(start, "pBtnChangeUM_Click", Ui.Field<object>(start, "pBtnChangeUM1"), null);
-            Assert.Equal("kg", CbWeightViewer.Scale.GetGross("A").sValue.Split(' ').Last());
+            Func<string> unit = () => { Ui.Call(start, "pBtnChangeUM_Click", Ui.Field<object>(start, "pBtnChangeUM1"), null); return CbWeightViewer.Scale.GetGross("A").sValue.Split(' ').Last(); };
+            Assert.Equal("kg", unit());
+            WithState("ScaleA.SecUnit=lb\n", () => Assert.Equal(new[] { "lb", "kg" }, new[] { unit(), unit() }));
             Ui.Call(start, "pBtnDiagnostic_Click", Ui.Field<object>(start, "pBtnDiagnostic1"), null);
             Assert.Equal("DiagnosticForm", seen.Last());
         }
@@ -147,6 +148,7 @@ public partial class ConfigurationTests
             }
             Assert.Equal("A+B", setting);
             Assert.Equal(new[] { "A", "B", "C" }, BoardScales());
+            Assert.Equal(choice == "pBtnSum" ? ScaleDefinition.ScaleType.Sum : ScaleDefinition.ScaleType.SumEx, CbWeightViewer.Scale.GetScaleType("C"));
         }
         finally
         {
@@ -178,7 +180,7 @@ public partial class ConfigurationTests
         }
     }
 
-    [Fact(Skip = "timing: its dialog watcher races the modal loop under Xvfb")]
+    [Fact]
     public void Synchronisation_EachActionAsks_ThenReportsItsSuccess()
     {
         WithState("ScaleA.Cells=2\n", () =>
@@ -197,13 +199,12 @@ public partial class ConfigurationTests
         });
     }
 
-    /// <summary>A digital scale of 4 cells: the calibration menu's cell procedures.</summary>
-    [Fact]
-    public void CellProcedures_CoefficientsShowTheCells_SamplingAndReplacementReportWhatTheScaleAnswers()
+    /// <summary>Runs act on the calibration menu of scale A as a digital scale of 4 cells.</summary>
+    void WithCells(string lines, Action<CalibrationMenu> act)
     {
         object scale = ScaleA();
         scale.GetType().GetMethod("SetSingleParameter").Invoke(scale, new object[] { "NCELLE", "4" });
-        WithState("ScaleA.Cells=4\n", () =>
+        WithState("ScaleA.Cells=4\n" + lines, () =>
         {
             try
             {
@@ -211,25 +212,7 @@ public partial class ConfigurationTests
                 using (var menu = new CalibrationMenu())
                 {
                     Ui.Call(menu, "Init", scale);
-                    Assert.True(Ui.Field<Renvaren.UIElements.UIElement>(menu, "uiButtonCellReplacement").Visible);
-                    var texts = Answer(DialogResult.OK);
-                    Ui.Call(menu, "uiButtonCellCoefficientData_Click", null, null);
-                    var coefficients = Application.OpenForms.OfType<FormCellCoefficientData>().Last();
-                    Assert.Equal("1.00000", Ui.Field<Renvaren.UIElements.UIControl>(coefficients, "uiTextBoxCell4").Text);
-                    Assert.False(Ui.Field<Renvaren.UIElements.UIElement>(coefficients, "uiTextBoxCell5").Visible);
-                    Ui.Call(coefficients, "uiButtonCellsToScale_Click", null, null);
-                    coefficients.Close();
-                    Assert.Empty(texts);
-
-                    Ui.Call(menu, "uiButtonEccentricLoad_Click", null, null);
-                    var eccentric = Application.OpenForms.OfType<FormEccentricLoad>().Last();
-                    Assert.Equal("X", Ui.Field<Renvaren.UIElements.UIControl>(eccentric, "uiLabelCell5").Text);
-                    Ui.Call(eccentric, "uiButtonCalibrate_Click", null, null);
-                    Ui.Call(eccentric, "uiButtonCalibrate_Click", null, null);
-                    Assert.True(eccentric.IsDisposed);
-
-                    Ui.Call(menu, "uiButtonCellReplacement_Click", null, null);
-                    Assert.Contains(R.msg_NoReplaceCell, texts.Last());
+                    act(menu);
                 }
             }
             finally
@@ -237,6 +220,26 @@ public partial class ConfigurationTests
                 scale.GetType().GetMethod("SetSingleParameter").Invoke(scale, new object[] { "NCELLE", "0" });
                 Ui.Call(scale, "LoadParameters");
             }
+        });
+    }
+
+    [Fact]
+    public void CellProcedures_CoefficientsShowTheCells_AndReplacementNeedsACellWithAnIdError()
+    {
+        WithCells("", menu =>
+        {
+            Assert.True(Ui.Field<Renvaren.UIElements.UIElement>(menu, "uiButtonCellReplacement").Visible);
+            var texts = Answer(DialogResult.OK);
+            Ui.Call(menu, "uiButtonCellCoefficientData_Click", null, null);
+            var coefficients = Application.OpenForms.OfType<FormCellCoefficientData>().Last();
+            Assert.Equal("1.00000", Ui.Field<Renvaren.UIElements.UIControl>(coefficients, "uiTextBoxCell4").Text);
+            Assert.False(Ui.Field<Renvaren.UIElements.UIElement>(coefficients, "uiTextBoxCell5").Visible);
+            Ui.Call(coefficients, "uiButtonCellsToScale_Click", null, null);
+            coefficients.Close();
+            Assert.Empty(texts);
+
+            Ui.Call(menu, "uiButtonCellReplacement_Click", null, null);
+            Assert.Contains(R.msg_NoReplaceCell, texts.Last());
         });
     }
 

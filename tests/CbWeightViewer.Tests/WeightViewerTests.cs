@@ -101,7 +101,7 @@ public class WeightViewerTests : IClassFixture<Devices>
     {
         devices.Load("7.50");
         IMPPWeight record = EVDELIX.EvdelixNew("A", "1", "10");
-        Assert.Equal("7.50 kg", record.Weight1.Brute);
+        Assert.Equal("      7.50 kg", record.Weight1.Brute);
         Assert.Equal(EVDELIXWeightStatus.OK, record.Status);
         Assert.Equal(record.ID, EVDELIX.GetEvdelix(record.ID).ID);
         Assert.Equal(record.ID, EVDELIX.EvdelixGetLast().ID);

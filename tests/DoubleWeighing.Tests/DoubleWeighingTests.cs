@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Collections;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Threading;
@@ -24,8 +26,9 @@ public class Plugin : Devices, IDisposable
 
     public Plugin()
     {
-        // ManagedFramework's start around the plugins: its event server (input edges), card reader and device
-        // services, the plugins, then the native hardware configuration (printers, inputs).
+        // ManagedFramework's start around the plugins: its system folders, event server (input edges), card reader
+        // and device services, the plugins, then the native hardware configuration (printers, inputs).
+        typeof(List).Assembly.GetType("ManagedFramework.Program").GetMethod("createSystemDirectory", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         ManagedFramework.Sys.EventManager.Instance.StartEventManagerThread();
         int port = Path.EnvironmentInfo.Instance.MFServerPortNumber;
         ManagedFramework.Net.Sockets.TcpListener.Instance = new ManagedFramework.Net.Sockets.TcpListener(port, ManagedFramework.ServerProtocol.ProtocolProviderFactory.Instance.GetProtocolProvider(port));
@@ -98,7 +101,7 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
             Weighing first = WeighingDbManager.WeighingDbMgr.Repository.Select("WHERE Status = 'FirstWeighing' ORDER BY Id DESC");
             Assert.False(string.IsNullOrEmpty(first.RecallCode));
             Assert.Contains("Code " + first.RecallCode, File.ReadAllText(plugin.Paper));
-            Assert.Equal(string.Format("{0,12} PA", first.FirstWeight), Remote("PA"));
+            Assert.Equal("    20.00 kg PA", Remote("PA"));
             Assert.Equal("OK", Remote("CP"));
             Assert.Null(DoubleWeighing.Logic.Manager.Instance.LastWeight);
 
@@ -212,6 +215,54 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         int items = (int)typeof(EditableObjectForm).GetField("pItemNumber", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
         screen.Invoke(new Action(list.Close));
         Assert.Equal(WeighingDbManager.WeighingDbMgr.Repository.ToList().Count, items);
+    }
+
+    static IEnumerable<object> All(object root)
+    {
+        var children = ((root as Control)?.Controls.Cast<object>() ?? new object[0]).Concat((root.GetType().GetProperties().FirstOrDefault(p => p.Name == "Children")?.GetValue(root) as IEnumerable)?.Cast<object>() ?? new object[0]);
+        return new[] { root }.Concat(children.SelectMany(All));
+    }
+
+    static void Press(Form f, string name)
+    {
+        All(f).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == name).PerformClick();
+    }
+
+    /// <summary>The Tools CSV page's export writes every archive of the application to the flash disk.</summary>
+    [Fact]
+    public void CSVPanel_ExportsEveryArchiveToTheFlashDisk()
+    {
+        string file = Path.EnvironmentInfo.Instance.ExternFolder.Replace('\\', '/') + "/Weighing.csv";
+        File.Delete(file);
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        screen.Invoke(new Action(() =>
+        {
+            var open = Application.OpenForms.Cast<Form>().ToList();
+            var timer = new System.Windows.Forms.Timer { Interval = 100, Enabled = true };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !open.Contains(x));
+                if (f == null)
+                    return;
+                open.Add(f);
+                if (f.GetType().Name == "Export")
+                {
+                    Press(f, "uiButtonNandFlash");
+                    f.BeginInvoke(new Action(() => Press(f, "uiButtonExportAll")));
+                }
+                else if (All(f).OfType<Renvaren.UIElements.UIButton>().Any(b => b.Text == "Yes"))
+                    All(f).OfType<Renvaren.UIElements.UIButton>().First(b => b.Text == "Yes").PerformClick();
+                else
+                {
+                    timer.Dispose();
+                    f.Close();
+                    Form export = open.First(x => x.GetType().Name == "Export");
+                    export.BeginInvoke(new Action(export.Close));
+                }
+            };
+            typeof(DoubleWeighing.UI.CSVPanel).GetMethod("uiButtonExportCSV_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new DoubleWeighing.UI.CSVPanel(), new object[] { null, null });
+        }));
+        Assert.Equal((WeighingDbManager.WeighingDbMgr.Repository.ToList()?.Count ?? 0) + 1, File.ReadAllLines(file).Length);
     }
 
     static DBLib.Response Dispatcher(string request)

@@ -6,7 +6,12 @@
  *   the EVDELIX alibi records (instance '@') live in memory for the life of the process. Every
  *   reply carries the crc16 of its value bytes in Checksum. A scale with ScaleX.Cells=N has N
  *   digital cells (diagnostics, weights, counts, status); ScaleX.Errors lists its error codes
- *   (comma-separated) until the error list is written; ScaleX.Type is its SCALE TYPE (INTERNAL).
+ *   (comma-separated) until the error list is written; ScaleX.CellN.Status is cell N's status
+ *   letters (s: ID error); ScaleX.Type is its SCALE TYPE (INTERNAL), ScaleX.SumSetting its SUMMED
+ *   SCALES. ScaleX.SecUnit is its secondary unit: CHANGE UNIT toggles to it and back, converting the
+ *   weights (kg, g, t, lb, oz). Cell sampling (START CELL SAMPLING) answers GET SAMPLING STATUS
+ *   PROCESSING once, then END_PROCESS, with each cell's count; after FINISH CELLS CALIBRATION or
+ *   FINISH CELL SUBSTITUTION, COEFF OK with each cell's coefficient.
  * - crc16 (CRC-16/CCITT: poly 0x1021, MSB first, seeded with sum), crc_32 (CRC-32 as zlib),
  *   CB_ChecksumIndicod (EAN/INDICOD check digit), ColorDifferenceCalc (W3C colour difference),
  *   GetFileVersion (VS_FIXEDFILEINFO of a PE file), CheckLegalVisibility (plain: nothing covers
@@ -123,7 +128,7 @@ void *AUTHKEY(int *code)
 typedef struct { char key[NAME_SIZE + 2]; char value[VALUE_SIZE]; } entry;
 typedef struct {
 	double zero, tare, tare1, tare2;
-	int autotare, preset, locked, nentries;
+	int autotare, preset, locked, secondary, sampling, nentries;
 	entry entries[128];	/* "V:" written properties, "P:" parameters, "C:" checks */
 } scale;
 
@@ -158,7 +163,21 @@ static void set_entry(scale *s, const char *kind, const char *key, const char *v
 }
 
 /* One reading of scale c from the state file and the scale's memory. */
-typedef struct { char unit[8], firmware[32], type[32], errors[64]; int decimals, status, cells; double e, max, load, gross, net; } reading;
+typedef struct { char unit[8], main[8], sec[8], firmware[32], type[32], errors[64], sum[64]; int decimals, status, cells; double e, max, load, gross, net, f; } reading;
+
+/* The size of a unit in kg (1 for an unknown unit). */
+static double unit_kg(const char *unit)
+{
+	static const char *names[] = { "g", "t", "lb", "oz" };
+	static const double kg[] = { 0.001, 1000, 0.45359237, 0.028349523125 };
+	char u[8] = "";
+
+	sscanf(unit, "%7s", u);
+	for (int i = 0; i < 4; i++)
+		if (!strcmp(u, names[i]))
+			return kg[i];
+	return 1;
+}
 
 static int read_scale(char c, scale *s, reading *r)
 {
@@ -168,7 +187,9 @@ static int read_scale(char c, scale *s, reading *r)
 	if (!*STATE("Load", ""))
 		return 0;
 	r->load = atof(v);
-	snprintf(r->unit, sizeof r->unit, "%s", STATE("Unit", "kg"));
+	snprintf(r->main, sizeof r->main, "%s", STATE("Unit", "kg"));
+	snprintf(r->sec, sizeof r->sec, "%s", STATE("SecUnit", ""));
+	snprintf(r->sum, sizeof r->sum, "%s", STATE("SumSetting", ""));
 	r->decimals = atoi(STATE("Decimals", "2"));
 	r->e = atof(STATE("Interval", "0.01"));
 	r->max = atof(STATE("MaxLoad", "60"));
@@ -186,6 +207,10 @@ static int read_scale(char c, scale *s, reading *r)
 	r->status = (atoi(v) ? 1 : 0) | (r->gross < -20 * r->e ? 1 << 3 : 0)
 		| (s->tare || s->tare1 || s->tare2 ? 1 << 4 : 0) | 1 << 9 | (r->gross > r->max + 9 * r->e ? 1 << 10 : 0)
 		| (fabs(r->gross) < 20 * r->e ? 1 << 12 : 0) | (s->autotare ? 1 << 14 : 0) | (fabs(r->gross) < r->e / 4 ? 1 << 15 : 0);
+	/* in the secondary unit the weights are shown converted; zero and tares are kept in the main unit */
+	r->f = s->secondary && *r->sec ? unit_kg(r->main) / unit_kg(r->sec) : 1;
+	snprintf(r->unit, sizeof r->unit, "%s", s->secondary && *r->sec ? r->sec : r->main);
+	r->load *= r->f; r->gross *= r->f; r->net *= r->f; r->max *= r->f; r->e *= r->f;
 	return 1;
 }
 
@@ -202,19 +227,22 @@ static const char *read_value(scale *s, reading *r, const char *name, char *out)
 
 	if (!strcmp(name, "GROSS")) return weight(out, r->gross, r->decimals, r->unit);
 	if (!strcmp(name, "NET")) return weight(out, r->net, r->decimals, r->unit);
-	if (!strcmp(name, "TARE")) return weight(out, s->tare, r->decimals, r->unit);
-	if (!strcmp(name, "TARE P1")) return weight(out, s->tare1, r->decimals, r->unit);
-	if (!strcmp(name, "TARE P2")) return weight(out, s->tare2, r->decimals, r->unit);
+	if (!strcmp(name, "TARE")) return weight(out, s->tare * r->f, r->decimals, r->unit);
+	if (!strcmp(name, "TARE P1")) return weight(out, s->tare1 * r->f, r->decimals, r->unit);
+	if (!strcmp(name, "TARE P2")) return weight(out, s->tare2 * r->f, r->decimals, r->unit);
 	if (!strcmp(name, "NOT ZEROED GROSS")) return weight(out, r->load, r->decimals, r->unit);
-	if (!strcmp(name, "HIRES GROSS")) return weight(out, r->load - s->zero, r->decimals + 1, r->unit);
-	if (!strcmp(name, "HIRES NET")) return weight(out, r->load - s->zero - s->tare - s->tare1 - s->tare2, r->decimals + 1, r->unit);
-	if (!strcmp(name, "HIRES TARE")) return weight(out, s->tare, r->decimals + 1, r->unit);
-	if (!strcmp(name, "FULLRES GROSS")) return weight(out, r->load - s->zero, 6, r->unit);
-	if (!strcmp(name, "FULLRES NET")) return weight(out, r->load - s->zero - s->tare - s->tare1 - s->tare2, 6, r->unit);
-	if (!strcmp(name, "FULLRES TARE")) return weight(out, s->tare, 6, r->unit);
+	if (!strcmp(name, "HIRES GROSS")) return weight(out, r->load - s->zero * r->f, r->decimals + 1, r->unit);
+	if (!strcmp(name, "HIRES NET")) return weight(out, r->load - (s->zero + s->tare + s->tare1 + s->tare2) * r->f, r->decimals + 1, r->unit);
+	if (!strcmp(name, "HIRES TARE")) return weight(out, s->tare * r->f, r->decimals + 1, r->unit);
+	if (!strcmp(name, "FULLRES GROSS")) return weight(out, r->load - s->zero * r->f, 6, r->unit);
+	if (!strcmp(name, "FULLRES NET")) return weight(out, r->load - (s->zero + s->tare + s->tare1 + s->tare2) * r->f, 6, r->unit);
+	if (!strcmp(name, "FULLRES TARE")) return weight(out, s->tare * r->f, 6, r->unit);
 	if (!strcmp(name, "STATUS WORD")) return sprintf(out, "%04X", r->status), out;
 	if (written) return written;
-	if (!strcmp(name, "MEASURE UNIT") || !strcmp(name, "MAIN MEASURE UNIT")) return r->unit;
+	if (!strcmp(name, "MEASURE UNIT")) return r->unit;
+	if (!strcmp(name, "MAIN MEASURE UNIT")) return r->main;
+	if (!strcmp(name, "SEC MEASURE UNIT") && *r->sec) return r->sec;
+	if (!strcmp(name, "SUMMED SCALES") && *r->sum) return r->sum;
 	if (!strcmp(name, "MAX LOAD")) return weight(out, r->max, r->decimals, r->unit);
 	if (!strcmp(name, "INTERVAL") || !strcmp(name, "MAIN INTERVAL")) return weight(out, r->e, r->decimals, r->unit);
 	if (!strcmp(name, "DECIMAL FIG NO")) return sprintf(out, "%d", r->decimals), out;
@@ -250,17 +278,27 @@ static int execute(scale *s, reading *r, const char *name)
 	if (!strcmp(name, "ZERO SET")) {
 		if (fabs(r->load) > r->max * 0.02 + r->e)
 			return 0;
-		s->zero = r->load;
+		s->zero = r->load / r->f;
 	} else if (!strcmp(name, "AUTOTARE SET")) {
 		if (r->gross <= 0 || s->locked)
 			return 0;
-		s->tare = r->gross; s->autotare = 1; s->preset = 0;
+		s->tare = r->gross / r->f; s->autotare = 1; s->preset = 0;
 	} else if (!strcmp(name, "TARE CLEAR")) {
 		s->tare = s->tare1 = s->tare2 = 0; s->autotare = s->preset = 0;
 	} else if (!strcmp(name, "WEIGHT LOCK") || !strcmp(name, "VALID WEIGHT LOCK")) {
 		s->locked = 1;
 	} else if (!strcmp(name, "WEIGHT UNLOCK")) {
 		s->locked = 0;
+	} else if (!strcmp(name, "CHANGE UNIT")) {
+		if (!*r->sec)
+			return 0;
+		s->secondary = !s->secondary;
+	} else if (!strcmp(name, "START CELL SAMPLING")) {
+		s->sampling = 1;
+	} else if (!strcmp(name, "START CONVERSION SAMPLING")) {
+		s->sampling = 0;
+	} else if (!strcmp(name, "FINISH CELLS CALIBRATION") || !strcmp(name, "FINISH CELL SUBSTITUTION")) {
+		s->sampling = 3;
 	}
 	return 1;
 }
@@ -289,7 +327,7 @@ static int read_list(scale *s, reading *r, const char *name, RESPONSE_STRUCT *rs
 	if (!strcmp(name, "DISPLAY DATA")) {
 		const char *tare[3] = { "", "", "" };
 		char t[3][32];
-		double v[3] = { s->tare, s->tare1, s->tare2 };
+		double v[3] = { s->tare * r->f, s->tare1 * r->f, s->tare2 * r->f };
 
 		for (i = 0; i < 3; i++)
 			if (v[i])
@@ -321,7 +359,20 @@ static int read_list(scale *s, reading *r, const char *name, RESPONSE_STRUCT *rs
 		add(rsp, pn, pv, "power supply", "12.0");
 		add(rsp, pn, pv, "internal volt", "5.0");
 		add(rsp, pn, pv, "cell temp.", "21.5");
-		add(rsp, pn, pv, "cell status", "");
+		snprintf(out, sizeof out, "Scale%c.Cell%d.Status", 'A' + (int)(s - scales), i);
+		add(rsp, pn, pv, "cell status", state_get(out, serial, sizeof serial, ""));
+	} else if (!strcmp(name, "GET SAMPLING STATUS")) {
+		const char *status[4] = { "NOACTIVE", "PROCESSING", "END_PROCESS", "COEFF OK" };
+		add(rsp, pn, pv, "", status[s->sampling]);
+		for (i = 0; s->sampling && i < n; i++) {
+			if (s->sampling == 3)
+				strcpy(out, "+1.00000");
+			else
+				sprintf(out, "A%ld", lround(r->load / n * 1000));
+			add(rsp, pn, pv, "", out);
+		}
+		if (s->sampling == 1)
+			s->sampling = 2;
 	} else if (n && (!strcmp(name, "CELLS WEIGHT 2") || !strcmp(name, "CELLS INTERNAL COUNT") || !strcmp(name, "CELL STATUS"))) {
 		for (i = 0; i < n; i++) {
 			if (name[6] == 'W')
@@ -341,7 +392,7 @@ static int read_list(scale *s, reading *r, const char *name, RESPONSE_STRUCT *rs
 /* EVDELIX alibi memory: "ID;Device;4 x (Scale;Gross;Net;Tare;Tare1;Tare2);Counter;yyyyMMddHHmmss;CRC;1;1;Status;" */
 static void evdelix(const char *op, const char *v1, const char *v2, char *name, char *value)
 {
-	char sn[32], out[64];
+	char sn[32];
 	int i, n;
 
 	strcpy(name, op);
@@ -360,11 +411,13 @@ static void evdelix(const char *op, const char *v1, const char *v2, char *name, 
 			if (i == 0 && !c)
 				c = 'A', s = &scales[0];
 			if (s && read_scale(c, s, &r)) {
-				n += sprintf(rec + n, "%c;%s;", c, weight(out, r.gross, r.decimals, r.unit));
-				n += sprintf(rec + n, "%s;", weight(out, r.net, r.decimals, r.unit));
-				n += sprintf(rec + n, "%s;", weight(out, s->tare, r.decimals, r.unit));
-				n += sprintf(rec + n, "%s;", weight(out, s->tare1, r.decimals, r.unit));
-				n += sprintf(rec + n, "%s;", weight(out, s->tare2, r.decimals, r.unit));
+				double t[3] = { s->tare * r.f, s->tare1 * r.f, s->tare2 * r.f };
+
+				/* padded as the device writes them: a preset-tare mark ("PT" or two spaces), the
+				 * weight in 8 characters, the unit; a tare that is not set is an empty field */
+				n += sprintf(rec + n, "%c;%2s%8.*f %2s;%2s%8.*f %2s;", c, "", r.decimals, r.gross, r.unit, "", r.decimals, r.net, r.unit);
+				for (int k = 0; k < 3; k++)
+					n += t[k] ? sprintf(rec + n, "%2s%8.*f %2s;", k || s->preset ? "PT" : "", r.decimals, t[k], r.unit) : sprintf(rec + n, ";");
 				count++;
 			} else if (c) {
 				return;
@@ -438,7 +491,7 @@ int RequestInfo(int hWriteQueue, int hReadQueue, COMMAND_STRUCT command, RESPONS
 	case 1:	/* write */
 		if (!strcmp(name, "TARE") || !strcmp(name, "TARE P1") || !strcmp(name, "TARE P2")) {
 			char *end;
-			double t = strtod(value, &end);
+			double t = strtod(value, &end) / r.f;
 			if (end == value || t < 0 || s->locked) {
 				add(response, &pn, &pv, name, "NOT VALID");
 				break;

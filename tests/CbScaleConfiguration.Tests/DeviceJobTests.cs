@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CbScaleConfiguration.Form.Scale.InternalScale;
+using Xunit;
+using R = CbScaleConfiguration.Resource.Resource;
+
+/// <summary>The cell procedures that sample the digital cells of a scale of 4 cells; every other
+/// form that opens (order list, messages) is closed and its text kept.</summary>
+public partial class ConfigurationTests
+{
+    [Fact]
+    public void EccentricLoad_SamplesTheDeadLoadAndEachCell_AndStoresTheCoefficients()
+    {
+        WithCells("", menu =>
+        {
+            Ui.Call(menu, "uiButtonEccentricLoad_Click", null, null);
+            var form = Application.OpenForms.OfType<FormEccentricLoad>().Last();
+            Assert.Equal("X", Ui.Field<Renvaren.UIElements.UIControl>(form, "uiLabelCell5").Text);
+            var texts = new List<string>();
+            Ui.Watch(f => { texts.Add(Ui.Text(f)); f.Close(); return false; });
+            for (int i = 0; i < 7; i++)   // order, dead load, 4 cells, coefficients
+                Ui.Call(form, "uiButtonCalibrate_Click", null, null);
+            Assert.Equal("1.00000", Ui.Field<Renvaren.UIElements.UIControl>(Ui.Field<object>(form, "eccentricLoadItem4"), "pLblText").Text);
+            Ui.Call(form, "uiButtonCalibrate_Click", null, null);
+            Assert.True(form.IsDisposed);
+            Assert.Contains(R.msg_ok_StoreToCell, texts.Last());
+        });
+    }
+
+    [Fact]
+    public void CellReplacement_SamplesTheCellWithAnIdErrorAndItsOppositeCell_AndStoresTheCoefficients()
+    {
+        WithCells("ScaleA.Cell2.Status=s\n", menu =>
+        {
+            var texts = new List<string>();
+            var seen = Ui.Watch(f =>
+            {
+                if (f is FormCellReplacement)   // dead load, cell 2, its opposite cell, confirm
+                    f.BeginInvoke((Action)(() => { try { for (int i = 0; i < 4; i++) Ui.Call(f, "pBtnCalibration_Click", null, null); } finally { f.Close(); } }));
+                else
+                {
+                    texts.Add(Ui.Text(f));
+                    f.Close();
+                }
+                return false;
+            });
+            Ui.Call(menu, "uiButtonCellReplacement_Click", null, null);
+            Assert.Equal("FormCellReplacement", seen[0]);
+            Assert.Contains(R.msg_ok_StoreToCell, texts.Single());
+        });
+    }
+}
