@@ -203,6 +203,62 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         }
     }
 
+    static void Screen(string method)
+    {
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        screen.Invoke(new Action(() => typeof(DoubleWeighing.UI.OneScale).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null)));
+    }
+
+    /// <summary>With the Nedap weighing on (taken up as the main screen comes back from Tools), a vehicle above
+    /// the threshold waits for a badge; the badge of a customer makes the threshold thread weigh it in.</summary>
+    [Fact]
+    public void Nedap_AboveThresholdABadgeWeighsIn()
+    {
+        var nedapMgr = DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr;
+        var nedap = nedapMgr.Configuration;
+        var saved = nedapMgr.Configuration;
+        var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
+        var savedCard = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
+        card.CodeType = "Neutral";
+        card.LinkType = CardEncodingCfgDbManager.LinkCustomer;
+        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+        if (CustomerDbManager.CustomerDbMgr.Repository.SelectByCode("4711") == null)
+            CustomerDbManager.CustomerDbMgr.Insert(new Customer { Code = "4711", Description = "Badge" });
+        nedap.NedapEnabled = true;
+        nedap.WeighingThreshold = "10";
+        nedap.WaitingVehicleClimb = 0;
+        nedapMgr.Update(nedap);
+        int? last = LastId();
+        try
+        {
+            plugin.Load("0.00");
+            Screen("onLostVisibility");
+            Screen("onGotVisibility");
+            Thread.Sleep(2000);
+            plugin.Load("30.00");
+            Assert.True(Wait(() => DoubleWeighing.Logic.Manager.Instance.Status == DoubleWeighing.Logic.Manager.InAttesaBadge));
+            // The reader takes a card only once the last card's CardEncodingCfg.Timeout has run out.
+            object cards = typeof(DoubleWeighing.Logic.Manager).Assembly.GetType("DoubleWeighing.CardManager").GetProperty("Instance").GetValue(null);
+            Assert.True(Wait(() => (bool)cards.GetType().GetField("pAcceptCard", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cards)));
+            File.AppendAllText(plugin.State, "Badge=4711\n");
+            Assert.True(Wait(() => LastId() != last));
+            WaitWeighing();
+            Weighing weighing = WeighingDbManager.WeighingDbMgr.Repository.Select("ORDER BY Id DESC");
+            Assert.Equal("4711", weighing.CustomerCode);
+            Assert.Equal("30.00 kg", weighing.FirstWeight.Trim());
+            Assert.Equal(DoubleWeighing.Logic.Manager.BilanciaDaScaricare, DoubleWeighing.Logic.Manager.Instance.Status);
+        }
+        finally
+        {
+            plugin.Load("20.00");
+            Screen("onLostVisibility");
+            nedapMgr.Update(saved);
+            CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(savedCard);
+            Screen("onGotVisibility");
+            CustomerDbManager.CustomerDbMgr.Current = null;
+        }
+    }
+
     /// <summary>The Data page's weighings button opens the weighings archive with its records.</summary>
     [Fact]
     public void DataPanel_OpensTheWeighingsArchive()
