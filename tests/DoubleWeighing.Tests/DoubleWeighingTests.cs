@@ -338,6 +338,52 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         Assert.Equal("Weighing ID not found!", reprint.Text);
     }
 
+    /// <summary>With offline mode on, saving a remote base that cannot be reached (SQL Server on a closed loopback
+    /// port) reconnects the plugin; the operator agrees to go offline and PR weighs into the local appOFFLINE database.</summary>
+    [Fact]
+    public void OfflineMode_UnreachableRemoteBase_WeighsIntoTheOfflineDatabase()
+    {
+        var opMgr = DoubleWeighingCatalogue.WeighingOperation.Configuration.WeighingOperationCfgDbManager.WeighingOperationCfgDbMgr;
+        var dbMgr = DBLib.DB.DBCfgDbManager.DBCfgDbMgr;
+        var op = opMgr.Configuration;
+        var db = dbMgr.Configuration;
+        bool? offline = op.OfflineMode;
+        int? remote = db.param_Remote;
+        string source = db.param_DataSource;
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        var yes = (System.Windows.Forms.Timer)screen.Invoke(new Func<object>(() => new System.Windows.Forms.Timer { Interval = 200, Enabled = true }));
+        yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.BeginInvoke(new Action(() =>
+            All(f).OfType<Renvaren.UIElements.UIButton>().FirstOrDefault(b => b.Text == "Yes")?.PerformClick())));
+        try
+        {
+            op.OfflineMode = true;
+            opMgr.Update(op);
+            db.param_Remote = (int)DBLib.ConnectionTypeEnum.Remote;
+            db.param_DataSource = "127.0.0.1,1";
+            dbMgr.Update(db);
+            Assert.True(DoubleWeighing.DBManager.Instance.IsOfflineMode);
+            Assert.Same(DBLib.DispatcherManager.Instance["appOFFLINE"], DoubleWeighing.DBManager.Instance.AppDbConnectionManager);
+            int stored = WeighingDbManager.WeighingDbMgr.Repository.ToList()?.Count ?? 0;
+            plugin.Load("0.00");
+            Thread.Sleep(2000);
+            plugin.Load("25.00");
+            Assert.Equal("OK", Remote("PR"));
+            WaitWeighing();
+            Assert.Equal(stored + 1, WeighingDbManager.WeighingDbMgr.Repository.ToList().Count);
+            Assert.Equal("25.00 kg", WeighingDbManager.WeighingDbMgr.Repository.Select("ORDER BY Id DESC").FirstWeight.Trim());
+        }
+        finally
+        {
+            op.OfflineMode = offline;
+            opMgr.Update(op);
+            db.param_Remote = remote;
+            db.param_DataSource = source;
+            dbMgr.Update(db);
+            screen.Invoke(new Action(yes.Dispose));
+            plugin.Load("20.00");
+        }
+    }
+
     [Fact]
     public void RemoteCommands_WithArguments_AreRefused()
     {
