@@ -176,12 +176,8 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
     {
         var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
         string codeType = card.CodeType, linkType = card.LinkType;
-        card.CodeType = "Neutral";
-        card.LinkType = CardEncodingCfgDbManager.LinkCustomer;
         card.AutoWeighing = true;
-        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
-        if (CustomerDbManager.CustomerDbMgr.Repository.SelectByCode("4711") == null)
-            CustomerDbManager.CustomerDbMgr.Insert(new Customer { Code = "4711", Description = "Badge" });
+        LinkBadgesToCustomer4711(card);
         int? last = LastId();
         try
         {
@@ -203,6 +199,16 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         }
     }
 
+    /// <summary>Stores card settings that read a badge as a neutral code linked to a customer, and makes customer 4711.</summary>
+    static void LinkBadgesToCustomer4711(CardEncodingCfg card)
+    {
+        card.CodeType = "Neutral";
+        card.LinkType = CardEncodingCfgDbManager.LinkCustomer;
+        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+        if (CustomerDbManager.CustomerDbMgr.Repository.SelectByCode("4711") == null)
+            CustomerDbManager.CustomerDbMgr.Insert(new Customer { Code = "4711", Description = "Badge" });
+    }
+
     static void Screen(string method)
     {
         var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
@@ -217,13 +223,8 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         var nedapMgr = DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr;
         var nedap = nedapMgr.Configuration;
         var saved = nedapMgr.Configuration;
-        var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
         var savedCard = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
-        card.CodeType = "Neutral";
-        card.LinkType = CardEncodingCfgDbManager.LinkCustomer;
-        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
-        if (CustomerDbManager.CustomerDbMgr.Repository.SelectByCode("4711") == null)
-            CustomerDbManager.CustomerDbMgr.Insert(new Customer { Code = "4711", Description = "Badge" });
+        LinkBadgesToCustomer4711(CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration);
         nedap.NedapEnabled = true;
         nedap.WeighingThreshold = "10";
         nedap.WaitingVehicleClimb = 0;
@@ -284,6 +285,14 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         All(f).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == name).PerformClick();
     }
 
+    /// <summary>Presses the form's "Yes" button; false when it has none.</summary>
+    static bool PressYes(Form f)
+    {
+        var yes = All(f).OfType<Renvaren.UIElements.UIButton>().FirstOrDefault(b => b.Text == "Yes");
+        yes?.PerformClick();
+        return yes != null;
+    }
+
     /// <summary>The Tools CSV page's export writes every archive of the application to the flash disk.</summary>
     [Fact]
     public void CSVPanel_ExportsEveryArchiveToTheFlashDisk()
@@ -306,9 +315,7 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
                     Press(f, "uiButtonNandFlash");
                     f.BeginInvoke(new Action(() => Press(f, "uiButtonExportAll")));
                 }
-                else if (All(f).OfType<Renvaren.UIElements.UIButton>().Any(b => b.Text == "Yes"))
-                    All(f).OfType<Renvaren.UIElements.UIButton>().First(b => b.Text == "Yes").PerformClick();
-                else
+                else if (!PressYes(f))
                 {
                     timer.Dispose();
                     f.Close();
@@ -352,8 +359,7 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         string source = db.param_DataSource;
         var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
         var yes = (System.Windows.Forms.Timer)screen.Invoke(new Func<object>(() => new System.Windows.Forms.Timer { Interval = 200, Enabled = true }));
-        yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.BeginInvoke(new Action(() =>
-            All(f).OfType<Renvaren.UIElements.UIButton>().FirstOrDefault(b => b.Text == "Yes")?.PerformClick())));
+        yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.BeginInvoke(new Action(() => PressYes(f))));
         try
         {
             op.OfflineMode = true;

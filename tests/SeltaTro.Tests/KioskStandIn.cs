@@ -85,9 +85,11 @@ public class KioskService_Activator : ServiceActivator
 [Invoker]
 public class KioskService_Invoker : Invoker
 {
-    static void Done(IMessage m, IServerChannelInfo info, string name, out ResponseOptions options)
+    static void Done(IMessage m, IServerChannelInfo info, string name, out ResponseOptions options, bool? result = null)
     {
         m.InitializeResponseMessage(info, "Unattended", "KioskService", name);
+        if (result != null)
+            m.WriteBoolean("Result", result.Value);
         m.FinalizeMessage();
         options = ResponseOptions.roDefault;
     }
@@ -96,19 +98,12 @@ public class KioskService_Invoker : Invoker
     {
         bool result = ((IKioskService)__Instance).Login(__Message.ReadAnsiString("Station"));
         KioskStandIn.Station = (SuperTcpChannelWorker)__ServerChannelInfo;
-        __Message.InitializeResponseMessage(__ServerChannelInfo, "Unattended", "KioskService", "LoginResponse");
-        __Message.WriteBoolean("Result", result);
-        __Message.FinalizeMessage();
-        __oResponseOptions = ResponseOptions.roDefault;
+        Done(__Message, __ServerChannelInfo, "LoginResponse", out __oResponseOptions, result);
     }
 
     public static void Invoke_Ping(IROService __Instance, IMessage __Message, IServerChannelInfo __ServerChannelInfo, out ResponseOptions __oResponseOptions)
     {
-        bool result = ((IKioskService)__Instance).Ping();
-        __Message.InitializeResponseMessage(__ServerChannelInfo, "Unattended", "KioskService", "PingResponse");
-        __Message.WriteBoolean("Result", result);
-        __Message.FinalizeMessage();
-        __oResponseOptions = ResponseOptions.roDefault;
+        Done(__Message, __ServerChannelInfo, "PingResponse", out __oResponseOptions, ((IKioskService)__Instance).Ping());
     }
 
     public static void Invoke_LogOut(IROService __Instance, IMessage __Message, IServerChannelInfo __ServerChannelInfo, out ResponseOptions __oResponseOptions)

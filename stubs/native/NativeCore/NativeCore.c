@@ -389,6 +389,13 @@ static int read_list(scale *s, reading *r, const char *name, RESPONSE_STRUCT *rs
 	return 1;
 }
 
+/* One weight field of an alibi record, padded as the device writes it: a preset-tare mark ("PT" or
+ * two spaces), the weight in 8 characters, the unit. */
+static int field(char *rec, const char *mark, double w, const reading *r)
+{
+	return sprintf(rec, "%2s%8.*f %2s;", mark, r->decimals, w, r->unit);
+}
+
 /* EVDELIX alibi memory: "ID;Device;4 x (Scale;Gross;Net;Tare;Tare1;Tare2);Counter;yyyyMMddHHmmss;CRC;1;1;Status;" */
 static void evdelix(const char *op, const char *v1, const char *v2, char *name, char *value)
 {
@@ -413,11 +420,11 @@ static void evdelix(const char *op, const char *v1, const char *v2, char *name, 
 			if (s && read_scale(c, s, &r)) {
 				double t[3] = { s->tare * r.f, s->tare1 * r.f, s->tare2 * r.f };
 
-				/* padded as the device writes them: a preset-tare mark ("PT" or two spaces), the
-				 * weight in 8 characters, the unit; a tare that is not set is an empty field */
-				n += sprintf(rec + n, "%c;%2s%8.*f %2s;%2s%8.*f %2s;", c, "", r.decimals, r.gross, r.unit, "", r.decimals, r.net, r.unit);
-				for (int k = 0; k < 3; k++)
-					n += t[k] ? sprintf(rec + n, "%2s%8.*f %2s;", k || s->preset ? "PT" : "", r.decimals, t[k], r.unit) : sprintf(rec + n, ";");
+				n += sprintf(rec + n, "%c;", c);
+				n += field(rec + n, "", r.gross, &r);
+				n += field(rec + n, "", r.net, &r);
+				for (int k = 0; k < 3; k++)	/* a tare that is not set is an empty field */
+					n += t[k] ? field(rec + n, k || s->preset ? "PT" : "", t[k], &r) : sprintf(rec + n, ";");
 				count++;
 			} else if (c) {
 				return;
