@@ -34,9 +34,10 @@ for dll in out/tests/*/*.Tests.dll; do
     (cd "$(dirname "$dll")" && timeout 900 mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
     rc=$?
     pkill -i -f 'nativeframework.Framework.exe|ManagedFramework.exe' 2>/dev/null   # what a failed test left running
-    grep -qE "Total: [0-9]+" "$log" && break
-    # No summary: Mono itself died (a native fault under Xvfb) or hung; the project runs once more.
-    [ $try = 1 ] && { cat "$log"; echo "no result from $dll (exit $rc), running it again"; }
+    grep -qE "Total: [0-9]+, Errors: 0, Failed: 0" "$log" && break
+    # Mono died (a native fault under Xvfb), hung, or a test failed (once the X server refused a
+    # connection): the project runs once more, and what fails again counts.
+    [ $try = 1 ] && { cat "$log"; echo "no clean result from $dll (exit $rc), running it again"; }
   done
   cat "$log"
   line=$(grep -E "Total: [0-9]+" "$log" | tail -1)
