@@ -30,14 +30,16 @@ RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 passed=0; failed=0
 for dll in out/tests/*/*.Tests.dll; do
   log=$(mktemp)
+  X=()
   for try in 1 2; do
-    (cd "$(dirname "$dll")" && timeout 900 mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
+    (cd "$(dirname "$dll")" && timeout 900 "${X[@]}" mono "$RUNNER" "$(basename "$dll")" -nologo -noshadow) > "$log" 2>&1
     rc=$?
     pkill -i -f 'nativeframework.Framework.exe|ManagedFramework.exe' 2>/dev/null   # what a failed test left running
     grep -qE "Total: [0-9]+, Errors: 0, Failed: 0" "$log" && break
     # Mono died (a native fault under Xvfb), hung, or a test failed (once the X server refused a
-    # connection): the project runs once more, and what fails again counts.
+    # connection): the project runs once more, on an X server of its own, and what fails again counts.
     [ $try = 1 ] && { cat "$log"; echo "no clean result from $dll (exit $rc), running it again"; }
+    X=(xvfb-run -a -s "-screen 0 1024x768x24")
   done
   cat "$log"
   line=$(grep -E "Total: [0-9]+" "$log" | tail -1)

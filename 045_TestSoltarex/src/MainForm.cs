@@ -59,7 +59,7 @@ namespace TestSoltarex
         /// <param name="e"></param>
         private void buttonTests_Click(object sender, EventArgs e)
         {
-            FormPrivitec tests = new FormPrivitec();
+            using FormPrivitec tests = new FormPrivitec();
             tests.ShowDialog();
         }
 
@@ -78,7 +78,8 @@ namespace TestSoltarex
         private void buttonScale_Click(object sender, EventArgs e)
         {
             // The model flag is passed to the scale window as it is, including null.
-            Scales scale = new(isPrivitec100);
+            // Disposed on return: under Mono a window left to the finalizer can fault on the message boxes it owned.
+            using Scales scale = new(isPrivitec100);
             scale.ShowDialog();
         }
     }

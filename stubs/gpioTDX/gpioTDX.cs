@@ -141,11 +141,14 @@ namespace TestSoltarex
             }
         }
 
-        // PWM (the beeper): no sound here, the channel only has to open.
-        public static IntPtr Pwm_Init(string name) { return (IntPtr)1; }
-        public static bool Pwm_Open(IntPtr h) { return true; }
-        public static bool Pwm_SetPwm(IntPtr h, uint frequency, uint duty) { return true; }
-        public static bool Pwm_Close(IntPtr h) { return true; }
+        // PWM (the beeper): no sound here; pwm holds each open channel's frequency and duty.
+        public static readonly Dictionary<string, uint[]> pwm = new Dictionary<string, uint[]>();
+        static readonly List<string> pwmChannels = new List<string>();
+        static string Channel(IntPtr h) { return pwmChannels[(int)h - 1]; }
+        public static IntPtr Pwm_Init(string name) { lock (board) { pwmChannels.Add(name); return (IntPtr)pwmChannels.Count; } }
+        public static bool Pwm_Open(IntPtr h) { lock (board) pwm[Channel(h)] = new uint[2]; return true; }
+        public static bool Pwm_SetPwm(IntPtr h, uint frequency, uint duty) { lock (board) pwm[Channel(h)] = new[] { frequency, duty }; return true; }
+        public static bool Pwm_Close(IntPtr h) { lock (board) pwm.Remove(Channel(h)); return true; }
         public static bool Pwm_Deinit(IntPtr h) { return true; }
     }
 }

@@ -52,6 +52,8 @@ class Codes : DBLib.DataManager.ADataManager<CodeRow>
     public override string TableKey { get { return "Code"; } }
     public override string TextHeader { get; set; } = "Codes";
     public override CodeRow Create() { return new CodeRow(); }
+    /// <summary>The host's printout of the listed rows: here it counts them.</summary>
+    public override int Print(string sortBy, bool ascending, string where, IDbCommand command) { return repo.Count(where, command); }
 }
 
 /// <summary>
@@ -260,5 +262,21 @@ public class AdvUIDataManagerTests : IDisposable
         Ui.WaitFor(() => message != null);
         Assert.Contains("Barcode not valid", message);
         Assert.Equal("123", box.Text);
+    }
+
+    [Fact]
+    public void List_PrintsTheListedRows_ReportsHowMany()
+    {
+        var list = new EditableObjectListManager<CodeRow> { DataManager = Mgr, Caption = "Codes", DataTemplate = new UIUserPanel(), SortByValue = "Code" };
+        Ui.OnNextForm(f =>
+        {
+            Press(f, "TableCMDuiButtonNextCmd");
+            Press(f, "TCuiButtonNext2");
+            Answer(DialogResult.OK);
+            Press(f, "TCuiButtonPrint");
+            Press(f, "TableCMDuiButtonClose");
+        });
+        list.ShowListDialog();
+        Assert.Contains("Printed items: 3", message);
     }
 }

@@ -63,7 +63,7 @@ public class CSVTests : IDisposable
         Ui.Reset();
     }
 
-    static void Clean() { foreach (var f in new[] { "DB.csv", "Weighing.csv", "copied.csv" }) File.Delete(Extern + "/" + f); }
+    static void Clean() { foreach (var f in new[] { "DB.csv", "Weighing.csv", "copied.csv", "old.csv" }) File.Delete(Extern + "/" + f); }
 
     static void Press(Form f, string name) { Ui.Find<UIButton>(f).First(b => b.Name == name).PerformClick(); }
     static void Check(Form f, string text) { Ui.Find<AdvUICheckBox>(f).First(b => b.Text == text).Checked = true; }
@@ -248,6 +248,127 @@ public class CSVTests : IDisposable
             ftp.Dispose();
             File.WriteAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml", xml);
         }
+    }
+
+    [Fact]
+    public void FtpUpload_RemovesSentFilesOlderThanTheSetDays()
+    {
+        FtpClient.Config.Manager.Load();
+        string xml = File.ReadAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml");
+        using (var smtp = new SmtpListener())
+        using (var ftp = new FtpListener())
+        try
+        {
+            Directory.CreateDirectory(ftp.Root + "/in");
+            Settings(smtp, ftp, true);
+            File.WriteAllText(Extern + "/old.csv", "1");
+            File.WriteAllText(Extern + "/DB.csv", "2");
+            CSV.Ftp.Manager.SendFileFTP(Path.EnvironmentInfo.Instance.ExternFolder + "\\old.csv");
+            using (var c = CSV.DBStore.EntityBase.CreateCommand(null))
+            {
+                c.CommandText = "UPDATE SentFile SET SentDate = @d WHERE FileName LIKE '%old.csv'";
+                c.Parameters.AddWithValue("@d", DateTime.Today.AddDays(-3).ToShortDateString());
+                c.ExecuteNonQuery();
+            }
+            var options = CSV.DBStore.SentFileOptions.Manager.Record;
+            options.DelSentFileAfterDays = 3;
+            CSV.DBStore.SentFileOptions.Manager.Update(options);
+            CSV.Ftp.Manager.SendFileFTP(Path.EnvironmentInfo.Instance.ExternFolder + "\\DB.csv");
+            Assert.False(File.Exists(Extern + "/old.csv"));
+            Assert.True(File.Exists(Extern + "/DB.csv"));
+            Assert.True(File.Exists(ftp.Root + "/in/DB.csv"));
+        }
+        finally
+        {
+            Settings(smtp, ftp, false);
+            File.WriteAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml", xml);
+        }
+    }
+
+    [Fact]
+    public void AutomaticExport_EveryXHoursAndAtTheSetTime_RunOnTheExportThread()
+    {
+        var archive = new WeighingArchive { TextHeader = "Weighing" };
+        archive.Init(DispatcherManager.Instance["appconfig"], null);
+        archive.Rows.Add(new Weighing { Id = 1, Date = DateTime.Now.AddHours(-3) });
+        archive.Rows.Add(new Weighing { Id = 2, Date = DateTime.Now.AddHours(-1) });
+        var manager = WeighingExportManager<Weighing>.Instance;
+        manager.DataManager = archive;
+        manager.CSVConnectionManager = null;
+        var done = new AutoResetEvent(false);
+        EventHandler completed = (s, e) => done.Set();
+        manager.ExportCompleted += completed;
+        var export = CSV.DBStore.WeighingExport.Manager.Record;
+        try
+        {
+            foreach (var mode in new[] { 1, 2 })
+            {
+                export.Enabled = true; export.ExportType = mode; export.Hour = 1; export.Time = DateTime.Now.ToString("t");
+                export.Path = Path.EnvironmentInfo.Instance.ExternFolder; export.EnableMail = false; export.ExportNumbersToSplit = 1;
+                export.LastExportTime = DateTime.Now.AddHours(-2);
+                CSV.DBStore.WeighingExport.Manager.Update(export);
+                manager.Start();
+                Assert.True(done.WaitOne(10000));
+                string file = Directory.GetFiles(Extern, "*Weighing.csv").Single();
+                Assert.Equal(new[] { "Id", "2" }, File.ReadAllLines(file));
+                File.Delete(file);
+            }
+        }
+        finally
+        {
+            manager.ExportCompleted -= completed;
+            export.Enabled = false;
+            CSV.DBStore.WeighingExport.Manager.Update(export);
+            manager.Setup();
+            foreach (var f in Directory.GetFiles(Extern, "*Weighing.csv")) File.Delete(f);
+        }
+    }
+
+    [Fact]
+    public void AutomaticExport_MissingTargetFolder_AsksThenWritesToTheFlashDisk()
+    {
+        var archive = new WeighingArchive { TextHeader = "Weighing" };
+        archive.Init(DispatcherManager.Instance["appconfig"], null);
+        archive.Rows.Add(new Weighing { Id = 5, Date = DateTime.Now });
+        var export = CSV.DBStore.WeighingExport.Manager.Record;
+        export.Enabled = true; export.ExportType = 0; export.Weighing = 1; export.Path = "\\USB HD9"; export.EnableMail = false;
+        export.LastExportTime = null; export.ExportNumbersToSplit = 1;
+        CSV.DBStore.WeighingExport.Manager.Update(export);
+        var manager = WeighingExportManager<Weighing>.Instance;
+        manager.DataManager = archive;
+        manager.CSVConnectionManager = null;
+        manager.Setup();
+        string asked = null;
+        Ui.OnNextForm(box => { asked = string.Join(" ", Ui.Find<UILabel>(box).Select(l => l.Text)); Ui.Find<ButtonMessage>(box).First(b => b.Result == DialogResult.Yes).PerformClick(); });
+        try
+        {
+            typeof(WeighingExportManager<Weighing>).GetMethod("Export", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(manager, null);
+            Assert.NotNull(asked);
+            Assert.Equal(new[] { "Id", "5" }, File.ReadAllLines(Directory.GetFiles(Extern, "*Weighing.csv").Single()));
+        }
+        finally
+        {
+            export.Enabled = false;
+            CSV.DBStore.WeighingExport.Manager.Update(export);
+            manager.Setup();
+            foreach (var f in Directory.GetFiles(Extern, "*Weighing.csv")) File.Delete(f);
+        }
+    }
+
+    [Fact]
+    public void RemoteDatabase_TurnsTheAutomaticWeighingDeletionOff()
+    {
+        Assert.NotNull(Config.Instance);
+        var export = CSV.DBStore.WeighingExport.Manager.Record;
+        export.DelWeighingOlderThan = 30;
+        CSV.DBStore.WeighingExport.Manager.Update(export);
+        string shown = null;
+        Ui.OnNextForm(box => { shown = string.Join(" ", Ui.Find<UILabel>(box).Select(l => l.Text)); box.Close(); });
+        var cfg = Archive.Configuration;
+        cfg.param_Remote = 2;
+        Archive.Update(cfg);
+        Assert.Equal(0, CSV.DBStore.WeighingExport.Manager.Record.DelWeighingOlderThan);
+        Assert.Contains("automatic deletion of old weighings has been disabled", shown);
     }
 
     static T Field<T>(Form f, string name) where T : UIElement { return Ui.Find<T>(f).First(e => e.Name == name); }

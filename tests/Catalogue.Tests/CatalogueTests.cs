@@ -112,6 +112,33 @@ public class CatalogueTests : IClassFixture<Printer>, IDisposable
     }
 
     [Fact]
+    public void PlateList_TappedPlateBecomesCurrent_RecallShortcutShowsItsCode()
+    {
+        PlateDbManager.PlateDbMgr.Insert(new Plate { Code = "AB123", Description = "Truck" });
+        var shortcut = new Catalogue.Plate.Shortcut.PlateRecallCodeShortcut("PlateRecallCode", false);
+        Ui.OnNextForm(f => { Ui.WaitFor(() => Ui.Find<Catalogue.CodeDescImg.CodeDescImgListTemplate>(f).Any()); Ui.Tap(Ui.Find<Catalogue.CodeDescImg.CodeDescImgListTemplate>(f).First()); });
+        PlateList.Show(true, true);
+        Assert.Equal("AB123", PlateDbManager.PlateDbMgr.Current.Code);
+        Assert.Equal("AB123", shortcut.Text);
+        shortcut.Dispose();
+    }
+
+    [Fact]
+    public void ErrorManager_OtherCategoriesAndUnknownIdsShowAnErrorBox()
+    {
+        var cfg = ErrorManagerCfgDbManager.ErrorManagerCfgDbMgr.Repository.Select("WHERE IdResource = 'db_RecallCodeNotValid'");
+        cfg.CategoryNumber = 3;
+        ErrorManagerCfgDbManager.ErrorManagerCfgDbMgr.Update(cfg);
+        var shown = new System.Collections.Generic.List<string>();
+        Ui.OnNextForm(box => { shown.Add(string.Join(" ", Ui.Find<UILabel>(box).Select(l => l.Text))); box.Close(); });
+        Catalogue.ErrorManager.ErrorManager.ShowById("db_RecallCodeNotValid", "X9");
+        Ui.OnNextForm(box => { shown.Add(string.Join(" ", Ui.Find<UILabel>(box).Select(l => l.Text))); box.Close(); });
+        Catalogue.ErrorManager.ErrorManager.ShowById("no_such_message");
+        Assert.Contains("Recalled code not valid\nX9", shown[0]);
+        Assert.Contains("no_such_message", shown[1]);
+    }
+
+    [Fact]
     public void CustomerCsv_ExportThenImportRestoresTheRows()
     {
         var customers = CustomerDbManager.CustomerDbMgr;

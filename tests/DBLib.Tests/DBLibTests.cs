@@ -111,6 +111,24 @@ public class DBLibTests : IDisposable
     }
 
     [Fact]
+    public void CsvImport_RefusedAtCommit_IsRolledBackAndEnds()
+    {
+        var conn = Open("csv", ConnectionTypeEnum.LOCAL_SQLITE);
+        // Each row written to [DB] also writes a row whose deferred reference only fails at commit.
+        var cmd = conn.CreateCommand();
+        cmd.CommandText = "PRAGMA foreign_keys = ON; CREATE TABLE P (Id INT PRIMARY KEY); CREATE TABLE C (P INT REFERENCES P (Id) DEFERRABLE INITIALLY DEFERRED); " +
+            "CREATE TRIGGER T AFTER INSERT ON [DB] BEGIN INSERT INTO C VALUES (1); END";
+        cmd.ExecuteNonQuery();
+        conn.Close(cmd);
+        File.WriteAllLines(Dir + "/DB.csv", new[] { "Instance;Data source;Catalog;User;Security;Password;Provider;Remote", "Z;ds Z;;;False;;;3" });
+        var done = new ManualResetEvent(false);
+        Cfg.EndDataLoading += r => done.Set();
+        Assert.True(Cfg.ImportCSV(Dir + "/DB.csv"));
+        Assert.True(done.WaitOne(10000));
+        Assert.Equal(0, Cfg.Repository.Count("WHERE Instance = 'Z'"));
+    }
+
+    [Fact]
     public void SqlCeRows_AreCopiedIntoTheNewSqliteFile()
     {
         var ce = Open("AccessLevel", ConnectionTypeEnum.SDF);
@@ -157,6 +175,28 @@ public class DBLibTests : IDisposable
             Assert.True(remote.GetDbControl("ignored"));
             Assert.False(app.GetDbControl("10.0.0.9"));
             Assert.True(remote.ReleaseDbControl("ignored"));
+        }
+        finally
+        {
+            var server = typeof(DispatcherManager).GetField("pServer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(DispatcherManager.Instance);
+            server.GetType().GetMethod("Stop").Invoke(server, null);
+        }
+    }
+
+    [Fact]
+    public void DispatcherServer_ListsDatabasesAndTableSchemas_RefusesMissingTable()
+    {
+        Open("app", ConnectionTypeEnum.LOCAL_SQLITE);
+        DispatcherManager.Instance.StartServer();
+        try
+        {
+            WaitForPort(DispatcherConst.DISPATCHER_PORT);
+            var link = new DBLib.Dispatcher.DispatcherDbConnection("127.0.0.1");
+            Assert.Contains("app", ((Newtonsoft.Json.Linq.JArray)link.Send(new Request { Command = "DB_ListDatabase" }).Object).ToObject<string[]>());
+            Assert.Contains("DataSourceRemote", link.Send(new Request { Command = "DB_GetXMLSchema", Database = "app", TableName = "DB" }).Text);
+            var missing = link.Send(new Request { Command = "DB_GetXMLSchema", Database = "app", TableName = "Missing" });
+            Assert.Equal(new object[] { false, "Table not exist!" }, new[] { missing.Status, missing.Object });
+            link.Close();
         }
         finally
         {

@@ -12,6 +12,7 @@ using DoubleWeighingCatalogue.PartialDate;
 using DoubleWeighingCatalogue.Total.Customer;
 using DoubleWeighingCatalogue.Total.General;
 using DoubleWeighingCatalogue.Total.Partial;
+using DoubleWeighingCatalogue.Total;
 using DoubleWeighingCatalogue.Weighing;
 using DoubleWeighingCatalogue.WeighingOperation.Configuration;
 using System.Windows.Forms;
@@ -35,6 +36,7 @@ public class DoubleWeighingCatalogueTests : IClassFixture<Devices>, IDisposable
             Catalogue.Plate.Configuration.PlateCfgDbManager.PlateCfgDbMgr.Init(c, cmd);
             Catalogue.Coefficient.Configuration.CoefficientCfgDbManager.CoefficientCfgDbMgr.Init(c, cmd);
             Catalogue.Field.Configuration.FieldCfgDbManager.FieldCfgDbMgr.Init(c, cmd);
+            DBLib.DB.DBCfgDbManager.DBCfgDbMgr.Init(c, cmd);
             WeighingOperationCfgDbManager.WeighingOperationCfgDbMgr.Init(c, cmd);
             ADRCfgDbManager.ADRCfgDbMgr.Init(c, cmd);
             DoubleWeighingCatalogue.PDR.Configuration.PDRCfgDbManager.PDRCfgDbMgr.Init(c, cmd);
@@ -128,6 +130,133 @@ public class DoubleWeighingCatalogueTests : IClassFixture<Devices>, IDisposable
         var before = Application.OpenForms.Cast<Form>().ToList();
         show();
         return Application.OpenForms.Cast<Form>().Last(f => !before.Contains(f));
+    }
+
+    static void Press(object root, string name)
+    {
+        All(root).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == name).PerformClick();
+    }
+
+    [Fact]
+    public void SettingsEditors_SaveTheTypedValue_TheCachedSettingsFollow()
+    {
+        var m = DoubleWeighingCatalogue.Configuration.Manager.Instance;
+        var editors = new Tuple<Action, Func<object>>[] {
+            Tuple.Create<Action, Func<object>>(ADRCfgEditor.Show, () => m.ADRCfg.TicketCopiesNumberIN),
+            Tuple.Create<Action, Func<object>>(DoubleWeighingCatalogue.PDR.Configuration.PDRCfgEditor.Show, () => m.PDRCfg.TicketCopiesNumber),
+            Tuple.Create<Action, Func<object>>(DoubleWeighingCatalogue.PW.Configuration.PresetWeightCfgEditor.Show, () => m.PresetWeightCfg.TicketCopiesNumberIN),
+            Tuple.Create<Action, Func<object>>(DoubleWeighingCatalogue.QUALETRO.Configuration.QUALETROCfgEditor.Show, () => m.QUALETROCfg.TicketCopiesNumberIN),
+            Tuple.Create<Action, Func<object>>(CardEncodingCfgEditor.Show, () => m.CardEncodingCfg.Timeout),
+            Tuple.Create<Action, Func<object>>(WeighingOperationCfgEditor.Show, () => m.WeighingOperationCfg.MinNet) };
+        foreach (var editor in editors)
+        {
+            var f = Shown(editor.Item1);
+            All(f).OfType<AdvUIControls.AdvUITextBox>().First(t => t.Text == "" + editor.Item2()).Text = "7";
+            Press(f, "DMFORMuiButtonSaveClose");
+            Assert.Equal("7" + f.Text, editor.Item2() + f.Text);
+        }
+    }
+
+    [Fact]
+    public void Shortcuts_OpenTheirScreens_GetBackAsksForTheRecall()
+    {
+        var cmd = app.CreateCommand();
+        Weighings.Repository.Create(new Weighing { RecallCode = "R1", OperationType = WeighingDbManager.OperationTypeADR, Status = WeighingDbManager.StatusFirstWeighing }, cmd);
+        DoubleWeighingCatalogue.PDR.PDRDbManager.PDRDbMgr.Repository.Create(new DoubleWeighingCatalogue.PDR.PDR { Code = "P1", PresetWeight = "500 kg" }, cmd);
+        QUALETRODbManager.QUALETRODbMgr.Repository.Create(new QUALETRO { Code = "Q1", Description = "Gravel" }, cmd);
+        int recalls = 0;
+        EventHandler recall = (o, e) => recalls++;
+        ADRList.InitAdrRequested += recall;
+        var screens = new Shortcuts.Shortcut[] { new DoubleWeighingCatalogue.ADR.Shortcut.ADRShortcut("ADR", false), new DoubleWeighingCatalogue.PDR.Shortcut.PDRShortcut("PDR", false),
+            new DoubleWeighingCatalogue.QUALETRO.Shortcut.QUALETROShortcut("QUALETRO", false), new DoubleWeighingCatalogue.Weighing.Shortcut.WeighingShortcut("Weighing", false) };
+        foreach (var shortcut in screens)
+        {
+            var f = Shown(shortcut.PerformClick);
+            if (shortcut.Name == "ADR") All(f).OfType<Renvaren.UIElements.UIButton>().First(b => b.Text == DoubleWeighingCatalogue.Localization.Resource.txt_GetBack).PerformClick();
+            f.Close();
+        }
+        ADRList.InitAdrRequested -= recall;
+        Assert.Equal(1, recalls);
+        var totals = new Shortcuts.Shortcut[] { new CustomerTotShortcut("C", false), new GeneralTotShortcut("G", false), new PartialTotShortcut("Pa", false),
+            new DoubleWeighingCatalogue.Total.PDR.PDRTotShortcut("PDR", false), new DoubleWeighingCatalogue.Total.Plate.PlateTotShortcut("Pl", false),
+            new DoubleWeighingCatalogue.Total.Product.ProductTotShortcut("Pr", false), new DoubleWeighingCatalogue.Total.QUALETRO.QUALETROTotShortcut("Q", false) };
+        int searches = 0;
+        foreach (var shortcut in totals)
+        {
+            OnNextForm(search => { searches++; Press(search, "DMFORMuiButtonClose"); });
+            shortcut.PerformClick();
+        }
+        Assert.Equal(7, searches);
+    }
+
+    [Fact]
+    public void ADRCodeEntry_ShowsThePlatesOpenWeighing_AndKeepsTheCode()
+    {
+        var cmd = app.CreateCommand();
+        var plates = Catalogue.Configuration.Manager.Instance.PlateCfg;
+        var adr = ADRCfgDbManager.ADRCfgDbMgr.Configuration;
+        plates.Enabled = adr.PlateCode = true;
+        Catalogue.Plate.Configuration.PlateCfgDbManager.PlateCfgDbMgr.Update(plates);
+        ADRCfgDbManager.ADRCfgDbMgr.Update(adr);
+        Catalogue.Plate.PlateDbManager.PlateDbMgr.Repository.Create(new Catalogue.Plate.Plate { Code = "AB123", Description = "Blue truck" }, cmd);
+        Weighings.Repository.Create(new Weighing { RecallCode = "AB123", FirstWeight = "900 kg", Status = WeighingDbManager.StatusFirstWeighing, DateTimeIN = DateTime.Now }, cmd);
+        try
+        {
+            using (var editor = new Editor(cmd))
+            {
+                editor.Show();
+                All(editor).OfType<AdvUIControls.AdvUITextBox>().First().Text = "AB123";
+                typeof(Editor).GetMethod("uiTextBoxCode_EnterPressed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+                var shown = All(editor).OfType<AdvUIControls.AdvUILabel>().Select(l => l.Text).ToList();
+                Assert.Contains("Blue truck", shown);
+                Assert.Contains("900 kg", shown);
+                Press(editor, "uiButtonSaveExit");
+                Assert.Equal("AB123", editor.Code);
+                Assert.Equal("Blue truck", Catalogue.Plate.PlateDbManager.PlateDbMgr.Current.Description);
+            }
+        }
+        finally
+        {
+            plates.Enabled = adr.PlateCode = false;
+            Catalogue.Plate.Configuration.PlateCfgDbManager.PlateCfgDbMgr.Update(plates);
+            ADRCfgDbManager.ADRCfgDbMgr.Update(adr);
+            Catalogue.Plate.PlateDbManager.PlateDbMgr.Current = null;
+        }
+    }
+
+    [Fact]
+    public void QUALETRODelete_AsksWhetherToDropTheWeighingDataToo()
+    {
+        var cmd = app.CreateCommand();
+        var list = QUALETROListManager.QUALETROListMgr;
+        foreach (string code in new[] { "Q1", "Q2" })
+        {
+            QUALETRODbManager.QUALETRODbMgr.Repository.Create(new QUALETRO { Code = code, Description = "Gravel" }, cmd);
+            QUALETROWeighingDbManager.QUALETROWeighingDbMgr.Repository.Create(new QUALETROWeighing { RecallCode = code, Id = 1 }, cmd);
+        }
+        Choose(1);
+        Assert.Equal(1, list.Delete(QUALETRODbManager.QUALETRODbMgr.Repository.SelectByCode("Q1", cmd), cmd));
+        Choose(0);
+        Assert.Equal(1, list.Delete(QUALETRODbManager.QUALETRODbMgr.Repository.SelectByCode("Q2", cmd), cmd));
+        Assert.Equal(new[] { "Q1" }, QUALETRODbManager.QUALETRODbMgr.Select(0, 0, "Code", true, "", cmd).Select(q => q.Code));
+        Assert.Equal(0, QUALETROWeighingDbManager.QUALETROWeighingDbMgr.Repository.Count("", cmd));
+    }
+
+    [Fact]
+    public void TotalsByCode_OneLinePerProductPlateAndRecallCode()
+    {
+        var cmd = app.CreateCommand();
+        foreach (var w in new[] { new Weighing { ProductCode = "P1", PlateCode = "AB1", RecallCode = "R1", OperationType = WeighingDbManager.OperationTypePDR },
+            new Weighing { ProductCode = "P1", PlateCode = "AB2", RecallCode = "R2", OperationType = WeighingDbManager.OperationTypeQUALETRO } })
+        {
+            w.NetWeight = "5 kg"; w.Status = WeighingDbManager.StatusSecondWeighing;
+            Weighings.Repository.Create(w, cmd);
+        }
+        Func<DoubleWeighingCatalogue.Total.ADoubleWeighingTotalDbManager, string> lines = t => string.Join(",", t.Select(0, 0, null, true, "", cmd).Select(i => i.Code + " " + i.Net + " " + i.WeighingNumber));
+        Assert.Equal("P1 10 kg 2", lines(DoubleWeighingCatalogue.Total.Product.ProductTotalDbManager.ProductTotalDbMgr));
+        Assert.Equal("AB1 5 kg 1,AB2 5 kg 1", lines(DoubleWeighingCatalogue.Total.Plate.PlateTotalDbManager.PlateTotalDbMgr));
+        Assert.Equal("R1 5 kg 1", lines(DoubleWeighingCatalogue.Total.PDR.PDRTotalDbManager.PDRTotalDbMgr));
+        Assert.Equal("R2 5 kg 1", lines(DoubleWeighingCatalogue.Total.QUALETRO.QUALETROTotalDbManager.QUALETROTotalDbMgr));
     }
 
     [Fact]
@@ -306,6 +435,21 @@ public class DoubleWeighingCatalogueTests : IClassFixture<Devices>, IDisposable
     }
 
     [Fact]
+    public void PDR_CodeSelectsItsProductAndCustomer()
+    {
+        var cmd = app.CreateCommand();
+        Catalogue.Product.ProductDbManager.ProductDbMgr.Repository.Create(new Catalogue.Product.Product { Code = "P7", Description = "Sand" }, cmd);
+        DoubleWeighingCatalogue.PDR.PDRDbManager.PDRDbMgr.Repository.Create(new DoubleWeighingCatalogue.PDR.PDR { Code = "D1", Product = "P7", Customer = "C9", PresetWeight = "500 kg" }, cmd);
+        Assert.False(DoubleWeighingCatalogue.PDR.PDRDbManager.PDRDbMgr.SetCurrentByCode("D2", cmd));
+        Assert.True(DoubleWeighingCatalogue.PDR.PDRDbManager.PDRDbMgr.SetCurrentByCode("D1", cmd));
+        Assert.Equal("Sand", Catalogue.Product.ProductDbManager.ProductDbMgr.Current.Description);
+        Assert.Equal("C9", Catalogue.Customer.CustomerDbManager.CustomerDbMgr.Current.Code);
+        Catalogue.Product.ProductDbManager.ProductDbMgr.Current = null;
+        Catalogue.Customer.CustomerDbManager.CustomerDbMgr.Current = null;
+        DoubleWeighingCatalogue.PDR.PDRDbManager.PDRDbMgr.ResetCurrent(false);
+    }
+
+    [Fact]
     public void QUALETRO_CodeRecallsItsPendingFirstWeighing()
     {
         var cmd = app.CreateCommand();
@@ -329,6 +473,10 @@ public class DoubleWeighingCatalogueTests : IClassFixture<Devices>, IDisposable
         Assert.StartsWith("$" + id.ToString().PadLeft(6) + " 1", record);
         Assert.EndsWith("      8,5kg\r", record);
         Assert.Null(Transmissions.Instance.CreatePrDataStr(id + 1, false, "Comma"));
+        // Before a batch the transmissions of weighings no longer in the archive are dropped.
+        Transmissions.Instance.Repository.Create(new PrintedDataString.PrDataStr { IdWeighing = id }, cmd);
+        Transmissions.Instance.Repository.Create(new PrintedDataString.PrDataStr { IdWeighing = id + 1 }, cmd);
+        Assert.Equal(1, Transmissions.Instance.DeleteNotReferredWeighings());
     }
 
     [Fact]
@@ -346,6 +494,7 @@ public class DoubleWeighingCatalogueTests : IClassFixture<Devices>, IDisposable
         CardEncodingDbManager.CardEncodingDbMgr.Repository.Create(new CardEncoding { CardCode = "C1", UserCode = "12" }, cmd);
         Assert.Equal(12, CardEncodingDbManager.CardEncodingDbMgr.Repository.GetLastUserCode(cmd));
         Assert.Equal("12", CardEncodingDbManager.CardEncodingDbMgr.Repository.SelectByCode("C1", cmd).UserCode);
+        Assert.Equal("1234", cards.FilterValue("3012343012349", false).Item1);
     }
 }
 

@@ -69,5 +69,29 @@ public class EMailTests : IDisposable
         Assert.Contains("Successfully sent", shown);
     }
 
+    [Fact]
+    public void SettingsScreen_PutsBackAReservedPort_SavesTheServer()
+    {
+        var before = Application.OpenForms.Cast<Form>().ToList();
+        EMail.Configuration.EmailForm.ShowEmailConfigurationForm();
+        var f = Application.OpenForms.Cast<Form>().Last(o => !before.Contains(o));
+        var boxes = Ui.Find<AdvUITextBox>(f).ToDictionary(b => b.Name);
+        string shown = null;
+        Ui.OnNextForm(box => { shown = string.Join("|", Ui.Find<Renvaren.UIElements.UILabel>(box).Select(l => l.Text)); box.Close(); });
+        boxes["pTxtPort"].Focus();
+        boxes["pTxtPort"].Text = "8080";
+        boxes["pTxtHost"].Focus();
+        Ui.WaitFor(() => shown != null);
+        Assert.NotEqual("8080", boxes["pTxtPort"].Text);
+        boxes["pTxtHost"].Text = "mail.example.com";
+        Ui.Find<AdvUIComboBox>(f).Single().SelectedItem = "STARTTLS";
+        Press(f, "pBtnSave");
+        Assert.False(f.Visible);
+        var cmd = DBLib.DispatcherManager.Instance["emailconfig"].CreateCommand();
+        cmd.CommandText = "SELECT param_Host || ' ' || param_Security FROM ConfigEmailClient";
+        Assert.Equal("mail.example.com STARTTLS", cmd.ExecuteScalar());
+        DBLib.DispatcherManager.Instance["emailconfig"].Close(cmd);
+    }
+
     static void Press(Form f, string name) { Ui.Find<AdvUIButton>(f).First(b => b.Name == name).PerformClick(); }
 }

@@ -57,9 +57,10 @@ public class Devices : IDisposable
     }
 
     /// <summary>Sets the inputs and waits two of the stand-in's 200 ms polls, so that each change is an edge.</summary>
-    public void SetInputs(string input1, string input2)
+    public void SetInputs(string input1, string input2, string input3 = "0", string input4 = "0", string loadA = "20.00")
     {
-        File.WriteAllText(State, "ScaleA.Load=20.00\nScaleA.Unit=kg\nScaleA.Decimals=2\nScaleA.MaxLoad=60\nInput1=" + input1 + "\nInput2=" + input2 + "\n");
+        File.WriteAllText(State, "ScaleA.Load=" + loadA + "\nScaleA.Unit=kg\nScaleA.Decimals=2\nScaleA.MaxLoad=60\nScaleB.Load=0.50\nScaleB.Unit=kg\nScaleB.Decimals=2\nScaleB.MaxLoad=60\n" +
+            "Input1=" + input1 + "\nInput2=" + input2 + "\nInput3=" + input3 + "\nInput4=" + input4 + "\n");
         Thread.Sleep(400);
     }
 

@@ -78,6 +78,59 @@ public class BridgeTests
     }
 
     [Fact]
+    public void WeighmentIsFlushedEveryFlushCountEntriesWhileTheScaleIsLoaded()
+    {
+        int flushes = f.Count("Write_ScaleWeighmentMulti");
+        try
+        {
+            // two readings of two scales: more than FlushCount 3
+            f.Umf.Weight = 100;
+            Thread.Sleep(600);
+            f.Umf.Weight = 200;
+            Assert.True(BridgeFixture.WaitFor(() => f.Count("Write_ScaleWeighmentMulti") > flushes));
+        }
+        finally
+        {
+            f.Umf.Weight = 0;
+        }
+    }
+
+    [Fact]
+    public void IdleScaleWritesDiagnosticsAndErrorsEachIntervalAndReloadsSettings()
+    {
+        int configs = f.Count("GetMimelixConfig");
+        f.Umf.Faulty = true;
+        try
+        {
+            typeof(ZENDALIABridge).GetField("LastHealthCheck", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f.Bridge, DateTime.Now.AddHours(-1));
+            Assert.True(BridgeFixture.WaitFor(() => f.Count("GetMimelixConfig") > configs));
+        }
+        finally
+        {
+            f.Umf.Faulty = false;
+        }
+        Assert.True(f.Called("Write_ScaleError", "<errorMessage>Scale Configuration Error</errorMessage>"));
+        Assert.True(f.Called("Write_LoadCellError", "<serialNumber>LC-B-1</serialNumber>"));
+    }
+
+    [Fact]
+    public void CheckInErrorReplyIsLoggedToTheService()
+    {
+        Func<string, string> reply = f.Portal.Results["DeviceCheckIn"];
+        f.Portal.Results["DeviceCheckIn"] = b => "Error: unknown device";
+        try
+        {
+            Assert.True(BridgeFixture.WaitFor(() => f.Called("WriteProcessLog", "unknown device")));
+        }
+        finally
+        {
+            f.Portal.Results["DeviceCheckIn"] = reply;
+        }
+        Thread.Sleep(300); // the failed check-in sets its 120 s retry; check in now to go on every second
+        typeof(ZENDALIABridge).GetMethod("tmrCheckIn_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f.Bridge, new object[] { null });
+    }
+
+    [Fact]
     public void EchoAndUmfPassThroughAnswerWithTheirTag()
     {
         f.Umf.Weight = 0;
@@ -202,6 +255,23 @@ public class BridgeTests
             {
                 f.RequesterOnline = true;
             }
+        }
+    }
+
+    [Fact]
+    public void HealthCheckEndsASessionIdleForTheDisconnectTime()
+    {
+        MethodInfo healthCheck = typeof(ZENDALIABridge).GetMethod("tmrHealthCheck_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance);
+        using (Peer peer = Peer.Connect())
+        {
+            peer.Send("ECHO|x|t13");
+            peer.ReadUntil("</ZENDALIA>");
+            healthCheck.Invoke(f.Bridge, new object[] { null });
+            Assert.DoesNotContain("TerminateResponse", peer.ReadFor(300));
+            typeof(ZENDALIABridge).GetField("LastCommandReceived", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f.Bridge, DateTime.Now.AddMinutes(-10));
+            healthCheck.Invoke(f.Bridge, new object[] { null });
+            peer.ReadUntil("</TerminateResponse>");
+            Assert.True(peer.Closed());
         }
     }
 

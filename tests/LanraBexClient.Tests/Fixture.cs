@@ -20,6 +20,8 @@ public class UmfServer : IDisposable
 {
     public volatile int Weight;
     public volatile string Checksum = "c1";
+    /// <summary>Every scale test answers TRUE and load cells give no address (a faulty cell).</summary>
+    public volatile bool Faulty;
     readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 5001);
 
     public UmfServer()
@@ -57,9 +59,9 @@ public class UmfServer : IDisposable
         else if (cmd.Contains("CELLS NO")) ok = "<Sender Value=\"" + alias + "\" /><READ Name=\"CELLS NO\"><Item Value=\"" + (alias == "B" ? 1 : 2) + "\" /></READ>";
         else if (cmd.Contains("SCALE DIAG")) ok = "<READ Name=\"SCALE DIAG\"><Item Name=\"serial no.\" Value=\"SC-" + alias + "\" /><Item Name=\"Temp C\" Value=\"21.5\" /></READ>";
         else if (cmd.Contains("CELLS WEIGHT")) ok = "<READ Name=\"CELLS WEIGHT\">" + (alias == "B" ? "<Item Value=\"150 kg\" />" : "<Item Value=\"200 kg\" /><Item Value=\"300 kg\" />") + "</READ>";
-        else if (cell.Success) ok = "<READ Name=\"CELL DIAG\"><Item Name=\"address no.\" Value=\"" + cell.Groups[1].Value + "\" /><Item Name=\"serial no.\" Value=\"LC-" + alias + "-" + cell.Groups[1].Value + "\" /></READ>";
+        else if (cell.Success) ok = "<READ Name=\"CELL DIAG\"><Item Name=\"address no.\" Value=\"" + (Faulty ? "0" : cell.Groups[1].Value) + "\" /><Item Name=\"serial no.\" Value=\"LC-" + alias + "-" + cell.Groups[1].Value + "\" /></READ>";
         else if (cmd.Contains("GROSS")) ok = "<READ Name=\"GROSS\"><Item Value=\"" + Weight + "\" /></READ>";
-        else if (cmd.Contains("<TEST")) ok = "<TEST Value=\"FALSE\" />";
+        else if (cmd.Contains("<TEST")) ok = "<TEST Value=\"" + (Faulty ? "TRUE" : "FALSE") + "\" />";
         else return "<ResultOperation><Error><MsgDetails>unknown command</MsgDetails></Error></ResultOperation>";
         return "<ResultOperation><Ok>" + ok + "<Checksum Value=\"" + Checksum + "\" /></Ok></ResultOperation>";
     }
@@ -116,8 +118,13 @@ public class BridgeFixture : IDisposable
     public void Dispose()
     {
         ((IDisposable)typeof(ZENDALIABridge).GetField("NetClient", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Bridge)).Dispose();
+        // A callback still running re-arms its timer: it finds an idle one in the field instead of a disposed one.
         foreach (FieldInfo f in typeof(ZENDALIABridge).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(Timer)))
-            ((Timer)f.GetValue(Bridge))?.Dispose();
+        {
+            Timer t = (Timer)f.GetValue(Bridge);
+            f.SetValue(Bridge, new Timer(s => { }));
+            t?.Dispose();
+        }
         Portal.Dispose();
         Umf.Dispose();
         if (!hadKey) Registry.LocalMachine.DeleteSubKeyTree("LanraBex");

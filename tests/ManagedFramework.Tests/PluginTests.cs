@@ -53,6 +53,13 @@ public class PluginTests
             Assert.True(List.Instance.Keys.IndexOf("TestBase") < List.Instance.Keys.IndexOf("TestUser"));
             Assert.Same(typeof(GreetingProcessor).Assembly, List.Instance["TestBase"].Assembly);
             Assert.Equal(new[] { "TestUser:<Content><Text>hello</Text></Content>" }, GreetingProcessor.Processed);
+
+            // A plugin's Customized files are copied once to \FlashDisk\Extern\Customized.
+            Directory.CreateDirectory(folder + "/TestUser/Customized/Logos");
+            File.WriteAllText(folder + "/TestUser/Customized/Logos/TestLogo.txt", "logo");
+            typeof(Processor).GetMethod("Customized", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Processor.Instance, null);
+            Assert.Equal("logo", File.ReadAllText("/FlashDisk/Extern/Customized/Logos/TestLogo.txt"));
+            File.Delete("/FlashDisk/Extern/Customized/Logos/TestLogo.txt");
         }
         finally
         {

@@ -74,6 +74,34 @@ public class ScreenTests
     }
 
     [Fact]
+    public void SystemMenu_EachButtonOpensItsScreen_ClosingSetsThePluginsUpAgain()
+    {
+        int closed = 0;
+        EventHandler onClose = (s, e) => closed++;
+        ConfigurationManager.Instance.CloseConfigForm += onClose;
+        var form = new ManagedFramework.Configuration.SystemForm();
+        form.Show();
+        var screens = new[] { "pBtnScale", "pBtnCOM", "pBtnNewHardware", "pBtnLog", "pBtnAccessLevel", "pBtnDateTime", "pBtnMail" }.Select(button =>
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            string opened = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Except(before).ToList().ForEach(f => { opened = f.GetType().Name; f.Close(); });
+                timer.Start();
+                form.GetType().GetMethod(button + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                for (int i = 0; i < 50 && opened == null; i++, Thread.Sleep(50))
+                    Application.DoEvents();
+            }
+            return opened;
+        }).ToList();
+        form.Close();
+        ConfigurationManager.Instance.CloseConfigForm -= onClose;
+        Assert.Equal(new[] { "MetroMenuForm", "COMConfigurationListForm", "ConfigurationFormNew", "LogCfgForm", "AccessLevelForm", "DateTimeForm", "EmailForm" }, screens);
+        Assert.Equal(1, closed);
+    }
+
+    [Fact]
     public void ServiceKeys_AWrongKeyIsRefusedAndNothingIsStored()
     {
         KeyManager.Instance.AddService("Test", new ServiceInfo { Name = "Test", Caption = "Test service", Code = 77 });

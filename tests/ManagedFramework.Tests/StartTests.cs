@@ -17,6 +17,7 @@ public class StartTests
     public void Start_RunsToItsEnd_WithThePluginsAndTheNativeConfiguration()
     {
         Assert.False(framework.Start.IsAlive);
+        Assert.DoesNotContain(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(), f => f is ManagedFramework.Load.StartForm);
         Assert.Equal("ManagedFramework", List.Instance.Plugins.First().Name);
         Assert.Equal("TM295", ConfigurationManager.Instance.GetParameter("CBPrinter.PrinterCB", "Printer1", "Modello"));
     }
@@ -28,6 +29,9 @@ public class StartTests
             Framework.Send("<Command><Name>ManagedFramework.GetServiceAlias</Name><Data><Service Name=\"Printer\"/></Data></Command>"));
         Assert.StartsWith("<ResultOperation><Error>", Framework.Send("<Command><Name>Nothing</Name></Command>"));
         Assert.StartsWith("<ResultOperation><Error>", Framework.Send("no xml"));
+        // "Error": a peer's error is logged.
+        Assert.Equal("<ResultOperation><Ok></Ok></ResultOperation>", Framework.Send("<Command><Name>Error</Name><Data><IndexError>UMF 01.02.00003</IndexError><MsgTitle>Printer</MsgTitle><MsgBox>Paper out</MsgBox></Data></Command>"));
+        Assert.Contains("Paper out", System.IO.File.ReadAllText("/FlashDisk/Extern/MF_ErrorLOG.txt"));
     }
 
     [Fact]

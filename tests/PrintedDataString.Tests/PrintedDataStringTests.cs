@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -186,6 +187,41 @@ public class PrintedDataStringTests : IDisposable
     static void Press(System.Windows.Forms.Form form, string name)
     {
         System.Linq.Enumerable.First(Ui.Find<UIButton>(form), b => b.Name == name).PerformClick();
+    }
+
+    [Fact]
+    public void ConfigMenu_EditorsSave_NetworkOnLocksOutSerial_TheListenerRestartsOnTheNewPort()
+    {
+        var cfg = NetworkCfgDbManager.NetworkCfgDbMgr.Configuration;
+        cfg.param_Enabled = true;
+        NetworkCfgDbManager.NetworkCfgDbMgr.Repository.Update(cfg);
+        var free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        bool serialLocked = false;
+        Ui.OnNextForm(menu =>
+        {
+            serialLocked = !Ui.Find<UIButton>(menu).First(b => b.Name == "uiButtonSerial").Enabled;
+            Press(menu, "uiButtonDWeighing");
+            var editor = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last();
+            Ui.Find<AdvUIControls.AdvUISwitchButton>(editor).First().Checked = true;
+            Press(editor, "DMFORMuiButtonSaveClose");
+            Press(menu, "uiButtonNetwork");
+            editor = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last();
+            Ui.Find<AdvUIControls.AdvUITextBox>(editor).First().Text = port.ToString();
+            Press(editor, "DMFORMuiButtonSaveClose");
+            Press(menu, "uiButtonClose");
+        });
+        PrintedDataStringCfgEditor.Show();
+        Assert.True(serialLocked);
+        Assert.True(PrintedDataString.Configuration.DoubleWeighing.DWeighingCfgDbManager.DWeighingCfgDbMgr.Configuration.TxFirstWeighing.Value);
+        for (int i = 0; ; i++)
+        {
+            try { client = new TcpClient("127.0.0.1", port); break; }
+            catch (SocketException) when (i < 50) { Thread.Sleep(100); }
+        }
+        Thread.Sleep(1500); // as in Listen: the client's service starts before the end of the test stops the listener
     }
 
     [Fact]

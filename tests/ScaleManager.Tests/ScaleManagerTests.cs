@@ -29,7 +29,7 @@ public class ScaleManagerTests : IDisposable
         File.WriteAllText(config, "<Config param_DisplayLVL=\"\" param_FileLVL=\"ERROR\" param_FilePath=\"\\FlashDisk\\Extern\\\"/>");
         Log.LogCfgManager.Instance.ToString();
         if (saved != null) File.WriteAllText(config, saved); else File.Delete(config);
-        File.WriteAllText(state, "ScaleA.Load=20.00\nScaleA.Unit=kg\nScaleA.Decimals=2\nScaleA.MaxLoad=60\nScaleB.Load=0.00\nScaleB.Unit=kg\nScaleB.Decimals=2\nScaleB.MaxLoad=60\n");
+        File.WriteAllText(state, "ScaleA.Load=20.00\nScaleA.Unit=kg\nScaleA.Decimals=2\nScaleA.MaxLoad=60\nScaleA.SecUnit=lb\nScaleB.Load=0.00\nScaleB.Unit=kg\nScaleB.Decimals=2\nScaleB.MaxLoad=60\n");
         Environment.SetEnvironmentVariable("DEVICE_STATE", state);
         framework = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
@@ -49,6 +49,8 @@ public class ScaleManagerTests : IDisposable
         ScaleCfg scales = ScaleCfgDbManager.ScaleCfgDbMgr.Configuration;
         scales.PowerOnScale = "B";
         ScaleCfgDbManager.ScaleCfgDbMgr.Repository.Update(scales);
+        // Each test starts as the terminal does, with no current scale yet.
+        typeof(ScaleManager.ScaleManager).GetField("pCurrent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
     }
 
     static bool Listening()
@@ -112,6 +114,18 @@ public class ScaleManagerTests : IDisposable
         Assert.Equal("1", CbWeightViewer.Scale.GetCurrentWr("A"));
         Assert.Equal(true, new ScaleManager.Command.SemiAutomaticRange().Execute(null));
         Assert.Equal("0", CbWeightViewer.Scale.GetCurrentWr("A"));
+    }
+
+    [Fact]
+    public void ChangeUM_SwitchesTheCurrentScaleToItsSecondUnitAndBack()
+    {
+        ScaleManager.ScaleManager.Init();
+        ScaleManager.ScaleManager.Current = "A";
+        var command = new ScaleManager.Command.ChangeUM();
+        Assert.Equal(true, command.Execute(null));
+        Assert.Equal("lb", ScaleDevice.GetMeasureUnit("A"));
+        Assert.Equal(true, command.Execute(null));
+        Assert.Equal("kg", ScaleDevice.GetMeasureUnit("A"));
     }
 
     public void Dispose()

@@ -43,10 +43,31 @@ public class AdminTests
         List<string> tech = Open("4711");
         Assert.Contains("Ports", tech);
         Assert.Contains("Card Reader", tech);
+        Assert.Contains("Photo Eyes", tech);
         Assert.Contains("Backup", tech);
         List<string> user = Open("1234");
         Assert.Contains("Export", user);
         Assert.DoesNotContain("Ports", user);
         Assert.Null(Open("0000", 5));
+    }
+
+    [Fact]
+    public void EveryPanelPage_OpensAndSaves()
+    {
+        List<string> failed = new List<string>();
+        selta.OnDialog = f =>
+        {
+            if (!(f is PopupDlg)) return DialogResult.Cancel;
+            ((PopupPanel)Selta.Field(f, "editor")).Save();
+            return DialogResult.OK;
+        };
+        foreach (AdminPageItem page in AdminDialog.RegisteredPanels.FindAll(i => i.Action == AdminPageItem.ItemType.ShowPanel))
+        {
+            selta.Errors.Clear();
+            DialogResult result = DialogResult.None;
+            selta.Ui(() => { try { result = PopupDlg.ShowPanel(page.PageType); } catch (Exception e) { selta.Errors.Add(e.Message); } });
+            if (result != DialogResult.OK || selta.Errors.Count > 0) failed.Add(page.Caption + ": " + string.Join(" / ", selta.Errors));
+        }
+        Assert.Empty(failed);
     }
 }

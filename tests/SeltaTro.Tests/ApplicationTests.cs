@@ -121,4 +121,35 @@ public class ApplicationTests
             if (made) Directory.Delete(usb);
         }
     }
+
+    [Fact]
+    public void Import_CopiesTheChosenFileFromUsb()
+    {
+        string usb = "/USB HD", name = Unique("IMPORTED");
+        bool made = !Directory.Exists(usb);
+        Directory.CreateDirectory(usb);
+        string source = System.IO.Path.Combine(usb, name + ".sdf");
+        System.IO.File.Copy(File("SELTATRO TEST"), source);
+        try
+        {
+            selta.OnDialog = f =>
+            {
+                // The operator types the file's path and presses Open.
+                object open = Selta.Field(f, "owner");
+                ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open)).Text = source;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open)).PerformClick();
+                return null;
+            };
+            selta.Ui(() => AdminDialog.RegisteredPanels.Find(i => i.GroupName == "Application" && i.Caption == "Import").DoCallback());
+            Assert.Empty(selta.Errors);
+            Assert.Contains(File(name), ZendaliaApplication.GetApplications());
+            Assert.Equal("SELTATRO TEST", ZendaliaApplication.Name);
+        }
+        finally
+        {
+            ZendaliaApplication.DeleteApplication(name);
+            System.IO.File.Delete(source);
+            if (made) Directory.Delete(usb);
+        }
+    }
 }

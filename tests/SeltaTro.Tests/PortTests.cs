@@ -4,7 +4,10 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using zendalia.Panels;
 using SeltaTro.Garvevo;
 using SeltaTro.Template.Application;
 using SeltaTro.Template.Code;
@@ -155,5 +158,31 @@ public class PortTests : IDisposable
         }
         Assert.Contains("TRUCK=AB12", changes);
         Assert.Contains("DOUBLE=6", changes);
+    }
+
+    [Fact]
+    public void RemoteScaleS_OpensTheOverviewAndShowsInTheSimulator()
+    {
+        Guid port = Port(1, ((IPEndPoint)Listen().LocalEndpoint).Port);
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Scales] ([Oid],[Name],[Port],[Model]) VALUES (@Param1,@Param2,@Param3,@Param4)",
+            Guid.NewGuid(), "S", port, 0);
+        ucMain main = ucMain.Instance;
+        Control overview = (Control)Selta.Field(main, "pnlScales"), simulator = (Control)Selta.Field(main, "simulator");
+        try
+        {
+            selta.Ui(() => main.Start());
+            Assert.Equal(0, overview.Parent.Controls.GetChildIndex(overview));
+            Assert.True(((Control)Selta.Field(overview, "scaleS")).Visible);
+            selta.Ui(() => typeof(ucMain).GetMethod("scale_OnScaleChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "S" }));
+            Assert.Equal("S", ucMain.ScaleName);
+            Assert.Equal(0, simulator.Parent.Controls.GetChildIndex(simulator));
+        }
+        finally
+        {
+            Clear();
+            Restart();
+            selta.Ui(() => { typeof(ucMain).GetMethod("scale_OnScaleChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "A" }); main.Start(); });
+        }
+        Assert.Equal(0, overview.Parent.Controls.GetChildIndex((Control)Selta.Field(main, "pnlClient")));
     }
 }

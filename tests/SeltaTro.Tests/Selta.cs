@@ -39,6 +39,10 @@ public class Selta : IDisposable
         LocalSettings.WriteString("TrafficLight", "Threshold", "5");
         LocalSettings.WriteString("Application", "Start", application);
         Setup();
+        // The host's event server, through which the device's events (input edges) reach the plugin.
+        ManagedFramework.Sys.EventManager.Instance.StartEventManagerThread();
+        int server = global::Path.EnvironmentInfo.Instance.MFServerPortNumber;
+        ManagedFramework.Net.Sockets.TcpListener.Instance = new ManagedFramework.Net.Sockets.TcpListener(server, ManagedFramework.ServerProtocol.ProtocolProviderFactory.Instance.GetProtocolProvider(server));
         object entry = Activator.CreateInstance(plugin);
         plugin.GetMethod("Start").Invoke(entry, null);
         WaitFor(() => (host = MainForm()) != null && host.IsHandleCreated);

@@ -53,6 +53,45 @@ public class SequenceTests
     }
 
     [Fact]
+    public void Steps_CallJumpTestAndWorkOnText()
+    {
+        Guid sub = selta.Sequence(Unique("SUB"), new object[] { Actions.SetVar, "CALLED", "SUB" });
+        Guid unset = selta.Sequence(Unique("UNSET"), new object[] { Actions.SetVar, "YES", "UNSET" });
+        string name = Unique("STEPS");
+        Guid seq = selta.Sequence(name,
+            new object[] { Actions.SetVar, "ABCDE", "S" },
+            new object[] { Actions.StrLength, "S", "L" },
+            new object[] { Actions.Substring, "S", "PART", "1", "10" },
+            new object[] { Actions.Gosub },
+            new object[] { Actions.GotoLine, "7" },
+            new object[] { Actions.SetVar, "X", "SKIPPED" },
+            new object[] { Actions.MathRound, null, "R", "3.14159", "2" },
+            new object[] { Actions.IsSet, null, "NOTHING" },
+            new object[] { Actions.SetVar, "5", "TW" },
+            new object[] { Actions.ManualTare, "A", "TW" },
+            new object[] { Actions.Net, "A", "N" });
+        ZendaliaApplication.Session.ExecSQL("UPDATE [Steps] SET [OnSuccess]=@Param1 WHERE [Sequence]=@Param2 AND [StepId]=4", sub, seq);
+        ZendaliaApplication.Session.ExecSQL("UPDATE [Steps] SET [OnFail]=@Param1 WHERE [Sequence]=@Param2 AND [StepId]=8", unset, seq);
+        ZendaliaApplication.ClearVariable("SKIPPED");
+        ZendaliaApplication.ClearVariable("NOTHING");
+        try
+        {
+            ZendaliaApplication.ExecuteSequence(name);
+        }
+        finally
+        {
+            ScaleManager.ClearTare("A");
+        }
+        Assert.Equal(5, ZendaliaApplication.GetValue("L"));
+        Assert.Equal("BCDE", ZendaliaApplication.GetValue("PART"));
+        Assert.Equal("CALLED", ZendaliaApplication.GetValue("SUB"));
+        Assert.Null(ZendaliaApplication.GetValue("SKIPPED"));
+        Assert.Equal(3.14, ZendaliaApplication.GetValue("R"));
+        Assert.Equal("YES", ZendaliaApplication.GetValue("UNSET"));
+        Assert.Equal(15.0, Convert.ToDouble(ZendaliaApplication.GetValue("N")), 2);
+    }
+
+    [Fact]
     public void Sequence_StopsOnAbortAndUnknownSteps()
     {
         Assert.Equal("Sequence 'NONE' not found", Assert.Throws<Exception>(() => ZendaliaApplication.ExecuteSequence("NONE")).Message);

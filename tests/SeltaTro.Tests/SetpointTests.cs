@@ -64,6 +64,24 @@ public class SetpointTests : IDisposable
     }
 
     [Fact]
+    public void InputSetpoint_RunsItsSequencesOnTheInputsEdges()
+    {
+        Guid on = selta.Sequence("EYE ON", new object[] { Actions.SetVar, "BLOCKED", "EYE" });
+        Guid off = selta.Sequence("EYE OFF", new object[] { Actions.SetVar, "CLEAR", "EYE" });
+        // Mode 0: input 2 of the device (a photo-eye), no remote command.
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Setpoints] ([Oid],[Number],[Mode],[ActiveMacro],[InactiveMacro],[Scale],[RemoteCommand],[IsActive]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7,@Param8)",
+            Guid.NewGuid(), 2, 0, on, off, "A", 0, false);
+        Restart();
+        System.IO.File.AppendAllText(selta.Devices.State, "Input2=1\n");
+        Selta.WaitFor(() => Seen("EYE=BLOCKED"), 10);
+        Assert.True(Seen("EYE=BLOCKED"));
+        selta.Devices.Load("20.00");
+        System.IO.File.AppendAllText(selta.Devices.State, "Input2=0\n");
+        Selta.WaitFor(() => Seen("EYE=CLEAR"), 10);
+        Assert.True(Seen("EYE=CLEAR"));
+    }
+
+    [Fact]
     public void NetworkTrafficLight_GetsTheRedAndGreenStrings()
     {
         TcpListener light = new TcpListener(IPAddress.Loopback, 0);

@@ -124,4 +124,25 @@ public class ShortcutsTests : IDisposable
             Assert.Equal(pair[1], opened);
         }
     }
+
+    [Fact]
+    public void Tools_MovesAndResetsAnItem_CloseAsksToSaveChanges()
+    {
+        using (var tools = new Tools())
+        {
+            tools.Show();
+            Ui.Find<Shortcut>(tools).First(s => s.Name == "AccessLevel").PerformClick();
+            Press(tools, "uiButtonRename");
+            Ui.Find<AdvUIControls.AdvUITextBox>(tools).First(b => b.Name == "uiTextBoxItemName").Text = "Login";
+            Press(tools, "uiButtonPanelRenameExit");
+            Press(tools, "uiButtonDefaultText");
+            Press(tools, "uiButtonNext");
+            Ui.OnNextForm(m => Ui.Find<ButtonMessage>(m).First(b => b.Result == DialogResult.Yes).PerformClick());
+            Press(tools, "uiButtonClose");
+        }
+        var names = System.Xml.Linq.XDocument.Load(Shortcuts.Manager.ShortcutsFile).Root.Elements("Item").ToList();
+        int at = names.FindIndex(i => (string)i.Attribute("Name") == "AccessLevel");
+        Assert.Equal("DateTime", (string)names[at - 1].Attribute("Name"));
+        Assert.Null(names[at].Attribute("Text"));
+    }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Start;
@@ -73,6 +74,17 @@ namespace TestSoltarex.Tests
             Pin(59, gpioTDX.tIoLevel.ioLow);
             Click(f, "button_test_backlight_Click");
             Assert.Equal(gpioTDX.tIoLevel.ioHigh, gpioTDX.Gpio_GetLevel(IntPtr.Zero, io));
+        });
+
+        [Fact]
+        public void BeeperSoundsAt4kHzHalfDutyThenStops() => WithForm(f =>
+        {
+            Thread t = new Thread(() => Click(f, "button_test_beeper_Click"));
+            t.Start();
+            Thread.Sleep(1000);
+            Assert.Equal(new uint[] { 4000, 32768 }, gpioTDX.pwm["PWM2"]);
+            t.Join();
+            Assert.False(gpioTDX.pwm.ContainsKey("PWM2"));
         });
 
         [Fact]

@@ -152,6 +152,36 @@ namespace TestSoltarex.Tests
         }
 
         [Fact]
+        public void ScaleToolReinitsTheParametersAndChangesTheBoardNumberFromTheMainScreen()
+        {
+            option_bil.Instance.sel_scale(2, 38400);
+            option_scale.Instance.selected_scale = 1;
+            option_scale.Instance.scrivi_parametro_bilancia("BILAN", "BAUD", "115200");
+            var seen = new List<Form>();
+            var answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form m in new List<Form>(System.Linq.Enumerable.OfType<Form>(Application.OpenForms)))
+                    if (!seen.Contains(m) && m.Visible)
+                    {
+                        seen.Add(m);
+                        if (m is Scales) m.BeginInvoke((Action)(() => { Click(m, "init_button_Click"); Click(m, "buttonChangeScaleNum_Click"); }));
+                        else if (m is ScaleNum) { m.Controls[0].Text = "3"; m.AcceptButton.PerformClick(); }
+                        else if (m.GetType().Name == "MessageBoxForm") m.DialogResult = m.Text == "Scale reset" ? DialogResult.Yes : DialogResult.OK;
+                    }
+            };
+            answer.Start();
+            using (MainForm f = new MainForm())
+                Click(f, "buttonScale_Click");
+            answer.Stop();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            option_bil.Instance.sel_scale(2, 38400);
+            option_scale.Instance.selected_scale = 3;
+            Assert.Equal("38400", option_scale.Instance.leggi_parametro_bilancia("BILAN", "BAUD"));
+        }
+
+        [Fact]
         public void ScaleTestShowsWeightsAndConversion()
         {
             option_bil.Instance.sel_scale(2, 38400);

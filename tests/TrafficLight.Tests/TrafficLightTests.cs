@@ -131,4 +131,28 @@ public class TrafficLightTests : IClassFixture<Lights>
         RedThenGreen();
     }
 
+    [Fact]
+    public void RemoteTrafficLight_GetsRedThenGreenFromTheDispatcherCommand()
+    {
+        Configure(new TrafficLightCfg { Instance = "tl", ScaleAlias = "A", ActivationTimeSec = 0, RemoteEnable = false, RemoteTL = true, RemoteIp = "127.0.0.1", RemotePort = lights.terminalPort });
+        // The remote light is this terminal's own remote commands: TR and TG set the light bit of its current scale.
+        TransmissionManager.TransmissionManager.CurrentScale = "A";
+        string bit = null;
+        TransmissionManager.ChangeTrafficLightBitHandler changed = (scale, b) => bit = b;
+        TransmissionManager.TransmissionManager.Instance.ChangeTrafficLightBit += changed;
+        try
+        {
+            TrafficLightManager.Instance.Start();
+            Assert.True(Wait(() => bit == "2"));
+            var commands = (System.Collections.Generic.Dictionary<string, Func<Request, string, Response>>)typeof(DispatcherManager).Assembly
+                .GetType("DBLib.DispatcherProcessing").GetField("ExternalCommandsLinkage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Assert.True(commands["GreenLight"](new Request { Command = "GreenLight", Object = "{\"Weight\":\"20.00 kg\",\"Scale\":\"A\"}" }, "127.0.0.1").Status);
+            Assert.True(Wait(() => bit == "1"));
+        }
+        finally
+        {
+            TrafficLightManager.Instance.Stop();
+            TransmissionManager.TransmissionManager.Instance.ChangeTrafficLightBit -= changed;
+        }
+    }
 }

@@ -23,7 +23,7 @@ public class SerialTests : IDisposable
         socat = Process.Start(new ProcessStartInfo("socat", "PTY,link=COM4,raw,echo=0 PTY,link=COM4.peer,raw,echo=0") { UseShellExecute = false });
         for (int i = 0; i < 50 && !File.Exists("COM4.peer"); i++)
             Thread.Sleep(100);
-        peer = new FileStream("COM4.peer", FileMode.Open, FileAccess.ReadWrite);
+        peer = new FileStream("COM4.peer", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
     }
 
     static SerialObject Serial(string protocol, string stringName)
@@ -92,6 +92,38 @@ public class SerialTests : IDisposable
         for (int read = 0; read < 7; ) read += peer.Read(reply, read, 7 - read);
         Assert.Equal(new byte[] { 5, 4, 2, 0, 1 }, new[] { reply[0], reply[1], reply[2], reply[3], reply[4] });
         Assert.Equal(Crc(reply, 5), reply[5] | (reply[6] << 8));
+    }
+
+    [Fact]
+    public void AckNakTransmission_SendsOnRequest_ResendsAfterANak()
+    {
+        Devices.Configure(db => db.Serial.Create(Serial("AckNak", "ExtendedString")));
+        var acknowledged = new ManualResetEvent(false);
+        TransmissionManager.AckEventHandler ack = (s, e) => acknowledged.Set();
+        TransmissionManager.TransmissionManager.Instance.Ack += ack;
+        try
+        {
+            Thread.Sleep(500);
+            TransmissionManager.TransmissionManager.Instance.SendString();
+            string line = Devices.ReadLine(peer);
+            Assert.StartsWith("$    20,00", line);
+            // A NAK gets the line again, an ACK ends. (Answers go through a stream of their own: Mono's
+            // FileStream writes back what it has read when written after a read.)
+            Answer(0x15);
+            Assert.Equal(line, Devices.ReadLine(peer));
+            Answer(6);
+            Assert.True(acknowledged.WaitOne(5000));
+        }
+        finally
+        {
+            TransmissionManager.TransmissionManager.Instance.Ack -= ack;
+        }
+    }
+
+    static void Answer(byte answer)
+    {
+        using (var device = new FileStream("COM4.peer", FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+            device.WriteByte(answer);
     }
 
     static ushort Crc(byte[] data, int length)

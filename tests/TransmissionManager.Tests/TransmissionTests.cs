@@ -43,6 +43,41 @@ public class TransmissionTests
         }
     }
 
+    [Fact]
+    public void RemoteCommands_TareZeroSetpointAndAllOutputs()
+    {
+        int port = Devices.FreePort();
+        Devices.Configure(db => db.Network.Create(Devices.Network(port, "ExtendedString", "ComandiRemoti")));
+        using (TcpClient client = Devices.Connect(port))
+        {
+            try
+            {
+                Assert.Equal("OK\r", Devices.Ask(client, "ATA"));
+                Assert.Equal("     0.00 kg NT\r", Devices.Ask(client, "XNA"));
+                Assert.Equal("OK\r", Devices.Ask(client, "CTA"));
+                Assert.Equal("    20.00 kg NT\r", Devices.Ask(client, "XNA"));
+                // 20 kg is beyond the zero range of the scale.
+                Assert.Equal("??\r", Devices.Ask(client, "AZA"));
+                // XI131: the threshold of the setpoint on output 1 (10 kg), read and written.
+                Assert.Equal("       10 kg\r", Devices.Ask(client, "XI131"));
+                Assert.Equal("OK\r", Devices.Ask(client, "XI131 12.5"));
+                Assert.Equal("     12.5 kg\r", Devices.Ask(client, "XI131"));
+                // WO sets outputs 1 and 2 from hex, LO reads them back; RO resets one.
+                Assert.Equal("OK\r", Devices.Ask(client, "WO 3000000000"));
+                Assert.Equal("3---------\r", Devices.Ask(client, "LO"));
+                Assert.Equal("OK\r", Devices.Ask(client, "RO2"));
+                Assert.Equal("1---------\r", Devices.Ask(client, "LO"));
+                Assert.Equal("1------\r", Devices.Ask(client, "LI"));
+            }
+            finally
+            {
+                Devices.Ask(client, "XI131 10");
+                Devices.Ask(client, "RO1");
+                CbScale.ScaleDevice.ClearTare("A");
+            }
+        }
+    }
+
     class Echo : ICommand
     {
         public string Process(string dato, string bilancia, string valore, ITransmission transmission)
@@ -113,10 +148,15 @@ public class TransmissionTests
         {
             using (TcpClient client = Devices.Connect(port))
             {
-                Thread.Sleep(1500);
-                // Input registers 0-1: gross of the configured scale as a float, high word first.
-                byte[] reply = Modbus(client, 4, 0, 0, 0, 2);
-                Assert.Equal(20f, BitConverter.ToSingle(new[] { reply[5], reply[4], reply[3], reply[2] }, 0));
+                // Input registers 0-1: gross of the configured scale as a float, high word first,
+                // once the 500 ms refresh has run.
+                float gross = 0;
+                for (int i = 0; i < 50 && gross != 20f; i++, Thread.Sleep(100))
+                {
+                    byte[] reply = Modbus(client, 4, 0, 0, 0, 2);
+                    gross = BitConverter.ToSingle(new[] { reply[5], reply[4], reply[3], reply[2] }, 0);
+                }
+                Assert.Equal(20f, gross);
                 // Coil 1 (zero-based): autotare; then the net reads 0.
                 Modbus(client, 5, 0, 1, 0xFF, 0);
                 Assert.Equal(0f, CbScale.ScaleDevice.GetNet("A").fValue);
@@ -144,6 +184,25 @@ public class TransmissionTests
         Assert.False(TransmissionManager.TransmissionManager.Instance.ConfigWindowOpen);
         using (TcpClient client = Devices.Connect(port))
             Assert.StartsWith("$", Devices.ReadLine(client.GetStream()));
+    }
+
+    [Fact]
+    public void TerminalNumberScreen_SavesTheNumberTypedIn()
+    {
+        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        Type type = typeof(TransmissionManager.Configuration.TransmissionForm).Assembly.GetType("TransmissionManager.Configuration.TerminalNumberForm");
+        using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type))
+        {
+            object box = type.GetField("pTxtTerminal", flags).GetValue(form);
+            box.GetType().GetProperty("Text").SetValue(box, "12");
+            type.GetMethod("pBtnSave_Click", flags).Invoke(form, new object[] { null, null });
+        }
+        DataRepository repository = ConfigFunctions.Instance.ConfigRepository;
+        TerminalNumber number = repository.TerminalNumber.SelectByInstance("SingleInstance");
+        Assert.Equal(12, number.param_TerminalNumber);
+        number.param_TerminalNumber = 0;
+        repository.TerminalNumber.Update(number);
+        TransmissionManager.StartPlugin.RestartPlugin();
     }
 
     [Fact]

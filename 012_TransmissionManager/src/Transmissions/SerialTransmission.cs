@@ -294,10 +294,10 @@ namespace TransmissionManager.Transmissions
         /// <param name="msg">Message.</param>
         public void WriteStringAckNak(string msg)
         {
-           // The reader is stopped so this method alone consumes the ACK; ReadExisting then
+           // The reader is stopped so this method alone consumes the ACK; DiscardInBuffer then
            // flushes what is left.
            StopLettura();
-           serialPort.ReadExisting();
+           serialPort.DiscardInBuffer();
            int count = 0;
            WriteString(msg);
 
@@ -682,7 +682,7 @@ namespace TransmissionManager.Transmissions
             try
             {
                 StopLettura();
-                serialPort.ReadExisting();
+                serialPort.DiscardInBuffer();
                 int count = 0;
                 string init = TransmissionManager.Instance.ComponiStringaEvdelix();
                 WriteString(init);
@@ -834,7 +834,7 @@ namespace TransmissionManager.Transmissions
             try
             {
                 StopLettura();
-                serialPort.ReadExisting();
+                serialPort.DiscardInBuffer();
                 int count = 0;
                 String data = CreateString(false);
                 WriteString(data);

@@ -477,7 +477,9 @@ namespace DBLib.DataManager
 						command.ExecuteNonQuery();
 					}
 
-					pConnectionManager.Commit(true, command);
+					// The command stays open until the commit is through, so a refused commit can still be rolled back.
+					pConnectionManager.Commit(false, command);
+					pConnectionManager.Close(command);
 
 					OkMessage.ShowDialog(Resource.msg_RigheInserite + ": " + imported + "/" + (itemNumber - 1));
 				}
@@ -487,7 +489,8 @@ namespace DBLib.DataManager
 					// Se la compattazione avviene su palmare e l'import su pc, ma il database di origine è rimasto in cache, si ottiene un ado.net 
 					// error: car not open properly.
 					// La soluzione quindi è quella di forzare rollback per chiudere le transazioni pendenti.
-					pConnectionManager.Rollback(true, command);
+					// RollbackHandle: after a commit the command is closed already (a message box that fails).
+					pConnectionManager.RollbackHandle(true, command);
 				}
 			}
 			onEndLoading(null);

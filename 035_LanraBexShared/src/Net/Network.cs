@@ -23,7 +23,8 @@ public static class Network
             // Returns the cached value when set; nothing in the code shown ever assigns it.
             if (_PublicIP != null && _PublicIP.Length > 0) return _PublicIP;
 
-            var request = (HttpWebRequest)WebRequest.Create("http://checkip.dyndns.org/");
+            // The address page is the appSettings value "CheckIP" of the program's config file, if set.
+            var request = (HttpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["CheckIP"] ?? "http://checkip.dyndns.org/");
             using (WebResponse response = request.GetResponse())
             using (var stream = new StreamReader(response.GetResponseStream()))
             {

@@ -322,6 +322,7 @@ namespace zendalia.Panels
             AdminDialog.RegisterCallback("Application", "Export", AdminGroup.Both, null, diade_ExecuteAction);
             AdminDialog.RegisterCallback("Application", "Import", AdminGroup.Both, null, diade_ExecuteAction);
             AdminDialog.RegisterCallback("Scales", "Multi-Scale", AdminGroup.Both, null, diade_ExecuteAction);
+            ScaleManager.Register();
         }
 
         private void diade_ExecuteAction(AdminPageItem item)

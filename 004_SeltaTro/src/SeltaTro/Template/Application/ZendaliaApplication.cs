@@ -144,7 +144,7 @@ namespace SeltaTro.Template.Application
             AdminDialog.RegisterCallback("I/O", "Transmits", AdminGroup.Technician, Resources.antenna2, new AdminPageItem.CallbackHandler(diade_ExecuteAction));
             AdminDialog.RegisterPanel("Hardware", "Card Reader", AdminGroup.Technician, Resources.credit_card, typeof(CardReaderSettings));
             AdminDialog.RegisterPanel("Ticket", "Aux Printer", AdminGroup.Both, Resources.print, typeof(AuxPrinterSettings));
-            AdminDialog.RegisterPanel("Ticket", "Printer", AdminGroup.Both, Resources.print, typeof(PrinterSettings));
+            AdminDialog.RegisterPanel("Ticket", "Printer", AdminGroup.Both, Resources.print, typeof(SeltaTro.Admin.PrinterSettings));
             AdminDialog.RegisterPanel("System", "Auto Reboot", AdminGroup.Both, Resources.history, typeof(AutoRestart));//Configuracion de reinicio periodico
             LocalSettings.RegisterAdminItems();
             AdminDialog.OnGallerySetup += new AdminDialog.ItemHandler(AdminDialog_OnGallerySetup);

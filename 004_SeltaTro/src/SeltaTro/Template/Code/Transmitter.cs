@@ -359,6 +359,9 @@ namespace SeltaTro.Template.Code
             Transmits.Clear();
             Ports.Clear();
             Interpreters.Clear();
+            // The remote scales go with their ports: the next Start links them to the new ones.
+            foreach (RemoteScale scale in Scales.Values) scale.Dispose();
+            Scales.Clear();
         }
 
         public static void Execute(string Name)
