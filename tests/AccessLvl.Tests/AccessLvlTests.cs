@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using AccessLvl;
 using AccessLvl.Configuration;
 using AdvUIControls;
+using AdvUIControls.Messagebox;
 using DesignPatterns;
 using Renvaren.UIElements;
 using Xunit;
@@ -83,6 +84,43 @@ public class AccessLvlTests : IDisposable
             Assert.Equal(2, changes);
         }
         finally { Manager.Instance.AccessLevelChanged -= changed; }
+    }
+
+    [Fact]
+    public void LoginForm_AsksStoredPassword_WrongOneKeepsLevel()
+    {
+        var row = Repo.ToList()[0];
+        row.Password3 = "357";
+        Repo.Update(row);
+        try
+        {
+            Settings(true, false);
+            string error = null;
+            int afterWrong = 0;
+            Action<Form, string> enter = (box, pwd) =>
+            {
+                Ui.Find<UIInputBox>(box).First().Value = pwd;
+                Ui.Find<ButtonMessage>(box).First(b => b.Result == DialogResult.OK).PerformClick();
+            };
+            Ui.OnNextForm(f =>
+            {
+                Ui.OnNextForm(box => { Ui.OnNextForm(m => { error = string.Join(" ", Ui.Find<UILabel>(m).Select(l => l.Text)); m.Close(); }); enter(box, "35"); });
+                Press(f, "pButton3");
+                afterWrong = Manager.Instance.CurrentLevel;
+                Ui.OnNextForm(box => enter(box, "357"));
+                Press(f, "pButton3");
+            });
+            Manager.Instance.ShowAccessLevelForm();
+            Assert.Contains("Incorrect old password", error);
+            Assert.Equal(1, afterWrong);
+            Assert.Equal(3, Manager.Instance.CurrentLevel);
+        }
+        finally
+        {
+            row = Repo.ToList()[0];
+            row.Password3 = "";
+            Repo.Update(row);
+        }
     }
 
     [Fact]

@@ -7,8 +7,6 @@ using System.Threading;
 using DBLib;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 /// <summary>
 /// The devices: the native framework stand-in (inputs 1-4, outputs 1-6, scale list) on
 /// 127.0.0.1:5001 and the NativeCore stand-in (scale A with 20.00 kg), both reading the state file

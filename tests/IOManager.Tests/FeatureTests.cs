@@ -11,6 +11,8 @@ using IO_Manager.Input.ResetTare.Configuration;
 using IO_Manager.Input.ResetWeight.Configuration;
 using IO_Manager.Input.SetScale;
 using IO_Manager.Input.SetScale.Configuration;
+using System.Linq;
+using System.Windows.Forms;
 using IO_Manager.Output.DeviceReady;
 using IO_Manager.Output.DeviceReady.Configuration;
 using IO_Manager.Output.ScaleDosing;
@@ -143,5 +145,30 @@ public class FeatureTests
             OutputScaleDosingManager.StopDosing("dose");
             devices.SetInputs("0", "0");
         }
+    }
+
+    [Fact]
+    public void ZeroInputList_AddsARowThroughItsEditor()
+    {
+        devices.Init((c, cmd) => InputResetWeightCfgDbManager.InputResetWeightCfgDbMgr.Init(c, cmd));
+        Action<Form, string> press = (f, name) => { Application.DoEvents(); Ui.Find<Renvaren.UIElements.UIButton>(f).First(b => b.Name == name).PerformClick(); };
+        Ui.OnNextForm(f =>
+        {
+            Ui.OnNextForm(e =>
+            {
+                var boxes = Ui.Find<AdvUIControls.AdvUITextBox>(e).ToList();
+                boxes[0].Text = "list"; boxes[1].Text = "2"; boxes[2].Text = "B";
+                press(e, "DMFORMuiButtonSaveClose");
+            });
+            press(f, "TableCMDuiButtonNextCmd");
+            press(f, "TCuiButtonAdd");
+            press(f, "TableCMDuiButtonClose");
+            press(f, "TableCMDuiButtonClose");
+        });
+        InputResetWeightCfgList.Show();
+        Ui.Reset();
+        var row = InputResetWeightCfgDbManager.InputResetWeightCfgDbMgr.Repository.Select("WHERE Instance = 'list'");
+        InputResetWeightCfgDbManager.InputResetWeightCfgDbMgr.Delete(new System.Collections.Generic.List<InputResetWeightCfg> { row });
+        Assert.Equal("2 B", row.InputNumber + " " + row.ScaleAlias);
     }
 }

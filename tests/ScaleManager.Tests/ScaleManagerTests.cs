@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using CbScale;
@@ -126,6 +127,26 @@ public class ScaleManagerTests : IDisposable
         Assert.Equal("lb", ScaleDevice.GetMeasureUnit("A"));
         Assert.Equal(true, command.Execute(null));
         Assert.Equal("kg", ScaleDevice.GetMeasureUnit("A"));
+    }
+
+    [Fact]
+    public void SettingsScreen_SavesTheScaleSwitchingTurnedOff()
+    {
+        var before = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList();
+        ScaleCfgEditor.Show();
+        var f = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last(o => !before.Contains(o));
+        Assert.True(All(f).OfType<AdvUIControls.AdvUISwitchButton>().Single().Checked);
+        All(f).OfType<AdvUIControls.AdvUISwitchButton>().Single().Checked = false;
+        All(f).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "DMFORMuiButtonSaveClose").PerformClick();
+        Assert.Equal(false, ScaleCfgDbManager.ScaleCfgDbMgr.Configuration.SelectionScale);
+    }
+
+    static System.Collections.Generic.IEnumerable<object> All(object root)
+    {
+        var children = root is System.Windows.Forms.Control ? ((System.Windows.Forms.Control)root).Controls.Cast<object>() : Enumerable.Empty<object>();
+        var prop = root.GetType().GetProperties().FirstOrDefault(p => p.Name == "Children");
+        if (prop != null && prop.GetValue(root, null) is System.Collections.IEnumerable) children = children.Concat(((System.Collections.IEnumerable)prop.GetValue(root, null)).Cast<object>());
+        return new[] { root }.Concat(children.SelectMany(All));
     }
 
     public void Dispose()

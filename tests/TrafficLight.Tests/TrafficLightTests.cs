@@ -1,9 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using DBLib;
 using ManagedFramework.Device.IO;
 using TrafficLight;
@@ -154,5 +156,26 @@ public class TrafficLightTests : IClassFixture<Lights>
             TrafficLightManager.Instance.Stop();
             TransmissionManager.TransmissionManager.Instance.ChangeTrafficLightBit -= changed;
         }
+    }
+
+    [Fact]
+    public void LightList_TappedLightIsModifiedThroughTheEditor()
+    {
+        Configure(new TrafficLightCfg { Instance = "edit", GreenOutputNumber = "4", RedOutputNumber = "5", ScaleAlias = "A", ActivationTimeSec = 0, RemoteEnable = false, RemoteTL = false });
+        Action<Form, string> press = (f, name) => { Application.DoEvents(); Ui.Find<Renvaren.UIElements.UIButton>(f).First(b => b.Name == name).PerformClick(); };
+        Ui.OnNextForm(f =>
+        {
+            Ui.WaitFor(() => Ui.Find<TrafficLightTemplate>(f).Any());
+            Ui.Tap(Ui.Find<TrafficLightTemplate>(f).First());
+            Ui.OnNextForm(e => { Ui.Find<AdvUIControls.AdvUITextBox>(e).ElementAt(1).Text = "30"; press(e, "DMFORMuiButtonSaveClose"); });
+            press(f, "TableCMDuiButtonNextCmd");
+            press(f, "TCuiButtonModify");
+            press(f, "TableCMDuiButtonClose");
+            press(f, "TableCMDuiButtonClose");
+        });
+        TrafficLightList.Show();
+        Ui.Reset();
+        TrafficLightManager.Instance.Stop();
+        Assert.Equal(30, TrafficLightCfgDbManager.TrafficLightCfgDbMgr.Repository.Select("WHERE Instance = 'edit'").ActivationTimeSec);
     }
 }
