@@ -63,7 +63,11 @@ public class CSVTests : IDisposable
         Ui.Reset();
     }
 
-    static void Clean() { foreach (var f in new[] { "DB.csv", "Weighing.csv", "copied.csv", "old.csv" }) File.Delete(Extern + "/" + f); }
+    static void Clean()
+    {
+        foreach (var f in new[] { "DB.csv", "copied.csv", "old.csv" }) File.Delete(Extern + "/" + f);
+        foreach (var f in Directory.GetFiles(Extern, "*Weighing.csv")) File.Delete(f);
+    }
 
     static void Press(Form f, string name) { Ui.Find<UIButton>(f).First(b => b.Name == name).PerformClick(); }
     static void Check(Form f, string text) { Ui.Find<AdvUICheckBox>(f).First(b => b.Text == text).Checked = true; }
@@ -185,14 +189,8 @@ public class CSVTests : IDisposable
     [Fact]
     public void AutomaticExport_OnceTheSetWeighingsExist_WritesMailsAndUploadsTheFile()
     {
-        FtpClient.Config.Manager.Load();
-        string xml = File.ReadAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml");
-        using (var smtp = new SmtpListener())
-        using (var ftp = new FtpListener())
-        try
+        WithServers((smtp, ftp) =>
         {
-            Directory.CreateDirectory(ftp.Root + "/in");
-            Settings(smtp, ftp, true);
             var archive = new WeighingArchive { TextHeader = "Weighing" };
             archive.Init(DispatcherManager.Instance["appconfig"], null);
             var cfg = Archive.Configuration;
@@ -213,12 +211,26 @@ public class CSVTests : IDisposable
             Assert.Contains(System.IO.Path.GetFileName(file), smtp.Data);
             Assert.Equal("Id\n1\n2\n", File.ReadAllText(ftp.Root + "/in/" + System.IO.Path.GetFileName(file)).Replace("\r", ""));
             Assert.NotNull(CSV.DBStore.WeighingExport.Manager.Record.LastExportTime);
+        });
+    }
+
+    /// <summary>Runs a test with SMTP and FTP listeners on this machine and the export settings on; the FTP settings file is put back.</summary>
+    static void WithServers(Action<SmtpListener, FtpListener> test)
+    {
+        FtpClient.Config.Manager.Load();
+        string xml = File.ReadAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml");
+        using (var smtp = new SmtpListener())
+        using (var ftp = new FtpListener())
+        try
+        {
+            Directory.CreateDirectory(ftp.Root + "/in");
+            Settings(smtp, ftp, true);
+            test(smtp, ftp);
         }
         finally
         {
             Settings(smtp, ftp, false);
             File.WriteAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml", xml);
-            foreach (var f in Directory.GetFiles(Extern, "*Weighing.csv")) File.Delete(f);
         }
     }
 
@@ -253,14 +265,8 @@ public class CSVTests : IDisposable
     [Fact]
     public void FtpUpload_RemovesSentFilesOlderThanTheSetDays()
     {
-        FtpClient.Config.Manager.Load();
-        string xml = File.ReadAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml");
-        using (var smtp = new SmtpListener())
-        using (var ftp = new FtpListener())
-        try
+        WithServers((smtp, ftp) =>
         {
-            Directory.CreateDirectory(ftp.Root + "/in");
-            Settings(smtp, ftp, true);
             File.WriteAllText(Extern + "/old.csv", "1");
             File.WriteAllText(Extern + "/DB.csv", "2");
             CSV.Ftp.Manager.SendFileFTP(Path.EnvironmentInfo.Instance.ExternFolder + "\\old.csv");
@@ -277,12 +283,7 @@ public class CSVTests : IDisposable
             Assert.False(File.Exists(Extern + "/old.csv"));
             Assert.True(File.Exists(Extern + "/DB.csv"));
             Assert.True(File.Exists(ftp.Root + "/in/DB.csv"));
-        }
-        finally
-        {
-            Settings(smtp, ftp, false);
-            File.WriteAllText("/FlashDisk/Public/ManagedFramework/Config/FtpClient.xml", xml);
-        }
+        });
     }
 
     [Fact]
@@ -320,7 +321,6 @@ public class CSVTests : IDisposable
             export.Enabled = false;
             CSV.DBStore.WeighingExport.Manager.Update(export);
             manager.Setup();
-            foreach (var f in Directory.GetFiles(Extern, "*Weighing.csv")) File.Delete(f);
         }
     }
 
@@ -351,7 +351,6 @@ public class CSVTests : IDisposable
             export.Enabled = false;
             CSV.DBStore.WeighingExport.Manager.Update(export);
             manager.Setup();
-            foreach (var f in Directory.GetFiles(Extern, "*Weighing.csv")) File.Delete(f);
         }
     }
 
