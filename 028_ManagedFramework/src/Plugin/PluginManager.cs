@@ -89,7 +89,7 @@ namespace ManagedFramework.Plugin
                     plugDir = new DirectoryInfo(plugDir.Parent.FullName);
                     if (plugDir.Parent != null)
                     {
-                        parentFolder = plugDir.Parent.FullName + "\\" + plugin.DllFileName;
+                        parentFolder = System.IO.Path.Combine(plugDir.Parent.FullName, plugin.DllFileName);
                     }
                 }
                 try
