@@ -163,7 +163,7 @@ public class AxleTests
     [Fact]
     public void Manifest_NamesThePluginEntry()
     {
-        string folder = "/FlashDisk/Public/ManagedFramework/Plugin/AxleWeigher";
+        string folder = "/FlashDisk/Public/ManagedFramework/Plugin/.AxleWeigher";
         Type manager = typeof(ManagedFramework.Plugin.IPluginProcessor).Assembly.GetType("ManagedFramework.Plugin.PluginManager");
         ManagedFramework.Plugin.IPlugin plugin = (ManagedFramework.Plugin.IPlugin)manager.GetMethod("Load", new[] { typeof(string), typeof(string), typeof(bool) })
             .Invoke(manager.GetProperty("Instance").GetValue(null), new object[] { folder, "Manifest.xml", false });

@@ -18,7 +18,7 @@ public class PluginTests
     [Fact]
     public void Manifest_NamesThePluginEntry()
     {
-        IPlugin plugin = Load("SeltaTro");
+        IPlugin plugin = Load(".SeltaTro");
         Assert.Equal("SeltaTro", plugin.Name);
         Assert.Equal("Aurora.StartPlugin", plugin.Processor.GetType().FullName);
     }
