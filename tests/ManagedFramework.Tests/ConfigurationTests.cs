@@ -27,6 +27,11 @@ public class ConfigurationTests
         Assert.Contains("Value=\"One\"", File.ReadAllText(config + "Test.Comp.One.xml"));
         File.Delete(config + "Test.Comp.One.xml");
 
+        // The one-instance tables (COM) go to the device's Config\SystemTables.
+        Assert.Equal("<ResultOperation><Ok></Ok></ResultOperation>", Framework.Send(string.Format(write, "COM9").Replace("Test.Comp", "COM")));
+        Assert.Contains("Value=\"COM9\"", File.ReadAllText(config + "SystemTables/COM.COM9.xml"));
+        File.Delete(config + "SystemTables/COM.COM9.xml");
+
         Assert.StartsWith("<ResultOperation><Error>", Framework.Send(string.Format(write, "..\\..\\..\\Escaped")));
         Assert.False(File.Exists("/FlashDisk/Public/ManagedFramework/Escaped.xml"));
         Assert.Contains("<Instance Component=\"CBPrinter.PrinterCB\">", Framework.Send("<Command><Name>ManagedFramework.ReadConf</Name></Command>") + ReadNative());
