@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using ManagedFramework.Plugin;
 using Xunit;
 
@@ -70,6 +71,28 @@ public class PluginTests
                 File.Delete(tested);
             else
                 File.WriteAllText(tested, testedBefore);
+        }
+    }
+
+    /// <summary>
+    /// A plugin folder of the flash-disk layout loaded as the start loads it: the plugin's DLL, read two
+    /// folders above, keeps its own .dll.config, which maps the device library it imports (DoubleWeighing's
+    /// NativeCore.dll, the Indicod check digit of its ticket barcode).
+    /// </summary>
+    [Fact]
+    public void Processor_LoadsALaidOutPluginWithItsOwnLibraryMapping()
+    {
+        typeof(Processor).GetMethod("Load_PluginAndExtensionPoint", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(List<string>) }, null)
+            .Invoke(Processor.Instance, new object[] { "/FlashDisk/Public/ManagedFramework/Plugin/DoubleWeighing", null });
+        try
+        {
+            var code = new StringBuilder("400638133393", 14);
+            List.Instance["DoubleWeighing"].Assembly.GetType("DoubleWeighing.Logic.Printer").GetMethod("CB_ChecksumIndicod").Invoke(null, new object[] { code });
+            Assert.Equal("4006381333931", code.ToString());
+        }
+        finally
+        {
+            Processor.Instance.RemovePlugin("DoubleWeighing");
         }
     }
 }
