@@ -95,4 +95,23 @@ public class PluginTests
             Processor.Instance.RemovePlugin("DoubleWeighing");
         }
     }
+
+    /// <summary>
+    /// A terminal runs one application: the start's plugin loading over the flash-disk layout loads
+    /// DoubleWeighing and not the two other applications, whose folders are laid out hidden.
+    /// </summary>
+    [Fact]
+    public void Processor_LoadsTheTerminalsOneApplicationFromTheLayout()
+    {
+        // Processor.Process's first step, for each plugin folder (its splash is closed by now).
+        var before = List.Instance.Keys.ToList();
+        foreach (string folder in Directory.GetDirectories("/FlashDisk/Public/ManagedFramework/Plugin"))
+            typeof(Processor).GetMethod("Load_PluginAndExtensionPoint", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(List<string>) }, null)
+                .Invoke(Processor.Instance, new object[] { folder, null });
+        var loaded = List.Instance.Keys.Except(before).ToList();
+        loaded.ForEach(Processor.Instance.RemovePlugin);
+        Assert.Contains("DoubleWeighing", loaded);
+        Assert.DoesNotContain("SeltaTro", loaded);
+        Assert.DoesNotContain("AxleWeigher", loaded);
+    }
 }
