@@ -252,6 +252,41 @@ public partial class ConfigurationTests : IClassFixture<Devices>
     }
 
     [Fact]
+    public void Calibration_ZeroFullScale_RecordsThePoints_ThatCalibrationDataShows()
+    {
+        var texts = Answer(DialogResult.OK);
+        object scale = ScaleA();
+        string state = File.ReadAllText(devices.State);
+        try
+        {
+            using (var form = new FormZeroFullScale())
+            {
+                Ui.Call(form, "Init", scale);
+                form.Show();
+                Application.DoEvents();
+                Ui.Tap(Ui.Field<object>(Ui.Field<object>(form, "genericScalePanelZero"), "uiButtonCalibrate"));
+                File.WriteAllText(devices.State, state.Replace("ScaleA.Load=1.00", "ScaleA.Load=21.00"));
+                var full = Ui.Field<object>(form, "genericScalePanelFullScale");
+                Ui.Field<DorteTor.AdvUIControls.AdvUITextBox>(full, "uiTextBoxWeight").Text = "20";
+                Ui.Tap(Ui.Field<object>(full, "uiButtonCalibrate"));
+                Ui.Tap(Ui.Field<object>(Ui.Field<object>(form, "dataCurrentGenericScalePanel1"), "uiButtonConfirm"));
+            }
+        }
+        finally
+        {
+            File.WriteAllText(devices.State, state);
+        }
+        Assert.Contains("Calibration success", texts.Last());
+        using (var data = new DataCalibrationForm())
+        {
+            Ui.Call(data, "Init", scale);
+            data.Show();
+            var panel = Ui.Field<object>(data, "calibrationDataPanel1");
+            Assert.Equal(new[] { "1000", "20", "21000" }, new[] { "pTxtC_ZERO", "pTxtP_FS", "pTxtC_FS" }.Select(n => Ui.Field<Renvaren.UIElements.UIControl>(panel, n).Text));
+        }
+    }
+
+    [Fact]
     public void ScaleList_OfASealedInstrument_CannotAddOrDeleteScales()
     {
         string state = File.ReadAllText(devices.State);

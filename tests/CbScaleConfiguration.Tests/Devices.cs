@@ -85,6 +85,17 @@ static class Ui
         return seen;
     }
 
+    /// <summary>A finger tap on a Renvaren element: mouse down and up at its centre on its host control.</summary>
+    public static void Tap(object element)
+    {
+        var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        var host = (Control)element.GetType().GetProperty("ElementContainer").GetValue(element, null);
+        var r = (System.Drawing.Rectangle)element.GetType().GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(element, null);
+        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(Control).GetMethod(name, flags).Invoke(host, new object[] { e });
+    }
+
     /// <summary>The text shown by a message box form.</summary>
     public static string Text(Form form)
     {

@@ -11,7 +11,8 @@
  *   SCALES. ScaleX.SecUnit is its secondary unit: CHANGE UNIT toggles to it and back, converting the
  *   weights (kg, g, t, lb, oz). Cell sampling (START CELL SAMPLING) answers GET SAMPLING STATUS
  *   PROCESSING once, then END_PROCESS, with each cell's count; after FINISH CELLS CALIBRATION or
- *   FINISH CELL SUBSTITUTION, COEFF OK with each cell's coefficient.
+ *   FINISH CELL SUBSTITUTION, COEFF OK with each cell's coefficient. A calibration point (RECORD ZERO
+ *   CAL, ...) keeps the internal counts and the calibration weight in its parameters (C.ZERO, P.FS, ...).
  * - crc16 (CRC-16/CCITT: poly 0x1021, MSB first, seeded with sum), crc_32 (CRC-32 as zlib),
  *   CB_ChecksumIndicod (EAN/INDICOD check digit), ColorDifferenceCalc (W3C colour difference),
  *   GetFileVersion (VS_FIXEDFILEINFO of a PE file), CheckLegalVisibility (plain: nothing covers
@@ -299,6 +300,20 @@ static int execute(scale *s, reading *r, const char *name)
 		s->sampling = 0;
 	} else if (!strcmp(name, "FINISH CELLS CALIBRATION") || !strcmp(name, "FINISH CELL SUBSTITUTION")) {
 		s->sampling = 3;
+	} else if (!strncmp(name, "RECORD ", 7)) {
+		/* a calibration point keeps the internal counts (C.) and the calibration weight set for it (P.) */
+		static const char *points[6][2] = { { "ZERO CAL", "ZERO" }, { "FULL SCALE CAL", "FS" }, { "INTERMEDIATE1 CAL", "INTC" },
+			{ "INTERMEDIATE2 CAL", "INT2C" }, { "UNLOAD INT1 CAL", "INTS" }, { "UNLOAD INT2 CAL", "INT2S" } };
+		const char *w = get_entry(s, "V:", "SET CALIBRATION WEIGHT");
+		char key[16], counts[24];
+
+		for (int i = 0; i < 6; i++)
+			if (!strcmp(name + 7, points[i][0])) {
+				sprintf(counts, "%ld", lround(r->load * 1000));
+				set_entry(s, "P:", (sprintf(key, "C.%s", points[i][1]), key), counts);
+				if (i)
+					set_entry(s, "P:", (sprintf(key, "P.%s", points[i][1]), key), w ? w : "0");
+			}
 	}
 	return 1;
 }
