@@ -78,7 +78,8 @@ namespace ZENDALIA.VersionControl
                 }
                 catch (Exception ex)
                 {
-                    File.Move(backupPath, abspath);
+                    if (File.Exists(backupPath))
+                        File.Move(backupPath, abspath);
                     db.WriteProcessLog("ERROR", ex.Message, "Writing File Error, Restored Backup", false, true);
                 }
 

@@ -94,4 +94,16 @@ public class UpdateTests : IDisposable
         Assert.Contains(portal.Calls, c => c.StartsWith("GetCurrentPluginHash:") && c.Contains(">DEFAULT<"));
         Assert.Single(Started());
     }
+
+    [Fact]
+    public void WriteErrorOfANewFile_IsLogged_AndManagedFrameworkRestarts()
+    {
+        Directory.CreateDirectory(Path.Combine(mf, "New.dll"));
+        portal.Results["GetPluginFiles"] = b => Item("New.dll", "bmV3");
+
+        Main();
+
+        Assert.Contains(portal.Calls, c => c.StartsWith("WriteProcessLog:") && c.Contains("Writing File Error"));
+        Assert.Single(Started());
+    }
 }
