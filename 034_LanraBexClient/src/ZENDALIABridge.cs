@@ -993,12 +993,12 @@ namespace LanraBex.Client
                     if (!scaleErrorCheck && LastLCD.Count > 0 && !ForceRefresh && !isLoadCellErrorPresent)
                     {
                         lcd.isHealthy = true;
-                        lcd.Firmware = LastLCD[cell].Firmware;
-                        lcd.SerialNumber = LastLCD[cell].SerialNumber;
-                        lcd.CornerAdjustment = LastLCD[cell].CornerAdjustment;
-                        lcd.PowerSupply = LastLCD[cell].PowerSupply;
-                        lcd.InternalVoltage = LastLCD[cell].InternalVoltage;
-                        lcd.CellTemperature = LastLCD[cell].CellTemperature;
+                        lcd.Firmware = LastLCD[cellDiag.Count].Firmware;
+                        lcd.SerialNumber = LastLCD[cellDiag.Count].SerialNumber;
+                        lcd.CornerAdjustment = LastLCD[cellDiag.Count].CornerAdjustment;
+                        lcd.PowerSupply = LastLCD[cellDiag.Count].PowerSupply;
+                        lcd.InternalVoltage = LastLCD[cellDiag.Count].InternalVoltage;
+                        lcd.CellTemperature = LastLCD[cellDiag.Count].CellTemperature;
                     }
                     else
                     {

@@ -159,7 +159,9 @@ public class BridgeTests
         {
             peer.Send("LOADCELLDIAGREPEAT");
             peer.ReadUntil("</ArrayOfLoadCellDiag>");
-            peer.ReadUntil("</ArrayOfLoadCellDiag>");
+            string xml = peer.ReadUntil("</ArrayOfLoadCellDiag>");
+            // the stream's cells come from the last reading: scale B's cell is B's own
+            Assert.Equal("LC-B-1", Shared.DeSerializeObejctByString<List<LoadCellDiag>>(xml.Substring(xml.LastIndexOf("<?xml")))[2].SerialNumber);
             peer.Send("LOADCELLDIAGREPEATOFF");
             peer.ReadFor(300);
             Assert.DoesNotContain("ArrayOfLoadCellDiag", peer.ReadFor(1500));
