@@ -92,6 +92,10 @@ namespace LanraBex.Plugin
                 {
                     LanraBexThread.Abort();
                     LanraBexThread = null;
+                    // Listen returns once the port is open, so the thread has ended by then: the
+                    // bridge itself is closed.
+                    if (zendaLiaBridge != null)
+                        zendaLiaBridge.Dispose();
                     // The flag is cleared only after Abort returns without throwing, so a failed
                     // Abort leaves the thread reference in place for a later Stop.
                     isLanraBexThreadRunning = false;
@@ -112,6 +116,7 @@ namespace LanraBex.Plugin
 
             Trace.WriteLine("LanraBex ZENDALIA Bridge Closed");
             zendaLiaBridge.Dispose();
+            Start();
 
         }
 

@@ -1375,9 +1375,13 @@ namespace LanraBex.Client
                 {
                     NetClient.Disconnect("Bridge Disposing");
                     System.Threading.Thread.Sleep(2000);
-                    NetClient.Dispose();
                 }
+                NetClient.Dispose();
             }
+            TerminateRepeaters();
+            tmrCheck.Change(-1, -1);
+            tmrHealthCheck.Change(-1, -1);
+            tmrMonitorWeight.Change(-1, -1);
         }
 
         #region Helpers

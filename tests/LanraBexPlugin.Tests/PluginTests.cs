@@ -16,7 +16,6 @@ public class PluginTests : IDisposable
 {
     readonly bool hadKey = Registry.LocalMachine.GetSubKeyNames().Contains("LanraBex", StringComparer.OrdinalIgnoreCase);
     static readonly IPluginProcessor plugin = Load();
-    bool closed;
 
     static IPluginProcessor Load()
     {
@@ -46,10 +45,11 @@ public class PluginTests : IDisposable
             catch (SocketException) { if (i > 100) throw; }
     }
 
+    /// <summary>True while the port is taken (tried without connecting to the bridge).</summary>
     static bool Listening()
     {
-        try { new TcpClient("127.0.0.1", 4094).Close(); return true; }
-        catch (SocketException) { return false; }
+        try { var l = new TcpListener(System.Net.IPAddress.Any, 4094); l.Start(); l.Stop(); return false; }
+        catch (SocketException) { return true; }
     }
 
     [Fact]
@@ -60,42 +60,30 @@ public class PluginTests : IDisposable
     }
 
     [Fact]
-    public void Stop_EndsTheBridgeThread()
+    public void Stop_ClosesTheBridge()
     {
-        Connect().Close();
+        for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
+        Assert.True(Listening());
         plugin.Stop();
-        Assert.Null(plugin.GetType().GetField("LanraBexThread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
-    }
-
-    /// <summary>The remote RESTARTPLUGIN command: answered, then the plugin disposes the bridge.</summary>
-    string Close()
-    {
-        closed = true;
-        // A connection may still reach the socket of a peer that just left: the bridge listens again shortly after.
-        for (int i = 0; ; i++, Thread.Sleep(100))
-            try
-            {
-                using (TcpClient c = Connect())
-                {
-                    string reply = Send(c, "RESTARTPLUGIN||t2");
-                    Assert.Equal(0, c.GetStream().Read(new byte[16], 0, 16));
-                    Thread.Sleep(2500);   // the bridge waits 2 s before it closes its socket for good
-                    return reply;
-                }
-            }
-            catch (System.IO.IOException) { if (i > 50) throw; }
-    }
-
-    [Fact]
-    public void RestartPlugin_ClosesTheBridge()
-    {
-        Assert.Contains("Restart Request Processing", Close());
         Assert.False(Listening());
+    }
+
+    /// <summary>The remote RESTARTPLUGIN command: answered, the bridge closes, and the plugin opens a new one.</summary>
+    [Fact]
+    public void RestartPlugin_ClosesTheBridge_AndOpensItAgain()
+    {
+        using (TcpClient c = Connect())
+        {
+            Assert.Contains("Restart Request Processing", Send(c, "RESTARTPLUGIN||t2"));
+            Assert.Equal(0, c.GetStream().Read(new byte[16], 0, 16));
+        }
+        Thread.Sleep(2500);   // the bridge waits 2 s before it closes its socket for good
+        using (TcpClient c = Connect())
+            Assert.Equal("<ZENDALIA><TagID Value=\"t3\" /><UMFResponse>again</UMFResponse></ZENDALIA>", Send(c, "ECHO|again|t3"));
     }
 
     public void Dispose()
     {
-        if (!closed) Close();
         plugin.Stop();
         if (!hadKey) Registry.LocalMachine.DeleteSubKeyTree("LanraBex", false);
     }
