@@ -26,6 +26,8 @@ namespace LanraBex.Plugin
         public void SetUp()
         {
             Trace.WriteLine("LanraBex SetUp");            
+            // The configuration form's close: the bridge that Stop closed when it opened opens again.
+            Start();
         }
 
         public void Start()

@@ -26,7 +26,6 @@ public class PluginTests : IDisposable
 
     public PluginTests()
     {
-        plugin.SetUp();
         plugin.Start();
     }
 
@@ -60,12 +59,15 @@ public class PluginTests : IDisposable
     }
 
     [Fact]
-    public void Stop_ClosesTheBridge()
+    public void Stop_ClosesTheBridge_AndSetUpOpensItAgain()
     {
         for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
         Assert.True(Listening());
         plugin.Stop();
         Assert.False(Listening());
+        plugin.SetUp();
+        for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
+        Assert.True(Listening());
     }
 
     /// <summary>The remote RESTARTPLUGIN command: answered, the bridge closes, and the plugin opens a new one.</summary>
