@@ -342,6 +342,7 @@ namespace Start
 			this.pTxtTimeout.TabIndex = 6;
 			this.pTxtTimeout.Text = "0";
 			this.pTxtTimeout.TextAlignment = Renvaren.Drawing.Alignment.MiddleCenter;
+			this.pTxtTimeout.Click += new Renvaren.UIElements.UIMouseEventHandler(this.pTxtTimeout_Click);
 			// 
 			// uiLabel2
 			// 

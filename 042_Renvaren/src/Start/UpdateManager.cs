@@ -1036,7 +1036,7 @@ namespace Start
                     }
                     else // others are in public
                     {
-                        sorgente += dir;
+                        sorgente += dir.ToLower();
                         destinazione = PUBLIC_FOLDER + dir;
                     }
                     // metro/home non esiste in restore da light

@@ -1003,6 +1003,7 @@ namespace Start.GUI
             // 
             // TimeTimer
             // 
+            this.TimeTimer.Enabled = true;
             this.TimeTimer.Interval = 30000;
             this.TimeTimer.Tick += new System.EventHandler(this.TimeTimer_Tick);
             // 

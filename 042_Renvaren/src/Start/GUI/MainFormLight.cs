@@ -275,6 +275,7 @@ namespace Start.GUI
             // 
             // TimeTimer
             // 
+            this.TimeTimer.Enabled = true;
             this.TimeTimer.Interval = 60000;
             this.TimeTimer.Tick += new System.EventHandler(this.TimeTimer_Tick);
             // 

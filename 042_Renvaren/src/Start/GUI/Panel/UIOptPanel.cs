@@ -29,9 +29,9 @@ namespace Start.GUI.Panel
 	    {
 		    InitializeComponent();
 
-		    // On other platforms the slot scan, the switch text and the serial expansion value are
+		    // On the Windows desktop the slot scan, the switch text and the serial expansion value are
 		    // all skipped, so the labels keep their designer text and the switch stays unchecked.
-		    if (System.Environment.OSVersion.Platform == PlatformID.WinCE)
+		    if (System.Environment.OSVersion.Platform != PlatformID.Win32NT)
 		    { //controllo solo se stò su un vecchio device su cui vale la pena verificare i pistolini
 			    uiSwitchExp.Text = StartResourceManager.Instance.GetString("EnableSerialExp");
 			    try
