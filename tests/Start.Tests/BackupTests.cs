@@ -169,6 +169,68 @@ public class BackupTests : StartTest
     }
 
     [Fact]
+    public void ConfigurationRestoreBringsBackTheSavedFolders()
+    {
+        const string marker = "/FlashDisk/Public/NativeFramework/Config/restore.txt";
+        string dest = Directory.CreateDirectory("/FlashDisk/Extern/restoretest").FullName;
+        bool? wasSealed = UpdateManager.IsSealed;
+        try
+        {
+            Sealed(false);
+            File.WriteAllText(marker, "saved");
+            string archive;
+            UpdateManager.BackupCreation(new List<string> { @"\FlashDisk\Public\NativeFramework\Config" }, @"\FlashDisk\Extern\restoretest", null, null, out archive);
+            File.WriteAllText(marker, "changed");
+            // The folders as the restore screen names them.
+            using (var panel = new Start.GUI.Panel.UIRestorePanel())
+            {
+                Field<Renvaren.UIElements.UISwitchButton>(panel, "uiSwitchConfHW").Checked = true;
+                UpdateManager.BackupRestore(panel.GetCheckedItems(), archive, @"\FlashDisk", Progress);
+            }
+            Assert.Equal("saved", File.ReadAllText(marker));
+        }
+        finally
+        {
+            Sealed(wasSealed);
+            File.Delete(marker);
+            Directory.Delete(dest, true);
+        }
+    }
+
+    [Fact]
+    public void StartUpdateFromTheMenuHandsOverToStartUpdater()
+    {
+        byte[] start = File.ReadAllBytes("/FlashDisk/Start.exe");
+        string md5 = string.Concat(System.Security.Cryptography.MD5.Create().ComputeHash(start).Select(x => x.ToString("x2")));
+        // The first package of the first storage device, as the screen offers it.
+        string package = "/FlashDisk/Extern/0start.zip";
+        using (var zip = new ZipFile())
+        {
+            zip.AddEntry("Start.exe", start);
+            zip.AddEntry("checksum.txt", md5);
+            zip.AddEntry("Public/build.xml", "<Build><PlatformVersion Name=\"1234\" Version=\"1.0.0.0\" /></Build>");
+            zip.Save(package);
+        }
+        File.Delete("/windows/update.log");
+        try
+        {
+            using (var form = new StartUpdateForm())
+            {
+                form.Show();
+                // Start hands over to StartUpdater and ends: the application's windows close.
+                Tap(Field<Renvaren.UIElements.UIButton>(form, "pBtnNext"));
+                Assert.Equal("/rc", WaitFor("/windows/update.log").Trim());
+            }
+        }
+        finally
+        {
+            File.WriteAllBytes("/FlashDisk/Start.exe", start);
+            File.Delete(package);
+            if (Directory.Exists("/FlashDisk/bkp")) Directory.Delete("/FlashDisk/bkp", true);
+        }
+    }
+
+    [Fact]
     public void GhostImageHoldsTheApplicationAndASealedTerminalRestoresOnlyItsOwn()
     {
         string dest = Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ghost")).FullName;
@@ -180,7 +242,13 @@ public class BackupTests : StartTest
             // As the restore panel names it: device folder, backslash, file name.
             string image = @"\tmp\ghost\" + System.IO.Path.GetFileName(Directory.GetFiles(dest, "*_img.zip").Single());
             using (var zip = ZipFile.Read(image))
-                Assert.Contains(zip.EntryFileNames, n => n.EndsWith("_img.zip"));
+            {
+                ZipEntry inner = zip.Entries.Single(e => e.FileName.EndsWith("_img.zip"));
+                inner.Extract(dest);
+                // Each folder of the application once: not again under its other spellings (links here).
+                using (var app = ZipFile.Read(System.IO.Path.Combine(dest, inner.FileName)))
+                    Assert.Empty(app.EntryFileNames.Where(n => n.Contains("/managedframework/") || n.Contains("/config/")));
+            }
             File.Delete("/FlashDisk/Private/bkplist.txt");
             // Refused before anything of the installed application is touched.
             var refused = Assert.ThrowsAny<Exception>(() => UpdateManager.GhostRestore(dest, image, Progress));

@@ -61,6 +61,17 @@ public abstract class StartTest
         }
     }
 
+    /// <summary>A finger tap at the centre of a Renvaren element: mouse down and up on its host control, through its hit test.</summary>
+    protected static void Tap(object element)
+    {
+        const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        var host = (Control)element.GetType().GetProperty("ElementContainer", all).GetValue(element, null);
+        var r = (System.Drawing.Rectangle)element.GetType().GetMethod("ElementToContainer", all, null, Type.EmptyTypes, null).Invoke(element, null);
+        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(Control).GetMethod(name, all).Invoke(host, new object[] { e });
+    }
+
     protected static object Call(object target, string method, params object[] args)
     {
         Type type = target as Type ?? target.GetType();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Microsoft.Win32;
 using Start;
 using Xunit;
@@ -54,6 +55,37 @@ public class LaunchTests : StartTest
         }
         finally
         {
+            FreeStarts = free;
+            if (saved == null) File.Delete(LaunchFile); else File.WriteAllText(LaunchFile, saved);
+        }
+    }
+
+    /// <summary>The processes whose command line holds text.</summary>
+    static int[] Running(string text)
+    {
+        return Directory.GetDirectories("/proc").Where(d => File.Exists(d + "/cmdline"))
+            .Where(d => { try { return File.ReadAllText(d + "/cmdline").Replace('\0', ' ').Contains(text); } catch (IOException) { return false; } })
+            .Select(d => int.Parse(System.IO.Path.GetFileName(d))).ToArray();
+    }
+
+    [Fact]
+    public void ManagedFrameworkStartsFromTheLayout()
+    {
+        int free = FreeStarts;
+        string saved = File.Exists(LaunchFile) ? File.ReadAllText(LaunchFile) : null;
+        int[] before = Running("Framework.exe");
+        try
+        {
+            File.WriteAllText(LaunchFile, LaunchManager.ONLINE_MF_SILENT);
+            LaunchManager.Launch();
+            // Still running once its libraries have loaded from its own folder.
+            System.Threading.Thread.Sleep(8000);
+            Assert.NotEmpty(Running("ManagedFramework.exe -utility -umf -silent"));
+        }
+        finally
+        {
+            foreach (int pid in Running("Framework.exe").Except(before))
+                try { System.Diagnostics.Process.GetProcessById(pid).Kill(); } catch (ArgumentException) { }
             FreeStarts = free;
             if (saved == null) File.Delete(LaunchFile); else File.WriteAllText(LaunchFile, saved);
         }

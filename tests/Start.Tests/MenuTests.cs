@@ -78,6 +78,25 @@ public class SystemTabTests : StartTest
     }
 
     [Fact]
+    public void MenuClockFollowsTheTime()
+    {
+        WithKeys(() =>
+        {
+            EnvInfo.CurrentLevel = EnvInfo.PwdLevel.CB;
+            using (var menu = new MainForm())
+            {
+                menu.Show();
+                UILabel date = Field<UILabel>(menu, "lblDate");
+                date.Text = "";
+                // The designer's 30 s between two ticks, shortened.
+                Field<Timer>(menu, "TimeTimer").Interval = 100;
+                for (int i = 0; i < 100 && date.Text == ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Assert.Equal(ApplicationLogger.GetTime().ToString("dd/MM/yyyy HH:mm"), date.Text);
+            }
+        }, Locked);
+    }
+
+    [Fact]
     public void CalibrationAndClockOpenTheirControlPanelPages()
     {
         ProcessManager.startCalibration();
@@ -104,9 +123,10 @@ public class SystemTabTests : StartTest
             LaunchManager.WriteLaunchFile(LaunchManager.STANDALONE_CONSOLE);
             using (var form = new ApplicationCfgForm())
             {
+                form.Show();
                 Assert.True(Field<UIRadioButton>(form, "pRadioStandaloneMFConsole").Checked);
-                // The online timeout is only for the online modes.
-                Assert.Equal(new[] { Text("OnlyOnline") }, Popups(() => Call(form, "pTxtTimeout_Click", null, EventArgs.Empty)));
+                // The online timeout is only for the online modes: a tap on its box says so.
+                Assert.Equal(new[] { Text("OnlyOnline") }, Popups(() => Tap(Field<UITextBox>(form, "pTxtTimeout"))));
                 Field<UIRadioButton>(form, "pRadioOnlineUMF").Checked = true;
                 Call(form, "pBtnSave_Click", null, null);
             }
@@ -227,6 +247,9 @@ public class UtilityTabTests : StartTest
             OptManager.Instance.SetStatus(2, SlotStatus.OK);
             Assert.True(OptManager.Instance.UpdateRegistry());
             Assert.Equal(OptType.ESPANSIONE_DAC_ADC_IMPCOUNT, OptManager.Instance.GetRegType(1));
+            // The screen the Utility tab opens scans the slots and names the cards.
+            using (var panel = new UIOptPanel())
+                Assert.Equal("12 Output / 8 Input (406191)", Field<UILabel>(panel, "pLblMelmeto2").Text);
         }, @"Drivers\Builtin\Slot1", "Order", 1, @"Drivers\Builtin\Slot2", "Order", 2);
     }
 
@@ -253,8 +276,11 @@ public class UtilityTabTests : StartTest
     [Fact]
     public void ActivationCodesAreShownButNoKeyIsAccepted()
     {
-        string code = "1234";
-        using (var form = new PublicCodeForm(code, "1.0.0.0"))
+        // The program number and version of the device's build.xml, as the activation screen gets them.
+        string code, version;
+        Assert.False(SoftwareProtection.CheckActivation(out code, out version, false));
+        Assert.Equal("1234", code);
+        using (var form = new PublicCodeForm(code, version))
         {
             Assert.Contains(SoftwareProtection.GetPublicCode(code), Field<UILabel>(form, "lblInfos").Text);
             Assert.Equal(new[] { Text("msg_KeyNoValid") }, Popups(() => Assert.False((bool)Call(form, "Accept", "99999"))));

@@ -692,6 +692,8 @@ namespace Start
                     Compressor.AddProgress += addHandler;
                     Compressor.SaveProgress += saveHandler;
 
+                    // The device's folders only: a link (on this machine, a folder's other spelling) is not walked.
+                    Compressor.AddDirectoryWillTraverseReparsePoints = false;
                     if (Directory.Exists(PUBLIC_FOLDER))
                     {
                         Compressor.AddDirectory(PUBLIC_FOLDER, backupheader);

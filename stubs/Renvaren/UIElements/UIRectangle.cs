@@ -397,7 +397,9 @@ namespace Renvaren.UIElements
 			get { return (m_privateFlags & ElementInternalFlags.Hidden) == 0; }
 			set
 			{
-				if (value ? ResetFlags(ElementInternalFlags.Hidden) : SetFlags(ElementInternalFlags.Hidden))
+				// Mono's Application.Exit disposes the windows at once (the device's only after the pending messages):
+				// a disposed element takes no more changes.
+				if (!m_isDisposed && (value ? ResetFlags(ElementInternalFlags.Hidden) : SetFlags(ElementInternalFlags.Hidden)))
 				{
 					if (m_parent != null)
 						m_parent.InvalidateContent(m_Bounds);
