@@ -254,9 +254,16 @@ public class BackupTests : StartTest
             var refused = Assert.ThrowsAny<Exception>(() => UpdateManager.GhostRestore(dest, image, Progress));
             Assert.Contains(Text("Checksum_err"), refused.Message);
             Assert.True(File.Exists("/FlashDisk/Public/Utility/StartUpdater.exe"));
+            // An unsealed terminal puts the image's application back in its place.
+            Sealed(false);
+            UpdateManager.GhostRestore(dest, image, Progress);
+            Assert.True(File.Exists("/FlashDisk/Public/ManagedFramework/ManagedFramework.exe"));
+            Assert.Empty(Directory.GetDirectories("/FlashDisk/Public", "*_*"));
         }
         finally
         {
+            // The layout's other spellings (links) and the launcher's mode, as the build lays them.
+            Sh("cd /FlashDisk/Public && ln -sfn ManagedFramework managedframework && ln -sfn NativeFramework nativeframework && ln -sfn Config NativeFramework/config && ln -sfn Config ManagedFramework/config && ln -sfn DBStore ManagedFramework/dbstore && chmod +x ManagedFramework/managedframework.exe");
             Sealed(wasSealed);
             Directory.Delete(dest, true);
             File.Delete("/FlashDisk/Private/bkplist.txt");

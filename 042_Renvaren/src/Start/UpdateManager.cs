@@ -1127,12 +1127,12 @@ namespace Start
                 progHandler(null, ZipProgress.Event(StartResourceManager.Instance.GetString("Copy")));
                 
                 // Copia in Public i file di primo livello
-                foreach (String file in Directory.GetFiles(@"\FlashDisk\bkp2\" + dirname2))
+                foreach (String file in Directory.GetFiles(@"\FlashDisk\bkp2\" + dirname2).Select(p => p.Replace('/', '\\')))
                 {
                     FileSystemManager.CopyFile(file, @"\FlashDisk\Public\" + file.Substring(file.LastIndexOf("\\", StringComparison.InvariantCultureIgnoreCase) + 1));
                 }
                 // Copia in Public e Cusomization
-                foreach (string directory in Directory.GetDirectories(@"\FlashDisk\bkp2\" + dirname2))
+                foreach (string directory in Directory.GetDirectories(@"\FlashDisk\bkp2\" + dirname2).Select(p => p.Replace('/', '\\')))
                 {
                     if (directory.Contains("\\Customized"))
                     {
