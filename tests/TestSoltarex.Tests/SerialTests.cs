@@ -191,6 +191,32 @@ namespace TestSoltarex.Tests
         }
 
         [Fact]
+        public void DigitalCellsLoadOnceShownAndBackCloses()
+        {
+            option_bil.Instance.sel_scale(2, 38400);
+            option_scale.Instance.selected_scale = 1;
+            // A window manager gives a shown window the focus, as the device's shell does: the form is activated.
+            using (Process wm = Process.Start(new ProcessStartInfo("matchbox-window-manager", "-use_titlebar no") { UseShellExecute = false }))
+            using (CellsDiag f = new CellsDiag())
+            {
+                try
+                {
+                    f.Show();
+                    CellData c1 = Get<CellData>(f, "dati_cella1");
+                    for (int i = 0; i < 200 && !c1.Exist; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    Assert.True(c1.Exist);
+                    // A tap at the centre of BACK: the button's own mouse-down and mouse-up messages.
+                    Button back = Get<Button>(f, "buttonExit");
+                    foreach (int msg in new[] { 0x201, 0x202 })
+                        typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(back, new object[] { Message.Create(back.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)((back.Height / 2 << 16) | back.Width / 2)) });
+                    Assert.False(f.Visible);
+                }
+                finally { if (!wm.HasExited) wm.Kill(); }
+            }
+        }
+
+        [Fact]
         public void DigitalCellsLoadAndTakeNewBaudAndCoefficient()
         {
             option_bil.Instance.sel_scale(2, 38400);
