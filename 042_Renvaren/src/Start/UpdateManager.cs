@@ -692,6 +692,8 @@ namespace Start
                     Compressor.AddProgress += addHandler;
                     Compressor.SaveProgress += saveHandler;
 
+                    // The device's folders only: a link (on this machine, a folder's other spelling) is not walked.
+                    Compressor.AddDirectoryWillTraverseReparsePoints = false;
                     if (Directory.Exists(PUBLIC_FOLDER))
                     {
                         Compressor.AddDirectory(PUBLIC_FOLDER, backupheader);
@@ -1036,7 +1038,7 @@ namespace Start
                     }
                     else // others are in public
                     {
-                        sorgente += dir;
+                        sorgente += dir.ToLower();
                         destinazione = PUBLIC_FOLDER + dir;
                     }
                     // metro/home non esiste in restore da light
@@ -1125,12 +1127,12 @@ namespace Start
                 progHandler(null, ZipProgress.Event(StartResourceManager.Instance.GetString("Copy")));
                 
                 // Copia in Public i file di primo livello
-                foreach (String file in Directory.GetFiles(@"\FlashDisk\bkp2\" + dirname2))
+                foreach (String file in Directory.GetFiles(@"\FlashDisk\bkp2\" + dirname2).Select(p => p.Replace('/', '\\')))
                 {
                     FileSystemManager.CopyFile(file, @"\FlashDisk\Public\" + file.Substring(file.LastIndexOf("\\", StringComparison.InvariantCultureIgnoreCase) + 1));
                 }
                 // Copia in Public e Cusomization
-                foreach (string directory in Directory.GetDirectories(@"\FlashDisk\bkp2\" + dirname2))
+                foreach (string directory in Directory.GetDirectories(@"\FlashDisk\bkp2\" + dirname2).Select(p => p.Replace('/', '\\')))
                 {
                     if (directory.Contains("\\Customized"))
                     {
