@@ -46,7 +46,9 @@ namespace PrintedDataString
             stopRead();
             if (pSocket != null)
             {
-                pSocket.Shutdown(SocketShutdown.Both);
+                // A client that reset the connection leaves nothing to shut down.
+                if (pSocket.Connected)
+                    pSocket.Shutdown(SocketShutdown.Both);
                 pSocket.Close();
                 pSocket = null;
             }

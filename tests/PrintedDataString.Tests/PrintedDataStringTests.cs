@@ -135,6 +135,24 @@ public class PrintedDataStringTests : IDisposable
         Assert.Equal(0, weighings.Repository.Count(""));
     }
 
+    /// <summary>A client that leaves with a reset is dropped; the server goes on serving the others.</summary>
+    [Fact]
+    public void ClientReset_IsDropped_TheOtherClientIsStillServed()
+    {
+        var tcp = Listen(ConfigManager.Spool);
+        var gone = new TcpClient("127.0.0.1", ((IPEndPoint)tcp.Client.RemoteEndPoint).Port).Client;
+        Thread.Sleep(1500);
+        gone.LingerState = new LingerOption(true, 0);
+        gone.Close();
+        Thread.Sleep(1000);
+        weighings.Repository.Create(new PrDataStr { IdWeighing = 3 });
+        var s = tcp.GetStream();
+        s.Write(new byte[] { 5 }, 0, 1);
+        Assert.Equal("$3", Read(s));
+        s.Write(new byte[] { 6 }, 0, 1);
+        Assert.Equal("\u0004", Read(s));
+    }
+
     [Fact]
     public void SerialPort_SendsOnRequest_AndTheStoredWeighingsOnEnq()
     {
