@@ -285,6 +285,49 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         All(f).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == name).PerformClick();
     }
 
+    /// <summary>A finger tap at the centre of a Renvaren element: mouse down and up on its host control.</summary>
+    static void Tap(object element)
+    {
+        var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        var host = (Control)element.GetType().GetProperty("ElementContainer").GetValue(element, null);
+        var r = (System.Drawing.Rectangle)element.GetType().GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(element, null);
+        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(Control).GetMethod(name, flags).Invoke(host, new object[] { e });
+    }
+
+    /// <summary>On the Data view the ADR tile lists the trucks weighed in; the one picked is recalled, and the
+    /// weighing button weighs it out on its own archive record.</summary>
+    [Fact]
+    public void DataView_AdrTile_PickedRecallCodeIsWeighedOut()
+    {
+        var adr = ADRCfgDbManager.ADRCfgDbMgr.Configuration;
+        adr.Enabled = true;
+        ADRCfgDbManager.ADRCfgDbMgr.Update(adr);
+        Screen("onLostVisibility");
+        Screen("onGotVisibility");
+        plugin.Load("20.00");
+        Assert.Equal("OK", Remote("PR"));
+        WaitWeighing();
+        Weighing first = WeighingDbManager.WeighingDbMgr.Repository.Select("WHERE Status = 'FirstWeighing' ORDER BY Id DESC");
+        plugin.Load("0.00");
+        Thread.Sleep(2000);
+        plugin.Load("35.00");
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        var before = Application.OpenForms.Cast<Form>().ToList();
+        Func<object> picked = () => Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f)).SelectMany(All)
+            .OfType<ADRListZoomOutTemplate>().FirstOrDefault(t => ((Weighing)t.DataContext).Id == first.Id);
+        screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonDataView"))));
+        screen.Invoke(new Action(() => Tap(All(screen).OfType<ADRZoomOutTemplate>().First())));
+        Assert.True(Wait(() => screen.Invoke(picked) != null));
+        screen.Invoke(new Action(() => Tap(picked())));
+        screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonWeighingOperation"))));
+        WaitWeighing();
+        Weighing second = WeighingDbManager.WeighingDbMgr.Repository.Select("WHERE Id = " + first.Id);
+        Assert.Equal("SecondWeighing", second.Status);
+        Assert.Equal("35.00 kg", second.SecondWeight.Trim());
+    }
+
     /// <summary>Presses the form's "Yes" button; false when it has none.</summary>
     static bool PressYes(Form f)
     {

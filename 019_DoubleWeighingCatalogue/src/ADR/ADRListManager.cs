@@ -6,7 +6,8 @@ namespace DoubleWeighingCatalogue.ADR
 {
     /// <summary>
     /// Data manager of the ADR list: the weighings archive, shown through its own Filter (the
-    /// open first weighings of ADR codes), with the archive's current weighing.
+    /// open first weighings of ADR codes); a weighing picked in it makes its recall code the current
+    /// ADR, and with it the archive's current weighing.
     /// </summary>
     public class ADRListManager : ADataManager<Weighing.Weighing>
     {
@@ -47,7 +48,7 @@ namespace DoubleWeighingCatalogue.ADR
         public override Weighing.Weighing Current
         {
             get { return Weighing.WeighingDbManager.WeighingDbMgr.Current; }
-            set { Weighing.WeighingDbManager.WeighingDbMgr.Current = value; }
+            set { ADRDbManager.ADRDbMgr.SetCurrentByCode(value?.RecallCode); }
         }
 
         public override void SetCurrent(Weighing.Weighing item, IDbCommand command)
