@@ -390,6 +390,31 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         }
     }
 
+    /// <summary>A finger tap at the centre of the form's element of that name, through its host control's hit test.</summary>
+    static void Tap(Form f, string name)
+    {
+        var e = All(f).OfType<Renvaren.UIElements.UIElement>().First(b => b.Name == name);
+        var r = (System.Drawing.Rectangle)e.GetType().GetMethod("ElementToContainer", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(e, null);
+        var args = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+        foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(e.ElementContainer, new object[] { args });
+    }
+
+    /// <summary>Menu, then the Tools tab, then Setup, tapped as a user does, open the configuration menu.</summary>
+    [Fact]
+    public void MenuToolsSetup_Tapped_OpensTheConfigurationMenu()
+    {
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        Func<Form> last = () => { Thread.Sleep(1000); return (Form)screen.Invoke(new Func<Form>(() => Application.OpenForms.Cast<Form>().Last())); };
+        screen.Invoke(new Action(() => Tap(screen, "uiButtonToolsFolder")));
+        Form tools = last();
+        screen.Invoke(new Action(() => Tap(tools, "uiButtonTools")));
+        screen.BeginInvoke(new Action(() => Tap(tools, "uiButtonSetup")));
+        Form opened = last();
+        screen.Invoke(new Action(() => { if (opened is DoubleWeighing.Configuration.ConfigForm) Tap(opened, "uiButtonClose"); else opened.Close(); Tap(tools, "uiButtonBack"); }));
+        Assert.IsType<DoubleWeighing.Configuration.ConfigForm>(opened);
+    }
+
     [Fact]
     public void RemoteCommands_WithArguments_AreRefused()
     {

@@ -307,16 +307,13 @@ namespace Renvaren.UIElements
 		protected override Size OnRearrange(Size contentSize)
 		{
 			Rectangle area = new Rectangle(Point.Empty, contentSize);
+			// The pages lie side by side, the one shown over the panel: a page not shown lies outside it and takes no tap.
 			for (int i = 0; i < Children.Count; i++)
 			{
 				UIElement c = Children[i];
-				if (i == m_selected)
-				{
-					c.ResetFlags(ElementInternalFlags.HideInPanel);
-					c.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, c.m_layout.Margin, c.m_layout.Size);
-					c.SetGridPanelPosition(area, false);
-				}
-				else
+				c.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, c.m_layout.Margin, c.m_layout.Size);
+				c.SetGridPanelPosition(new Rectangle((i - m_selected) * area.Width, 0, area.Width, area.Height), false);
+				if (i != m_selected)
 					c.SetFlags(ElementInternalFlags.HideInPanel);
 			}
 			return contentSize;
@@ -463,13 +460,10 @@ namespace Renvaren.UIElements
 			for (int i = 0; i < m_pages.Count; i++)
 			{
 				UITabPage p = m_pages[i];
-				if (i == m_selected)
-				{
-					p.ResetFlags(ElementInternalFlags.HideInPanel);
-					p.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, page.Width, page.Height);
-					p.SetGridPanelPosition(page, false);
-				}
-				else
+				p.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, page.Width, page.Height);
+				// as in UIPagePanel, a page not shown lies beside the one shown and takes no tap
+				p.SetGridPanelPosition(new Rectangle(page.X + (i - m_selected) * contentSize.Width, page.Y, page.Width, page.Height), false);
+				if (i != m_selected)
 					p.SetFlags(ElementInternalFlags.HideInPanel);
 			}
 			return contentSize;
