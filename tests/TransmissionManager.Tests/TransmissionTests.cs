@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using TransmissionManager;
@@ -203,6 +204,33 @@ public class TransmissionTests
         number.param_TerminalNumber = 0;
         repository.TerminalNumber.Update(number);
         TransmissionManager.StartPlugin.RestartPlugin();
+    }
+
+    /// <summary>A new network link: the scale picked in its combo box reaches the row that a tap on Save stores.</summary>
+    [Fact]
+    public void NetworkScreen_TheScalePickedIsSaved()
+    {
+        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        Type type = typeof(TransmissionManager.Configuration.TransmissionForm).Assembly.GetType("TransmissionManager.Configuration.NetworkForm");
+        string message = null;
+        var answer = new System.Windows.Forms.Timer { Interval = 200, Enabled = true };
+        answer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList().ForEach(f => { message = f.Text; f.Close(); });
+        using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type, "picked"))
+        {
+            form.Show();
+            ((Renvaren.UIElements.UIComboBox)type.GetField("pComboScale", flags).GetValue(form)).SelectedValue = "A";
+            var save = (Renvaren.UIElements.UIElement)type.GetField("pBtnSave", flags).GetValue(form);
+            var r = (System.Drawing.Rectangle)typeof(Renvaren.UIElements.UIRectangle).GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(save, null);
+            var tap = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(System.Windows.Forms.Control).GetMethod(m, flags).Invoke(save.ElementContainer, new object[] { tap });
+        }
+        answer.Dispose();
+        DataRepository repository = ConfigFunctions.Instance.ConfigRepository;
+        NetworkObject row = repository.Network.SelectByInstance("picked");
+        Assert.Null(message);
+        Assert.Equal("A", row.param_Scale);
+        repository.Network.Delete(row);
     }
 
     [Fact]

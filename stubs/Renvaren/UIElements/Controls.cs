@@ -28,6 +28,8 @@ namespace Renvaren.UIElements
 
 		public event EventHandler SelectedIndexChanged;
 		public event EventHandler SelectedItemChanged;
+		/// <summary>Raised with SelectedIndexChanged; a binding on SelectedValue listens to it.</summary>
+		public event EventHandler SelectedValueChanged;
 		public event EventHandler DropDown;
 
 		public UIComboBox()
@@ -155,6 +157,7 @@ namespace Renvaren.UIElements
 		protected virtual void OnSelectedIndexChanged(EventArgs e)
 		{
 			if (SelectedIndexChanged != null) SelectedIndexChanged(this, e);
+			if (SelectedValueChanged != null) SelectedValueChanged(this, e);
 			OnSelectedItemChanged(e);
 		}
 		protected virtual void OnSelectedItemChanged(EventArgs e)
