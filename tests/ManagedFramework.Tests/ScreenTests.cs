@@ -43,6 +43,15 @@ public class ScreenTests
         return texts;
     }
 
+    /// <summary>A finger tap at the element's centre, through its host control's hit test.</summary>
+    internal static void Tap(Renvaren.UIElements.UIElement e)
+    {
+        var r = (System.Drawing.Rectangle)typeof(Renvaren.UIElements.UIRectangle).GetMethod("ElementToContainer", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(e, null);
+        var args = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+        foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(e.ElementContainer, new object[] { args });
+    }
+
     [Fact]
     public void HardwareConfiguration_ListsTheComponentsAndInstancesOfItsPage()
     {
@@ -81,6 +90,7 @@ public class ScreenTests
         ConfigurationManager.Instance.CloseConfigForm += onClose;
         var form = new ManagedFramework.Configuration.SystemForm();
         form.Show();
+        Application.DoEvents();
         var screens = new[] { "pBtnScale", "pBtnCOM", "pBtnNewHardware", "pBtnLog", "pBtnAccessLevel", "pBtnDateTime", "pBtnMail" }.Select(button =>
         {
             var before = Application.OpenForms.Cast<Form>().ToList();
@@ -89,7 +99,7 @@ public class ScreenTests
             {
                 timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Except(before).ToList().ForEach(f => { opened = f.GetType().Name; f.Close(); });
                 timer.Start();
-                form.GetType().GetMethod(button + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+                Tap((Renvaren.UIElements.UIElement)Field(form, button));
                 for (int i = 0; i < 50 && opened == null; i++, Thread.Sleep(50))
                     Application.DoEvents();
             }

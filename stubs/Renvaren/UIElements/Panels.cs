@@ -199,6 +199,9 @@ namespace Renvaren.UIElements
 				int c1 = Math.Min(cols, c0 + Math.Max(1, l.ColumnSpan)), r1 = Math.Min(rows, r0 + Math.Max(1, l.RowSpan));
 				Rectangle cell = new Rectangle(x[c0], y[r0], x[c1] - x[c0], y[r1] - y[r0]);
 				c.SetGridPanelPosition(m_cellPadding.Deflate(cell), false);
+				// an element of a hidden row or column keeps its size but lies outside the grid, so it takes no tap
+				if (c.HasFlags(ElementInternalFlags.HideInPanel))
+					c.m_Bounds.Location = new Point(-c.m_Bounds.Width, -c.m_Bounds.Height);
 			}
 			return new Size(Math.Max(contentSize.Width, x[cols]), Math.Max(contentSize.Height, y[rows]));
 		}
