@@ -199,6 +199,9 @@ namespace Renvaren.UIElements
 				int c1 = Math.Min(cols, c0 + Math.Max(1, l.ColumnSpan)), r1 = Math.Min(rows, r0 + Math.Max(1, l.RowSpan));
 				Rectangle cell = new Rectangle(x[c0], y[r0], x[c1] - x[c0], y[r1] - y[r0]);
 				c.SetGridPanelPosition(m_cellPadding.Deflate(cell), false);
+				// an element of a hidden row or column keeps its size but lies outside the grid, so it takes no tap
+				if (c.HasFlags(ElementInternalFlags.HideInPanel))
+					c.m_Bounds.Location = new Point(-c.m_Bounds.Width, -c.m_Bounds.Height);
 			}
 			return new Size(Math.Max(contentSize.Width, x[cols]), Math.Max(contentSize.Height, y[rows]));
 		}
@@ -307,16 +310,13 @@ namespace Renvaren.UIElements
 		protected override Size OnRearrange(Size contentSize)
 		{
 			Rectangle area = new Rectangle(Point.Empty, contentSize);
+			// The pages lie side by side, the one shown over the panel: a page not shown lies outside it and takes no tap.
 			for (int i = 0; i < Children.Count; i++)
 			{
 				UIElement c = Children[i];
-				if (i == m_selected)
-				{
-					c.ResetFlags(ElementInternalFlags.HideInPanel);
-					c.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, c.m_layout.Margin, c.m_layout.Size);
-					c.SetGridPanelPosition(area, false);
-				}
-				else
+				c.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, c.m_layout.Margin, c.m_layout.Size);
+				c.SetGridPanelPosition(new Rectangle((i - m_selected) * area.Width, 0, area.Width, area.Height), false);
+				if (i != m_selected)
 					c.SetFlags(ElementInternalFlags.HideInPanel);
 			}
 			return contentSize;
@@ -463,13 +463,10 @@ namespace Renvaren.UIElements
 			for (int i = 0; i < m_pages.Count; i++)
 			{
 				UITabPage p = m_pages[i];
-				if (i == m_selected)
-				{
-					p.ResetFlags(ElementInternalFlags.HideInPanel);
-					p.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, page.Width, page.Height);
-					p.SetGridPanelPosition(page, false);
-				}
-				else
+				p.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, page.Width, page.Height);
+				// as in UIPagePanel, a page not shown lies beside the one shown and takes no tap
+				p.SetGridPanelPosition(new Rectangle(page.X + (i - m_selected) * contentSize.Width, page.Y, page.Width, page.Height), false);
+				if (i != m_selected)
 					p.SetFlags(ElementInternalFlags.HideInPanel);
 			}
 			return contentSize;
