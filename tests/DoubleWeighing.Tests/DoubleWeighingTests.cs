@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using DoubleWeighingCatalogue.ADR;
 using DoubleWeighingCatalogue.ADR.Configuration;
+using DoubleWeighingCatalogue.PDR;
 using DoubleWeighingCatalogue.Weighing;
 using ManagedFramework.Device.Printer;
 using SyneRia.NativePrinter.Configuration;
@@ -196,6 +197,35 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
             card.AutoWeighing = false;
             CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
             CustomerDbManager.CustomerDbMgr.Current = null;
+        }
+    }
+
+    /// <summary>A badge of a preset weight data recall (PDR) record, read on the card reader's thread, selects it; the
+    /// Data view's worker cell shows the PDR tile.</summary>
+    [Fact]
+    public void Badge_OfAPdrRecord_ShowsThePdrTileInTheDataView()
+    {
+        var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
+        string codeType = card.CodeType;
+        card.CodeType = "Neutral";
+        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+        if (PDRDbManager.PDRDbMgr.Repository.SelectByCode("4712") == null)
+            PDRDbManager.PDRDbMgr.Insert(new PDR { Code = "4712", PresetWeight = "500 kg" });
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        var tiles = (List<DoubleWeighingCatalogue.WorkerZoomOutTemplate>)screen.Invoke(new Func<object>(() => All(screen).OfType<DoubleWeighingCatalogue.WorkerZoomOutTemplate>().ToList()));
+        var shown = tiles.Where(t => t.Visible).ToList();
+        try
+        {
+            screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonDataView"))));
+            File.AppendAllText(plugin.State, "Badge=4712\n");
+            Assert.True(Wait(() => tiles.OfType<PDRZoomOutTemplate>().Single().Visible));
+        }
+        finally
+        {
+            card.CodeType = codeType;
+            CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+            PDRDbManager.PDRDbMgr.Current = null;
+            screen.Invoke(new Action(() => tiles.ForEach(t => t.Visible = shown.Contains(t))));
         }
     }
 

@@ -178,7 +178,7 @@ namespace DoubleWeighing.UI
             // control's thread before any Visible property is touched.
             if (base.InvokeRequired)
             {
-                base.Invoke(new EventHandler(checkWorker), null);
+                base.Invoke(new EventHandler(checkWorker));
                 return;
             }
             #endregion
