@@ -226,6 +226,7 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
             CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
             PDRDbManager.PDRDbMgr.Current = null;
             screen.Invoke(new Action(() => tiles.ForEach(t => t.Visible = shown.Contains(t))));
+            Thread.Sleep(1000 * card.Timeout.GetValueOrDefault());  // the reader takes the next card once this card's Timeout has run out
         }
     }
 
