@@ -105,13 +105,12 @@ namespace CbCommunication
         /// <returns>O resultado do comando</returns>
         public static string SendCommand(string command)
 		{
-			if (!_Authenticated)
-				Authenticate();
-
 			// The read and write buffers and the message builder are static and shared, so only
-			// one command may use the socket at a time.
+			// one command (with the authentication sent before it) may use the socket at a time.
 			lock (pLock)
 			{
+				if (!_Authenticated)
+					Authenticate();
 				string result = WriteSocket(Encoding.UTF8.GetBytes(command));
 				if (string.IsNullOrEmpty(result))
 				{

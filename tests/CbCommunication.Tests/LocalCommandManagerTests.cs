@@ -28,6 +28,30 @@ public class LocalCommandManagerTests : IDisposable
         Assert.False(LocalCommandManager.Authenticated);
     }
 
+    /// <summary>
+    /// Two threads sending at once, as ManagedFramework's start does (the Modbus register task asks
+    /// the sealing while the screens ask the framework): each gets the reply to its own command,
+    /// also with the authentication sent before each command while none is granted.
+    /// </summary>
+    [Fact]
+    public void SendCommand_FromTwoThreads_EachGetsItsOwnReply()
+    {
+        framework = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+        framework.BeginOutputReadLine();
+        for (int i = 0; i < 100 && !Listening(); i++)
+            Thread.Sleep(100);
+        int wrong = 0;
+        ThreadStart sealing = () => { for (int i = 0; i < 100; i++) { string r = LocalCommandManager.SendCommand("<Command><Name>Core.Sealing</Name></Command>"); if (r == null || !r.Contains("Law Value=")) Interlocked.Increment(ref wrong); } };
+        var other = new Thread(sealing);
+        other.Start();
+        for (int i = 0; i < 100; i++)
+            if (!(LocalCommandManager.SendCommand(GetComList) ?? "").StartsWith("<Item Instance=\"COM1\" />"))
+                Interlocked.Increment(ref wrong);
+        other.Join();
+        Assert.Equal(0, wrong);
+    }
+
     [Fact]
     public void SendCommand_WithoutTheNativeFramework_ReturnsNull()
     {
