@@ -233,6 +233,30 @@ public class TransmissionTests
         repository.Network.Delete(row);
     }
 
+    /// <summary>A new serial link: picking the Modbus string leaves ModbusRTU as its only protocol, and Save stores it.</summary>
+    [Fact]
+    public void SerialScreen_TheModbusStringSavesModbusRtu()
+    {
+        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        Type type = typeof(TransmissionManager.Configuration.TransmissionForm).Assembly.GetType("TransmissionManager.Configuration.SerialForm");
+        using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type, "rtu"))
+        {
+            form.Show();
+            ((Renvaren.UIElements.UIComboBox)type.GetField("pComboScale", flags).GetValue(form)).SelectedValue = "A";
+            ((CbHardwareConfiguration.AdvUICOMComboBox)type.GetField("pComboPort", flags).GetValue(form)).SelectedCOM = "COM4";
+            ((Renvaren.UIElements.UIComboBox)type.GetField("pComboString", flags).GetValue(form)).SelectedValue = "Modbus";
+            var save = (Renvaren.UIElements.UIElement)type.GetField("pBtnSave", flags).GetValue(form);
+            var r = (System.Drawing.Rectangle)typeof(Renvaren.UIElements.UIRectangle).GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(save, null);
+            var tap = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(System.Windows.Forms.Control).GetMethod(m, flags).Invoke(save.ElementContainer, new object[] { tap });
+        }
+        DataRepository repository = ConfigFunctions.Instance.ConfigRepository;
+        SerialObject row = repository.Serial.SelectByInstance("rtu");
+        repository.Serial.Delete(row);
+        Assert.Equal("ModbusRTU", row.param_Protocol);
+    }
+
     [Fact]
     public void AckNakTransmission_SendsOnRequest_AndReportsTheAcknowledge()
     {

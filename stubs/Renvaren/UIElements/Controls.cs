@@ -76,11 +76,17 @@ namespace Renvaren.UIElements
 			}
 		}
 
-		/// <summary>Items from a list (ToString of each is shown).</summary>
+		/// <summary>Items from a list (ToString of each is shown); the index kept under a new list raises the change when its value is another.</summary>
 		public IList DataSource
 		{
 			get { return m_dataItems; }
-			set { m_dataItems = value; UpdateText(); }
+			set
+			{
+				string old = SelectedValue;
+				m_dataItems = value;
+				if (m_selectedIndex >= Count) SelectedIndex = -1;
+				else { UpdateText(); if (SelectedValue != old) OnSelectedIndexChanged(EventArgs.Empty); }
+			}
 		}
 
 		/// <summary>The property of the DataSource items that is shown (none: the item's ToString).</summary>
