@@ -183,7 +183,10 @@ namespace NativeFramework
             return state;
         }
 
-        /// <summary>Rewrites the state file without the given keys and with the added lines at its end.</summary>
+        /// <summary>
+        /// Rewrites the state file without the given keys and with the added lines at its end; the new
+        /// file takes the old one's place at once, so a reader (the NativeCore stand-in) never finds it half written.
+        /// </summary>
         static void WriteState(IEnumerable<string> removed, IEnumerable<string> added)
         {
             var keys = new HashSet<string>(removed);
@@ -191,8 +194,7 @@ namespace NativeFramework
             lock (StateLock)
             {
                 File.WriteAllLines(temp, File.ReadAllLines(StateFile).Where(l => !keys.Contains(l.Split('=')[0])).Concat(added ?? new string[0]));
-                File.Copy(temp, StateFile, true);
-                File.Delete(temp);
+                File.Replace(temp, StateFile, null);
             }
         }
 

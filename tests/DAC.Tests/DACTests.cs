@@ -86,6 +86,19 @@ public class DACTests : IClassFixture<Devices>, IDisposable
         CbScale.ScaleDevice.ClearTare("A");
     }
 
+    /// <summary>The output keeps running while the scale is read beside it (the framework stand-in rewrites its state at each write).</summary>
+    [Fact]
+    public void Output_KeepsRunning_WhileTheScaleIsReadBesideIt()
+    {
+        Configure(1, "A", "NET", "CURRENT");
+        Assert.Equal("12000 uA", Output(100, "12000 uA"));
+        int failed = 0;
+        for (DateTime end = DateTime.Now.AddSeconds(5); DateTime.Now < end; )
+            try { CbScale.ScaleDevice.GetGross("A"); }
+            catch (Exception) { failed++; }
+        Assert.Equal(0, failed);
+    }
+
     [Fact]
     public void ListForm_ShowsTheSlotsWithACard_FormSavesTheSlotSettings()
     {
