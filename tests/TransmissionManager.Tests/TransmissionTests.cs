@@ -44,6 +44,23 @@ public class TransmissionTests
         }
     }
 
+    /// <summary>A remote-command client that resets its connection is dropped; the link goes on serving the next.</summary>
+    [Fact]
+    public void RemoteCommands_ClientReset_IsDropped_TheNextClientIsAnswered()
+    {
+        int port = Devices.FreePort();
+        Devices.Configure(db => db.Network.Create(Devices.Network(port, "ExtendedString", "ComandiRemoti")));
+        using (TcpClient gone = Devices.Connect(port))
+        {
+            Assert.Equal("    20.00 kg B\r", Devices.Ask(gone, "XBA"));
+            gone.Client.LingerState = new LingerOption(true, 0);
+            gone.Client.Close();
+        }
+        Thread.Sleep(1000);
+        using (TcpClient client = Devices.Connect(port))
+            Assert.Equal("    20.00 kg B\r", Devices.Ask(client, "XBA"));
+    }
+
     [Fact]
     public void RemoteCommands_TareZeroSetpointAndAllOutputs()
     {

@@ -90,8 +90,9 @@ namespace TransmissionManager.Transmissions
             if (this.socket != null)
             {
                 // The socket is set to null so that WriteString becomes a no-op for any sender
-                // thread still running.
-                this.socket.Shutdown(SocketShutdown.Both);
+                // thread still running. A client that reset the connection leaves nothing to shut down.
+                if (this.socket.Connected)
+                    this.socket.Shutdown(SocketShutdown.Both);
                 this.socket.Close();
                 this.socket = null;
             }
