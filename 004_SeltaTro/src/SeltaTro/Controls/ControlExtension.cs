@@ -27,8 +27,8 @@ namespace SeltaTro.Controls
 
         public static bool IsDesignMode(this Control ctrl)
         {
-            // True on every platform except Windows CE.
-            return System.Environment.OSVersion.Platform != PlatformID.WinCE;
+            // True on the desktop (Win32NT), where the designer runs.
+            return System.Environment.OSVersion.Platform == PlatformID.Win32NT;
         }
 
         public static bool IsKeyLocked(this Control ctrl, Keys keyVal)

@@ -33,6 +33,8 @@ namespace SeltaTro.Controls
         public CustomKeyboard()
         {
             this.InitializeComponent();
+            // A tap leaves the focus where it is (Mono would move it here): the keys go to the focused control.
+            SetStyle(ControlStyles.Selectable, false);
             this.timerPassword = new Timer();
             this.timerPassword.Interval = 200;
             this.timerPassword.Tick += new EventHandler(this.timerPassword_Tick);

@@ -8,7 +8,9 @@ namespace SeltaTro.Controls
         /// <summary>Keys with an action of their own; stored by number in the keyboard (.KB) files.</summary>
         public enum SpecialKeyCode { NONE, ENTER, ESCAPE, BACKSPACE, DELETE, CLEAR, SPACE, SHIFT, LEFT_BRACE, RIGHT_BRACE, ARROW_UP, ARROW_DOWN, F1, F2, LOGO }
 
-        public string Caption { get; set; }
+        string _Caption;
+        /// <summary>The text on the key; a key given only its keystrokes shows them.</summary>
+        public string Caption { get { return string.IsNullOrEmpty(_Caption) ? KeyStrokes : _Caption; } set { _Caption = value; } }
         public string KeyStrokes { get; set; }
         public SpecialKeyCode SpecialKey { get; set; }
         public int Row { get; set; }

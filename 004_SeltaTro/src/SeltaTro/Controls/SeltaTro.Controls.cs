@@ -769,10 +769,10 @@ namespace SeltaTro.Controls
 		/// Sends the specified key or keys to perhaps the current application.
 		/// </summary>
 		/// <param name="Keys"></param>
-		/// <remarks>Only does something on Windows CE.</remarks>
+		/// <remarks>Does nothing on the desktop (Win32NT).</remarks>
 		public static void SendKeys (string Keys)
 		{
-			if (System.Environment.OSVersion.Platform == PlatformID.WinCE)
+			if (System.Environment.OSVersion.Platform != PlatformID.Win32NT)
 			{
 				// The escaped copy is built but never passed on, so the raw string goes out and +
 				// ~ ^ % ( ) keep their special meaning. A null Keys throws at Replace before the

@@ -99,9 +99,9 @@ namespace SeltaTro.Forms
             customKeyboard1.Keys.Add(ok);
 
 
-            // Keys are added after InitializeComponent has run, so the keyboard is refreshed to
+            // Keys are added after InitializeComponent has run, so the keyboard is drawn again to
             // show them.
-            customKeyboard1.Refresh();
+            customKeyboard1.Init();
         }
 
         /// <summary>

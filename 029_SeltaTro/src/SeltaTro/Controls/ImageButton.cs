@@ -258,8 +258,7 @@ namespace SeltaTro.Controls
 							radii);
 
 						bool bDrawn = false;
-						// Loading images from resources is skipped whenever IsDesignMode is true,
-						// which means on any platform other than Windows CE.
+						// Loading images from resources is skipped whenever IsDesignMode is true.
 						if (!this.IsDesignMode() && !string.IsNullOrEmpty(ImageName))
 						{
 							bDrawn = true;
