@@ -67,14 +67,23 @@ public class OutputTests
             string ticket = Unique("TICKET");
             ZendaliaApplication.Session.ExecSQL("INSERT INTO [Templates] ([Oid],[Name],[Template]) VALUES (@Param1,@Param2,@Param3)",
                 Guid.NewGuid(), ticket, "TRUCK {VAR(TRUCK)}\r\nGROSS {VAR(W)}");
+            // The ticket header (Ticket / Header in the admin dialog) is printed above, on lines of its own.
+            ZendaliaApplication.Session.ExecSQL("INSERT INTO [Templates] ([Oid],[Name],[Template]) VALUES (@Param1,@Param2,@Param3)", Guid.NewGuid(), "Header", "WEIGHBRIDGE");
             string name = Unique("PRINT");
             selta.Sequence(name,
                 new object[] { Actions.SetVar, "AB-123", "TRUCK" },
                 new object[] { Actions.Gross, "A", "W" },
                 new object[] { Actions.Print, ticket });
-            ZendaliaApplication.ExecuteSequence(name);
+            try
+            {
+                ZendaliaApplication.ExecuteSequence(name);
+            }
+            finally
+            {
+                ZendaliaApplication.Session.ExecSQL("DELETE FROM [Templates] WHERE [Name]=@Param1", "Header");
+            }
             string text = printer.Text;
-            Assert.Contains("TRUCK AB-123", text);
+            Assert.Contains("WEIGHBRIDGE\n \nTRUCK AB-123\n", text);
             Assert.Contains("GROSS 20", text);
         }
     }
