@@ -20,17 +20,26 @@ public class AdminTests
         selta.Reset();
     }
 
+    /// <summary>Holds the logo, then types the password on the password box's keypad and presses ENTER.</summary>
     List<string> Open(string password, int seconds = 10)
     {
         List<string> pages = null;
+        PasswordDialog box = null;
         selta.OnDialog = f =>
         {
-            if (f is PasswordDialog) { ((PasswordDialog)f).Password = password; return DialogResult.OK; }
+            if (f is PasswordDialog) { box = (PasswordDialog)f; return null; }
             pages = ((GalleryControl)Selta.Field(f, "galleryControl1")).Items.ConvertAll(i => i.Caption);
             return DialogResult.Cancel;
         };
         LogoButton logo = (LogoButton)Selta.Field(ucMain.Instance, "logoButton1");
-        selta.Ui(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(logo, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
+        System.Drawing.Point centre = System.Drawing.Point.Empty;
+        selta.Ui(() => centre = logo.PointToScreen(new System.Drawing.Point(logo.Width / 2, logo.Height / 2)));
+        Finger.Tap(centre, 3500);
+        Selta.WaitFor(() => box != null);
+        CustomKeyboard keypad = (CustomKeyboard)Selta.Field(box, "customKeyboard1");
+        Assert.True(Finger.Inked(Finger.Key(selta, keypad, "4")));
+        foreach (char key in password + "\r")
+            Finger.Tap(Finger.Key(selta, keypad, key == '\r' ? "ENTER" : key.ToString()));
         Selta.WaitFor(() => pages != null, seconds);
         return pages;
     }

@@ -154,6 +154,10 @@ public class Selta : IDisposable
 
     public virtual void Dispose()
     {
+        // A prompt or dialog a failed test left open is cancelled, so that the main window closes.
+        Answer = f => DialogResult.Cancel;
+        OnDialog = f => DialogResult.Cancel;
+        Thread.Sleep(500);
         Ui(() => host.Close());
         Devices.Dispose();
         // Background loops still write settings for a moment: they go to a scratch file.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using SeltaTro.Garvevo;
 using SeltaTro.Template.Application;
@@ -110,15 +111,25 @@ public class SequenceTests
     {
         string name = Unique("ASK");
         selta.Sequence(name, new object[] { Actions.AlphaKb, null, "TRUCK" });
-        selta.Answer = dialog =>
-        {
-            ((zendalia.Panels.ucKeyboard)Selta.Field(dialog, "keyboard")).Entry = "AB-123";
-            return DialogResult.OK;
-        };
-        ZendaliaApplication.ExecuteSequence(name);
-        Assert.Equal("AB-123", ZendaliaApplication.GetValue("TRUCK"));
-        selta.Answer = dialog => DialogResult.Cancel;
-        Assert.Throws<EAbort>(() => ZendaliaApplication.ExecuteSequence(name));
+        ZendaliaApplication.ClearVariable("TRUCK");
+        // The operator answers on the prompt's on-screen keys, which show their labels.
+        Task run = Task.Run(() => ZendaliaApplication.ExecuteSequence(name));
+        Assert.True(Finger.Inked(Finger.Key(selta, Keypad(), "A")));
+        foreach (string key in new[] { "A", "B", "1", "ENTER" })
+            Finger.Tap(Finger.Key(selta, Keypad(), key));
+        Assert.True(run.Wait(10000));
+        Assert.Equal("AB1", ZendaliaApplication.GetValue("TRUCK"));
+        run = Task.Run(() => ZendaliaApplication.ExecuteSequence(name));
+        Finger.Tap(Finger.Key(selta, Keypad(), "CANCEL"));
+        Assert.IsType<EAbort>(Assert.Throws<AggregateException>(() => run.Wait(10000)).InnerException);
+    }
+
+    /// <summary>The keypad of the open prompt window.</summary>
+    static SeltaTro.Controls.CustomKeyboard Keypad()
+    {
+        Selta.WaitFor(() => frmDialog.Instance.Visible);
+        System.Threading.Thread.Sleep(500);
+        return (SeltaTro.Controls.CustomKeyboard)Selta.Field(Selta.Field(frmDialog.Instance, "keyboard"), "customKeyboard1");
     }
 
     [Fact]
