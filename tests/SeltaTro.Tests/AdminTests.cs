@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SeltaTro.Controls;
@@ -58,6 +59,32 @@ public class AdminTests
         Assert.Contains("Export", user);
         Assert.DoesNotContain("Ports", user);
         Assert.Null(Open("0000", 5));
+    }
+
+    /// <summary>E-Mail / Server: a tap on the Server field opens its prompt above the page; its keys type the value.</summary>
+    [Fact]
+    public void MailServerPage_TakesTheServerTypedOnItsPrompt()
+    {
+        Form page = null;
+        selta.OnDialog = f => { page = f; return null; };
+        AdminPageItem mail = AdminDialog.RegisteredPanels.Find(i => i.GroupName == "Reports" && i.Caption == "Mail");
+        selta.Ui(() => selta.Host.BeginInvoke((Action)(() => PopupDlg.ShowPanel(mail.PageType))));
+        Selta.WaitFor(() => page != null);
+        Button server = null;
+        System.Drawing.Point centre = System.Drawing.Point.Empty;
+        selta.Ui(() =>
+        {
+            server = ((Control)Selta.Field(page, "editor")).Controls.OfType<Button>().First();
+            centre = server.PointToScreen(new System.Drawing.Point(server.Width / 2, server.Height / 2));
+        });
+        Finger.Tap(centre);
+        foreach (string key in new[] { "A", "B", "ENTER" })
+            Finger.Tap(Finger.Key(selta, SequenceTests.Keypad(), key));
+        string text = null;
+        selta.Ui(() => text = server.Text);
+        selta.OnDialog = f => DialogResult.Cancel;
+        Selta.WaitFor(() => !page.Visible);
+        Assert.Equal("AB", text);
     }
 
     [Fact]

@@ -67,8 +67,9 @@ public class OutputTests
             string ticket = Unique("TICKET");
             ZendaliaApplication.Session.ExecSQL("INSERT INTO [Templates] ([Oid],[Name],[Template]) VALUES (@Param1,@Param2,@Param3)",
                 Guid.NewGuid(), ticket, "TRUCK {VAR(TRUCK)}\r\nGROSS {VAR(W)}");
-            // The ticket header (Ticket / Header in the admin dialog) is printed above, on lines of its own.
-            ZendaliaApplication.Session.ExecSQL("INSERT INTO [Templates] ([Oid],[Name],[Template]) VALUES (@Param1,@Param2,@Param3)", Guid.NewGuid(), "Header", "WEIGHBRIDGE");
+            // The ticket header (Ticket / Header in the admin dialog, whose text box ends lines with
+            // this machine's newline) is printed above, on lines of its own.
+            ZendaliaApplication.Session.ExecSQL("INSERT INTO [Templates] ([Oid],[Name],[Template]) VALUES (@Param1,@Param2,@Param3)", Guid.NewGuid(), "Header", "WEIGHBRIDGE" + Environment.NewLine + "SITE 7");
             string name = Unique("PRINT");
             selta.Sequence(name,
                 new object[] { Actions.SetVar, "AB-123", "TRUCK" },
@@ -83,7 +84,7 @@ public class OutputTests
                 ZendaliaApplication.Session.ExecSQL("DELETE FROM [Templates] WHERE [Name]=@Param1", "Header");
             }
             string text = printer.Text;
-            Assert.Contains("WEIGHBRIDGE\n \nTRUCK AB-123\n", text);
+            Assert.Contains("WEIGHBRIDGE\nSITE 7\n \nTRUCK AB-123\n", text);
             Assert.Contains("GROSS 20", text);
         }
     }

@@ -125,7 +125,7 @@ public class SequenceTests
     }
 
     /// <summary>The keypad of the open prompt window.</summary>
-    static SeltaTro.Controls.CustomKeyboard Keypad()
+    internal static SeltaTro.Controls.CustomKeyboard Keypad()
     {
         Selta.WaitFor(() => frmDialog.Instance.Visible);
         System.Threading.Thread.Sleep(500);

@@ -444,8 +444,8 @@ namespace SeltaTro.Serial
 
 					Driver.BeginPrint();
 
-					string cleanFormat = data.Replace( "\n", string.Empty );
-					string[] lines = cleanFormat.Split( '\r' );
+					string cleanFormat = data.Replace( "\r\n", "\r" );
+					string[] lines = cleanFormat.Split( '\r', '\n' );
 					// The ticket text is built once and sent again for each copy, so variables are
 					// evaluated only once for all copies.
 					StringBuilder final = new StringBuilder();

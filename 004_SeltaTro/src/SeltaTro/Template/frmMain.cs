@@ -14,16 +14,15 @@ namespace SeltaTro.Template
         public frmMain()
         {
             Controls.Add(main);
+            // The shared prompt and message windows belong to this (the UI) thread; a hidden
+            // top-level form creates its handle only when asked for it.
+            IntPtr handle = frmDialog.Instance.Handle;
+            handle = MsgDlg.Instance.Handle;
         }
 
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            // The shared prompt and message windows belong to this (the UI) thread; a hidden
-            // top-level form creates its handle only when asked for it (after this window's, so
-            // they open above it).
-            IntPtr handle = frmDialog.Instance.Handle;
-            handle = MsgDlg.Instance.Handle;
             main.Start();
         }
 

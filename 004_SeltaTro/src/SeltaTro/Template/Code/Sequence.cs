@@ -2206,19 +2206,19 @@ namespace SeltaTro.Template.Code
                     string text3 = template["Template"].ToString();
                     if (!string.IsNullOrEmpty(text3))
                     {
-                        text2.Append(text3 + "\r\n");
-                        text2.Append(" \r\n");
+                        text2.AppendLine(text3);
+                        text2.AppendLine(" ");
                     }
                 }
-                text2.Append(text1 + "\r\n");
+                text2.AppendLine(text1);
                 template = ZendaliaApplication.Session.FindRecord("Templates", "Name", "Footer");
                 if (template != null && !template.IsNull("Template"))
                 {
                     string text3 = template["Template"].ToString();
                     if (!string.IsNullOrEmpty(text3))
                     {
-                        text2.Append(" \r\n");
-                        text2.Append(text3 + "\r\n");
+                        text2.AppendLine(" ");
+                        text2.AppendLine(text3);
                     }
                 }
                 printer.Print(Copies, text2.ToString(), ZendaliaApplication.Variables);

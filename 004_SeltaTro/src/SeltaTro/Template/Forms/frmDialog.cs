@@ -75,6 +75,8 @@ namespace SeltaTro.Template.Forms
             confirmation.OnButtonClick += delegate (DialogResult r) { DialogResult = r; };
             messageButtons.ButtonClick += delegate (ButtonBarItem item) { button = item.Caption; DialogResult = DialogResult.OK; };
             KeyPress += delegate (object sender, KeyPressEventArgs e) { if (keyboard.Visible) keyboard.HandleKeyPress(e); };
+            // Shown above every window (X with no window manager raises no window it maps).
+            Shown += delegate { BringToFront(); };
         }
 
         DialogResult ShowPanel(Control panel)
