@@ -1,7 +1,8 @@
 // Stand-in for OpenNETCF.Windows.Forms.SendKeys (OpenNETCF Smart Device Framework, Windows CE only):
 // the keystrokes go to the active window through WinForms' SendKeys. Under X with no window manager no
 // window is ever active, so the form that holds the keyboard focus is first given the X input focus (the
-// window Mono's SendKeys then takes as active); the escape character goes as WinForms' {ESC}.
+// window Mono's SendKeys then takes as active); the escape character goes as WinForms' {ESC}. A key that
+// WinForms' SendKeys cannot send (the device's {CLEAR}) is not sent.
 using System;
 using System.Runtime.InteropServices;
 
@@ -23,7 +24,13 @@ namespace OpenNETCF.Windows.Forms
                     XSetInputFocus(display, form.Handle, 1, IntPtr.Zero);
                     XSync(display, false);
                 }
-            System.Windows.Forms.SendKeys.SendWait(keys.Replace("\u001B", "{ESC}"));
+            try
+            {
+                System.Windows.Forms.SendKeys.SendWait(keys.Replace("\u001B", "{ESC}"));
+            }
+            catch (ArgumentException)
+            {
+            }
         }
     }
 }
