@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SeltaTro.Controls;
@@ -20,17 +21,27 @@ public class AdminTests
         selta.Reset();
     }
 
+    /// <summary>Holds the logo, then types the password on the password box's keypad and presses ENTER.</summary>
     List<string> Open(string password, int seconds = 10)
     {
         List<string> pages = null;
+        PasswordDialog box = null;
         selta.OnDialog = f =>
         {
-            if (f is PasswordDialog) { ((PasswordDialog)f).Password = password; return DialogResult.OK; }
+            if (f is PasswordDialog) { box = (PasswordDialog)f; return null; }
             pages = ((GalleryControl)Selta.Field(f, "galleryControl1")).Items.ConvertAll(i => i.Caption);
             return DialogResult.Cancel;
         };
         LogoButton logo = (LogoButton)Selta.Field(ucMain.Instance, "logoButton1");
-        selta.Ui(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(logo, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
+        System.Drawing.Point centre = System.Drawing.Point.Empty;
+        selta.Ui(() => centre = logo.PointToScreen(new System.Drawing.Point(logo.Width / 2, logo.Height / 2)));
+        Finger.Tap(centre, 3500);
+        Selta.WaitFor(() => box != null);
+        CustomKeyboard keypad = (CustomKeyboard)Selta.Field(box, "customKeyboard1");
+        Assert.True(Finger.Inked(Finger.Key(selta, keypad, "4")));
+        // CLEAR on the empty box first: WinForms cannot send that key, which must not end the program.
+        foreach (char key in "C" + password + "\r")
+            Finger.Tap(Finger.Key(selta, keypad, key == '\r' ? "ENTER" : key == 'C' ? "CLEAR" : key.ToString()));
         Selta.WaitFor(() => pages != null, seconds);
         return pages;
     }
@@ -49,6 +60,32 @@ public class AdminTests
         Assert.Contains("Export", user);
         Assert.DoesNotContain("Ports", user);
         Assert.Null(Open("0000", 5));
+    }
+
+    /// <summary>E-Mail / Server: a tap on the Server field opens its prompt above the page; its keys type the value.</summary>
+    [Fact]
+    public void MailServerPage_TakesTheServerTypedOnItsPrompt()
+    {
+        Form page = null;
+        selta.OnDialog = f => { page = f; return null; };
+        AdminPageItem mail = AdminDialog.RegisteredPanels.Find(i => i.GroupName == "Reports" && i.Caption == "Mail");
+        selta.Ui(() => selta.Host.BeginInvoke((Action)(() => PopupDlg.ShowPanel(mail.PageType))));
+        Selta.WaitFor(() => page != null);
+        Button server = null;
+        System.Drawing.Point centre = System.Drawing.Point.Empty;
+        selta.Ui(() =>
+        {
+            server = ((Control)Selta.Field(page, "editor")).Controls.OfType<Button>().First();
+            centre = server.PointToScreen(new System.Drawing.Point(server.Width / 2, server.Height / 2));
+        });
+        Finger.Tap(centre);
+        foreach (string key in new[] { "A", "B", "ENTER" })
+            Finger.Tap(Finger.Key(selta, SequenceTests.Keypad(), key));
+        string text = null;
+        selta.Ui(() => text = server.Text);
+        selta.OnDialog = f => DialogResult.Cancel;
+        Selta.WaitFor(() => !page.Visible);
+        Assert.Equal("AB", text);
     }
 
     [Fact]
