@@ -25,7 +25,7 @@ export MONO_WINFORMS_XIM_STYLE=disabled
 # Mono's serial code sets modem lines that the pseudo-terminals of stubs/serial lack (see ports.sh).
 bash stubs/serial/ports.sh config out/serial && export MONO_CONFIG="$ROOT/out/serial/mono.config"
 # No sound card here: ALSA's default device is a null one, so Mono's message-box sounds find a device.
-printf 'pcm.!default { type null }\nctl.!default { type hw card 0 }\n' > out/alsa-null.conf && export ALSA_CONFIG_PATH="$ROOT/out/alsa-null.conf"
+export ALSA_CONFIG_PATH="$ROOT/stubs/sound/alsa-null.conf"
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 passed=0; failed=0
 for dll in out/tests/*/*.Tests.dll; do
