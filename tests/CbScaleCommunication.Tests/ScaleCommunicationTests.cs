@@ -119,7 +119,7 @@ public class ScaleCommunicationTests : IDisposable
         var a = new TestScale('A');
         Assert.Equal(ScaleType.INTERNAL, a.Type);
         Assert.False(a.IsDigital);
-        Assert.Equal("1.24", a.RoundValue("1.236"));
+        Assert.Equal("1.24 kg", a.RoundValue("1.236"));
         Assert.Equal("kg", a.MainMeasureUnit);
     }
 

@@ -359,6 +359,80 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         Assert.Equal("35.00 kg", second.SecondWeight.Trim());
     }
 
+    /// <summary>A badge of a PDR record picks it; the weighing button weighs the load out against the record's preset
+    /// weight, rounded by the scale to a weight in its unit.</summary>
+    [Fact]
+    public void Badge_OfAPdrRecord_WeighingButtonWeighsItOut()
+    {
+        var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
+        string codeType = card.CodeType;
+        card.CodeType = "Neutral";
+        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+        if (PDRDbManager.PDRDbMgr.Repository.SelectByCode("4713") == null)
+            PDRDbManager.PDRDbMgr.Insert(new PDR { Code = "4713", PresetWeight = "15.00 kg" });
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        int? last = LastId();
+        try
+        {
+            plugin.Load("35.00");
+            screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonDataView"))));
+            File.AppendAllText(plugin.State, "Badge=4713\n");
+            Assert.True(Wait(() => PDRDbManager.PDRDbMgr.Current != null));
+            screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonWeighingOperation"))));
+            WaitWeighing();
+            Weighing weighing = WeighingDbManager.WeighingDbMgr.Repository.Select("ORDER BY Id DESC");
+            Assert.NotEqual(last, weighing.Id);
+            Assert.Equal("4713", weighing.RecallCode);
+            Assert.Equal("20.00 kg", weighing.NetWeight.Trim());
+        }
+        finally
+        {
+            card.CodeType = codeType;
+            CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+            PDRDbManager.PDRDbMgr.Current = null;
+            Thread.Sleep(1000 * card.Timeout.GetValueOrDefault());  // the reader takes the next card once this card's Timeout has run out
+        }
+    }
+
+    /// <summary>With a minimum net set, a truck weighed out below it (the minimum rounded by the scale) asks whether to
+    /// go on; Yes stores the exit weighing.</summary>
+    [Fact]
+    public void MinNet_WeighedOutBelowIt_AsksAndYesStoresTheWeighing()
+    {
+        var opMgr = DoubleWeighingCatalogue.WeighingOperation.Configuration.WeighingOperationCfgDbManager.WeighingOperationCfgDbMgr;
+        var op = opMgr.Configuration;
+        op.MinNet = "20";
+        opMgr.Update(op);
+        var adr = ADRCfgDbManager.ADRCfgDbMgr.Configuration;
+        adr.Enabled = true;
+        ADRCfgDbManager.ADRCfgDbMgr.Update(adr);
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        bool asked = false;
+        var yes = (System.Windows.Forms.Timer)screen.Invoke(new Func<object>(() => new System.Windows.Forms.Timer { Interval = 200, Enabled = true }));
+        yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.BeginInvoke(new Action(() => asked |= PressYes(f))));
+        try
+        {
+            plugin.Load("20.00");
+            Assert.Equal("OK", Remote("PR"));
+            WaitWeighing();
+            Weighing first = WeighingDbManager.WeighingDbMgr.Repository.Select("WHERE Status = 'FirstWeighing' ORDER BY Id DESC");
+            plugin.Load("0.00");
+            Thread.Sleep(2000);
+            plugin.Load("35.00");
+            Assert.True(ADRDbManager.ADRDbMgr.SetCurrentByCode(first.RecallCode));
+            screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonWeighingOperation"))));
+            WaitWeighing();
+            Assert.True(asked);
+            Assert.Equal("SecondWeighing", WeighingDbManager.WeighingDbMgr.Repository.Select("WHERE Id = " + first.Id).Status);
+        }
+        finally
+        {
+            op.MinNet = null;
+            opMgr.Update(op);
+            screen.Invoke(new Action(yes.Dispose));
+        }
+    }
+
     /// <summary>Presses the form's "Yes" button; false when it has none.</summary>
     static bool PressYes(Form f)
     {

@@ -521,9 +521,15 @@ int RequestInfo(int hWriteQueue, int hReadQueue, COMMAND_STRUCT command, RESPONS
 			*(name[4] ? (name[6] == '1' ? &s->tare1 : &s->tare2) : &s->tare) = t;
 			if (!name[4])
 				s->autotare = 0, s->preset = t != 0;
-		} else if (!strncmp(name, "ROUND VALUE", 11)) {	/* the scale answers the value rounded to its division */
-			sprintf(out, "%.*f", r.decimals, round(atof(value) / r.e) * r.e);
-			add(response, &pn, &pv, name, out);
+		} else if (!strncmp(name, "ROUND VALUE", 11)) {	/* the scale answers the value (in its unit, else the current
+			 * one) as a weight rounded to the division in the current unit (TO MAIN/SEC UNIT: that one, TO UNIT: the value's) */
+			char u[8] = "";
+			double v = 0;
+			sscanf(value, "%lf %7s", &v, u);
+			const char *from = *u ? u : r.unit, *to = !strcmp(name + 11, " TO UNIT") ? from : !strcmp(name + 11, " TO MAIN UNIT") ? r.main
+				: !strcmp(name + 11, " TO SEC UNIT") && *r.sec ? r.sec : r.unit;
+			double e = r.e / r.f * unit_kg(r.main) / unit_kg(to);
+			add(response, &pn, &pv, name, weight(out, round(v * unit_kg(from) / unit_kg(to) / e) * e, r.decimals, to));
 			break;
 		} else {
 			set_entry(s, "V:", name, value);
