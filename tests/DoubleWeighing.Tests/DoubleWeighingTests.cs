@@ -407,9 +407,13 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         adr.Enabled = true;
         ADRCfgDbManager.ADRCfgDbMgr.Update(adr);
         var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
-        bool asked = false;
+        string asked = "";
         var yes = (System.Windows.Forms.Timer)screen.Invoke(new Func<object>(() => new System.Windows.Forms.Timer { Interval = 200, Enabled = true }));
-        yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.BeginInvoke(new Action(() => asked |= PressYes(f))));
+        yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f => f.BeginInvoke(new Action(() =>
+        {
+            string text = string.Join("|", All(f).Select(o => o.GetType().GetProperty("Text")?.GetValue(o, null) as string));
+            if (PressYes(f)) asked += text;
+        })));
         try
         {
             plugin.Load("20.00");
@@ -422,7 +426,7 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
             Assert.True(ADRDbManager.ADRDbMgr.SetCurrentByCode(first.RecallCode));
             screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonWeighingOperation"))));
             WaitWeighing();
-            Assert.True(asked);
+            Assert.Contains("Net weight below the minimum: the net weight is lower than 20.00 kg.\nContinue?", asked);
             Assert.Equal("SecondWeighing", WeighingDbManager.WeighingDbMgr.Repository.Select("WHERE Id = " + first.Id).Status);
         }
         finally
