@@ -262,8 +262,8 @@ public class BackupTests : StartTest
         }
         finally
         {
-            // The layout's other spellings (links) and the launcher's mode, as the build lays them.
-            Sh("cd /FlashDisk/Public && ln -sfn ManagedFramework managedframework && ln -sfn NativeFramework nativeframework && ln -sfn Config NativeFramework/config && ln -sfn Config ManagedFramework/config && ln -sfn DBStore ManagedFramework/dbstore && chmod +x ManagedFramework/managedframework.exe");
+            // The layout's other spellings (links) and the modes of the launcher and the device tools, as the build lays them.
+            Sh("cd /FlashDisk/Public && ln -sfn ManagedFramework managedframework && ln -sfn NativeFramework nativeframework && ln -sfn Config NativeFramework/config && ln -sfn Config ManagedFramework/config && ln -sfn DBStore ManagedFramework/dbstore && chmod +x ManagedFramework/managedframework.exe Utility/bil_loader.exe Utility/set_backlight.exe");
             Sealed(wasSealed);
             Directory.Delete(dest, true);
             File.Delete("/FlashDisk/Private/bkplist.txt");
