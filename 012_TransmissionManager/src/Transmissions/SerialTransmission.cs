@@ -51,6 +51,12 @@ namespace TransmissionManager.Transmissions
         private Thread lettura;
 
         /// <summary>
+        /// Guards the reading thread slot: a thread is put in it and started under this lock, so no
+        /// other thread joins a reading thread that is not started yet.
+        /// </summary>
+        private readonly object letturaSync = new object();
+
+        /// <summary>
         /// To know if the writing thread has to exit.
         /// </summary>
         private Boolean exitScrittura;
@@ -224,21 +230,24 @@ namespace TransmissionManager.Transmissions
         {
             exitLettura = false;
             // Reading and Modbus cannot both run, because there is a single reading thread slot.
-            if (lettura == null)
+            lock (letturaSync)
             {
-                if (protocol == Protocol.ModbusRTU)
+                if (lettura == null)
                 {
-                    lettura = new Thread(LetturaModbusRTU);
-                    lettura.Name = "TransMngr_Lettura_ModbusRTU";
-                    lettura.Priority = ThreadPriority.AboveNormal;
-                    lettura.Start();
-                }
-                else
-                {
-                    lettura = new Thread(Lettura);
-                    lettura.Name = "TransMngr_Lettura";
-                    lettura.Priority = ThreadPriority.AboveNormal;
-                    lettura.Start();
+                    if (protocol == Protocol.ModbusRTU)
+                    {
+                        lettura = new Thread(LetturaModbusRTU);
+                        lettura.Name = "TransMngr_Lettura_ModbusRTU";
+                        lettura.Priority = ThreadPriority.AboveNormal;
+                        lettura.Start();
+                    }
+                    else
+                    {
+                        lettura = new Thread(Lettura);
+                        lettura.Name = "TransMngr_Lettura";
+                        lettura.Priority = ThreadPriority.AboveNormal;
+                        lettura.Start();
+                    }
                 }
             }
         }
@@ -262,8 +271,12 @@ namespace TransmissionManager.Transmissions
             try
             {
                 exitLettura = true;
-                if (lettura != null)
-                    lettura.Join(2000);
+                // The slot is read once, under the lock: the reading thread empties it when it ends.
+                Thread reader;
+                lock (letturaSync)
+                    reader = lettura;
+                if (reader != null)
+                    reader.Join(2000);
             }
             catch (Exception ex)
             {
