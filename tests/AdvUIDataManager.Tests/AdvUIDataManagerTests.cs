@@ -146,6 +146,21 @@ public class AdvUIDataManagerTests : IDisposable
     }
 
     [Fact]
+    public void Editor_TapAtTextBoxCentre_ReachesThatBox()
+    {
+        string reached = "";
+        Ui.OnNextForm(f =>
+        {
+            Box(f, 0).MouseDown += (o, e) => reached += "0";
+            Box(f, 1).MouseDown += (o, e) => reached += "1";
+            Ui.Tap(Box(f, 0));
+            Press(f, "DMFORMuiButtonClose");
+        });
+        Editor().ShowDialogWindow();
+        Assert.Equal("0", reached);
+    }
+
+    [Fact]
     public void List_ShowsPage_AddsThroughEditor_SearchesAndDeletesFound()
     {
         var list = new EditableObjectListManager<CodeRow> { DataManager = Mgr, Caption = "DB", DataTemplate = new UIUserPanel(), SortByValue = "Code" };
