@@ -46,13 +46,14 @@ public class ToolsTests : IDisposable
         return null;
     }
 
-    /// <summary>Presses a Tools button; returns the type of the form it opened (modal or not), closed again.</summary>
-    static string Press(Form tools, string button)
+    /// <summary>Presses (or taps at its centre) a Tools button; returns the type of the form it opened (modal or not), closed again.</summary>
+    static string Press(Form tools, string button, bool tap = false)
     {
         var before = Application.OpenForms.Cast<Form>().ToList();
         string opened = null;
         Ui.OnNextForm(f => { opened = f.GetType().Name; f.Close(); });
-        Ui.Find<UIButton>(tools).First(b => b.Name == button).PerformClick();
+        UIButton pressed = Ui.Find<UIButton>(tools).First(b => b.Name == button);
+        if (tap) Ui.Tap(pressed); else pressed.PerformClick();
         Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f));
         if (shown != null) { opened = shown.GetType().Name; shown.Close(); }
         Ui.Reset();
@@ -92,6 +93,17 @@ public class ToolsTests : IDisposable
         {
             tools.Show();
             Assert.Equal(screen, Press(tools, button));
+        }
+    }
+
+    [Fact]
+    public void PrinterButton_TappedAtItsCentre_OpensThePrintersScreen()
+    {
+        // the caption (Center/Stretch, 640x40) lies over the menu: a tap reaches the button only with the caption at the top
+        using (var tools = new CbConfiguration.Tools())
+        {
+            tools.Show();
+            Assert.Equal("SyneRiaerForm", Press(tools, "uiButtonPrinter", true));
         }
     }
 

@@ -123,7 +123,8 @@ namespace Renvaren.UIElements
 	/// <summary>
 	/// How an element sits in the area its parent gives it: horizontal/vertical alignment, margin and size.
 	/// Left/Top/Right/Bottom keep the size and stick to that side (plus margin), Center centres it,
-	/// Stretch fills the area less the margins.
+	/// Stretch fills the area less the margins; an element stretched only vertically keeps a stored height (the
+	/// designer files store a Stretch/Stretch element's filled size, but 640x40 for 036's and 028's Center/Stretch captions).
 	/// </summary>
 	[Serializable]
 	public struct ElementLayout
@@ -223,7 +224,7 @@ namespace Renvaren.UIElements
 			{
 				case VAlignment.Bottom: y = area.Bottom - m_margin.Bottom - h; break;
 				case VAlignment.Center: y = area.Y + m_margin.Top + (area.Height - m_margin.Vertical - h) / 2; break;
-				case VAlignment.Stretch: y = area.Y + m_margin.Top; h = Math.Max(0, area.Height - m_margin.Vertical); break;
+				case VAlignment.Stretch: y = area.Y + m_margin.Top; if (h == 0 || m_h == HAlignment.Stretch) h = Math.Max(0, area.Height - m_margin.Vertical); break;
 				default: y = area.Y + m_margin.Top; break;
 			}
 			return new Rectangle(x, y, w, h);
