@@ -60,13 +60,13 @@ static class Ui
         Assert.True(cond());
     }
 
-    /// <summary>A finger tap on a Renvaren element: mouse down and up at its centre (or at the fraction y of its height) on its host control.</summary>
-    public static void Tap(object element, double y = 0.5)
+    /// <summary>A finger tap on a Renvaren element: mouse down and up at its centre (or at the fractions y of its height, x of its width) on its host control.</summary>
+    public static void Tap(object element, double y = 0.5, double x = 0.5)
     {
         var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
         var host = (Control)Prop(element, "ElementContainer");
         var r = (System.Drawing.Rectangle)element.GetType().GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(element, null);
-        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + (int)(r.Height * y), 0);
+        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + (int)(r.Width * x), r.Y + (int)(r.Height * y), 0);
         foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
             typeof(Control).GetMethod(name, flags).Invoke(host, new object[] { e });
     }

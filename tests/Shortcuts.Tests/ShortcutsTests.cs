@@ -125,6 +125,25 @@ public class ShortcutsTests : IDisposable
         }
     }
 
+    /// <summary>As on DoubleWeighing's main screen: a bar of 2 rows by 4; a tap at the centre of the first cell opens the access-level form.</summary>
+    [Fact]
+    public void Bar_TapAtTheCentreOfAnItemsCell_RunsIt()
+    {
+        var bar = new UIShortcuts { Rows = 2, Columns = 4, Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, 0, 0, 0, 0, 620, 224) };
+        bar.Init();
+        using (var form = new Form { ClientSize = new System.Drawing.Size(620, 224) })
+        {
+            var host = new Renvaren.UIElements.Controls.UIElementPanelControl { Dock = DockStyle.Fill };
+            host.Children.Add(bar);
+            form.Controls.Add(host);
+            form.Show();
+            string opened = null;
+            Ui.OnNextForm(f => { opened = f.GetType().Name; f.Close(); });
+            Ui.Tap(bar, 0.25, 0.125);
+            Assert.Equal("UIFormLevel", opened);
+        }
+    }
+
     [Fact]
     public void Tools_MovesAndResetsAnItem_CloseAsksToSaveChanges()
     {
