@@ -72,7 +72,7 @@ namespace AdvUIControls
                 while (target is ContainerControl && ((ContainerControl)target).ActiveControl != null)
                     target = ((ContainerControl)target).ActiveControl;
                 object element = target is UIElementControl ? (object)((UIElementControl)target).FocusedElement : target;
-                if (wasVisible && element != pTargetElement && TargetChanged != null)
+                if (element != pTargetElement && TargetChanged != null)
                     TargetChanged(this, EventArgs.Empty);
                 pTarget = target;
                 pTargetElement = element;

@@ -114,6 +114,17 @@ public class KeyboardTests : IDisposable
         Assert.Equal(1, enters);
     }
 
+    /// <summary>A box holding a value, tapped: the first tap on it moves the keyboard to it, so Esc brings that value back.</summary>
+    [Fact]
+    public void NumericKeyboard_EscRestoresTheValueTheBoxHad()
+    {
+        box.Text = "5";
+        Open(AdvUITextBox.DataTypeEnum.NUMERIC);
+        Tap("7");
+        TapKey(27);
+        Assert.Equal("5", box.Text);
+    }
+
     [Fact]
     public void NumericEntry_AboveMaxValueIsRejected()
     {
