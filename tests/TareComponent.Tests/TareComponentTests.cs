@@ -1,5 +1,10 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Renvaren.UIElements;
 using System.Reflection;
 using CbScale;
 using DBLib;
@@ -82,6 +87,56 @@ public class TareComponentTests : IClassFixture<Devices>, IDisposable
     static void Set(TareForm form, string field, string text)
     {
         ((AdvUIControls.AdvUITextBox)typeof(TareForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = text;
+    }
+
+    /// <summary>A tare in its editor, as the tare list's Modify opens it: the keypad's clear key on the code box (an int) ends no window and leaves the code.</summary>
+    [Fact]
+    public void TareEditor_ClearKeyOnTheCode_KeepsTheCode()
+    {
+        TareDbManager.Manager.IRepository.Create(new Tare { Code = 7, Description = "Pallet", Value = "1.25" });
+        var tare = TareDbManager.Manager.IRepository.Select("WHERE Code = 7");
+        var editor = new AdvUIDataManager.Editor.EditorManager<Tare> { DataManager = TareDbManager.Manager, DataSource = tare, SaveNewItemVisible = false };
+        editor.AddItem(new AdvUIDataManager.TextBoxItem { BindingDataMember = "Code", VirtualKeyboardType = AdvUIControls.AdvUITextBox.DataTypeEnum.Number });
+        Exception error = null;
+        OnNextForm(f =>
+        {
+            try
+            {
+                Tap(All(f).OfType<AdvUIControls.AdvUITextBox>().First(b => b.Text == "7"));
+                Keys().First(b => b.GetType().GetProperty("KeyboardChar").GetValue(b).Equals((byte)'q')).PerformClick();
+            }
+            catch (Exception e) { error = e; }
+            f.Close();
+        });
+        editor.ShowDialogWindow();
+        Assert.Null(error);
+        Assert.Equal(7, tare.Code);
+    }
+
+    static IEnumerable<UIButton> Keys() { return Application.OpenForms.Cast<Form>().SelectMany(All).OfType<UIButton>().Where(b => b.GetType().Name == "AdvKeyboardButton"); }
+
+    /// <summary>Runs act on the next modal form once it shows.</summary>
+    static void OnNextForm(Action<Form> act)
+    {
+        var before = Application.OpenForms.Cast<Form>().ToList();
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) => { var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && !before.Contains(x)); if (f != null) { timer.Dispose(); act(f); } };
+        timer.Start();
+    }
+
+    static IEnumerable<object> All(object root)
+    {
+        var children = ((root as Control)?.Controls.Cast<object>() ?? new object[0]).Concat((root.GetType().GetProperties().FirstOrDefault(p => p.Name == "Children")?.GetValue(root) as IEnumerable)?.Cast<object>() ?? new object[0]);
+        return new[] { root }.Concat(children.SelectMany(All));
+    }
+
+    /// <summary>A finger tap at the centre of a Renvaren element: mouse down and up on its host control.</summary>
+    static void Tap(UIElement element)
+    {
+        var r = (System.Drawing.Rectangle)typeof(UIElement).GetMethod("ElementToContainer", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(element, null);
+        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+        foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(element.ElementContainer, new object[] { e });
     }
 
     [Fact]

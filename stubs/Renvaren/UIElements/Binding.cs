@@ -133,10 +133,13 @@ namespace Renvaren.UIElements
 			if (m_elementProp == null || m_sourceProp == null || m_sourceProp.IsReadOnly)
 				return;
 			object v = m_elementProp.GetValue(m_element);
+			// a value the member's type cannot take (an empty text for a number) is not written: the member keeps its value
+			try { v = Convert(v, m_sourceProp.PropertyType); }
+			catch (Exception) { return; }
 			m_updating = true;
 			try
 			{
-				m_sourceProp.SetValue(m_source, Convert(v, m_sourceProp.PropertyType));
+				m_sourceProp.SetValue(m_source, v);
 			}
 			finally { m_updating = false; }
 		}
