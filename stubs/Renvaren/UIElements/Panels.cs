@@ -270,8 +270,7 @@ namespace Renvaren.UIElements
 		}
 
 		internal override void InitChildLayout(UIElement element) { }
-		// a child added fills its cell until it is given a layout of its own (027's shortcut buttons have none)
-		internal override void SetDefaultChildBehavior(UIElement element) { element.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, element.m_layout.Margin, element.m_layout.Size); }
+		internal override void SetDefaultChildBehavior(UIElement element) { }
 	}
 
 	/// <summary>A panel that shows one of its children (a page) at a time, filling the panel.</summary>
