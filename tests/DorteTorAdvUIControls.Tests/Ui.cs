@@ -60,15 +60,30 @@ static class Ui
         Assert.True(cond());
     }
 
+    const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+
     /// <summary>A finger tap on a Renvaren element: mouse down and up at its centre (or at the fraction y of its height) on its host control.</summary>
     public static void Tap(object element, double y = 0.5)
     {
-        var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+        Drag(element, y, y);
+    }
+
+    /// <summary>A finger drag on a Renvaren element: down at the fraction y0 of its height (centred across), moved in steps to y1, up there.</summary>
+    public static void Drag(object element, double y0, double y1)
+    {
         var host = (Control)Prop(element, "ElementContainer");
-        var r = (System.Drawing.Rectangle)element.GetType().GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(element, null);
-        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + (int)(r.Height * y), 0);
-        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
-            typeof(Control).GetMethod(name, flags).Invoke(host, new object[] { e });
+        var r = Bounds(element);
+        Func<double, MouseEventArgs> at = y => new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + (int)(r.Height * y), 0);
+        typeof(Control).GetMethod("OnMouseDown", flags).Invoke(host, new object[] { at(y0) });
+        for (int i = 1; y0 != y1 && i <= 10; i++)
+            typeof(Control).GetMethod("OnMouseMove", flags).Invoke(host, new object[] { at(y0 + (y1 - y0) * i / 10) });
+        typeof(Control).GetMethod("OnMouseUp", flags).Invoke(host, new object[] { at(y1) });
+    }
+
+    /// <summary>An element's bounds on its host control.</summary>
+    public static System.Drawing.Rectangle Bounds(object element)
+    {
+        return (System.Drawing.Rectangle)element.GetType().GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(element, null);
     }
 
     public static object Prop(object o, string name)

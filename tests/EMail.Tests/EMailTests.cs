@@ -93,5 +93,22 @@ public class EMailTests : IDisposable
         DBLib.DispatcherManager.Instance["emailconfig"].Close(cmd);
     }
 
+    [Fact]
+    public void SettingsScreen_AFingerDragScrollsTheSecurityRowIntoView()
+    {
+        var before = Application.OpenForms.Cast<Form>().ToList();
+        EMail.Configuration.EmailForm.ShowEmailConfigurationForm();
+        var f = Application.OpenForms.Cast<Form>().Last(o => !before.Contains(o));
+        var panel = Ui.Find<Renvaren.UIElements.UIUserPanel>(f).Single(p => p.Name == "pPnlEmail");
+        var combo = Ui.Find<AdvUIComboBox>(f).Single();
+        bool tapped = false;
+        combo.Click += (s, e) => { tapped = true; combo.Enabled = false; };   // disabled, it opens no (modal) list
+        Ui.Drag(panel, 0.8, 0.2);
+        Assert.InRange(Ui.Bounds(panel).Bottom - Ui.Bounds(combo).Bottom, 0, 10);   // the last row at the foot of the view
+        Ui.Tap(combo);
+        Assert.True(tapped);
+        f.Close();
+    }
+
     static void Press(Form f, string name) { Ui.Find<AdvUIButton>(f).First(b => b.Name == name).PerformClick(); }
 }

@@ -442,6 +442,15 @@ namespace Renvaren.UIElements
 			return ContentRectangle;
 		}
 
+		/// <summary>Placed on its owner's edge, not as one of its children: placing it never rearranges the owner
+		/// (a rearrange ends the touch scroll that shows the scroller).</summary>
+		internal override void RecalculateBounds()
+		{
+			ResetFlags(ElementInternalFlags.RecalculateBounds);
+			if (m_owner != null)
+				RecalculateBounds(m_owner.GetElementArea(this), false);
+		}
+
 		internal virtual bool DoMouseHandle(UIMouseEventArgs e)
 		{
 			return Bounds.Contains(e.Location);

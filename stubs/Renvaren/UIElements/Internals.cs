@@ -439,19 +439,22 @@ namespace Renvaren.UIElements.Internals
 			m_view.SetScrollPosition(p, ScrollType.Scroll);
 		}
 
+		/// <summary>On release the content settles inside the document (a drag past its end springs back).</summary>
 		public void OnMouseUp(UIMouseEventArgs e)
 		{
+			m_view.SetScrollPosition(m_view.ScrollPosition, ScrollType.End);
 			Close(true);
 		}
 
 		public void StopCurrentScroll() { Close(false); }
 		public void OnDocumentSizeChanged() { }
 
+		/// <summary>Ends the scroll; ScrollFinished comes while this scroller still counts as active, so the view's StopScroll lets it go.</summary>
 		public void Close(bool notify)
 		{
-			if (m_scrolling) { m_scrolling = false; s_active--; }
 			if (notify && ScrollFinished != null)
 				ScrollFinished(this, EventArgs.Empty);
+			if (m_scrolling) { m_scrolling = false; s_active--; }
 		}
 
 		public void Dispose() { Close(false); }
@@ -467,7 +470,8 @@ namespace Renvaren.UIElements.Internals
 		public int MoveTreshold { get; set; }
 		public bool IsMouseDown { get; set; }
 		public GestureDirection HasTouchMove { get; set; }
-		public Point MoveVector { get { return new Point(m_last.X - m_down.X, m_last.Y - m_down.Y); } }
+		/// <summary>The scroll the finger asks for since the press (the content follows the finger: down minus now).</summary>
+		public Point MoveVector { get { return new Point(m_down.X - m_last.X, m_down.Y - m_last.Y); } }
 
 		public void MouseDown(int x, int y)
 		{

@@ -405,7 +405,7 @@ namespace Renvaren.UIElements
 						m_parent.InvalidateContent(m_Bounds);
 					SetChildrenParentHidden();
 					OnVisibleChanged(EventArgs.Empty);
-					if (m_parent is UIPanel)
+					if (m_parent is UIPanel && !((UIPanel)m_parent).IsScroller(this as UIElement))
 					{
 						m_parent.SetFlags(ElementInternalFlags.LayoutUpdated | ElementInternalFlags.RearrangePanel);
 						if (m_parent.CanInvalidate)
