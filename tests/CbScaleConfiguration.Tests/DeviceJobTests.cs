@@ -30,6 +30,31 @@ public partial class ConfigurationTests
     }
 
     [Fact]
+    public void EccentricLoad_TheOrderQuestionShowsBothOrders_ATapOnBySideSamplesCell3AfterCell1()
+    {
+        WithCells("", menu =>
+        {
+            Ui.Call(menu, "uiButtonEccentricLoad_Click", null, null);
+            var form = Application.OpenForms.OfType<FormEccentricLoad>().Last();
+            var shown = new List<System.Drawing.Rectangle>();   // the choices whose button holds a line of its text
+            Ui.Watch(f =>
+            {
+                var choices = Ui.Find<DorteTor.AdvUIControls.Messagebox.ButtonMessage>(f).Where(b => b.Index >= 0).ToList();
+                shown.AddRange(choices.Where(b => Ui.Bounds(b).Height >= TextRenderer.MeasureText(b.Text, b.Font).Height).Select(Ui.Bounds));
+                Ui.Tap(choices.Single(b => b.Text == R.msg_orderBySide));
+                if (f.Visible) f.Close();
+                return true;
+            });
+            for (int i = 0; i < 3; i++)   // order, dead load, cell 1
+                Ui.Call(form, "uiButtonCalibrate_Click", null, null);
+            Assert.Equal(2, shown.Count);
+            Assert.False(shown[0].IntersectsWith(shown[1]));
+            Assert.Equal(System.Drawing.Color.Yellow, Ui.Field<Renvaren.UIElements.UIControl>(form, "uiLabelCell3").BackColor);
+            form.Close();
+        });
+    }
+
+    [Fact]
     public void CellReplacement_SamplesTheCellWithAnIdErrorAndItsOppositeCell_AndStoresTheCoefficients()
     {
         WithCells("ScaleA.Cell2.Status=s\n", menu =>

@@ -90,10 +90,16 @@ static class Ui
     {
         var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         var host = (Control)element.GetType().GetProperty("ElementContainer").GetValue(element, null);
-        var r = (System.Drawing.Rectangle)element.GetType().GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(element, null);
+        var r = Bounds(element);
         var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
         foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
             typeof(Control).GetMethod(name, flags).Invoke(host, new object[] { e });
+    }
+
+    /// <summary>An element's bounds on its host control.</summary>
+    public static System.Drawing.Rectangle Bounds(object element)
+    {
+        return (System.Drawing.Rectangle)element.GetType().GetMethod("ElementToContainer", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(element, null);
     }
 
     /// <summary>The text shown by a message box form.</summary>

@@ -360,7 +360,7 @@ namespace AdvUIControls.Messagebox
             mainGridPanel.Children.Add(textGridPanel, 0, 1);
             mainGridPanel.Columns.Add(new GridLinePosition(100, GridLineValueType.Proportional, true));
             mainGridPanel.EnableScroll = false;
-            mainGridPanel.Layout = new ElementLayout(Renvaren.UIElements.HAlignment.Left, Renvaren.UIElements.VAlignment.Top, 0, 0, 0, 0, 494, 144);
+            mainGridPanel.Layout = new ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 494, 144);
             mainGridPanel.Name = "mainGridPanel";
             mainGridPanel.Rows.Add(new GridLinePosition(35, GridLineValueType.Pixels, true));
             mainGridPanel.Rows.Add(new GridLinePosition(100, GridLineValueType.Proportional, true));
@@ -381,7 +381,7 @@ namespace AdvUIControls.Messagebox
             buttonUniformGrid.CellPadding = new Renvaren.UIElements.Thickness(5);
             buttonUniformGrid.Columns = 1;
             buttonUniformGrid.EnableScroll = false;
-            buttonUniformGrid.Layout = new ElementLayout(Renvaren.UIElements.HAlignment.Left, Renvaren.UIElements.VAlignment.Top, 0, 0, 0, 0, 494, 50);
+            buttonUniformGrid.Layout = new ElementLayout(Renvaren.UIElements.HAlignment.Stretch, Renvaren.UIElements.VAlignment.Stretch, 0, 0, 0, 0, 494, 50);
             buttonUniformGrid.Name = "buttonUniformGrid";
             buttonUniformGrid.Rows = 1;
             buttonUniformGrid.TabIndex = 2;
