@@ -1,8 +1,8 @@
 // Stand-in for OpenNETCF.Windows.Forms.SendKeys (OpenNETCF Smart Device Framework, Windows CE only):
 // the keystrokes go to the active window through WinForms' SendKeys. Under X with no window manager no
 // window is ever active, so the form that holds the keyboard focus is first given the X input focus (the
-// window Mono's SendKeys then takes as active); the escape character goes as WinForms' {ESC}. A key that
-// WinForms' SendKeys cannot send (the device's {CLEAR}) is not sent.
+// window Mono's SendKeys then takes as active); the escape character goes as WinForms' {ESC}. The device's
+// {CLEAR}, which WinForms' SendKeys cannot send, goes to the focused control as a key down of Keys.Clear.
 using System;
 using System.Runtime.InteropServices;
 
@@ -24,6 +24,18 @@ namespace OpenNETCF.Windows.Forms
                     XSetInputFocus(display, form.Handle, 1, IntPtr.Zero);
                     XSync(display, false);
                 }
+            if (keys == "{CLEAR}")
+            {
+                System.Windows.Forms.Control focused = System.Windows.Forms.Form.ActiveForm;
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                    if (form.ContainsFocus) focused = form;
+                while (focused is System.Windows.Forms.ContainerControl && ((System.Windows.Forms.ContainerControl)focused).ActiveControl != null)
+                    focused = ((System.Windows.Forms.ContainerControl)focused).ActiveControl;
+                if (focused == null) return;
+                object[] key = { System.Windows.Forms.Message.Create(focused.Handle, 0x100, (IntPtr)System.Windows.Forms.Keys.Clear, IntPtr.Zero) };
+                typeof(System.Windows.Forms.Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(focused, key);
+                return;
+            }
             try
             {
                 System.Windows.Forms.SendKeys.SendWait(keys.Replace("\u001B", "{ESC}"));

@@ -39,8 +39,8 @@ public class AdminTests
         Selta.WaitFor(() => box != null);
         CustomKeyboard keypad = (CustomKeyboard)Selta.Field(box, "customKeyboard1");
         Assert.True(Finger.Inked(Finger.Key(selta, keypad, "4")));
-        // CLEAR on the empty box first: WinForms cannot send that key, which must not end the program.
-        foreach (char key in "C" + password + "\r")
+        // A wrong digit, CLEAR (the box is emptied), then the password.
+        foreach (char key in "9C" + password + "\r")
             Finger.Tap(Finger.Key(selta, keypad, key == '\r' ? "ENTER" : key == 'C' ? "CLEAR" : key.ToString()));
         Selta.WaitFor(() => pages != null, seconds);
         return pages;
