@@ -162,6 +162,8 @@ public class BackupTests : StartTest
         }
         finally
         {
+            // Start's Application.Exit leaves a quit that would end this thread's next modal dialog at once.
+            System.Windows.Forms.Application.DoEvents();
             File.WriteAllBytes("/FlashDisk/Start.exe", start);
             File.Delete(package);
             Directory.Delete("/FlashDisk/bkp", true);
@@ -224,6 +226,7 @@ public class BackupTests : StartTest
         }
         finally
         {
+            System.Windows.Forms.Application.DoEvents();   // the quit Start's Application.Exit leaves (see above)
             File.WriteAllBytes("/FlashDisk/Start.exe", start);
             File.Delete(package);
             if (Directory.Exists("/FlashDisk/bkp")) Directory.Delete("/FlashDisk/bkp", true);
