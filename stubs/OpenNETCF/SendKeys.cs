@@ -17,18 +17,18 @@ namespace OpenNETCF.Windows.Forms
 
         public static void Send(string keys)
         {
+            System.Windows.Forms.Control focused = System.Windows.Forms.Form.ActiveForm;
             foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
-                if (form.ContainsFocus && Environment.OSVersion.Platform == PlatformID.Unix)
+                if (form.ContainsFocus)
                 {
+                    focused = form;
+                    if (Environment.OSVersion.Platform != PlatformID.Unix) continue;
                     if (display == IntPtr.Zero) display = XOpenDisplay(IntPtr.Zero);
                     XSetInputFocus(display, form.Handle, 1, IntPtr.Zero);
                     XSync(display, false);
                 }
             if (keys == "{CLEAR}")
             {
-                System.Windows.Forms.Control focused = System.Windows.Forms.Form.ActiveForm;
-                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
-                    if (form.ContainsFocus) focused = form;
                 while (focused is System.Windows.Forms.ContainerControl && ((System.Windows.Forms.ContainerControl)focused).ActiveControl != null)
                     focused = ((System.Windows.Forms.ContainerControl)focused).ActiveControl;
                 if (focused == null) return;

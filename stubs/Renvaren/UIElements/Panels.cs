@@ -198,9 +198,7 @@ namespace Renvaren.UIElements
 				int c0 = Math.Min(Math.Max(0, l.Column), cols - 1), r0 = Math.Min(Math.Max(0, l.Row), rows - 1);
 				int c1 = Math.Min(cols, c0 + Math.Max(1, l.ColumnSpan)), r1 = Math.Min(rows, r0 + Math.Max(1, l.RowSpan));
 				Rectangle cell = new Rectangle(x[c0], y[r0], x[c1] - x[c0], y[r1] - y[r0]);
-				// a child with no layout of its own (the default one) fills its cell, as the toolkit's grid children do
-				if (c.m_layout == new ElementLayout(HAlignment.Left, VAlignment.Top, Thickness.Empty, c.DefaultSize))
-					c.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, Thickness.Empty, c.DefaultSize);
+				FillCellWithoutLayout(c);
 				c.SetGridPanelPosition(m_cellPadding.Deflate(cell), false);
 				// an element of a hidden row or column keeps its size but lies outside the grid, so it takes no tap
 				if (c.HasFlags(ElementInternalFlags.HideInPanel))
@@ -227,6 +225,13 @@ namespace Renvaren.UIElements
 
 		internal override void InitChildLayout(UIElement element) { }
 		internal override void SetDefaultChildBehavior(UIElement element) { }
+
+		/// <summary>A child with no layout of its own (the default one) fills its cell, as the toolkit's grid children do.</summary>
+		internal static void FillCellWithoutLayout(UIElement c)
+		{
+			if (c.m_layout == new ElementLayout(HAlignment.Left, VAlignment.Top, Thickness.Empty, c.DefaultSize))
+				c.m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, Thickness.Empty, c.DefaultSize);
+		}
 	}
 
 	/// <summary>A panel whose children fill equal cells, row by row.</summary>
@@ -261,9 +266,7 @@ namespace Renvaren.UIElements
 			for (int i = 0; i < n; i++)
 			{
 				Rectangle cell = new Rectangle((i % cols) * cw, (i / cols) * ch, cw, ch);
-				// a child with no layout of its own (the default one) fills its cell, as the toolkit's grid children do
-				if (visible[i].m_layout == new ElementLayout(HAlignment.Left, VAlignment.Top, Thickness.Empty, visible[i].DefaultSize))
-					visible[i].m_layout = new ElementLayout(HAlignment.Stretch, VAlignment.Stretch, Thickness.Empty, visible[i].DefaultSize);
+				UIGridPanel.FillCellWithoutLayout(visible[i]);
 				visible[i].SetGridPanelPosition(m_cellPadding.Deflate(cell), false);
 			}
 			return new Size(Math.Max(contentSize.Width, cols * cw), Math.Max(contentSize.Height, ((n + cols - 1) / cols) * ch));
