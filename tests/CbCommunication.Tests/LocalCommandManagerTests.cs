@@ -13,14 +13,20 @@ public class LocalCommandManagerTests : IDisposable
     const string GetComList = "<Command><Name>Core.GetCOMList</Name><Data/></Command>";
     Process framework;
 
-    [Fact]
-    public void SendCommand_ReturnsTheDataOfTheNativeFrameworksReply()
+    /// <summary>Starts the native-framework stand-in and waits until it listens.</summary>
+    void StartFramework()
     {
         framework = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
         framework.BeginOutputReadLine();
         for (int i = 0; i < 100 && !Listening(); i++)
             Thread.Sleep(100);
+    }
+
+    [Fact]
+    public void SendCommand_ReturnsTheDataOfTheNativeFrameworksReply()
+    {
+        StartFramework();
 
         Assert.StartsWith("<Item Instance=\"COM1\" />", LocalCommandManager.SendCommand(GetComList));
         // The authentication sent first is refused (the NativeCore stand-in has no key); the
@@ -36,11 +42,7 @@ public class LocalCommandManagerTests : IDisposable
     [Fact]
     public void SendCommand_FromTwoThreads_EachGetsItsOwnReply()
     {
-        framework = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../FlashDisk/Public/NativeFramework/Framework.exe") + "\"")
-            { UseShellExecute = false, RedirectStandardOutput = true });
-        framework.BeginOutputReadLine();
-        for (int i = 0; i < 100 && !Listening(); i++)
-            Thread.Sleep(100);
+        StartFramework();
         int wrong = 0;
         ThreadStart sealing = () => { for (int i = 0; i < 100; i++) { string r = LocalCommandManager.SendCommand("<Command><Name>Core.Sealing</Name></Command>"); if (r == null || !r.Contains("Law Value=")) Interlocked.Increment(ref wrong); } };
         var other = new Thread(sealing);

@@ -205,27 +205,41 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
     [Fact]
     public void Badge_OfAPdrRecord_ShowsThePdrTileInTheDataView()
     {
-        var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
-        string codeType = card.CodeType;
-        card.CodeType = "Neutral";
-        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
-        if (PDRDbManager.PDRDbMgr.Repository.SelectByCode("4712") == null)
-            PDRDbManager.PDRDbMgr.Insert(new PDR { Code = "4712", PresetWeight = "500 kg" });
         var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
         var tiles = (List<DoubleWeighingCatalogue.WorkerZoomOutTemplate>)screen.Invoke(new Func<object>(() => All(screen).OfType<DoubleWeighingCatalogue.WorkerZoomOutTemplate>().ToList()));
         var shown = tiles.Where(t => t.Visible).ToList();
         try
         {
+            WithPdrBadgeRead("4712", "500 kg", () => Assert.True(Wait(() => tiles.OfType<PDRZoomOutTemplate>().Single().Visible)));
+        }
+        finally
+        {
+            screen.Invoke(new Action(() => tiles.ForEach(t => t.Visible = shown.Contains(t))));
+        }
+    }
+
+    /// <summary>With badges read as neutral codes and PDR record code (its preset weight) in the base: the Data view is
+    /// tapped open, the badge read, then after is run; the card settings are put back and the PDR picked forgotten.</summary>
+    void WithPdrBadgeRead(string code, string presetWeight, Action after)
+    {
+        var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
+        string codeType = card.CodeType;
+        card.CodeType = "Neutral";
+        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+        if (PDRDbManager.PDRDbMgr.Repository.SelectByCode(code) == null)
+            PDRDbManager.PDRDbMgr.Insert(new PDR { Code = code, PresetWeight = presetWeight });
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        try
+        {
             screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonDataView"))));
-            File.AppendAllText(plugin.State, "Badge=4712\n");
-            Assert.True(Wait(() => tiles.OfType<PDRZoomOutTemplate>().Single().Visible));
+            File.AppendAllText(plugin.State, "Badge=" + code + "\n");
+            after();
         }
         finally
         {
             card.CodeType = codeType;
             CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
             PDRDbManager.PDRDbMgr.Current = null;
-            screen.Invoke(new Action(() => tiles.ForEach(t => t.Visible = shown.Contains(t))));
             Thread.Sleep(1000 * card.Timeout.GetValueOrDefault());  // the reader takes the next card once this card's Timeout has run out
         }
     }
@@ -364,19 +378,11 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
     [Fact]
     public void Badge_OfAPdrRecord_WeighingButtonWeighsItOut()
     {
-        var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
-        string codeType = card.CodeType;
-        card.CodeType = "Neutral";
-        CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
-        if (PDRDbManager.PDRDbMgr.Repository.SelectByCode("4713") == null)
-            PDRDbManager.PDRDbMgr.Insert(new PDR { Code = "4713", PresetWeight = "15.00 kg" });
         var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
         int? last = LastId();
-        try
+        plugin.Load("35.00");
+        WithPdrBadgeRead("4713", "15.00 kg", () =>
         {
-            plugin.Load("35.00");
-            screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonDataView"))));
-            File.AppendAllText(plugin.State, "Badge=4713\n");
             Assert.True(Wait(() => PDRDbManager.PDRDbMgr.Current != null));
             screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonWeighingOperation"))));
             WaitWeighing();
@@ -384,14 +390,7 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
             Assert.NotEqual(last, weighing.Id);
             Assert.Equal("4713", weighing.RecallCode);
             Assert.Equal("20.00 kg", weighing.NetWeight.Trim());
-        }
-        finally
-        {
-            card.CodeType = codeType;
-            CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
-            PDRDbManager.PDRDbMgr.Current = null;
-            Thread.Sleep(1000 * card.Timeout.GetValueOrDefault());  // the reader takes the next card once this card's Timeout has run out
-        }
+        });
     }
 
     /// <summary>With a minimum net set, a truck weighed out below it (the minimum rounded by the scale) asks whether to

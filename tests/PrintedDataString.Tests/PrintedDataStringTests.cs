@@ -126,13 +126,19 @@ public class PrintedDataStringTests : IDisposable
     {
         var tcp = Listen(ConfigManager.Spool);
         Assert.True(Manager.Instance.SaveData);
+        EnqSendsTheStoredWeighingThenEot(tcp);
+        Assert.Equal(0, weighings.Repository.Count(""));
+    }
+
+    /// <summary>Stores weighing 3; an ENQ on the client gets its string, the ACK the EOT.</summary>
+    void EnqSendsTheStoredWeighingThenEot(TcpClient tcp)
+    {
         weighings.Repository.Create(new PrDataStr { IdWeighing = 3 });
         var s = tcp.GetStream();
         s.Write(new byte[] { 5 }, 0, 1);
         Assert.Equal("$3", Read(s));
         s.Write(new byte[] { 6 }, 0, 1);
         Assert.Equal("\u0004", Read(s));
-        Assert.Equal(0, weighings.Repository.Count(""));
     }
 
     /// <summary>A client that leaves with a reset is dropped; the server goes on serving the others.</summary>
@@ -145,12 +151,7 @@ public class PrintedDataStringTests : IDisposable
         gone.LingerState = new LingerOption(true, 0);
         gone.Close();
         Thread.Sleep(1000);
-        weighings.Repository.Create(new PrDataStr { IdWeighing = 3 });
-        var s = tcp.GetStream();
-        s.Write(new byte[] { 5 }, 0, 1);
-        Assert.Equal("$3", Read(s));
-        s.Write(new byte[] { 6 }, 0, 1);
-        Assert.Equal("\u0004", Read(s));
+        EnqSendsTheStoredWeighingThenEot(tcp);
     }
 
     [Fact]
