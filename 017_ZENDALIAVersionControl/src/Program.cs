@@ -72,14 +72,16 @@ namespace ZENDALIA.VersionControl
 
                 try
                 {
-                    var fs = File.Create(abspath, file.FileData.Length);
-                    fs.Write(file.FileData, 0, file.FileData.Length);
-                    fs.Close();
+                    using (var fs = File.Create(abspath, file.FileData.Length))
+                        fs.Write(file.FileData, 0, file.FileData.Length);
                 }
                 catch (Exception ex)
                 {
                     if (File.Exists(backupPath))
+                    {
+                        File.Delete(abspath);
                         File.Move(backupPath, abspath);
+                    }
                     db.WriteProcessLog("ERROR", ex.Message, "Writing File Error, Restored Backup", false, true);
                 }
 

@@ -254,6 +254,22 @@ public class UtilityTabTests : StartTest
     }
 
     [Fact]
+    public void SerialExpansionSwitchIsSavedAndReadBack()
+    {
+        WithKeys(() =>
+        {
+            using (var form = new OptManagerForm())
+            {
+                form.Show();
+                Tap(Field<UISwitchButton>(Field<UIOptPanel>(form, "pPnlOpt"), "uiSwitchExp"));
+                Tap(Field<UIButton>(form, "pBtnSave"));
+            }
+            using (var panel = new UIOptPanel())
+                Assert.True(panel.SerialExpansion);
+        }, @"Software\Toradex\", "EnableSerialExp", 0);
+    }
+
+    [Fact]
     public void LockingClosesTheServicesAndUnlockingNeedsTheKey()
     {
         WithKeys(() =>

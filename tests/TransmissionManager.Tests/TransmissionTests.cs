@@ -274,6 +274,37 @@ public class TransmissionTests
         Assert.Equal("ModbusRTU", row.param_Protocol);
     }
 
+    /// <summary>A network and a serial link saved with Remote commands reopen showing Remote commands.</summary>
+    [Fact]
+    public void SavedRemoteCommands_ReopenAsRemoteCommands()
+    {
+        DataRepository repository = ConfigFunctions.Instance.ConfigRepository;
+        NetworkObject network = Devices.Network(Devices.FreePort(), "ExtendedString", "ComandiRemoti");
+        SerialObject serial = SerialObject.CreateDefaultInstance("remote");
+        serial.param_StringName = "ExtendedString";
+        serial.param_Protocol = "ComandiRemoti";
+        repository.Network.Create(network);
+        repository.Serial.Create(serial);
+        try
+        {
+            foreach (var (name, instance) in new[] { ("NetworkForm", network.Instance), ("SerialForm", serial.Instance) })
+            {
+                Type type = typeof(TransmissionManager.Configuration.TransmissionForm).Assembly.GetType("TransmissionManager.Configuration." + name);
+                using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type, instance))
+                {
+                    form.Show();
+                    object protocol = type.GetField("pComboProtocol", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                    Assert.Equal("ComandiRemoti", ((Renvaren.UIElements.UIComboBox)protocol).SelectedValue);
+                }
+            }
+        }
+        finally
+        {
+            repository.Network.Delete(network);
+            repository.Serial.Delete(serial);
+        }
+    }
+
     [Fact]
     public void AckNakTransmission_SendsOnRequest_AndReportsTheAcknowledge()
     {

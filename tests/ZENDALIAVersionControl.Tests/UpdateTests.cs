@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using LanraBexWebPortal;
 using Microsoft.Win32;
@@ -92,6 +93,25 @@ public class UpdateTests : IDisposable
         Assert.Equal("old", File.ReadAllText(Path.Combine(mf, "Plugin.dll")));
         Assert.Contains(portal.Calls, c => c.StartsWith("WriteProcessLog:") && c.Contains("Writing File Error, Restored Backup"));
         Assert.Contains(portal.Calls, c => c.StartsWith("GetCurrentPluginHash:") && c.Contains(">DEFAULT<"));
+        Assert.Single(Started());
+    }
+
+    [DllImport("libc")] static extern IntPtr signal(int sig, IntPtr handler);
+    [DllImport("libc")] static extern int setrlimit(int resource, long[] limit);
+
+    [Fact]
+    public void WriteErrorOfAFullDisk_RestoresTheBackup_AndWritesTheOtherFiles()
+    {
+        portal.Results["GetPluginFiles"] = b => Item("Plugin.dll", Convert.ToBase64String(new byte[100000])) + Item("Other.dll", "bmV3");
+        // Files may grow to 64 KiB (RLIMIT_FSIZE) and SIGXFSZ is ignored: a longer write fails, as on a full disk.
+        signal(25, (IntPtr)1);
+        setrlimit(1, new[] { 65536L, -1L });
+        try { Main(); }
+        finally { setrlimit(1, new[] { -1L, -1L }); }
+
+        Assert.Equal("old", File.ReadAllText(Path.Combine(mf, "Plugin.dll")));
+        Assert.Equal("new", File.ReadAllText(Path.Combine(mf, "Other.dll")));
+        Assert.Contains(portal.Calls, c => c.StartsWith("WriteProcessLog:") && c.Contains("Restored Backup"));
         Assert.Single(Started());
     }
 

@@ -378,8 +378,7 @@ namespace TransmissionManager.Configuration
         private void initProtocolDataSource(string stringName, string protocol)
         {
             // Builds the protocol choices allowed for a string name and reselects the stored
-            // protocol when it is still among them. The switch is on the stored string name, while
-            // the default branch reads the combo text.
+            // protocol when it is still among them.
             global::TransmissionManager.DBStore.PluginTransmissionManager.TransmissionProtocol[] items = null;
 
             switch (stringName)
@@ -416,10 +415,8 @@ namespace TransmissionManager.Configuration
                     break;
                 default:
                     // Strings not named above get the remote-commands protocol only when their
-                    // entry in AvailableStrings accepts commands; the lookup uses the combo text,
-                    // so that text must be a key there or the indexer is reached with an unknown
-                    // name.
-                    if (!string.IsNullOrEmpty(pComboString.Text) && TransmissionManager.Instance.AvailableStrings[this.pComboString.Text].ReceiveCommands)
+                    // entry in AvailableStrings accepts commands.
+                    if (!string.IsNullOrEmpty(stringName) && TransmissionManager.Instance.AvailableStrings[stringName].ReceiveCommands)
                     {
                         items = new[]
                                 {

@@ -232,10 +232,10 @@ namespace TransmissionManager.Configuration
                     };
                     break;
                 default:
-                    // Any string not listed above is looked up in AvailableStrings by the combo's
-                    // text. Only strings that accept commands also get ComandiRemoti; the empty
-                    // check keeps an unselected combo away from the lookup.
-                    if (!string.IsNullOrEmpty(pComboString.Text) && TransmissionManager.Instance.AvailableStrings[pComboString.Text].ReceiveCommands)
+                    // Any string not listed above is looked up in AvailableStrings. Only strings
+                    // that accept commands also get ComandiRemoti; the empty check keeps an
+                    // unselected string away from the lookup.
+                    if (!string.IsNullOrEmpty(stringName) && TransmissionManager.Instance.AvailableStrings[stringName].ReceiveCommands)
                     {
                         protocols = new DbStore.TransmissionProtocol[]
                         {

@@ -639,7 +639,7 @@ namespace Start
             try
             {
                 RegistryKey myKey = Registry.LocalMachine;
-                myKey = myKey.OpenSubKey("\\Software\\Toradex\\", false);
+                myKey = myKey.OpenSubKey("Software\\Toradex\\", false);
                 // When the value is missing the default is false. A missing key throws inside the
                 // try, which is logged, and the method returns false.
                 retValue = Convert.ToBoolean(myKey.GetValue("EnableSerialExp", false));
@@ -657,7 +657,7 @@ namespace Start
             try
             {
                 RegistryKey myKey = Registry.LocalMachine;
-                myKey = myKey.OpenSubKey("\\Software\\Toradex\\", true);
+                myKey = myKey.OpenSubKey("Software\\Toradex\\", true);
                 // The setting is stored as DWORD 1 or 0, which is what Convert.ToBoolean above
                 // reads back.
                 myKey.SetValue("EnableSerialExp", (value ? 1 : 0), RegistryValueKind.DWord);
