@@ -25,6 +25,7 @@ namespace PrintedDataString
 
         private readonly List<Transmission> pTransmissions = new List<Transmission>();
         private readonly object pSync = new object();
+        private bool pPrinting;
 
         /// <summary>
         /// Set while a weighing is being sent, so the listeners leave the answers to the sender.
@@ -98,19 +99,22 @@ namespace PrintedDataString
         }
 
         /// <summary>
-        /// Sends the current weighing on every transmission.
+        /// The current weighing is to be sent; ONREQUEST sends it once it is stored (SendPrintedData),
+        /// when its string has the weighing's Id and recall code.
         /// </summary>
         public void SendPrintingData()
         {
-            send(t => true, false);
+            pPrinting = true;
         }
 
         /// <summary>
-        /// After a stored weighing: ONREQUEST sends it, SPOOL sends the stored records.
+        /// After a stored weighing: ONREQUEST sends it if SendPrintingData asked for it, SPOOL sends
+        /// the stored records.
         /// </summary>
         public void SendPrintedData()
         {
-            send(t => t.Protocol != Protocol.ARCHIVE, true);
+            send(t => t.Protocol == Protocol.SPOOL || pPrinting && t.Protocol == Protocol.ONREQUEST, true);
+            pPrinting = false;
         }
 
         private void send(Predicate<Transmission> which, bool stored)

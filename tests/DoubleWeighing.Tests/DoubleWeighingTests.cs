@@ -436,6 +436,57 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         }
     }
 
+    /// <summary>With the network link On request and "send also the first weighing" on, the weighing button's tap
+    /// sends the client the stored weighing's string once, with its Id.</summary>
+    [Fact]
+    public void PrintedDataString_OnRequest_SendsEachWeighingOnce()
+    {
+        var net = PrintedDataString.Configuration.Network.NetworkCfgDbManager.NetworkCfgDbMgr;
+        var dw = PrintedDataString.Configuration.DoubleWeighing.DWeighingCfgDbManager.DWeighingCfgDbMgr;
+        var cfg = net.Configuration;
+        var tx = dw.Configuration;
+        var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        free.Start();
+        cfg.param_Port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        cfg.param_Enabled = tx.TxFirstWeighing = true;
+        cfg.param_Protocol = PrintedDataString.Configuration.ConfigManager.OnRequest;
+        net.Update(cfg);
+        dw.Update(tx);
+        PrintedDataString.Manager.Instance.Start();
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        System.Net.Sockets.TcpClient client = null;
+        try
+        {
+            for (int i = 0; client == null; i++)
+            {
+                try { client = new System.Net.Sockets.TcpClient("127.0.0.1", cfg.param_Port.Value) { ReceiveTimeout = 20000 }; }
+                catch (System.Net.Sockets.SocketException) when (i < 50) { Thread.Sleep(100); }
+            }
+            plugin.Load("0.00");
+            Thread.Sleep(2000);
+            plugin.Load("22.00");
+            screen.Invoke(new Action(() => Tap(All(screen).OfType<Renvaren.UIElements.UIButton>().First(b => b.Name == "uiButtonWeighingOperation"))));
+            var s = client.GetStream();
+            string text = "";
+            while (!text.EndsWith("\r")) text += checked((char)s.ReadByte());
+            s.WriteByte(6);
+            WaitWeighing();
+            Thread.Sleep(1000);
+            Assert.StartsWith(string.Format("${0,6}", LastId()), text);
+            Assert.Equal(0, client.Available);
+        }
+        finally
+        {
+            cfg.param_Enabled = tx.TxFirstWeighing = false;
+            net.Update(cfg);
+            dw.Update(tx);
+            PrintedDataString.Manager.Instance.Start();
+            client?.Close();
+            plugin.Load("20.00");
+        }
+    }
+
     /// <summary>Presses the form's "Yes" button; false when it has none.</summary>
     static bool PressYes(Form f)
     {

@@ -109,6 +109,7 @@ public class PrintedDataStringTests : IDisposable
         var reply = new Thread(() => { if (Read(s) == "$7") s.Write(new byte[] { 6 }, 0, 1); });
         reply.Start();
         Manager.Instance.SendPrintingData();
+        Manager.Instance.SendPrintedData();
         reply.Join();
         Assert.Equal(0, noAck);
     }
@@ -118,6 +119,7 @@ public class PrintedDataStringTests : IDisposable
     {
         Listen(ConfigManager.OnRequest, 200);
         Manager.Instance.SendPrintingData();
+        Manager.Instance.SendPrintedData();
         Assert.Equal(1, noAck);
     }
 
@@ -155,7 +157,7 @@ public class PrintedDataStringTests : IDisposable
     }
 
     [Fact]
-    public void SerialPort_SendsOnRequest_AndTheStoredWeighingsOnEnq()
+    public void SerialPort_SendsTheStoredWeighingsOnEnq()
     {
         // COM5 is a pseudo-terminal in the working folder (Mono opens the port name there); COM5.peer is the client.
         File.Delete("COM5.peer");
@@ -170,11 +172,6 @@ public class PrintedDataStringTests : IDisposable
             {
                 peer.Open();
                 Manager.Instance.Start();
-                var reply = new Thread(() => { if (Read(peer, 2) == "$7") peer.Write("\u0006"); });
-                reply.Start();
-                Manager.Instance.SendPrintingData();
-                reply.Join();
-                Assert.Equal(0, noAck);
                 weighings.Repository.Create(new PrDataStr { IdWeighing = 3 });
                 peer.Write("\u0005");
                 Assert.Equal("$3", Read(peer, 2));
