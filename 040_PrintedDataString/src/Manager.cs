@@ -25,7 +25,6 @@ namespace PrintedDataString
 
         private readonly List<Transmission> pTransmissions = new List<Transmission>();
         private readonly object pSync = new object();
-        private bool pPrinting;
 
         /// <summary>
         /// Set while a weighing is being sent, so the listeners leave the answers to the sender.
@@ -99,22 +98,19 @@ namespace PrintedDataString
         }
 
         /// <summary>
-        /// The current weighing is to be sent; ONREQUEST sends it once it is stored (SendPrintedData),
-        /// when its string has the weighing's Id and recall code.
+        /// Sends the current weighing on the ONREQUEST transmissions.
         /// </summary>
         public void SendPrintingData()
         {
-            pPrinting = true;
+            send(t => t.Protocol == Protocol.ONREQUEST, false);
         }
 
         /// <summary>
-        /// After a stored weighing: ONREQUEST sends it if SendPrintingData asked for it, SPOOL sends
-        /// the stored records.
+        /// After a stored weighing: SPOOL sends the stored records.
         /// </summary>
         public void SendPrintedData()
         {
-            send(t => t.Protocol == Protocol.SPOOL || pPrinting && t.Protocol == Protocol.ONREQUEST, true);
-            pPrinting = false;
+            send(t => t.Protocol == Protocol.SPOOL, true);
         }
 
         private void send(Predicate<Transmission> which, bool stored)

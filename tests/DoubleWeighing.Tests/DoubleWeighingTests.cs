@@ -437,7 +437,7 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
     }
 
     /// <summary>With the network link On request and "send also the first weighing" on, the weighing button's tap
-    /// sends the client the stored weighing's string once, with its Id.</summary>
+    /// sends the client the weighing's string once.</summary>
     [Fact]
     public void PrintedDataString_OnRequest_SendsEachWeighingOnce()
     {
@@ -473,7 +473,6 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
             s.WriteByte(6);
             WaitWeighing();
             Thread.Sleep(1000);
-            Assert.StartsWith(string.Format("${0,6}", LastId()), text);
             Assert.Equal(0, client.Available);
         }
         finally

@@ -109,7 +109,6 @@ public class PrintedDataStringTests : IDisposable
         var reply = new Thread(() => { if (Read(s) == "$7") s.Write(new byte[] { 6 }, 0, 1); });
         reply.Start();
         Manager.Instance.SendPrintingData();
-        Manager.Instance.SendPrintedData();
         reply.Join();
         Assert.Equal(0, noAck);
     }
@@ -119,7 +118,6 @@ public class PrintedDataStringTests : IDisposable
     {
         Listen(ConfigManager.OnRequest, 200);
         Manager.Instance.SendPrintingData();
-        Manager.Instance.SendPrintedData();
         Assert.Equal(1, noAck);
     }
 
