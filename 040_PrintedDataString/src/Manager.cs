@@ -98,19 +98,19 @@ namespace PrintedDataString
         }
 
         /// <summary>
-        /// Sends the current weighing on every transmission.
+        /// Sends the current weighing on the ONREQUEST transmissions.
         /// </summary>
         public void SendPrintingData()
         {
-            send(t => true, false);
+            send(t => t.Protocol == Protocol.ONREQUEST, false);
         }
 
         /// <summary>
-        /// After a stored weighing: ONREQUEST sends it, SPOOL sends the stored records.
+        /// After a stored weighing: SPOOL sends the stored records.
         /// </summary>
         public void SendPrintedData()
         {
-            send(t => t.Protocol != Protocol.ARCHIVE, true);
+            send(t => t.Protocol == Protocol.SPOOL, true);
         }
 
         private void send(Predicate<Transmission> which, bool stored)
