@@ -5,13 +5,14 @@ using System.Threading;
 using SeltaTro.Controls;
 
 /// <summary>
-/// A finger on the X screen: a press and release at a screen point, sent to the window the X server finds
-/// there (the screen's own hit test, stacking included), and what the screen shows around a point.
+/// A finger on the X screen: a press and release at a screen point (or a key typed with the pointer there),
+/// sent to the window the X server finds there (the screen's own hit test, stacking included), and what the
+/// screen shows around a point.
 /// </summary>
 static class Finger
 {
     [StructLayout(LayoutKind.Sequential)]
-    struct XButtonEvent
+    struct XButtonEvent // an XKeyEvent too: its keycode stands where button does
     {
         public int type; public IntPtr serial; public int send_event; public IntPtr display, window, root, subwindow, time;
         public int x, y, x_root, y_root; public uint state, button; public int same_screen;
@@ -22,22 +23,38 @@ static class Finger
     [DllImport("libX11")] static extern bool XTranslateCoordinates(IntPtr display, IntPtr src, IntPtr dst, int x, int y, out int dx, out int dy, out IntPtr child);
     [DllImport("libX11")] static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref XButtonEvent e);
     [DllImport("libX11")] static extern int XFlush(IntPtr display);
+    [DllImport("libX11")] static extern IntPtr XStringToKeysym(string name);
+    [DllImport("libX11")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
     static IntPtr display;
 
     /// <summary>Presses at the screen point, holds for ms, releases; then leaves the program a moment.</summary>
     public static void Tap(Point p, int ms = 50)
     {
+        Press(p, 4, 1, ms);
+    }
+
+    /// <summary>Types the keys (digits; '\r' is Return) as a keyboard does with the pointer at the screen point.</summary>
+    public static void Type(Point p, string keys)
+    {
+        if (display == IntPtr.Zero) display = XOpenDisplay(IntPtr.Zero);
+        foreach (char c in keys)
+            Press(p, 2, XKeysymToKeycode(display, XStringToKeysym(c == '\r' ? "Return" : c.ToString())), 50);
+    }
+
+    /// <summary>A press (X event type: 2 key, 4 button) of the key code or button, then its release.</summary>
+    static void Press(Point p, int type, uint code, int ms)
+    {
         if (display == IntPtr.Zero) display = XOpenDisplay(IntPtr.Zero);
         IntPtr root = XDefaultRootWindow(display), window = root, child;
         int x = p.X, y = p.Y;
         while (XTranslateCoordinates(display, root, window, p.X, p.Y, out x, out y, out child) && child != IntPtr.Zero) window = child;
-        XButtonEvent e = new XButtonEvent { type = 4, display = display, window = window, root = root, x = x, y = y, x_root = p.X, y_root = p.Y, button = 1, same_screen = 1, pad = new IntPtr[16] };
-        XSendEvent(display, window, true, (IntPtr)(1 << 2), ref e);
+        XButtonEvent e = new XButtonEvent { type = type, display = display, window = window, root = root, x = x, y = y, x_root = p.X, y_root = p.Y, button = code, same_screen = 1, pad = new IntPtr[16] };
+        XSendEvent(display, window, true, (IntPtr)(1 << (type - 2)), ref e);
         XFlush(display);
         Thread.Sleep(ms);
-        e.type = 5;
-        e.state = 1 << 8;
-        XSendEvent(display, window, true, (IntPtr)(1 << 3), ref e);
+        e.type = type + 1;
+        e.state = type == 4 ? 1u << 8 : 0;
+        XSendEvent(display, window, true, (IntPtr)(1 << (type - 1)), ref e);
         XFlush(display);
         Thread.Sleep(300);
     }

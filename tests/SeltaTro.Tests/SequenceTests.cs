@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using SeltaTro.Garvevo;
@@ -122,6 +123,33 @@ public class SequenceTests
         run = Task.Run(() => ZendaliaApplication.ExecuteSequence(name));
         Finger.Tap(Finger.Key(selta, Keypad(), "CANCEL"));
         Assert.IsType<EAbort>(Assert.Throws<AggregateException>(() => run.Wait(10000)).InnerException);
+    }
+
+    /// <summary>At a prompt shown after another panel, keys typed on a keyboard (pointer on the entry box) arrive once, also after a tap on the box.</summary>
+    [Fact]
+    public void Prompt_TakesKeysTypedOnAKeyboardOnce()
+    {
+        string name = Unique("TYPED");
+        selta.Sequence(name, new object[] { Actions.Confirmation }, new object[] { Actions.NumberKb, null, "N" });
+        Task run = Task.Run(() => ZendaliaApplication.ExecuteSequence(name));
+        Keypad();
+        // OK is the left one of the confirmation's two buttons.
+        Finger.Tap(Centre(Selta.Field(Selta.Field(frmDialog.Instance, "confirmation"), "buttonBar1"), 4));
+        Keypad();
+        Point entry = Centre(Selta.Field(Selta.Field(frmDialog.Instance, "keyboard"), "editBox1"), 2);
+        Finger.Type(entry, "7");
+        Finger.Tap(entry);
+        Finger.Type(entry, "8\r");
+        Assert.True(run.Wait(10000));
+        Assert.Equal(78.0, ZendaliaApplication.GetValue("N"));
+    }
+
+    /// <summary>The screen point at 1/part of the control's width, half its height.</summary>
+    Point Centre(object control, int part)
+    {
+        Point p = Point.Empty;
+        selta.Ui(() => { Control c = (Control)control; p = c.PointToScreen(new Point(c.Width / part, c.Height / 2)); });
+        return p;
     }
 
     /// <summary>The keypad of the open prompt window.</summary>

@@ -75,6 +75,8 @@ namespace SeltaTro.Template.Forms
             confirmation.OnButtonClick += delegate (DialogResult r) { DialogResult = r; };
             messageButtons.ButtonClick += delegate (ButtonBarItem item) { button = item.Caption; DialogResult = DialogResult.OK; };
             KeyPress += delegate (object sender, KeyPressEventArgs e) { if (keyboard.Visible) keyboard.HandleKeyPress(e); };
+            // The entry box would type the key again on key-up when it has the focus.
+            KeyUp += delegate (object sender, KeyEventArgs e) { e.Handled = keyboard.Visible; };
             // Shown above every window (X with no window manager raises no window it maps).
             Shown += delegate { BringToFront(); };
         }
@@ -82,6 +84,8 @@ namespace SeltaTro.Template.Forms
         DialogResult ShowPanel(Control panel)
         {
             foreach (Control c in Controls) c.Visible = c == panel;
+            // Mono gives the keyboard focus to the shown form's ActiveControl: not one of a panel hidden now.
+            ActiveControl = panel;
             result = null;
             button = null;
             if (Visible) Hide();
