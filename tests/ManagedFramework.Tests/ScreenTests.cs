@@ -43,10 +43,16 @@ public class ScreenTests
         return texts;
     }
 
+    /// <summary>The element's bounds on its host control.</summary>
+    internal static System.Drawing.Rectangle Bounds(Renvaren.UIElements.UIElement e)
+    {
+        return (System.Drawing.Rectangle)typeof(Renvaren.UIElements.UIRectangle).GetMethod("ElementToContainer", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(e, null);
+    }
+
     /// <summary>A finger tap at the element's centre, through its host control's hit test.</summary>
     internal static void Tap(Renvaren.UIElements.UIElement e)
     {
-        var r = (System.Drawing.Rectangle)typeof(Renvaren.UIElements.UIRectangle).GetMethod("ElementToContainer", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(e, null);
+        var r = Bounds(e);
         var args = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
         foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
             typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(e.ElementContainer, new object[] { args });
@@ -59,6 +65,25 @@ public class ScreenTests
         {
             string[] list = ((AdvUIListView)Field(Field(form, "pPanPrinters"), "advListView")).StringData;
             Assert.Equal(new[] { "Printers", "   Printer1", "Setpoints", "   Setpoint1", "Ranges", "   Range1" }, list.Take(6));
+        }
+    }
+
+    [Fact]
+    public void HardwareConfiguration_AnInstanceShowsItsValues_AndAnEditGoesToItsRow()
+    {
+        using (var form = new ConfigurationFormNew((int)ConfigurationFormEnum.PRINTER, false))
+        {
+            form.Show();
+            var page = Field(form, "pPanPrinters");
+            ((AdvUIListView)Field(page, "advListView")).SelectedIndex = 3;
+            var view = (InstanceConfigDetailViewNew)Field(page, "dvInstance");
+            var box = (AdvUITextBox)Field(view.Children.Cast<Renvaren.UIElements.UIElement>().Single(e => e.Name == "Threshold"), "pControl");
+            Func<string> threshold = () => ConfigurationManager.Instance.GetParameter("CbSetpoint.Setpoint", "Setpoint1", "Threshold").ToString();
+            string shown = threshold();
+            Assert.Equal(shown, box.Text);
+            box.Text = "12";
+            Assert.Equal("12", threshold());
+            box.Text = shown;
         }
     }
 
@@ -160,6 +185,36 @@ public class ScreenTests
             Assert.Equal("815", ((AdvUILabel)Field(form, "uiCard")).Text);
         }
         File.WriteAllText(framework.State, "Input1=1\nInput2=0\n");
+    }
+
+    [Fact]
+    public void TestMenu_IOLightsAnInputThatGoesOn()
+    {
+        using (var form = new ManagedFramework.Device.Test.TestIOForm())
+        {
+            form.Show();
+            var button = ((Renvaren.UIElements.UIGridPanel)Field(form, "uiInputGrid")).Children.Cast<Renvaren.UIElements.UIElement>().Single(b => b.Name == "IN2");
+            var r = Bounds(button);
+            var centre = button.ElementContainer.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 4));
+            // The colour the screen shows at the button, within 5 s.
+            Func<System.Drawing.Color, bool> shows = c =>
+            {
+                using (var shot = new System.Drawing.Bitmap(1, 1))
+                using (var g = System.Drawing.Graphics.FromImage(shot))
+                    for (int i = 0; i < 50; i++, Thread.Sleep(100), Application.DoEvents())
+                    {
+                        g.CopyFromScreen(centre, System.Drawing.Point.Empty, shot.Size);
+                        if (shot.GetPixel(0, 0).ToArgb() == c.ToArgb()) return true;
+                    }
+                return false;
+            };
+            Assert.True(shows(System.Drawing.Color.DarkGray));
+            File.WriteAllText(framework.State, "Input1=1\nInput2=1\n");
+            bool lit = shows(System.Drawing.Color.DarkRed);
+            File.WriteAllText(framework.State, "Input1=1\nInput2=0\n");
+            Assert.True(lit);
+            form.Close();
+        }
     }
 
     [Fact]

@@ -63,11 +63,11 @@ namespace Renvaren.UIElements
 			if (src == null || element == null)
 				return;
 			// A list as data context (the items of a list view's templates) gives its current item,
-			// and the binding follows the item the list moves its currency manager to.
-			if (src == context && src is IList && element.BindingContext != null)
+			// and the binding follows the item the list moves its currency manager to (a binding source's own).
+			if (src == context && src is IList && (element.BindingContext != null || src is ICurrencyManagerProvider))
 			{
 				m_context = context;
-				m_manager = element.BindingContext[src] as CurrencyManager;
+				m_manager = src is ICurrencyManagerProvider ? ((ICurrencyManagerProvider)src).CurrencyManager : element.BindingContext[src] as CurrencyManager;
 				if (m_manager == null || m_manager.Position < 0)
 					return;
 				m_manager.CurrentChanged += OnCurrentChanged;

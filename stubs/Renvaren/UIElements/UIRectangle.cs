@@ -673,7 +673,16 @@ namespace Renvaren.UIElements
 			}
 			if (a.m_brush == null)
 				a.m_brush = new UIBrush();
+			// a change of the brush itself (NormalBackground.BackColor = ...) repaints the element
+			a.m_brush.PropertyChanged -= OnBrushChanged;
+			a.m_brush.PropertyChanged += OnBrushChanged;
 			return a.m_brush;
+		}
+
+		private void OnBrushChanged(object sender, EventArgs e)
+		{
+			ResetActualDrawObjects(DrawObjects.Flags.DrawChanged);
+			Invalidate();
 		}
 
 		internal UIText GetClonedText(ElementState state)
