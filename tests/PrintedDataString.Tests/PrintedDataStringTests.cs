@@ -238,6 +238,22 @@ public class PrintedDataStringTests : IDisposable
         Thread.Sleep(1500); // as in Listen: the client's service starts before the end of the test stops the listener
     }
 
+    /// <summary>The protocol's third option lies in the radio panel's second row: a tap at its centre picks it.</summary>
+    [Fact]
+    public void NetworkEditor_TapOnArchive_SavesArchive()
+    {
+        Ui.OnNextForm(menu =>
+        {
+            Press(menu, "uiButtonNetwork");
+            var editor = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Last();
+            Ui.Tap(Ui.Find<AdvUIControls.AdvUIRadioButton>(editor).First(r => (string)r.Tag == ConfigManager.Archive));
+            Press(editor, "DMFORMuiButtonSaveClose");
+            Press(menu, "uiButtonClose");
+        });
+        PrintedDataStringCfgEditor.Show();
+        Assert.Equal(ConfigManager.Archive, NetworkCfgDbManager.NetworkCfgDbMgr.Configuration.param_Protocol);
+    }
+
     [Fact]
     public void ConfigMenu_DeleteItems_EmptiesTheStoreAfterYes()
     {

@@ -173,9 +173,10 @@ namespace Renvaren.UIElements
 			}
 		}
 
+		/// <summary>A row of the kind of the grid's first row (003's radio panel adds equal shares beside its designer row), pixels in an empty grid.</summary>
 		public void AddRow(int height, bool visible)
 		{
-			m_rows.Add(new GridLinePosition(height, GridLineValueType.Absolute, visible));
+			m_rows.Add(new GridLinePosition(height, m_rows.Count > 0 ? m_rows[0].ValueType : GridLineValueType.Absolute, visible));
 		}
 
 		public void UpdateGridPosition(UIElement element)
