@@ -20,6 +20,9 @@ namespace CbScaleCommunication
 
         public char InstanceName { get { return pInstanceName; } }
 
+        // The instance name, the scale's name in 038's lookups (025's Print passes ToString()).
+        public override string ToString() { return pInstanceName.ToString(); }
+
         #region Kind of scale
 
         /// <summary>

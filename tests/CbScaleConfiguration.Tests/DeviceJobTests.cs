@@ -55,6 +55,35 @@ public partial class ConfigurationTests
     }
 
     [Fact]
+    public void CellCoefficientData_CellsToScaleAndScaleToCells_CopyTheCoefficients()
+    {
+        WithCells("", menu =>
+        {
+            Answer(DialogResult.OK);
+            menu.Show();
+            Application.DoEvents();
+            Ui.Tap(Ui.Field<object>(menu, "uiButtonCellCoefficientData"));
+            var form = Application.OpenForms.OfType<FormCellCoefficientData>().Last();
+            Application.DoEvents();
+            object scale = Ui.Field<object>(form, "pScale");
+            try
+            {
+                Ui.Tap(Ui.Field<object>(form, "uiButtonCellsToScale"));
+                Assert.Equal("1.00000", Prop(scale, "PARAM_COEF1"));
+                Ui.Field<DorteTor.AdvUIControls.AdvUITextBox>(form, "uiTextBoxScaleBoard4").Text = "0.98765";
+                Ui.Tap(Ui.Field<object>(form, "uiButtonScaleToCells"));
+                Assert.Equal("0.98765", Ui.Field<Renvaren.UIElements.UIControl>(form, "uiTextBoxCell4").Text);
+            }
+            finally
+            {
+                scale.GetType().GetMethod("SetSingleParameter").Invoke(scale, new object[] { "COEF4", "1.00000" });
+                Ui.Call(scale, "SetParamToCells");
+                form.Close();
+            }
+        });
+    }
+
+    [Fact]
     public void CellReplacement_SamplesTheCellWithAnIdErrorAndItsOppositeCell_AndStoresTheCoefficients()
     {
         WithCells("ScaleA.Cell2.Status=s\n", menu =>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using ManagedFramework.Device.IO;
 using ManagedFramework.Device.Printer;
@@ -104,5 +105,30 @@ public class DeviceTests
         detail.Rows.Add("Division", "0.5", 1);
         CbWeightViewer.Events.OnPrintConfigLog(new CbWeightViewer.Events.PrintConfigLogEventArgs(header, detail));
         Assert.Contains("Division 0.5", File.ReadAllText(Framework.NativeFolder + "Printer.Printer1.txt"));
+    }
+
+    [Fact]
+    public void InternalScaleMenu_Print_PrintsTheCellsOfItsDigitalScale()
+    {
+        // Scale A with four digital cells, in 038's scale list as a start with it reads the list.
+        File.AppendAllText(framework.State, "ScaleA.Load=0.00\nScaleA.Cells=4\n");
+        Type manager = Type.GetType("CbWeightViewer.ScaleManager, CbWeightViewer");
+        Action load = () => manager.GetMethod("LoadScaleList", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        try
+        {
+            load();
+            object scale = manager.GetMethod("GetScale").Invoke(manager.GetProperty("Instance").GetValue(null, null), new object[] { "A" });
+            var menu = (System.Windows.Forms.Form)Activator.CreateInstance(Type.GetType("CbScaleConfiguration.Form.Scale.InternalScale.InternalScaleMenuForm, CbScaleConfiguration"), BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { scale }, null);
+            menu.Show();
+            System.Windows.Forms.Application.DoEvents();
+            ScreenTests.Tap((Renvaren.UIElements.UIElement)ScreenTests.Field(ScreenTests.Field(menu, "internalScaleMenu1"), "pBtnPrint"));
+            menu.Close();
+            Assert.Contains("Cell 4 Address 4", File.ReadAllText(Framework.NativeFolder + "Printer.Printer1.txt"));
+        }
+        finally
+        {
+            File.WriteAllText(framework.State, "Input1=1\nInput2=0\n");
+            load();
+        }
     }
 }

@@ -11,7 +11,9 @@
  *   SCALES. ScaleX.SecUnit is its secondary unit: CHANGE UNIT toggles to it and back, converting the
  *   weights (kg, g, t, lb, oz). Cell sampling (START CELL SAMPLING) answers GET SAMPLING STATUS
  *   PROCESSING once, then END_PROCESS, with each cell's count; after FINISH CELLS CALIBRATION or
- *   FINISH CELL SUBSTITUTION, COEFF OK with each cell's coefficient. A calibration point (RECORD ZERO
+ *   FINISH CELL SUBSTITUTION, COEFF OK with each cell's coefficient. GET PARAM FROM CELLS copies each
+ *   cell's coefficient (corner adj., 1.00000 until set) into its parameter COEFn, SET PARAM TO CELLS
+ *   COEFn into the cell. A calibration point (RECORD ZERO
  *   CAL, ...) keeps the internal counts and the calibration weight in its parameters (C.ZERO, P.FS, ...).
  * - crc16 (CRC-16/CCITT: poly 0x1021, MSB first, seeded with sum), crc_32 (CRC-32 as zlib),
  *   CB_ChecksumIndicod (EAN/INDICOD check digit), ColorDifferenceCalc (W3C colour difference),
@@ -130,7 +132,7 @@ typedef struct { char key[NAME_SIZE + 2]; char value[VALUE_SIZE]; } entry;
 typedef struct {
 	double zero, tare, tare1, tare2;
 	int autotare, preset, locked, secondary, sampling, nentries;
-	entry entries[128];	/* "V:" written properties, "P:" parameters, "C:" checks */
+	entry entries[128];	/* "V:" written properties, "P:" parameters, "C:" checks, "K:" cell coefficients */
 } scale;
 
 static scale scales[5];	/* 'A'..'D', '@' */
@@ -300,6 +302,17 @@ static int execute(scale *s, reading *r, const char *name)
 		s->sampling = 0;
 	} else if (!strcmp(name, "FINISH CELLS CALIBRATION") || !strcmp(name, "FINISH CELL SUBSTITUTION")) {
 		s->sampling = 3;
+	} else if (!strcmp(name, "GET PARAM FROM CELLS") || !strcmp(name, "SET PARAM TO CELLS")) {
+		/* each cell's coefficient ("K:" n) into its parameter COEFn, or back */
+		char key[16], cell[12];
+
+		for (int i = 1; i <= r->cells; i++) {
+			sprintf(key, "COEF%d", i), sprintf(cell, "%d", i);
+			if (*name == 'G')
+				set_entry(s, "P:", key, get_entry(s, "K:", cell) ? get_entry(s, "K:", cell) : "1.00000");
+			else
+				set_entry(s, "K:", cell, get_entry(s, "P:", key) ? get_entry(s, "P:", key) : "0");
+		}
 	} else if (!strncmp(name, "RECORD ", 7)) {
 		/* a calibration point keeps the internal counts (C.) and the calibration weight set for it (P.) */
 		static const char *points[6][2] = { { "ZERO CAL", "ZERO" }, { "FULL SCALE CAL", "FS" }, { "INTERMEDIATE1 CAL", "INTC" },
@@ -370,7 +383,7 @@ static int read_list(scale *s, reading *r, const char *name, RESPONSE_STRUCT *rs
 		add(rsp, pn, pv, "firmware", r->firmware);
 		add(rsp, pn, pv, "address no.", number);
 		add(rsp, pn, pv, "serial no.", serial);
-		add(rsp, pn, pv, "corner adj.", "1.00000");
+		add(rsp, pn, pv, "corner adj.", get_entry(s, "K:", number) ? get_entry(s, "K:", number) : "1.00000");
 		add(rsp, pn, pv, "power supply", "12.0");
 		add(rsp, pn, pv, "internal volt", "5.0");
 		add(rsp, pn, pv, "cell temp.", "21.5");
