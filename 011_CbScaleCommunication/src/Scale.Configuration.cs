@@ -8,8 +8,10 @@ namespace CbScaleCommunication
     /// bind by name (PARAM_X; PARAM_X_BOOL, and the sum switches AZZBILSOM and SOVSOM, are switches over
     /// "1"/"0", PARAM_X_INT the number).
     /// </summary>
-    internal partial class Scale
+    internal partial class Scale : System.ComponentModel.INotifyPropertyChanged
     {
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
         private bool execute(ScaleFunctions.ScalesFunctionType function)
         {
             return pCommunication.ExecuteCommandInternal(pInstanceName, function);
@@ -74,13 +76,15 @@ namespace CbScaleCommunication
         public string Capacity { get { return PARAM_MAX; } }
 
         /// <summary>
-        /// Reads the cell coefficients (COEF1 to COEF16) again, after they came from the cells.
+        /// Reads the cell coefficients (COEF1 to COEF16) again, after they came from the cells, and
+        /// tells the boxes bound to them.
         /// </summary>
         public void ForceUpdateCoeff()
         {
             for (int i = 1; i <= 16; i++)
             {
                 parameter("COEF" + i).Load(pInstanceName, pCommunication);
+                PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs("PARAM_COEF" + i));
             }
         }
 

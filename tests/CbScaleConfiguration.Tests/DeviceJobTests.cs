@@ -69,7 +69,7 @@ public partial class ConfigurationTests
             try
             {
                 Ui.Tap(Ui.Field<object>(form, "uiButtonCellsToScale"));
-                Assert.Equal("1.00000", Prop(scale, "PARAM_COEF1"));
+                Assert.Equal("1.00000", Ui.Field<Renvaren.UIElements.UIControl>(form, "uiTextBoxScaleBoard1").Text);
                 Ui.Field<DorteTor.AdvUIControls.AdvUITextBox>(form, "uiTextBoxScaleBoard4").Text = "0.98765";
                 Ui.Tap(Ui.Field<object>(form, "uiButtonScaleToCells"));
                 Assert.Equal("0.98765", Ui.Field<Renvaren.UIElements.UIControl>(form, "uiTextBoxCell4").Text);
