@@ -11,7 +11,9 @@
 //   lower and upper weight, is written to the instance's file.
 // - Scales (Bilancia.*, Core.SERVICECALL READ/WRITE/EXEC/TEST on a scale alias): the scales and
 //   their load are the ScaleX.* lines of the device state file (as for NativeCore); adding a scale
-//   adds its lines (a sum scale its type and SumSetting, e.g. "A+B"), deleting one removes them;
+//   adds its lines (a sum scale its type and SumSetting, e.g. "A+B"; a serial or emulated one
+//   type REPEATER, PORT and PROT (CMA for an emulation); a network one type REMOTE, PROT, IP_ADD,
+//   IP_PORT and Alias: the parameters NativeCore answers), deleting one removes them;
 //   zero and tare are kept in memory. A scale with
 //   ScaleX.Cells=N has N digital cells: READ CELLS NO, CELLS WEIGHT, CELL n DIAG and SCALE DIAG
 //   answer with NativeCore's values (SCALE DIAG adds the ScaleX.Errors codes).
@@ -132,8 +134,10 @@ namespace NativeFramework
 
             table["Bilancia.GetScaleList"] = d => string.Join(";", Scales());
             table["Bilancia.GetSN"] = d => new XElement("SN", new XAttribute("Value", Get(State(), "SerialNumber", ""))).ToString();
-            foreach (string name in new[] { "AddInternalScale", "AddSerialScale", "AddNetScale", "AddEmula" })
-                table["Bilancia." + name] = d => AddScale();
+            table["Bilancia.AddInternalScale"] = d => AddScale();
+            table["Bilancia.AddSerialScale"] = d => AddScale("Type=REPEATER", "PORT=" + Value(d, "Port"), "PROT=" + Value(d, "Protocol"));
+            table["Bilancia.AddEmula"] = d => AddScale("Type=REPEATER", "PORT=" + Value(d, "Port"), "PROT=CMA");
+            table["Bilancia.AddNetScale"] = d => AddScale("Type=REMOTE", "PROT=" + Value(d, "Protocol"), "IP_ADD=" + Value(d, "IP"), "IP_PORT=" + Value(d, "Port"), "Alias=" + Value(d, "Alias"));
             table["Bilancia.AddSumScale"] = d => AddScale("Type=SUM_STD", "SumSetting=" + Value(d, "SumSetting"));
             table["Bilancia.AddCfgSumScale"] = d => AddScale("Type=SUM_CFG", "SumSetting=" + Value(d, "SumSetting"));
             table["Bilancia.Delete"] = d => { WriteState(State().Keys.Where(k => k.StartsWith("Scale" + Value(d, "Scale") + ".")), null); return ""; };

@@ -219,6 +219,68 @@ public partial class ConfigurationTests : IClassFixture<Devices>
     }
 
     [Fact]
+    public void NetScale_Save_AddsTheScaleOnTheProtocolItsLockedComboShows()
+    {
+        var texts = Answer(DialogResult.OK);
+        try
+        {
+            using (var form = new NetScaleForm())
+            {
+                form.Show();
+                Ui.Field<DorteTor.AdvUIControls.AdvUITextBox>(form, "pTxtIP").Text = "192.168.1.50";
+                Ui.Tap(Ui.Field<object>(form, "pSave"));
+            }
+            Assert.Empty(texts);
+            Assert.Equal(new[] { "A", "B" }, BoardScales());
+        }
+        finally
+        {
+            DeleteScales();
+        }
+    }
+
+    [Fact]
+    public void SerialScale_OpensTheFormOfItsProtocol_AndDeleteFreesItsPort()
+    {
+        string com2 = DorteTor.Path.EnvironmentInfo.Instance.UMFConfigFolder + "\\_COM2.txt", before = File.ReadAllText(com2);
+        try
+        {
+            using (var form = new CbScaleConfiguration.Form.Scale.SerialScale.SerialScaleForm())
+            {
+                form.Show();
+                Ui.Field<DorteTor.AdvUIControls.AdvUIComboBox>(form, "pComboProtocol").SelectedItem = "CMA";
+                Ui.Field<CbHardwareConfiguration.AdvUICOMComboBox>(form, "pComboPort").SelectedCOM = "COM2";
+                Ui.Tap(Ui.Field<object>(form, "pBtnConfirm"));
+            }
+            // the messages first (Metro.crx not found), then the form the scale opens
+            var seen = Ui.Watch(f => { f.Close(); return f.GetType().Namespace.StartsWith("CbScaleConfiguration"); });
+            using (var list = new ScaleListForm())
+            {
+                list.Init();
+                list.Show();
+                var rows = Ui.Field<DorteTor.AdvUIControls.AdvUIListView>(Ui.Field<object>(list, "pPnlScaleList"), "pLstComponent");
+                Ui.Tap(rows, rows.GetCellBounds(1));
+            }
+            Assert.Equal("CmaForm", seen.Last());
+            DeleteScales();
+            Assert.True(CbHardwareConfiguration.Command.GetCOMConfiguration("COM2").Enabled);
+        }
+        finally
+        {
+            DeleteScales();
+            File.WriteAllText(com2, before);
+        }
+    }
+
+    /// <summary>Deletes every scale but A, last first, as the scale list's Del does.</summary>
+    static void DeleteScales()
+    {
+        Type manager = WeightViewer.GetType("CbWeightViewer.ScaleManager");
+        foreach (string name in BoardScales().Where(s => s != "A").Reverse())
+            manager.GetMethod("DeleteScale").Invoke(manager.GetProperty("Instance").GetValue(null, null), new object[] { name });
+    }
+
+    [Fact]
     public void InternalScaleMenu_Features_EditsTheCapacity_AndSaveWritesIt()
     {
         object scale = ScaleA();
@@ -320,7 +382,9 @@ public partial class ConfigurationTests : IClassFixture<Devices>
     public void ScaleForm_OpensOnScaleA(string name)
     {
         var form = (System.Windows.Forms.Form)Activator.CreateInstance(typeof(MetroMenuForm).Assembly.GetType("CbScaleConfiguration." + name), true);
-        Ui.Call(form, "Init", ScaleA());
+        object scale = ScaleA();
+        Ui.Call(scale, "LoadParameters");   // as opening it from the scale list does (EnterParamMode)
+        Ui.Call(form, "Init", scale);
         form.Show();
         Application.DoEvents();
         Assert.True(form.Visible);

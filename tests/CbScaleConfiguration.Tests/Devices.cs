@@ -88,10 +88,17 @@ static class Ui
     /// <summary>A finger tap on a Renvaren element: mouse down and up at its centre on its host control.</summary>
     public static void Tap(object element)
     {
+        var r = Bounds(element);
+        Tap(element, new System.Drawing.Rectangle(0, 0, r.Width, r.Height));
+    }
+
+    /// <summary>A finger tap at the centre of a part of an element (a list's row: its cell bounds).</summary>
+    public static void Tap(object element, System.Drawing.Rectangle part)
+    {
         var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         var host = (Control)element.GetType().GetProperty("ElementContainer").GetValue(element, null);
         var r = Bounds(element);
-        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+        var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + part.X + part.Width / 2, r.Y + part.Y + part.Height / 2, 0);
         foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
             typeof(Control).GetMethod(name, flags).Invoke(host, new object[] { e });
     }

@@ -64,6 +64,7 @@ namespace Renvaren.UIElements
 		public int DropDownWidth { get; set; }
 		public DropDownPosition DropDownPosition { get; set; }
 
+		/// <summary>The items; a combo given items with none of them selected selects the first (025's disabled protocol combo of a new network scale).</summary>
 		public string[] StringData
 		{
 			get { return m_items; }
@@ -71,7 +72,7 @@ namespace Renvaren.UIElements
 			{
 				m_items = value ?? new string[0];
 				m_dataItems = null;
-				if (m_selectedIndex >= Count) SelectedIndex = -1;
+				if (m_selectedIndex >= Count || m_selectedIndex < 0) SelectedIndex = 0;
 				else UpdateText();
 			}
 		}
@@ -131,6 +132,7 @@ namespace Renvaren.UIElements
 					UpdateText();
 					OnSelectedIndexChanged(EventArgs.Empty);
 				}
+				else if (value >= 0) UpdateText();	// the item picked again shows its text where a Text binding showed another
 			}
 		}
 

@@ -8,7 +8,8 @@
  *   digital cells (diagnostics, weights, counts, status); ScaleX.Errors lists its error codes
  *   (comma-separated) until the error list is written; ScaleX.CellN.Status is cell N's status
  *   letters (s: ID error); ScaleX.Type is its SCALE TYPE (INTERNAL), ScaleX.SumSetting its SUMMED
- *   SCALES. ScaleX.SecUnit is its secondary unit: CHANGE UNIT toggles to it and back, converting the
+ *   SCALES, ScaleX.<name> its parameter <name> until set (PORT, PROT...). ScaleX.SecUnit is its
+ *   secondary unit: CHANGE UNIT toggles to it and back, converting the
  *   weights (kg, g, t, lb, oz). Cell sampling (START CELL SAMPLING) answers GET SAMPLING STATUS
  *   PROCESSING once, then END_PROCESS, with each cell's count; after FINISH CELLS CALIBRATION or
  *   FINISH CELL SUBSTITUTION, COEFF OK with each cell's coefficient. A calibration point (RECORD ZERO
@@ -485,7 +486,7 @@ static void evdelix(const char *op, const char *v1, const char *v2, char *name, 
 
 int RequestInfo(int hWriteQueue, int hReadQueue, COMMAND_STRUCT command, RESPONSE_STRUCT *response, int size, int WriteTimeout, int ReadTimeout)
 {
-	char c = hWriteQueue & 0xFF, out[64];
+	char c = hWriteQueue & 0xFF, out[64], key[64];
 	scale *s = c == '@' ? &scales[4] : c >= 'A' && c <= 'D' ? &scales[c - 'A'] : NULL;
 	const char *name = command.VarName, *value = command.VarValue;
 	int pn = 0, pv = 0, ret = ERROR_SUCCESS;
@@ -542,8 +543,9 @@ int RequestInfo(int hWriteQueue, int hReadQueue, COMMAND_STRUCT command, RESPONS
 	case 3:	/* test a flag */
 		add(response, &pn, &pv, name, test_flag(s, &r, name) ? "TRUE" : "FALSE");
 		break;
-	case 4:	/* get parameter */
-		add(response, &pn, &pv, name, get_entry(s, "P:", name) ? get_entry(s, "P:", name) : "0");
+	case 4:	/* get parameter: one not set here is the scale's ScaleX.<name> line (stored when it was added), else 0 */
+		snprintf(key, sizeof key, "Scale%c.%.50s", c, name);
+		add(response, &pn, &pv, name, get_entry(s, "P:", name) ? get_entry(s, "P:", name) : state_get(key, out, sizeof out, "0"));
 		break;
 	case 5:	/* set parameter */
 		set_entry(s, "P:", name, value);
