@@ -181,6 +181,21 @@ public partial class ConfigurationTests
     }
 
     [Fact]
+    public void Emulation_PortIsPickedFromItsOwnRows()
+    {
+        using (var form = new CbScaleConfiguration.Form.Scale.Emula.EmulaForm())
+        {
+            form.Show();
+            var combo = Ui.Field<CbHardwareConfiguration.AdvUICOMComboBox>(form, "pComboPort");
+            Ui.Tap(combo);
+            Application.DoEvents();
+            var rows = Ui.Field<DorteTor.AdvUIControls.AdvUIListView>(combo, "_listView");
+            Ui.Tap(rows, rows.GetCellBounds(1));
+            Assert.Equal("COM2", combo.SelectedCOM);
+        }
+    }
+
+    [Fact]
     public void Synchronisation_EachActionAsks_ThenReportsItsSuccess()
     {
         WithState("ScaleA.Cells=2\n", () =>

@@ -25,6 +25,8 @@ namespace Renvaren.UIElements
 		private IList m_dataItems;
 		private int m_selectedIndex = -1;
 		private string m_displayMember, m_valueMember;
+		private ToolStripDropDown m_dropDown;
+		private bool m_filling;
 
 		public event EventHandler SelectedIndexChanged;
 		public event EventHandler SelectedItemChanged;
@@ -172,7 +174,12 @@ namespace Renvaren.UIElements
 		{
 			if (SelectedItemChanged != null) SelectedItemChanged(this, e);
 		}
-		public bool DroppedDown { get; set; }
+		/// <summary>True while a subclass's own drop-down list is open; false closes it.</summary>
+		public bool DroppedDown
+		{
+			get { return m_dropDown != null && m_dropDown.Visible; }
+			set { if (!value && m_dropDown != null) m_dropDown.Close(); }
+		}
 
 		protected virtual void OnDroppingDown(CancelEventArgs args) { }
 
@@ -191,6 +198,23 @@ namespace Renvaren.UIElements
 			if (c.Cancel || ElementContainer == null)
 				return;
 			OnDropDown(EventArgs.Empty);
+			Rectangle r = ElementToContainer();
+			UIBaseListView list = CreateDropDownContent() as UIBaseListView;
+			if (list != null && list != m_listView)
+			{	// a subclass's own list (its row template shows each item) drops down in place of the item menu
+				if (m_dropDown == null)
+				{
+					m_dropDown = new ToolStripDropDown();
+					m_dropDown.Items.Add(new ToolStripControlHost(new Controls.UIElementControl(list) { BindingContext = new BindingContext(), Size = new Size(r.Width, DropDownHeight > 0 ? DropDownHeight : 200) }));
+					list.SelectedIndexChanged += delegate { if (!m_filling) SelectedIndex = list.SelectedIndex; };
+				}
+				m_filling = true;
+				list.DataSource = m_dataItems;
+				list.SelectedIndex = m_selectedIndex;
+				m_filling = false;
+				m_dropDown.Show(ElementContainer, new Point(r.Left, r.Bottom));
+				return;
+			}
 			ContextMenu menu = new ContextMenu();
 			for (int i = 0; i < Count; i++)
 			{
@@ -199,7 +223,6 @@ namespace Renvaren.UIElements
 				mi.Checked = i == m_selectedIndex;
 				menu.MenuItems.Add(mi);
 			}
-			Rectangle r = ElementToContainer();
 			menu.Show(ElementContainer, new Point(r.Left, r.Bottom));
 		}
 
