@@ -102,7 +102,7 @@ namespace PrintedDataString
         /// </summary>
         public void SendPrintingData()
         {
-            send(t => t.Protocol == Protocol.ONREQUEST, false);
+            send(Protocol.ONREQUEST, t => t.SendPrintingData());
         }
 
         /// <summary>
@@ -110,23 +110,18 @@ namespace PrintedDataString
         /// </summary>
         public void SendPrintedData()
         {
-            send(t => t.Protocol == Protocol.SPOOL, true);
+            send(Protocol.SPOOL, t => t.SendPrintedData());
         }
 
-        private void send(Predicate<Transmission> which, bool stored)
+        private void send(Protocol protocol, Action<Transmission> sending)
         {
             lock (pSync)
             {
                 Wait = true;
                 try
                 {
-                    foreach (Transmission transmission in pTransmissions.FindAll(which))
-                    {
-                        if (stored && transmission.Protocol == Protocol.SPOOL)
-                            transmission.SendPrintedData();
-                        else
-                            transmission.SendPrintingData();
-                    }
+                    foreach (Transmission transmission in pTransmissions.FindAll(t => t.Protocol == protocol))
+                        sending(transmission);
                 }
                 catch (Exception ex)
                 {
