@@ -290,9 +290,10 @@ namespace AccessLvl
         }
         uiLabelMsg.Text = message;
         uiLabelMsg.Update();
-        // Each call creates a new timer and replaces the field, while earlier timers keep running;
-        // the tick handler reads the field, so an earlier timer firing disables the newest one and
-        // clears whatever text is then shown.
+        // Each call stops the previous timer, then creates a new timer and replaces the field, so
+        // only the newest timer clears the text.
+        if (_timeoutTimer != null)
+            _timeoutTimer.Dispose();
         _timeoutTimer = new Timer();
         // Seconds to milliseconds, e.g. 3 becomes 3000; zero or a negative value gives an interval
         // the timer does not accept.
