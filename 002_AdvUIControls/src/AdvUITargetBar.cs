@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using Renvaren.UIElements;
 using System.Windows.Forms;
 
@@ -313,6 +314,7 @@ namespace AdvUIControls
             if (Orientation == System.Windows.Forms.Orientation.Horizontal)
             {
                 decimal exactWidth;  //The exact width of the progress fill
+                GraphicsState mirrorState = null;  //Saved graphics state while drawing mirrored
                 // At or past Maximum the fill is clamped to the full width.
                 if (Value < Maximum)
                 {
@@ -328,7 +330,11 @@ namespace AdvUIControls
                 width = System.Convert.ToInt32(exactWidth);
                 if (RightToLeft)
                 {
-                    progressRect = new Rectangle(progressRect.Right - width, progressRect.Top, width, progressRect.Height);
+                    // The markers below are laid out from the left and mirrored onto the bar.
+                    mirrorState = e.Graphics.Save();
+                    e.Graphics.TranslateTransform(rect.Left + rect.Right, 0);
+                    e.Graphics.ScaleTransform(-1, 1);
+                    progressRect = new Rectangle(progressRect.Left, progressRect.Top, width, progressRect.Height);
                 }
                 else
                 {
@@ -361,13 +367,17 @@ namespace AdvUIControls
                     // Zone strip is drawn along the bottom edge, inside the border.
                     int progressBottomLine = progressRect.Y + progressRect.Height - this.BorderThickness;
 
-                    e.Graphics.DrawLine(new Pen(ColorInitial, 3),
+                    using (Pen pen = new Pen(ColorInitial, 3))
+                    e.Graphics.DrawLine(pen,
                         progressRect.X, progressBottomLine, progressRect.X + minTarget, progressBottomLine);
-                    e.Graphics.DrawLine(new Pen(Color.Green, 3),
+                    using (Pen pen = new Pen(Color.Green, 3))
+                    e.Graphics.DrawLine(pen,
                         progressRect.X + minTarget, progressBottomLine, progressRect.X + maxTarget, progressBottomLine);
-                    e.Graphics.DrawLine(new Pen(Color.Red, 3),
+                    using (Pen pen = new Pen(Color.Red, 3))
+                    e.Graphics.DrawLine(pen,
                         progressRect.X + maxTarget, progressBottomLine, progressRect.X + rect.Width, progressBottomLine);
-                    e.Graphics.DrawLine(new Pen(this.BorderColor, this.BorderThickness),
+                    using (Pen pen = new Pen(this.BorderColor, this.BorderThickness))
+                    e.Graphics.DrawLine(pen,
                         progressRect.X, progressBottomLine - this.BorderThickness, progressRect.X + rect.Width, progressBottomLine - this.BorderThickness);
                 }
                 //Draw limit tolerance lines
@@ -375,29 +385,44 @@ namespace AdvUIControls
                 {
                     // Each marker is two 1-pixel lines side by side so it stays visible on a small
                     // screen.
-                    e.Graphics.DrawLine(new Pen(this.BorderColor, 1), progressRect.X + minTarget, progressRect.Y, progressRect.X + minTarget, progressRect.Y + progressRect.Height);
-                    e.Graphics.DrawLine(new Pen(this.BorderColor, 1), progressRect.X + minTarget + 1, progressRect.Y, progressRect.X + minTarget + 1, progressRect.Y + progressRect.Height);
+                    using (Pen pen = new Pen(this.BorderColor, 1))
+                    {
+                        e.Graphics.DrawLine(pen, progressRect.X + minTarget, progressRect.Y, progressRect.X + minTarget, progressRect.Y + progressRect.Height);
+                        e.Graphics.DrawLine(pen, progressRect.X + minTarget + 1, progressRect.Y, progressRect.X + minTarget + 1, progressRect.Y + progressRect.Height);
+                    }
                 }
                 if (MaxTolerance > 0)
                 {
-                    e.Graphics.DrawLine(new Pen(this.BorderColor, 1), progressRect.X + maxTarget, progressRect.Y, progressRect.X + maxTarget, progressRect.Y + progressRect.Height);
-                    e.Graphics.DrawLine(new Pen(this.BorderColor, 1), progressRect.X + maxTarget - 1, progressRect.Y, progressRect.X + maxTarget - 1, progressRect.Y + progressRect.Height);
+                    using (Pen pen = new Pen(this.BorderColor, 1))
+                    {
+                        e.Graphics.DrawLine(pen, progressRect.X + maxTarget, progressRect.Y, progressRect.X + maxTarget, progressRect.Y + progressRect.Height);
+                        e.Graphics.DrawLine(pen, progressRect.X + maxTarget - 1, progressRect.Y, progressRect.X + maxTarget - 1, progressRect.Y + progressRect.Height);
+                    }
                 }
                 //Draw target line
                 if (Target > Minimum)
                 {
-                    e.Graphics.DrawLine(new Pen(AdvUIControls.Drawing.ColorSet.ThemeCardSelectedColor, 1), progressRect.X + target, progressRect.Y, progressRect.X + target, progressRect.Y + progressRect.Height);
-                    e.Graphics.DrawLine(new Pen(AdvUIControls.Drawing.ColorSet.ThemeCardSelectedColor, 1), progressRect.X + target + 1, progressRect.Y, progressRect.X + target + 1, progressRect.Y + progressRect.Height);
+                    using (Pen pen = new Pen(AdvUIControls.Drawing.ColorSet.ThemeCardSelectedColor, 1))
+                    {
+                        e.Graphics.DrawLine(pen, progressRect.X + target, progressRect.Y, progressRect.X + target, progressRect.Y + progressRect.Height);
+                        e.Graphics.DrawLine(pen, progressRect.X + target + 1, progressRect.Y, progressRect.X + target + 1, progressRect.Y + progressRect.Height);
+                    }
                 }
                 //Draw position line
-                e.Graphics.DrawLine(new Pen(AdvUIControls.Drawing.ColorSet.Theme == AdvUIControls.Drawing.ColorSet.ThemeShade.Dark ? Color.White : Color.Black, 2), progressRect.X + width, progressRect.Y - this.BorderThickness, progressRect.X + width, progressRect.Y + progressRect.Height);
+                using (Pen pen = new Pen(AdvUIControls.Drawing.ColorSet.Theme == AdvUIControls.Drawing.ColorSet.ThemeShade.Dark ? Color.White : Color.Black, 2))
+                e.Graphics.DrawLine(pen, progressRect.X + width, progressRect.Y - this.BorderThickness, progressRect.X + width, progressRect.Y + progressRect.Height);
                 // Triangle pointer over the current position, 12 pixels wide and 9 high, color
                 // chosen to contrast with the theme.
-                e.Graphics.FillPolygon(new SolidBrush(AdvUIControls.Drawing.ColorSet.Theme == AdvUIControls.Drawing.ColorSet.ThemeShade.Dark ? Color.White : Color.Black),
+                using (SolidBrush brush = new SolidBrush(AdvUIControls.Drawing.ColorSet.Theme == AdvUIControls.Drawing.ColorSet.ThemeShade.Dark ? Color.White : Color.Black))
+                e.Graphics.FillPolygon(brush,
                     new System.Drawing.Point[]{
                         new System.Drawing.Point(progressRect.X + width - 6, progressRect.Y - this.BorderThickness),
                         new System.Drawing.Point(progressRect.X + width + 6, progressRect.Y - this.BorderThickness), 
                         new System.Drawing.Point(progressRect.X + width, progressRect.Y - this.BorderThickness + 9)});
+                if (mirrorState != null)
+                {
+                    e.Graphics.Restore(mirrorState);
+                }
             }
             else
             {
