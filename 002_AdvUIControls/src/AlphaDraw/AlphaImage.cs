@@ -457,6 +457,11 @@ namespace AdvUIControls.AlphaDraw
 
 				if (retval != 0 || result != 0)
 				{
+					if (m_DecodedDataBuffer != null)
+					{
+						m_DecodedDataBuffer.Dispose();
+						m_DecodedDataBuffer = null;
+					}
 					throw new Exception(string.Format("Can't decode PNG image by PNGNative.dll. Error code returned from DecodeImage function: {0}.", (retval != 0) ? retval : result));
 				}
 				else
@@ -477,6 +482,8 @@ namespace AdvUIControls.AlphaDraw
 				bool success = WIC.DecodeImage(this.m_EncodedDataBuffer.ByteArray, this.m_EncodedDataBuffer.Length, this.m_DecodedDataBuffer.ByteArray, this.m_DecodedDataBuffer.Length);
 				if(!success)
 				{
+					this.m_DecodedDataBuffer.Dispose();
+					this.m_DecodedDataBuffer = null;
 					throw new Exception("Can't decode PNG image by WIC.");
 				}
 			}

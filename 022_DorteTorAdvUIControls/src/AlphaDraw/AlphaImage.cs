@@ -529,6 +529,11 @@ namespace DorteTor.AdvUIControls.AlphaDraw
                 // first.
                 if (getInfoResult != 0 || result != 0)
                 {
+                    if (m_DecodedDataBuffer != null)
+                    {
+                        m_DecodedDataBuffer.Dispose();
+                        m_DecodedDataBuffer = null;
+                    }
                     throw new Exception(string.Format("Can't decode PNG image by PNGNative.dll. Error code returned from DecodeImage function: {0}.", (getInfoResult != 0) ? getInfoResult : result));
                 }
 
@@ -548,6 +553,8 @@ namespace DorteTor.AdvUIControls.AlphaDraw
 
                 if (!WIC.DecodeImage(m_EncodedDataBuffer.ByteArray, m_EncodedDataBuffer.Length, m_DecodedDataBuffer.ByteArray, m_DecodedDataBuffer.Length))
                 {
+                    m_DecodedDataBuffer.Dispose();
+                    m_DecodedDataBuffer = null;
                     throw new Exception("Can't decode PNG image by WIC.");
                 }
             }
