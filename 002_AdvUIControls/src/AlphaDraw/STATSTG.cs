@@ -15,7 +15,7 @@ namespace AdvUIControls.AlphaDraw
     {
         public IntPtr pwcsName;
         public STGTY type;
-        public uint cbSize;
+        public ulong cbSize;
         public long mtime;
         public long ctime;
         public long atime;

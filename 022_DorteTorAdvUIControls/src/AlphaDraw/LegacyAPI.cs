@@ -194,7 +194,7 @@ namespace AdvUIControls.AlphaDraw
         /// </summary>
         public IntPtr pwcsName;
         public STGTY type;
-        public uint cbSize;
+        public ulong cbSize;
         /// <summary>
         /// The three times are FILETIME values held as 64-bit integers.
         /// </summary>
