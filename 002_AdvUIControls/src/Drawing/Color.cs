@@ -329,6 +329,8 @@ namespace AdvUIControls.Drawing
       settings.IgnoreComments = true;
       settings.IgnoreWhitespace = true;
 
+      settings.CloseInput = true;
+
       using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(new System.IO.StreamReader(fileName), settings))
       {
         reader.MoveToContent();
