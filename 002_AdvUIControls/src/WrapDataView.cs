@@ -338,7 +338,8 @@ namespace AdvUIControls
             get
             {
                 if (!pSelectedIndex.HasValue) return null;
-                // Any index outside Children throws here, because no range check is done.
+                // Any index outside Children returns null.
+                if (pSelectedIndex.Value < 0 || pSelectedIndex.Value >= Children.Count) return null;
                 if (Children[pSelectedIndex.Value] == null) return null;
                 if (!(Children[pSelectedIndex.Value] is UIControl)) return null;
                 return ((UIPanel)Children[pSelectedIndex.Value]).DataContext;
