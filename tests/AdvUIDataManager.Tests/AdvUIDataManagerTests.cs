@@ -146,6 +146,28 @@ public class AdvUIDataManagerTests : IDisposable
     }
 
     [Fact]
+    public void Editor_RefusedDuplicateStaysOpenSoTheCodeCanBeCorrected()
+    {
+        var editor = Editor();
+        bool openAfterRefusal = false;
+        Ui.OnNextForm(f =>
+        {
+            Box(f, 0).Text = "A";
+            Box(f, 1).Text = "other";
+            Answer(DialogResult.OK);
+            Press(f, "DMFORMuiButtonSaveClose");
+            Application.DoEvents();
+            openAfterRefusal = f.Visible;
+            Box(f, 0).Text = "E";
+            Press(f, "DMFORMuiButtonSaveClose");
+            if (f.Visible) f.Close();
+        });
+        Assert.Equal(DialogResult.Yes, editor.ShowDialogWindow());
+        Assert.True(openAfterRefusal);
+        Assert.Equal("other", Mgr.SelectSingle("WHERE Code = 'E'").Description);
+    }
+
+    [Fact]
     public void Editor_TapAtTextBoxCentre_ReachesThatBox()
     {
         string reached = "";

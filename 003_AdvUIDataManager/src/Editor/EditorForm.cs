@@ -213,9 +213,8 @@ namespace AdvUIDataManager.Editor
         /// </summary>
         internal virtual bool EmptyAndSave()
         {
-            // Writes the empty record before ItemsSaving fires and before the key check, so a
-            // false result here comes after the write has already happened.
-            DataManager.SaveEmpty(DataSource);
+            // Writes the empty record only after ItemsSaving fires and the key check passes, so a
+            // false result here means nothing was written.
             
 
 
@@ -233,6 +232,8 @@ namespace AdvUIDataManager.Editor
                     Messagebox.OkMessage.ShowDialog(Resource.EmptyCode);
                     return false;
                 }
+
+            DataManager.SaveEmpty(DataSource);
 
             if (ItemsSaved != null)
                 ItemsSaved(this, null);
@@ -349,9 +350,9 @@ namespace AdvUIDataManager.Editor
 
         protected override void uiButtonSaveClose_Click(object sender, UIMouseEventArgs e)
         {
-            // Starts true so that Close in the finally block also runs after a caught database
-            // error, when CloseAfterSave is set.
-            bool saved = true;
+            // Starts false so that Close in the finally block runs only when Save returned true,
+            // when CloseAfterSave is set.
+            bool saved = false;
             try
             {
                 
@@ -468,7 +469,7 @@ namespace AdvUIDataManager.Editor
         }
         protected override void uiButtonEmptyItem_Click(object sender, UIMouseEventArgs e)
         {
-            bool saved = true;
+            bool saved = false;
             try
             {
                 saved = EmptyAndSave();
