@@ -62,10 +62,10 @@ namespace AdvUIDataManager.List
         /// </summary>
         public EditableObjectForm()
         {
-            // The parameterless constructor never calls initEvent, so ItemsSaved is not forwarded
-            // from the editor manager. Only the constructor that takes a command raises
-            // ItemsSaved.
+            // The parameterless constructor also calls initEvent, so ItemsSaved is forwarded
+            // from the editor manager. Both constructors raise ItemsSaved.
             init(null);
+            initEvent();
         }
         /// <summary>
         /// Constructor.
@@ -780,7 +780,7 @@ namespace AdvUIDataManager.List
                         }
                         catch (Exception)
                         {
-                            if (isModify && DataManager.ConnectionManager != null)
+                            if (isModify && pCommand == null && DataManager.ConnectionManager != null)
                             {
                                 DataManager.ConnectionManager.Rollback(true, command);
                             }
