@@ -25,6 +25,7 @@ public void RemoveItems()
     this.SuspendLayout();
     uiGridPanel.SuspendLayout();
     this.uiGridPanel.Children.Clear();
+    this.pSelectedItem = null;
     uiGridPanel.ResumeLayout();
     this.ResumeLayout();
 }
