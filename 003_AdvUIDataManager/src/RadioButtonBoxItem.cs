@@ -77,9 +77,9 @@ public void AddDataSourceItem(string valueMember)
             }
             set {
                 this.pSelectedText = value;
-                // Throws if no options were added yet and value is not null, because the
+                // Clears the selected item if no options were added yet, because the
                 // dictionary is still null.
-                if (value != null && pDataSourceItems.ContainsKey(value))
+                if (value != null && pDataSourceItems != null && pDataSourceItems.ContainsKey(value))
                 {
                     this.pSelectedItem = this.pDataSourceItems[value];
                 }
