@@ -74,7 +74,7 @@ namespace AdvUIDataManager
             AdvUILabel lbl;
             AdvUILabel lblr;
             AdvUIButton button, bt;
-            foreach (Tuple<string, string> item in Items)
+            foreach (Tuple<string, string> item in Items ?? new List<Tuple<string, string>>())
             {
                 uiGridPanelData.Rows.Add(new Renvaren.UIElements.GridLinePosition(100,
                 Renvaren.UIElements.GridLineValueType.WEIGHT, true));
