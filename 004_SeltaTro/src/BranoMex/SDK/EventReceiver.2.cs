@@ -474,10 +474,11 @@ namespace BranoMex.SDK
       string lInterfaceName = aMessage.InterfaceName;
       // Events for an interface with no registered sink are dropped without error.
       Type t = GetEventSinkClass(lInterfaceName);
-      if (t != null)
+      HandlerArrayList lHandlers;
+      if (t != null && fHandlers.TryGetValue(t, out lHandlers))
       {
         Type a = GetInvokerClass(t);
-        EventSinkInvoker.InvokeEvent(a, fHandlers[t], aMessage, this);
+        EventSinkInvoker.InvokeEvent(a, lHandlers, aMessage, this);
       }
     }
 
