@@ -59,7 +59,7 @@ namespace BranoMex.SDK.Helpers {
       long totalBytes = 0;
       long bytesCopied = 0;
       int bytes;
-      while ((bytes = source.Read(buffer, 0, bufferSize)) > 0)
+      while ((bytes = source.Read(buffer, 0, unlimited ? (int)Math.Min(bufferSize, count - bytesCopied) : bufferSize)) > 0)
       {
         totalBytes += bytes;
         int bytesToWrite;
