@@ -69,6 +69,20 @@ public class RemoteTests : IDisposable
     }
 
     [Fact]
+    public void Json_UpdatesARecordFromPositionalParams()
+    {
+        string name = "JSONUPD" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        Guid oid = selta.Sequence(name);
+        string catalog = ZendaliaApplication.Session.Catalog.Replace("\\", "\\\\");
+        string reply = Post("json", "{\"id\":\"3\",\"method\":\"DatabaseService.UpdateRecords\",\"params\":[\"" + catalog + "\",\"Sequences\","
+            + "[{\"DataType\":\"System.String\",\"Name\":\"Name\",\"Value\":\"" + name + "X\"}],"
+            + "[{\"DataType\":\"System.Guid\",\"Name\":\"Oid\",\"Value\":\"" + oid + "\"}]]}");
+        DataTable rows = ZendaliaApplication.Session.GetRecords("SELECT [Name] FROM [Sequences] WHERE [Name]=@Param1", name + "X");
+        ZendaliaApplication.Session.ExecSQL("DELETE FROM [Sequences] WHERE [Name] IN (@Param1,@Param2)", name, name + "X");
+        Assert.True(rows.Rows.Count == 1, reply);
+    }
+
+    [Fact]
     public void RemoteProvider_QueriesTheDeviceDatabase()
     {
         string name = "REMOTE" + Guid.NewGuid().ToString("N").Substring(0, 6);

@@ -92,9 +92,9 @@ namespace BranoMex.SDK
             if (box == null)
                 return null;
 
-            // Resets the element cursor for this array. The outer cursor is not restored, so an
-            // array nested directly inside another array is read from the wrong position
-            // afterwards.
+            // Resets the element cursor for this array. The outer cursor is saved and restored
+            // afterwards, so an enclosing array continues from its own position.
+            int oldArrayIndex = fArrayIndex;
             fArrayIndex = 0;
             JsonBaseObject oldObj = fOwner.fCurrObject;
             fOwner.fCurrObject = box;
@@ -115,6 +115,7 @@ namespace BranoMex.SDK
             fNested = oldNested;
 
             fOwner.fCurrObject = oldObj;
+            fArrayIndex = oldArrayIndex;
             return arr;
         }
 
@@ -124,6 +125,7 @@ namespace BranoMex.SDK
             if (box == null)
                 return null;
 
+            int oldArrayIndex = fArrayIndex;
             fArrayIndex = 0;
             JsonBaseObject oldObj = fOwner.fCurrObject;
             fOwner.fCurrObject = box;
@@ -144,7 +146,7 @@ namespace BranoMex.SDK
             else
             {
                 targetList = (IList)Activator.CreateInstance(iType);
-                elementType = iType.GetElementType();
+                elementType = iType.IsGenericType ? iType.GetGenericArguments()[0] : iType.GetElementType();
             }
 
             ICustomArrayType customArray = targetList as ICustomArrayType;
@@ -162,6 +164,7 @@ namespace BranoMex.SDK
             fNested = oldNested;
 
             fOwner.fCurrObject = oldObj;
+            fArrayIndex = oldArrayIndex;
             return targetList;
         }
 
