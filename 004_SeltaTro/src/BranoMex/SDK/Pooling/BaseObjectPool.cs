@@ -122,8 +122,19 @@ namespace BranoMex.SDK.Pooling
           fInstances.RemoveFirst();
 
         }
-        else 
-          retval = OnCreateInstance();
+        else
+        {
+          try
+          {
+            retval = OnCreateInstance();
+          }
+          catch
+          {
+            if (Semaphore != null)
+              Semaphore.Release();
+            throw;
+          }
+        }
 
         // The count goes up even when OnCreateInstance returns null, as CustomObjectPool does
         // without a handler.
@@ -225,16 +236,15 @@ namespace BranoMex.SDK.Pooling
         {
           if (MaxPoolSize != value)
           {
+            // This throws before fMaxPoolSize changes or the semaphore is closed, so a rejected
+            // value leaves the pool as it was.
+            if (value - AcquiredInstancesCount < 0)
+              throw new ArgumentOutOfRangeException("MaxPoolSize", String.Format("More objects are already acquired from pool ({0}) than new value of MaxPoolSize is ({1})", PoolSize, value));
+
             fMaxPoolSize = value;
             // The old semaphore is disposed before the new one is built. A thread blocked on it in
             // AcquireInstance at that moment is left waiting on a disposed handle.
             CloseSemaphore();
-
-            // This throws after fMaxPoolSize has already changed and the semaphore has been
-            // closed. The pool is then left unbounded by any semaphore while reporting the new
-            // maximum.
-            if (value - AcquiredInstancesCount < 0)
-              throw new ArgumentOutOfRangeException("MaxPoolSize", String.Format("More objects are already acquired from pool ({0}) than new value of MaxPoolSize is ({1})", PoolSize, value));
 
             // Initial count is the number of free slots. For example, max 10 with 3 acquired
             // starts the semaphore at 7 of 10.
