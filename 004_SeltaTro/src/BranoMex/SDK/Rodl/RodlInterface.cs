@@ -33,6 +33,7 @@ namespace BranoMex.SDK.Rodl
                 return names;
 
             string theName = owner.Name;
+            HashSet<string> visited = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { theName };
             RodlInterface rodlInterface = owner.DefaultInterface;
             do
             {
@@ -43,9 +44,9 @@ namespace BranoMex.SDK.Rodl
                 if (owner == null)
                     break;
 
-                // Coming back to the starting name, compared without regard to case, means the
+                // Coming back to any name already seen, compared without regard to case, means the
                 // inheritance chain loops; without this check the loop would never end.
-                if (String.Compare(owner.Name, theName, StringComparison.OrdinalIgnoreCase) == 0)
+                if (!visited.Add(owner.Name))
                     throw new RodlCircularReferenceException(theName);
                 rodlInterface = owner.DefaultInterface;
             } while (owner != null && aIncludeAncestors);

@@ -70,14 +70,15 @@ namespace BranoMex.SDK.Rodl.Base {
 
     public virtual IList<string> GetItemList(bool aIncludeAncestors) {
       IList<string> list = new List<string>();
+      HashSet<string> visited = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { Name };
       RodlComplexEntity entity = this;
       do {
         foreach (RodlEntity obj in entity.Items)
           list.Add(obj.Name);
         entity = entity.AncestorEntity as RodlStructEntity;
-        // Only a cycle back to this entity is detected. A loop further up the chain is not caught
-        // here, so callers first rule cycles out with IsDerivedFrom.
-        if (entity != null && string.Compare(entity.Name, this.Name, StringComparison.OrdinalIgnoreCase) == 0) throw new RodlCircularReferenceException(Name);
+        // Coming back to any name already seen, compared without regard to case, means the chain
+        // loops, also where the loop is further up the chain.
+        if (entity != null && !visited.Add(entity.Name)) throw new RodlCircularReferenceException(Name);
       } while (entity != null && aIncludeAncestors);
       return list;
     }
