@@ -27,6 +27,7 @@ namespace BranoMex.SDK.Rodl {
     EntityCollection fUses;
     EntityCollection fServices;
     EntityCollection fEventSinks;
+    HashSet<string> fLoadingFiles = new HashSet<string>(StringComparer.Ordinal);
 
     public RodlLibrary() 
       : base() {
@@ -121,8 +122,8 @@ namespace BranoMex.SDK.Rodl {
       fExceptions.LoadFromNode(aNode["Exceptions"], aUse);
       fGroups.LoadFromNode(aNode["Groups"], aUse);
       // Includes are loaded after the type sections, and each one loads its file recursively into
-      // the same collections. A file that includes itself, directly or in a cycle, has no guard
-      // here.
+      // the same collections. A file that includes itself, directly or in a cycle, is stopped where
+      // each included file is loaded.
       fUses.LoadFromNode(aNode["Uses"], aUse);
       fServices.LoadFromNode(aNode["Services"], aUse);
       fEventSinks.LoadFromNode(aNode["EventSinks"], aUse);
@@ -137,10 +138,20 @@ namespace BranoMex.SDK.Rodl {
     /// </summary>
     protected internal void LoadUsedFibraryFromFile(string aFilename, RodlUse aUse)
     {
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.Load(aFilename);
-        this.LoadFromNode(doc.DocumentElement, aUse);
+        string fullName = Path.GetFullPath(aFilename);
+        if (!fLoadingFiles.Add(fullName))
+            return;
+        try
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(aFilename);
+            this.LoadFromNode(doc.DocumentElement, aUse);
+        }
+        finally
+        {
+            fLoadingFiles.Remove(fullName);
+        }
     }
 
     public void SaveToFile(string aFilename, bool aFlattenUsedRODLs) {
