@@ -769,7 +769,7 @@ namespace BranoMex.SDK
 				// With a target service, only that service's operations are scanned, and only that
 				// service contributes fault types and operation-level imports.
 				if (fTargetService == null || fTargetService == s)
-					for (int j = 0; j < s[0].Count - 1; j++)
+					for (int j = 0; j < s[0].Count; j++)
 					{
 						RodlOperation o = s[0][j];
 
@@ -799,7 +799,7 @@ namespace BranoMex.SDK
 
 						if (NotNull(o.CustomAttributes["OutputImportedFromUrl"]) == NotNull(fTargetXsd))
 						{
-							for (int k = 0; k < o.Count - 1; k++)
+							for (int k = 0; k < o.Count; k++)
 							{
 								if (o[k].ParamFlag == ParamFlags.InOut || o[k].ParamFlag == ParamFlags.Out)
 								{
