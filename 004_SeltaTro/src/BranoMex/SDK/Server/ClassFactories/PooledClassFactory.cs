@@ -154,7 +154,12 @@ namespace BranoMex.SDK.Server.ClassFactories
 			}
 
 			foreach(var _entry in deathRow)
+			{
 				pooledInstances.Remove(_entry);
+				var disposable = _entry.Instance as IDisposable;
+				if (disposable != null)
+					disposable.Dispose();
+			}
 		}
 
 		protected override void ExpireInstances()
