@@ -181,7 +181,7 @@ namespace BranoMex.SDK.Server {
                     if ((lDispatcher != null) && (lDispatcher.Message is IRodlConverter)) {
                         string s;
                         Stream lConverted = ((IRodlConverter)lDispatcher.Message).Convert(lData, out s);
-                        lConverted.Close();
+                        lData.Close();
                         lData = lConverted;
                     }
                 } else {
