@@ -12,14 +12,14 @@ namespace BranoMex.SDK
 		/// <summary>
 		/// The actual <paramref name="faultNode"/> received from the server.
 		/// </summary>
-		private XmlNode FaultNode
+		public XmlNode FaultNode
 		{
 			get { return fFaultNode; }
 		}
 		/// <summary>
 		/// The <paramref name="faultcode"/> received from the server.
 		/// </summary>
-		private string FaultCode
+		public string FaultCode
 		{
 			get { return fFaultCode; }
 		}
@@ -27,7 +27,7 @@ namespace BranoMex.SDK
 		/// <summary>
 		/// The <paramref name="faultactor"/> received from the server.
 		/// </summary>
-		private string FaultActor
+		public string FaultActor
 		{
 			get { return fFaultActor; }
 		}
@@ -35,7 +35,7 @@ namespace BranoMex.SDK
 		/// <summary>
 		/// The <paramref name="faultstring"/> received from the server.
 		/// </summary>
-		private string FaultString
+		public string FaultString
 		{
 			get { return fFaultString; }
 		}
@@ -43,7 +43,7 @@ namespace BranoMex.SDK
 		/// <summary>
 		/// The <paramref name="faultdetail"/> received from the server.
 		/// </summary>
-		private string FaultDetail
+		public string FaultDetail
 		{
 			get { return fFaultDetail; }
 		}
