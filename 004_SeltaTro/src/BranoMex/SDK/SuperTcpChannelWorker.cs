@@ -427,6 +427,7 @@ namespace BranoMex.SDK {
       // If no id was assigned, assign one from the internal counter
       // as server with negative, as client with positive numbers beginning with 1
       if (aId == 0) {
+        lock(fOutgoingItems) {
         if (fIsServer) {
           fLastId--;
           // Clamps if the counter wrapped around or started at zero.
@@ -436,6 +437,7 @@ namespace BranoMex.SDK {
           if (fLastId < 1) fLastId = 1;
         }
         aId = fLastId;
+        }
       }
 
       if (fIsServer) {
