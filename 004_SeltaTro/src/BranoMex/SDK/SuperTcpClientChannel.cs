@@ -823,10 +823,13 @@ namespace BranoMex.SDK
                         lock (fOwner.fWaitingRequests)
                         {
                             SCClientWorker l_Worker = fOwner.fWorker;
-                            // This exception escapes Trigger on the receive thread, and the
-                            // callback is never called.
+                            // Without a connection the retry ends the call with an error, and the
+                            // callback is still called.
                             if (l_Worker == null)
-                                throw new SuperChannelException("No connection");
+                            {
+                                fException = new SuperChannelException("No connection");
+                                break;
+                            }
 
                             // The retry sends the stored bytes, so the ID changes and the result
                             // fields are cleared. The request is then matched again by its new ID.
@@ -836,6 +839,8 @@ namespace BranoMex.SDK
                             fRequest.Id = l_Id;
 
                             fOwner.fWaitingRequests.Add(fRequest);
+                            // The reply to the resent request calls Trigger again through HaveData.
+                            return;
                         }
                     }
                 } while (l_Retry);
@@ -843,7 +848,13 @@ namespace BranoMex.SDK
                 // Clearing fRequest is what makes IsCompleted true. It must happen before the
                 // callback, so that Message inside the callback does not block.
                 fRequest = null;
-                fCallback(this);
+                lock (this)
+                {
+                    if (fWaitHandle != null)
+                        fWaitHandle.Set();
+                }
+                if (fCallback != null)
+                    fCallback(this);
             }
             //----------------------------------------------------
             public object AsyncState
@@ -1109,6 +1120,8 @@ namespace BranoMex.SDK
             // ignored.
             fOwner = null;
             iOwner.fWorker = null;
+            if (fSkipReconnect)
+                iOwner.Active = false;
 
             iOwner.TriggerDisconnected();
 
@@ -1223,11 +1236,11 @@ namespace BranoMex.SDK
 
                 if (reconnectIntervalInMinutes >= aOwner.IdleTimeoutMinutes)
                 {
-                    DataConnection.Disconnect();
                     // The flag is set so that the Done caused by this idle disconnect skips
                     // reconnecting. The next dispatch reconnects through Active only if Active is
                     // false.
                     fSkipReconnect = true;
+                    DataConnection.Disconnect();
                 }
             }
         }
