@@ -98,7 +98,7 @@ namespace BranoMex.SDK
 
 			switch (iType) {
 				case XmlRpcType.FaultResponse:
-					fWriter.WriteStartElement("methodCall");
+					fWriter.WriteStartElement("methodResponse");
 					fWriter.WriteStartElement("fault");
 					// Array state makes BeginValue emit only value, so the fault body is
 					// value/struct directly under fault, which is what ReadException looks for.
@@ -273,7 +273,7 @@ namespace BranoMex.SDK
 		public override void WriteDateTime(string iName, DateTime iValue) {
 			BeginValue(iName);
 			fWriter.WriteStartElement("dateTime.iso8601");
-			fWriter.WriteString(iValue.ToString(DateFormat));
+			fWriter.WriteString(iValue.ToString(DateFormat, DateTimeFormatInfo.InvariantInfo));
 			fWriter.WriteEndElement();
 			EndValue();
 		}
@@ -442,7 +442,7 @@ namespace BranoMex.SDK
 
 			// Climbs from the struct back to the element that held it, then steps to its sibling.
 			// An array item sits in value (1 level), a param in value/param (2), a member in
-			// value/member (3).
+			// value/member/struct (3), where the cursor stays on that outer struct.
 			switch (fCurrState) {
 				case StateKind.Array:
 					currNode = currNode.ParentNode as XmlElement;
@@ -451,8 +451,8 @@ namespace BranoMex.SDK
 					currNode = currNode.ParentNode.ParentNode as XmlElement;
 					break;
 				case StateKind.Struct:
-					currNode = currNode.ParentNode.ParentNode.ParentNode as XmlElement;
-					break;
+					fCurrentParamElement = currNode.ParentNode.ParentNode.ParentNode as XmlElement;
+					return res;
 			}
 			fCurrentParamElement = currNode.NextSibling as XmlElement;
 			return res;
@@ -505,8 +505,8 @@ namespace BranoMex.SDK
 					currNode = currNode.ParentNode.ParentNode as XmlElement;
 					break;
 				case StateKind.Struct:
-					currNode = currNode.ParentNode.ParentNode.ParentNode as XmlElement;
-					break;
+					fCurrentParamElement = currNode.ParentNode.ParentNode.ParentNode as XmlElement;
+					return;
 			}
 			fCurrentParamElement = currNode.NextSibling as XmlElement;
 		}
