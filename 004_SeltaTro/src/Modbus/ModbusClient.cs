@@ -11,6 +11,7 @@ namespace Modbus
         UInt16 MessageId = 1;
         TcpPort port;
         byte[] Response;
+        byte[] Request;
         bool ResponseReceived = false;
 
         public string Host
@@ -42,6 +43,11 @@ namespace Modbus
         void Port_OnDataReceived(object Sender, byte[] Data)
         {
             SendToLog("Response", Data);
+            byte[] Pending = Request;
+            if (Pending == null || Data == null || Data.Length < 2 || Data[0] != Pending[0] || Data[1] != Pending[1])
+            {
+                return;
+            }
             Response = Data;
             ResponseReceived = true;
         }
@@ -201,6 +207,7 @@ namespace Modbus
                 // answer.
                 Response = null;
                 ResponseReceived = false;
+                Request = Data;
 
                 port.Send(Data);
 
