@@ -90,6 +90,9 @@ namespace Modbus
         {
             byte[] tosend = new byte[9];
             for (int j = 0; j < 8; j++) tosend[j] = Data[j];
+            tosend[4] = 0;
+            tosend[5] = 3;
+            tosend[7] = (byte)(tosend[7] | 0x80);
             tosend[8] = 1;
             SendData(tosend);
         }
@@ -98,12 +101,16 @@ namespace Modbus
         {
             byte[] tosend = new byte[9];
             for (int j = 0; j < 8; j++) tosend[j] = Data[j];
+            tosend[4] = 0;
+            tosend[5] = 3;
+            tosend[7] = (byte)(tosend[7] | 0x80);
             tosend[8] = 4;	// Slave Device Failure 
             SendData(tosend);
         }
 
         static void PresetMultipleRegisters(byte[] Data)
         {
+            bool failed = false;
             try
             {
                 ushort start = GetWord(Data, 8);
@@ -155,10 +162,18 @@ namespace Modbus
             {
                 Trace.WriteLine(ex.ToString());
                 SendSlaveDeviceFailure(Data);
+                failed = true;
             }
             finally
             {
-                SendData(Data);
+                if (!failed)
+                {
+                    byte[] tosend = new byte[12];
+                    for (int j = 0; j < 12; j++) tosend[j] = Data[j];
+                    tosend[4] = 0;
+                    tosend[5] = 6;
+                    SendData(tosend);
+                }
             }
         }
 
