@@ -107,6 +107,7 @@ namespace Modbus
         bool success = result.AsyncWaitHandle.WaitOne(ConnectionTimeOut, true);
         if (success)
         {
+          Client.EndConnect(result);
           // Raised on the thread that called Connect, not through InvokeThrough.
           if (OnConnected != null) OnConnected(this);
 
@@ -281,6 +282,7 @@ namespace Modbus
     /// <param name="disposing"></param>
     protected override void Dispose(bool disposing)
     {
+      if (disposing) Disconnect();
       if (disposing && (components != null))
       {
         components.Dispose();

@@ -51,6 +51,7 @@ namespace Modbus
     /// </summary>
     protected override void Dispose(bool disposing)
     {
+      if (disposing) Disconnect();
       if (disposing && (components != null))
       {
         components.Dispose();
@@ -144,6 +145,7 @@ namespace Modbus
         bool connectSuccess = result.AsyncWaitHandle.WaitOne(this.ConnectionTimeOut, true);
         if (connectSuccess)
         {
+          this.Client.EndConnect(result);
           if (OnConnected != null)
             OnConnected(this);
         }
