@@ -236,11 +236,11 @@ namespace SeltaTro.Components
                 case "NOW":
                     // Without parameters the current time uses a fixed month/day/year 12-hour
                     // format.
-                    if (parameters == null) return string.Format("{0:MM/dd/yyyy hh:mm tt}", DateTime.Now);
+                    if (parameters == null || parameters.Length == 0) return string.Format("{0:MM/dd/yyyy hh:mm tt}", DateTime.Now);
                     else return string.Format("{0:" + parameters[0] + "}", DateTime.Now);
 
                 case "VAR":
-                    if (parameters == null) return "VAR(???)";
+                    if (parameters == null || parameters.Length == 0) return "VAR(???)";
                     else {
                         // Quotes around the name are trimmed. A third parameter is an alignment,
                         // so "-10" left-aligns the value in 10 characters. An invalid alignment is
@@ -264,7 +264,7 @@ namespace SeltaTro.Components
                     }
 
                 case "EMIT":
-                    if (parameters == null) return string.Empty;
+                    if (parameters == null || parameters.Length == 0) return string.Empty;
                     else return System.Text.RegularExpressions.Regex.Unescape(parameters[0]);
             }
 
