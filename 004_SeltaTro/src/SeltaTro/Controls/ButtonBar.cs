@@ -251,9 +251,9 @@ namespace SeltaTro.Controls
         {
             int index = GetButtonIndex(x, y);
 
-            // Rejects arrow hits, slots past the page size, and empty slots on a partly filled
-            // last page.
-            if (index < 0 || index >= ButtonsPerPage || First + index >= Items.Count)
+            // Rejects arrow hits, slots past the page size, empty slots on a partly filled
+            // last page, and hidden items.
+            if (index < 0 || index >= ButtonsPerPage || First + index >= Items.Count || !Items[First + index].Visible)
                 return null;
 
             return Items[First + index];
@@ -422,24 +422,35 @@ namespace SeltaTro.Controls
             using (Brush textBrush = new SolidBrush(ForeColor))
             {
 
-                if (Orientation == ButtonBarOrientation.Horizontal)
                 {
-                    // Each slot is rect.Width / ButtonsPerPage wide, and the button rectangle is
-                    // inset by the border and a few pixels on each side.
+                    // Each slot is rect.Width / ButtonsPerPage wide (rect.Height when vertical), and
+                    // the button rectangle is inset by the border and a few pixels on each side.
                     int width = rect.Width / ButtonsPerPage;
-                    rect1.Y = BorderWidth + 3;
-                    rect1.Width = width - BorderWidth * 2 - 6;
-                    rect1.Height = rect.Height - BorderWidth * 2 - 9;
-                    // Only the horizontal layout draws buttons; the vertical branch has no loop.
+                    int height = rect.Height / ButtonsPerPage;
+                    if (Orientation == ButtonBarOrientation.Horizontal)
+                    {
+                        rect1.Y = BorderWidth + 3;
+                        rect1.Width = width - BorderWidth * 2 - 6;
+                        rect1.Height = rect.Height - BorderWidth * 2 - 9;
+                    }
+                    else
+                    {
+                        rect1.X = BorderWidth + 3;
+                        rect1.Width = rect.Width - BorderWidth * 2 - 9;
+                        rect1.Height = height - BorderWidth * 2 - 6;
+                    }
                     for (int i = 0; i < ButtonsPerPage; i++)
                     {
                         // On a partly filled last page the remaining slots are left blank.
                         if (First + i >= Items.Count)
                             continue;
-                        rect1.X = i * width + rect.Left + BorderWidth + 2;
+                        if (Orientation == ButtonBarOrientation.Horizontal)
+                            rect1.X = i * width + rect.Left + BorderWidth + 2;
+                        else
+                            rect1.Y = i * height + rect.Top + BorderWidth + 2;
                         ButtonBarItem item = Items[First + i];
-                        // An invisible item still occupies its slot and index, so hit testing in
-                        // GetItemAtCoordinates can still return it.
+                        // An invisible item still occupies its slot and index, but
+                        // GetItemAtCoordinates does not return it.
                         if (!item.Visible) continue;
                         SizeF caption = g.MeasureString(item.Caption, Font);
                         Rectangle rect2 = new Rectangle();
@@ -517,8 +528,7 @@ namespace SeltaTro.Controls
         }
 
         /// <summary>
-        /// Vertical arrows have no disabled colour, and when scrolling is active no buttons are
-        /// drawn here.
+        /// Vertical arrows have no disabled colour.
         /// </summary>
         private void DrawVerticalBar(Graphics g)
         {
@@ -534,6 +544,7 @@ namespace SeltaTro.Controls
                 else
                     DrawArrow(g, new Rectangle(0, Height - 64, Width, 64), 3, ArrowColor);
 
+                DrawButtons(g, new Rectangle(0, 64, ClientRectangle.Width, ClientRectangle.Height - 128));
                 if (BorderWidth > 0 && BorderColor != Color.Transparent)
                 {
                     DrawHorizontalDivider(g, new Rectangle(0, 64, Width, BorderWidth + 2), BorderColor);
