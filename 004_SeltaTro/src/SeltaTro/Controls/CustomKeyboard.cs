@@ -735,7 +735,7 @@ namespace SeltaTro.Controls
             if (size > 0)
             {
                 byte[] bits = reader.ReadBytes(size);
-                using (System.IO.MemoryStream stream = new System.IO.MemoryStream(bits))
+                System.IO.MemoryStream stream = new System.IO.MemoryStream(bits);
                 {
                    return new Bitmap(stream);
                 }
