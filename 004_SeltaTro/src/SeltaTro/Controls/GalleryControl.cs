@@ -868,12 +868,14 @@ namespace SeltaTro.Controls
                 {
                     this.StepTime = DateTime.Now.AddMilliseconds(250);
                     PreviousPage();
+                    this.Refresh();
                 }
 
                 if (this.rightDown && DateTime.Now > this.StepTime)
                 {
                     this.StepTime = DateTime.Now.AddMilliseconds(250);
                     NextPage();
+                    this.Refresh();
                 }
             }
             catch
@@ -1100,7 +1102,7 @@ namespace SeltaTro.Controls
         /// <param name="Value">The value.</param>
         public void SelectItem(object Value)
         {
-            List<GalleryItem> items = Items.Where(x => x.Value == Value).ToList();
+            List<GalleryItem> items = Items.Where(x => object.Equals(x.Value, Value)).ToList();
 
             foreach (GalleryItem item in items)
             {
