@@ -57,19 +57,19 @@ namespace SeltaTro.Controls
         private const int PS_SOLID = 0;
         private const int PS_DASH = 1;
 
-        [DllImport("gdiplus.dll")]
+        [DllImport("gdi32.dll")]
         private static extern IntPtr CreatePen(int fnPenStyle, int nWidth, uint crColor);
-        [DllImport("gdiplus.dll")]
+        [DllImport("gdi32.dll")]
         private static extern int SetBrushOrgEx(IntPtr hdc, int nXOrg, int nYOrg, ref Point lppt);
-        [DllImport("gdiplus.dll")]
+        [DllImport("gdi32.dll")]
         private static extern IntPtr CreateSolidBrush(uint color);
-        [DllImport("gdiplus.dll")]
+        [DllImport("gdi32.dll")]
         private static extern IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobject);
-        [DllImport("gdiplus.dll")]
+        [DllImport("gdi32.dll")]
         private static extern bool DeleteObject(IntPtr hgdiobject);
-        [DllImport("gdiplus.dll")]
+        [DllImport("gdi32.dll")]
         private static extern bool RoundRect(IntPtr hdc, int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidth, int nHeight);
-        [DllImport("gdiplus.dll", SetLastError = true)]
+        [DllImport("msimg32.dll", SetLastError = true)]
         public static extern bool GradientFill(IntPtr hdc, TRIVERTEX[] pVertex, uint dwNumVertex, GRADIENT_RECT[] pMesh, uint dwNumMesh, uint dwMode);
         public const int GRADIENT_FILL_RECT_H = 0x00000000;
         public const int GRADIENT_FILL_RECT_V = 0x00000001;
