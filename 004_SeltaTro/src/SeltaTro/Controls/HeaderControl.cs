@@ -164,7 +164,7 @@ namespace SeltaTro.Controls
                 // The close zone is the rightmost 64 pixels; with no handler attached the
                 // containing form is closed directly, and FindForm returns null when the control
                 // is not on a form.
-                if (ShowCloseButton && e.X >= ClientRectangle.Width - 64)
+                if (ShowCloseButton && Items.Count == 0 && e.X >= ClientRectangle.Width - 64)
                 {
                     if (OnClosePressed == null)
                     {
