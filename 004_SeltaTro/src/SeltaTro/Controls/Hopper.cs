@@ -14,6 +14,10 @@ namespace SeltaTro.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                SeltaTro.Garvevo.ScaleManager.OnSetpointChanged -= new SeltaTro.Garvevo.ScaleManager.SetpointDelegate(ScaleManager_OnSetpointChanged);
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
@@ -168,7 +172,7 @@ namespace SeltaTro.Controls
             : base()
         {
             InitializeComponent();
-            // Subscribes to a static event with no matching unsubscribe, so the static event keeps
+            // Subscribes to a static event; Dispose unsubscribes so the static event does not keep
             // the control referenced.
             SeltaTro.Garvevo.ScaleManager.OnSetpointChanged += new SeltaTro.Garvevo.ScaleManager.SetpointDelegate(ScaleManager_OnSetpointChanged);
         }
