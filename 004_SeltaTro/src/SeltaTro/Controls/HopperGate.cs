@@ -16,6 +16,12 @@ namespace SeltaTro.Controls
             // The static event keeps a reference to this control for as long as the subscription
             // stands.
             SeltaTro.Garvevo.ScaleManager.OnSetpointChanged += new SeltaTro.Garvevo.ScaleManager.SetpointDelegate(ScaleManager_OnSetpointChanged);
+            this.Disposed += new EventHandler(HopperGate_Disposed);
+        }
+
+        private void HopperGate_Disposed(object sender, EventArgs e)
+        {
+            SeltaTro.Garvevo.ScaleManager.OnSetpointChanged -= new SeltaTro.Garvevo.ScaleManager.SetpointDelegate(ScaleManager_OnSetpointChanged);
         }
 
         /// <summary>
