@@ -469,14 +469,14 @@ namespace SeltaTro.Controls
 
 			try
 			{
-				// The bottom and the far vertical end use rect.Height - 1 as an absolute y, not
-				// rect.Y + Height - 1. This only matches the true bottom edge while rect.Y is 0.
-				g.DrawLine (pen, rect.X, rect.Y, rect.X, rect.Height-1);		       
+				// The bottom and the far vertical end use rect.Y + rect.Height - 1, the true
+				// bottom edge of the rectangle.
+				g.DrawLine (pen, rect.X, rect.Y, rect.X, rect.Y+rect.Height-1);
 				g.DrawLine (pen, rect.X, rect.Y, rect.X+rect.Width-1, rect.Y);
 
 				pen.Color = LRColor;
-				g.DrawLine (pen, rect.X+rect.Width-1, rect.Y, rect.X+rect.Width-1, rect.Height-1);
-				g.DrawLine (pen, rect.X, rect.Height-1, rect.X+rect.Width-1, rect.Height-1);
+				g.DrawLine (pen, rect.X+rect.Width-1, rect.Y, rect.X+rect.Width-1, rect.Y+rect.Height-1);
+				g.DrawLine (pen, rect.X, rect.Y+rect.Height-1, rect.X+rect.Width-1, rect.Y+rect.Height-1);
 			}
 			finally
 			{
@@ -503,10 +503,10 @@ namespace SeltaTro.Controls
 				DrawSides (g, rect, ULColor, LRColor);
 				rect.X += 1;                                        
 				rect.Y += 1;                                        
-				// Width loses 2 per pass, one for each side. Height loses only 1, so together with
-				// the absolute bottom y each ring keeps the same bottom line.
+				// Width loses 2 per pass, one for each side. Height also loses 2, so each ring's
+				// bottom line sits one pixel above the previous one.
 				rect.Width -= 2;                
-				rect.Height -= 1;      
+				rect.Height -= 2;      
 			}
 		}
 
@@ -658,7 +658,7 @@ namespace SeltaTro.Controls
 				Rectangle dstRect = new Rectangle ();
 
 				// h and v centre the image inside rect. The Top, Bottom, Left and Right cases use
-				// 4 or 2 pixel margins measured from 0, not from rect.X or rect.Y.
+				// 4 or 2 pixel margins measured from rect.X or rect.Y.
 				int h = rect.X + rect.Width / 2 - (int)(ifo.Width / 2);
 				int v = rect.Y + rect.Height / 2 - (int)(ifo.Height / 2);
 				  
@@ -666,21 +666,21 @@ namespace SeltaTro.Controls
 				{
 					case ImageAlignmant.Top:
 						dstRect.X = h;
-						dstRect.Y = 4;
+						dstRect.Y = rect.Y + 4;
 						break;
 					
 					case ImageAlignmant.Bottom:
 						dstRect.X = h;
-						dstRect.Y = rect.Height - 4 - (int)ifo.Height;
+						dstRect.Y = rect.Y + rect.Height - 4 - (int)ifo.Height;
 						break;
 					
 					case ImageAlignmant.Left:
-						dstRect.X = 4;
+						dstRect.X = rect.X + 4;
 						dstRect.Y = v;
 						break;
 					
 					case ImageAlignmant.Right:
-						dstRect.X = rect.Width - 2 - (int)ifo.Width;
+						dstRect.X = rect.X + rect.Width - 2 - (int)ifo.Width;
 						dstRect.Y = v;
 						break;
 
@@ -729,14 +729,14 @@ namespace SeltaTro.Controls
 
 			if (System.Environment.OSVersion.Platform == PlatformID.WinCE)
 			{
-				// The method's own SourceConstantAlpha and AlphaFormat arguments are ignored by
-				// GraphicsCE.AlphaBlend. The return value from the native call is dropped here, so
+				// The source is blended at full constant alpha, so only its per-pixel alpha
+				// applies. The return value from the native call is dropped here, so
 				// this always returns 0.
 				GraphicsCE.AlphaBlend (gxBuffer, 
 										image, 
 										srcRect, 
 										dstRect, 
-										(byte)0, 
+										(byte)GraphicsCE.SourceConstantAlpha.Opaque, 
 										(byte)GraphicsCE.AlphaFormat.AC_SRC_ALPHA);
 			}
 			else
@@ -774,8 +774,8 @@ namespace SeltaTro.Controls
 		{
 			if (System.Environment.OSVersion.Platform != PlatformID.Win32NT)
 			{
-				// The escaped copy is built but never passed on, so the raw string goes out and +
-				// ~ ^ % ( ) keep their special meaning. A null Keys throws at Replace before the
+				// The escaped copy is what gets sent, so + ~ ^ % ( ) go out as literal keys.
+				// A null Keys throws at Replace before the
 				// empty check runs.
 				string send_keys = Keys.Replace ("+", "{+}");
 				send_keys = send_keys.Replace ("~", "{~}");
@@ -785,7 +785,7 @@ namespace SeltaTro.Controls
 				send_keys = send_keys.Replace (")", "{)}");
 
 				if (!String.IsNullOrEmpty(Keys))
-                    OpenNETCF.Windows.Forms.SendKeys.Send (Keys);
+                    OpenNETCF.Windows.Forms.SendKeys.Send (send_keys);
 			}
 		}
 
@@ -1035,7 +1035,9 @@ namespace SeltaTro.Controls
 				GetColorRef (border.Color));
 
 			// bitmap's width must be multiple of 8
-			hBrush = CreatePatternBrush (texture.GetHbitmap ());
+			IntPtr hBitmap = texture.GetHbitmap ();
+			hBrush = CreatePatternBrush (hBitmap);
+			IntPtr hOldPen = IntPtr.Zero, hOldBrush = IntPtr.Zero;
 
 			try
 			{
@@ -1043,11 +1045,10 @@ namespace SeltaTro.Controls
 				// corner. pt receives the old origin, which is put back in the finally block.
 				SetBrushOrgEx (hHDC, rectangle.Left, rectangle.Top, ref pt);
 
-				// The objects that were selected before are not kept or put back. Deleting the pen
-				// and brush while they are still selected leaves the deletes without effect until
-				// the DC is released.
-				SelectObject(hHDC,hPen);
-				SelectObject(hHDC,hBrush);
+				// The objects that were selected before are kept and put back in the finally
+				// block, so the pen and brush are no longer selected when they are deleted.
+				hOldPen = SelectObject(hHDC,hPen);
+				hOldBrush = SelectObject(hHDC,hBrush);
 
 				RoundRect(
 					hHDC, 
@@ -1062,8 +1063,14 @@ namespace SeltaTro.Controls
 			{
 				SetBrushOrgEx (hHDC, pt.X, pt.Y, ref pt);
 
+				if (hOldPen != IntPtr.Zero)
+					SelectObject(hHDC,hOldPen);
+				if (hOldBrush != IntPtr.Zero)
+					SelectObject(hHDC,hOldBrush);
+
 				DeleteObject(hPen);
 				DeleteObject(hBrush);
+				DeleteObject(hBitmap);
  
 				graphics.ReleaseHdc(hHDC);
 			}
@@ -1099,13 +1106,14 @@ namespace SeltaTro.Controls
 					GetColorRef (border.Color));
       
 				hBrush = CreateSolidBrush (GetColorRef (color));
+				IntPtr hOldPen = IntPtr.Zero, hOldBrush = IntPtr.Zero;
 
 				try
 				{
 					SetBrushOrgEx (hHDC, rectangle.Left, rectangle.Top, ref pt);
 
-					SelectObject(hHDC,hPen);
-					SelectObject(hHDC,hBrush);
+					hOldPen = SelectObject(hHDC,hPen);
+					hOldBrush = SelectObject(hHDC,hBrush);
 
 					RoundRect(
 						hHDC, 
@@ -1119,6 +1127,11 @@ namespace SeltaTro.Controls
 				finally
 				{
 					SetBrushOrgEx (hHDC, pt.X, pt.Y, ref pt);
+
+					if (hOldPen != IntPtr.Zero)
+						SelectObject(hHDC,hOldPen);
+					if (hOldBrush != IntPtr.Zero)
+						SelectObject(hHDC,hOldBrush);
 
 					DeleteObject(hPen);
 					DeleteObject(hBrush);
@@ -1203,10 +1216,9 @@ namespace SeltaTro.Controls
 					BlendFunction bf;
 					bf.BlendOp = 0;
 					bf.BlendFlags = 0;
-					// Constant alpha 0 together with AC_SRC_ALPHA means only the per-pixel alpha
-					// of a 32-bit source is used.
-					bf.SourceConstantAlpha = 0;
-					bf.AlphaFormat = (byte)GraphicsCE.AlphaFormat.AC_SRC_ALPHA;
+					// The constant alpha and alpha format passed in are used as given.
+					bf.SourceConstantAlpha = SourceConstantAlpha;
+					bf.AlphaFormat = AlphaFormat;
 
 					reval = AlphaBlend (hDestDC, 
 										dstRect.X, 
