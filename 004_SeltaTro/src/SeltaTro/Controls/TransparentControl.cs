@@ -42,12 +42,16 @@ namespace SeltaTro.Controls
             // For module "App.exe" and name "logo.png", ChangeExtension leaves "App." and the
             // result is "App.Images.logo.png".
             string resourceName = string.Format("{0}Images.{1}", System.IO.Path.ChangeExtension(ourAssembly.ManifestModule.Name, ""), name);
-            MemoryStream ms = (MemoryStream)ourAssembly.GetManifestResourceStream(resourceName);
+            Stream ms = ourAssembly.GetManifestResourceStream(resourceName);
             try
             {
                 if (ms == null)
                     throw (new Exception(string.Format("Image '{0}' not found", name)));
-                return ms.ToArray();
+                using (MemoryStream copy = new MemoryStream())
+                {
+                    ms.CopyTo(copy);
+                    return copy.ToArray();
+                }
             }
             finally
             {
