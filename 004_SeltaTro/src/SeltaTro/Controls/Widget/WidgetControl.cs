@@ -23,6 +23,11 @@ namespace SeltaTro.Controls.Widget
         [System.Diagnostics.DebuggerStepThrough()]
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ZendaliaApplication.OnVariableChanged -= new ZendaliaApplication.VariableDelegate(ZendaliaApplication_OnVariableChanged);
+                ZendaliaApplication.OnVariableNeeded -= new ZendaliaApplication.VarRequestHandler(ZendaliaApplication_OnVariableNeeded);
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
