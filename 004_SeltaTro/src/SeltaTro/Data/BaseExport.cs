@@ -207,14 +207,17 @@ namespace SeltaTro.Data
 
             foreach (T item in items)
             {
+                bool match = KeyColumns.Length > 0;
                 for (int i = 0; i < KeyColumns.Length; i++)
                 {
                     // How to retrieve the value
                     object value = GetProperty(item, KeyColumns[i]);
 
-                    if (Object.Equals(value, keys[i]))
-                        return item;
+                    if (!Object.Equals(value, keys[i]))
+                        match = false;
                 }
+                if (match)
+                    return item;
             }
             return default(T);
         }
