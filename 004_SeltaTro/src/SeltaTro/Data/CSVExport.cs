@@ -9,7 +9,8 @@ namespace SeltaTro.Data
 {
     /// <summary>
     /// Writes one line per row or object. String, char, DateTime and TimeSpan values are quoted,
-    /// all others bare. Import reads the same layout back, accepting comma or tab between fields.
+    /// all others bare unless they hold a comma or tab. Import reads the same layout back,
+    /// accepting comma or tab between fields.
     /// </summary>
     public class CSVExport : BaseExport
     {
@@ -124,7 +125,7 @@ namespace SeltaTro.Data
                         val = string.Format(format, obj);
                     }
 
-                    if (isStringField)
+                    if (isStringField || val.IndexOfAny(new char[] { ',', '\t' }) >= 0)
                         line = string.Format("{0}\"{1}\"", line, val);
                     else
                         line = string.Format("{0}{1}", line, val);
@@ -187,13 +188,13 @@ namespace SeltaTro.Data
 
                 // A quote only ends the field when a delimiter follows it. For example, "a,b",3
                 // yields a,b with 3 left over.
-                while (i < buffer.Length -1 && buffer[i+1] != ',' && buffer[i+1] != '\t')
+                while (i >= 0 && i < buffer.Length -1 && buffer[i+1] != ',' && buffer[i+1] != '\t')
                 {
-                     i = buffer.IndexOfAny (delimiters,i+1);
+                     i = buffer.IndexOf ('"', i+1);
                 }
 
                 // An empty quoted field "" leaves i at 0 and yields an empty value.
-                if (i > 0)
+                if (i >= 0)
                 {
                    value= buffer.Substring (0,i);
                     buffer = buffer.Remove (0,value.Length + 1);
@@ -211,7 +212,7 @@ namespace SeltaTro.Data
             {
                 // With no delimiter left, the rest of the line is the last field.
                 int i = buffer.IndexOfAny (delimiters);
-                if (i > 0)
+                if (i >= 0)
                 {
                 value = buffer.Substring(0, i);
                 buffer = buffer.Remove(0, i + 1);
@@ -242,8 +243,11 @@ namespace SeltaTro.Data
             while (!string.IsNullOrEmpty(t))
             {
                 string s;
-                t = GetNextValue (t, out s);
+                string rest = GetNextValue (t, out s);
                 values.Add(s);
+                // A delimiter at the very end leaves one more, empty, field.
+                if (rest.Length == 0 && (t.EndsWith(",") || t.EndsWith("\t"))) values.Add(string.Empty);
+                t = rest;
             }
             return values;
         }
@@ -435,7 +439,7 @@ namespace SeltaTro.Data
                                     val = string.Format(format, obj);
                                 }
 
-                                if (isStringField)
+                                if (isStringField || val.IndexOfAny(new char[] { ',', '\t' }) >= 0)
                                     line = string.Format("{0}\"{1}\"", line, val);
                                 else
                                     line = string.Format("{0}{1}", line, val);
