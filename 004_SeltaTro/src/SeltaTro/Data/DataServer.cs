@@ -80,6 +80,9 @@ namespace SeltaTro.Data {
       if (disposing && (components != null)) {
         components.Dispose();
       }
+      if (disposing && (fServerChannel != null)) {
+        StopServer();
+      }
       base.Dispose(disposing);
     }
 
