@@ -15,6 +15,7 @@ namespace SeltaTro.Data {
         private List<DataSyncJob> _Jobs = new List<DataSyncJob>();
         private bool _Started;
         private double _Interval = 1;
+        private List<DataRow> _CopiedRows = new List<DataRow>();
         private SeltaTro.Utility.BackgroundWorker backgroundWorker1;
         private IContainer components = null;
 
@@ -327,8 +328,9 @@ namespace SeltaTro.Data {
         }
 
         /// <summary>
-        /// Deletes every loaded source row through the session, one DeleteRecords call per row
-        /// keyed by primary key. Abort stops the whole pass while Skip passes over one row.
+        /// Deletes every loaded source row that the last SyncTables pass copied through the session,
+        /// one DeleteRecords call per row keyed by primary key. Abort stops the whole pass while
+        /// Skip passes over one row.
         /// </summary>
         protected void DoDeleteAfterCopy(DataSyncJob job, DataTable source, Session session) {
             if (job.Direction == DataSyncDirection.Both) {
@@ -343,6 +345,10 @@ namespace SeltaTro.Data {
                     if (backgroundWorker1.CancellationPending) {
                         break;
                     }
+                    if (!_CopiedRows.Contains(sourceRow))
+                        continue;
+                    args.Source = sourceRow;
+                    args.Skip = false;
                     this.DoBeforeDelete(args);
                     if (args.Abort) return;
                     if (args.Skip)
@@ -370,6 +376,7 @@ namespace SeltaTro.Data {
             } else if (destination == null) {
                 DoJobError(job, "Destination is null");
             } else {
+                _CopiedRows.Clear();
                 DataSyncRowEventArgs args = new DataSyncRowEventArgs(this);
                 args.Job = job;
                 args.Direction = direction;
@@ -414,9 +421,8 @@ namespace SeltaTro.Data {
                                 object v1 = sourceRow[column.ColumnName];
                                 object v2 = destRow[column.ColumnName];
                                 // Decimal and double are compared as double, so 1.50m and 1.5
-                                // count as equal; a DBNull here makes Convert throw, which goes to
-                                // the row error path.
-                                if ((column.DataType == typeof(decimal)) || (column.DataType == typeof(double))) {
+                                // count as equal; a DBNull on either side is compared as it is.
+                                if (((column.DataType == typeof(decimal)) || (column.DataType == typeof(double))) && !(v1 is DBNull) && !(v2 is DBNull)) {
                                     v1 = Convert.ToDouble(v1);
                                     v2 = Convert.ToDouble(v2);
                                 }
@@ -439,6 +445,7 @@ namespace SeltaTro.Data {
                         }
 
                         DoAfterRow(args);
+                        _CopiedRows.Add(sourceRow);
                         if (args.Abort) return;
                     } catch (Exception e) {
 
