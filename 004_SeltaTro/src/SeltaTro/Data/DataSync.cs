@@ -166,9 +166,9 @@ namespace SeltaTro.Data
                     if (dpi == null || Attribute.IsDefined(dpi, typeof(NonPersistent)))
                         continue;
                     Object Value = GetProperty(Source, pi);
-                    // Class-typed properties are not reassigned. Their contents are copied into
+                    // Class-typed properties other than strings are not reassigned. Their contents are copied into
                     // the object the destination already holds.
-                    if (dpi.PropertyType.IsClass)
+                    if (dpi.PropertyType.IsClass && dpi.PropertyType != typeof(String))
                     {
                         Object tDest = GetProperty(Destination, dpi);
                         CloneObject(Value, tDest);
@@ -220,7 +220,7 @@ namespace SeltaTro.Data
                 if (pi.PropertyType == typeof(TimeSpan))
                     pi.SetValue(Destination, TimeSpan.FromSeconds(Convert.ToDouble(Value)), null);
                 else
-                    pi.SetValue(Destination, Convert.ChangeType(Value, pi.PropertyType, null), null);
+                    pi.SetValue(Destination, Convert.ChangeType(Value, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType, null), null);
             }
         }
     }
