@@ -315,12 +315,12 @@ namespace SeltaTro.Data
             for (int I = 0; I < ImportKeys.Length; I++)
             {
                 int colidx = this.ColumnIndex(this.Columns, ImportKeys[I]);
-                if (colidx < 0)
+                if (colidx < 0 || this.Columns[colidx].ColumnIndex < 0)
                     ret.Add(null);
                 else
                 {
                    ret.Add(
-                       InvokeMethod("GetCellValue", RowIndex, colidx));
+                       InvokeMethod("GetCellValue", RowIndex, this.Columns[colidx].ColumnIndex));
                 }
             }
             return ret.ToArray();
