@@ -189,8 +189,7 @@ namespace SeltaTro.Data {
       if (column.DataType == typeof(Guid))
         columntype = "uniqueidentifier";
       // Float, double and TimeSpan share numeric(19, 5); GetSchema reads numeric back as double,
-      // so a Single or TimeSpan column differs in type on each later sync and is dropped and
-      // recreated.
+      // so the sync compares such columns by the type they are read back as.
       if (column.DataType == typeof(Single) || column.DataType == typeof(Double) || column.DataType == typeof(TimeSpan))
         columntype = "numeric(19, 5)";
       // Decimal maps to money, which keeps four decimal places.
@@ -210,6 +209,14 @@ namespace SeltaTro.Data {
           columntype = string.Format("nvarchar({0})", column.MaxLength);
       }
       return columntype;
+    }
+
+    private static Type StoredType(Type t) {
+      if (t == typeof(Single) || t == typeof(TimeSpan))
+        return typeof(Double);
+      if (t == typeof(System.Drawing.Image))
+        return typeof(Byte[]);
+      return t;
     }
 
     private int KeyFieldCount(DataTable table) {
@@ -244,13 +251,14 @@ namespace SeltaTro.Data {
           // column no longer in schema
           if (otherTable.Columns.IndexOf(dc.ColumnName) == -1
           // or data type changed
-            || dc.DataType != otherTable.Columns[dc.ColumnName].DataType) {
+            || StoredType(dc.DataType) != StoredType(otherTable.Columns[dc.ColumnName].DataType)) {
             var dropcolumnsql = string.Format("ALTER TABLE [{0}] DROP COLUMN [{1}]", table.TableName, dc.ColumnName);
             this.ExecSQL(dropcolumnsql);
           
           }
         }
       }
+      currschema = GetSchema();
       foreach (DataTable table in schema.Tables) {
         if (currschema.Tables.IndexOf(table.TableName) == -1) {
           #region Create Table

@@ -239,6 +239,7 @@ namespace SeltaTro.Data
                 }
             }
 
+            dbschema = GetSchema ();
             foreach (DataTable table in schema.Tables )
             {
                 if (dbschema.Tables.IndexOf(table.TableName) == -1)
