@@ -13,6 +13,7 @@ namespace SeltaTro.Data
     #region Fields
 
         private SqlConnection connection;
+        private bool updatingSchema;
 
     #endregion
 
@@ -92,6 +93,10 @@ namespace SeltaTro.Data
                 // database that may not exist yet. CreateDatabase connects to master instead and
                 // also syncs the schema.
                 CreateDatabase();
+
+                // The schema sync may already have opened the connection.
+                if (connection.State == ConnectionState.Open)
+                    return;
 
                 String strConn = "Connection Timeout=5";
 
@@ -231,7 +236,7 @@ namespace SeltaTro.Data
                 {
                     DataTable found = schema.Tables[table.TableName];
                     foreach (DataColumn column in table.Columns)
-                        if (found.Columns.IndexOf(column.ColumnName) == -1 || column.DataType != found.Columns[column.ColumnName].DataType)
+                        if (found.Columns.IndexOf(column.ColumnName) == -1 || (column.DataType != found.Columns[column.ColumnName].DataType && GetTypeName(column) != GetTypeName(found.Columns[column.ColumnName])))
                         {
                             String sql = String.Format("ALTER TABLE [{0}] DROP COLUMN [{1}]", table.TableName, column.ColumnName);
                             ExecSQL(sql);
@@ -349,9 +354,9 @@ namespace SeltaTro.Data
         {
             String conn = String.Format("Connection Timeout=3;Database={0}", catalog );
                   
-            // This form separates the port with a colon, unlike the comma used in Open().
+            // This form separates the port with a comma, as in Open().
             if (Port > 0)
-                conn = String.Format("{0};Server={1}:{2}", conn, DataSource, Port);
+                conn = String.Format("{0};Server={1},{2}", conn, DataSource, Port);
             else
                 conn = String.Format("{0};Server={1}", conn, DataSource);
 
@@ -421,12 +426,20 @@ namespace SeltaTro.Data
                 conn .Close();
             }
 
-            // The schema sync runs on every Open that actually connects, not only after the
-            // database is created. It calls back into ExecSQL and GetRecords, which call Open
-            // again.
-            if (Session != null && Session.Dictionary != null)
+            // The schema sync runs on every Open that actually connects, except the ones made by
+            // the sync itself, not only after the database is created. It calls back into ExecSQL
+            // and GetRecords, which call Open again.
+            if (Session != null && Session.Dictionary != null && !updatingSchema)
             {
-                CreateUpdateSchema(Session.Dictionary);
+                updatingSchema = true;
+                try
+                {
+                    CreateUpdateSchema(Session.Dictionary);
+                }
+                finally
+                {
+                    updatingSchema = false;
+                }
             }
         }
 
@@ -500,7 +513,7 @@ namespace SeltaTro.Data
                     for (int i = 0; i < parameters.Length; i++)
                     {
                     	// A null argument is only marked as NULL in the trace text; the parameter
-                    	// below is still created with the null value itself.
+                    	// below is created with DBNull.Value in its place.
                     	if (parameters[i] == null)
                     	{
 		                    msg.AppendFormat("@Param{0}=NULL\r\n", i + 1);
@@ -509,7 +522,7 @@ namespace SeltaTro.Data
                     	{
 		                    msg.AppendFormat("@Param{0}={1}\r\n", i + 1, parameters[i]);
                         }
-                        SqlParameter  param = cmd.Parameters.Add(new SqlParameter(String.Format("@Param{0}", i + 1), parameters[i]));
+                        SqlParameter  param = cmd.Parameters.Add(new SqlParameter(String.Format("@Param{0}", i + 1), parameters[i] ?? DBNull.Value));
                     }
                 }
             
@@ -852,7 +865,7 @@ namespace SeltaTro.Data
                 {
                     DataRow row = result.Rows[0];
                     if (!row.IsNull (0))
-                        return (int)row[0];
+                        return Convert.ToInt32(row[0]);
                 }
                 return -1;
             }
@@ -1127,7 +1140,7 @@ namespace SeltaTro.Data
             List<Object> values = new List<object>();
             foreach (DataColumn col in table.Columns)
             {
-                if (row.IsNull(col))
+                if (row.IsNull(col) || col.AutoIncrement)
                     continue;
 
                 columnNames.Add(col.ColumnName);
@@ -1148,13 +1161,13 @@ namespace SeltaTro.Data
 
             foreach (DataColumn col in table.PrimaryKey)
             {
-                // The key is read from the current version. A row whose key value was edited
-                // therefore updates the row with the new key, not the one it had before.
-                if (row.IsNull(col.ColumnName))
+                // The key is read from the original version. A row whose key value was edited
+                // therefore updates the row with the key it had before.
+                if (row.IsNull(col, DataRowVersion.Original))
                     throw new Exception(String.Format("Key column '{0}] of table '{1}' cannot be null", col.ColumnName, table.TableName));
 
                 keyColumns.Add(col.ColumnName);
-                keyVals.Add(row[col.ColumnName]);
+                keyVals.Add(row[col, DataRowVersion.Original]);
             }
 
             foreach (DataColumn col in table.Columns)
