@@ -251,8 +251,8 @@ namespace SeltaTro.Data
 
 		public int ExecSQL(string sql, params object[] parameters)
 		{
-            if (provider == null) return 0;
 			Open();
+            if (provider == null) return 0;
 
             if (string.IsNullOrEmpty(sql))
             {
@@ -769,7 +769,7 @@ namespace SeltaTro.Data
                             PropertyInfo keyPi = GetKeyPropertyInfo(objPi);
                             if (keyPi == null)
                                 throw new DBException(String.Format("Type {0} does not have a primary key", objPi.PropertyType.FullName));
-                            // From here on Size and AutoIncrement are read from the referenced key
+                            // From here on Size is read from the referenced key
                             // property, not from the reference property itself.
                             objPi = keyPi;
                         } 
@@ -801,7 +801,7 @@ namespace SeltaTro.Data
 
                         if (type == typeof(int) || type == typeof(byte) || type == typeof(short) || type == typeof(int) || type == typeof(long))
                         {
-                            object[] objs = objPi.GetCustomAttributes(typeof(AutoIncrement), true);
+                            object[] objs = objProps[i].GetCustomAttributes(typeof(AutoIncrement), true);
                             if (objs != null && objs.Length > 0)
                             {
                                 AutoIncrement a2 = (AutoIncrement)objs[0];
