@@ -47,6 +47,8 @@ namespace SeltaTro
 
     private Session GetConnection(string Catalog)
     {
+      lock (ConnectionPool)
+      {
       Trace.WriteLine(string.Format("Connections: {0}", ConnectionPool.Count));
       //Locate existing connection
       foreach (Session connection in ConnectionPool)
@@ -80,6 +82,7 @@ namespace SeltaTro
         Trace.WriteLine(error.ToString());
       }
       return session;
+      }
     }
 
     private string[] GetColumnNames(Parameter[] Values)
@@ -742,9 +745,10 @@ namespace SeltaTro
         /*Locate or create object instance*/
         string[] keycolumns = GetKeyColumns(type);
         List<object> keyvalues = new List<object>();
-        foreach (string keycolumn in keycolumns)
+        foreach (PropertyInfo keyproperty in type.GetProperties())
         {
-          keyvalues.Add(attributelist[keycolumn]);
+          if (Attribute.IsDefined(keyproperty, typeof(PrimaryKey)))
+            keyvalues.Add(attributelist[keyproperty.Name]);
         }
         Object BusinessObject = null;
         try
