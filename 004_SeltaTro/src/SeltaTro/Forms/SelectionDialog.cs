@@ -72,7 +72,14 @@ namespace SeltaTro.Forms
 		public void AddItem(object item)
 		{
 			// Adding an item also selects it, so OK returns it.
-			listBox1.SelectedIndex = listBox1.Items.Add(item);
+			List<object> list = new List<object>();
+			foreach (object obj in listBox1.Items)
+				list.Add(obj);
+			list.Add(item);
+			listBox1.DataSource = null;
+			listBox1.DataSource = list;
+			listBox1.DisplayMember = DisplayMember;
+			listBox1.SelectedIndex = list.Count - 1;
 		}
 
 		private void buttonBar1_ButtonClick(SeltaTro.Controls.ButtonBarItem item)
@@ -115,7 +122,7 @@ namespace SeltaTro.Forms
 				SD.session = repository.session;
 				// With no DisplayMember the query has no LIKE clause, so the text filter argument
 				// is ignored; either way only the first 10 rows are returned.
-				string Statement = string.IsNullOrEmpty(DisplayMember) ? string.Format("SELECT TOP(10) * FROM [{0}] ORDER BY [{0}]", BOType.Name) :
+				string Statement = string.IsNullOrEmpty(DisplayMember) ? string.Format("SELECT TOP(10) * FROM [{0}]", BOType.Name) :
 					string.Format("SELECT TOP (10) * FROM [{0}] WHERE [{1}] LIKE @Param1 ORDER BY [{1}]", BOType.Name, DisplayMember);
 				List<SimpleObject> list = repository.session.GetObjects(BOType, Statement, "%" + SD.textBox1.Text + "%");
 				SD.headerControl1.Text = Caption;
@@ -157,6 +164,8 @@ namespace SeltaTro.Forms
 				SD.DisplayMember = DisplayMember;
 				SD.listBox1.DisplayMember = DisplayMember;
 				SD.listBox1.DataSource = DataSource;
+				SD.items = DataSource as System.Collections.IList;
+				SD.ItemType = SD.items != null && SD.items.Count > 0 ? SD.items[0].GetType() : typeof(object);
 				SD.pnlKB.Visible = SideKeyboard;
 				SD.LiveConnection = false;
 				if (AllowAdd)
@@ -335,6 +344,8 @@ namespace SeltaTro.Forms
 			}
 			else
 			{
+				if (items == null)
+					return;
 				List<object> list = new List<object>();
 				listBox1.DataSource = null;
 				if (string.IsNullOrEmpty(DisplayMember))
