@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Linq;
 using System.Text;
 using SeltaTro.Garvevo;
 using SeltaTro.Template.Application;
@@ -120,6 +121,82 @@ public class SetpointTests : IDisposable
         finally
         {
             light.Stop();
+        }
+    }
+
+    /// <summary>The network light's port row and settings, then a restart with an empty scale: the light goes green.</summary>
+    TcpListener GreenNetworkLight()
+    {
+        TcpListener light = new TcpListener(IPAddress.Loopback, 0);
+        light.Start();
+        Guid port = Guid.NewGuid();
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Ports] ([Oid],[Port],[Host],[Mode],[Baud],[DataBits],[Parity],[Ignore]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7,@Param8)",
+            port, ((IPEndPoint)light.LocalEndpoint).Port, "127.0.0.1", 1, 8, 0, 0, true);
+        LocalSettings.WriteInt("TrafficLight", "Mode", 1);
+        LocalSettings.WriteString("TrafficLight", "Port", port.ToString());
+        LocalSettings.WriteString("A", "RED", "R1");
+        LocalSettings.WriteString("A", "GREEN", "G1");
+        selta.Devices.Load("0");
+        Restart();
+        Selta.WaitFor(() => ScaleManager.LightState == SeltaTro.Controls.TrafficLight.LightState.Green, 5);
+        return light;
+    }
+
+    /// <summary>Green, red and green again: the green string still goes once a tick (500 ms), not once for each green.</summary>
+    [Fact]
+    public void NetworkTrafficLight_GreenAgainSendsItsStringOnceATick()
+    {
+        TcpListener light = GreenNetworkLight();
+        try
+        {
+            Selta.WaitFor(light.Pending, 5);
+            using (TcpClient c = light.AcceptTcpClient())
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    selta.Ui(() => ScaleManager.LightState = SeltaTro.Controls.TrafficLight.LightState.Red);
+                    selta.Ui(() => ScaleManager.LightState = SeltaTro.Controls.TrafficLight.LightState.Green);
+                }
+                System.Threading.Thread.Sleep(500);
+                while (c.Available > 0) c.GetStream().ReadByte();
+                System.Threading.Thread.Sleep(2000);
+                byte[] buffer = new byte[c.Available];
+                int n = c.GetStream().Read(buffer, 0, buffer.Length);
+                selta.Ui(() => ScaleManager.LightState = SeltaTro.Controls.TrafficLight.LightState.Red);
+                int greens = Encoding.ASCII.GetString(buffer, 0, n).Split(new[] { "G1" }, StringSplitOptions.None).Length - 1;
+                Assert.InRange(greens, 2, 6);
+            }
+        }
+        finally
+        {
+            light.Stop();
+        }
+    }
+
+    /// <summary>The light goes away while green: the operator is told once, and no error escapes the screen's timer.</summary>
+    [Fact]
+    public void NetworkTrafficLight_LostWhileGreenIsReportedOnce()
+    {
+        TcpListener light = GreenNetworkLight();
+        List<string> messages = new List<string>();
+        selta.Answer = f => { lock (messages) messages.Add(((Control)Selta.Field(f, "messageText")).Text); return DialogResult.OK; };
+        try
+        {
+            Selta.WaitFor(light.Pending, 5);
+            light.AcceptTcpClient().Close();
+            light.Stop();
+            Selta.WaitFor(() => { lock (messages) return messages.Count > 0; }, 5);
+            System.Threading.Thread.Sleep(1500);
+            lock (messages) Assert.Single(messages);
+            bool failed = true;
+            selta.Ui(() => failed = Application.OpenForms.Cast<Form>().Any(f => f is ThreadExceptionDialog));
+            Assert.False(failed);
+        }
+        finally
+        {
+            light.Stop();
+            ScaleManager.ConnectionError = false;
+            ScaleManager.PortConfigErrorConfirmed = false;
         }
     }
 }

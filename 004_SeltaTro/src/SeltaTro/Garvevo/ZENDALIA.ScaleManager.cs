@@ -79,6 +79,7 @@ namespace SeltaTro.Garvevo
             {
                 IOManager.StatusChanged += new IOManager.StatusChangedHandler(IOManager_StatusChanged);
                 worker = new Thread(new ThreadStart(DoWork));
+                worker.IsBackground = true;
                 worker.Start();
             }
             catch (System.Exception error)
@@ -317,6 +318,7 @@ namespace SeltaTro.Garvevo
      
         private static void StartHexStringTimer()
         {
+            HexStringTimer.Tick -= new System.EventHandler(HexStringTimerProcessor);
             HexStringTimer.Tick += new System.EventHandler(HexStringTimerProcessor);
             HexStringTimer.Interval = 500;
             HexStringTimer.Enabled = true; 
@@ -339,9 +341,17 @@ namespace SeltaTro.Garvevo
         /// </summary>
         private static void HexStringTimerProcessor(object myObject, EventArgs myEventArgs)
         {
-            CheckUniPortHealth();
-            string sHexString = ucTrafficLight.GreenLight;
-            IPTrafficLightPort.Send(sHexString);
+            try
+            {
+                CheckUniPortHealth();
+                string sHexString = ucTrafficLight.GreenLight;
+                IPTrafficLightPort.Send(sHexString);
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine(ex.ToString());
+                IPTrafficLightErrorHandler();
+            }
         }
 
         /// <summary>
@@ -778,7 +788,7 @@ namespace SeltaTro.Garvevo
                     return;
                 }
 
-                double grossWeight = Gross(ScaleName);
+                double grossWeight = !IsValidName(ScaleName) ? 0 : Transmitter.Scales.ContainsKey(ScaleName) ? Transmitter.Scales[ScaleName].Gross : ScaleDevice.GetGross(ScaleName).fValue;
 
 
                 if (isActive)
@@ -1534,6 +1544,9 @@ namespace SeltaTro.Garvevo
         public static string SelectScale(string Default)
         {
             string[] Units = ScaleList();
+
+            if (Units == null)
+                return Default;
 
             using (DataTable dt = new DataTable("Scales"))
             {
