@@ -148,7 +148,7 @@ namespace SeltaTro
                 string Format = BaseTransmit.LoadTemplate(FileName);
                 if (!String.IsNullOrEmpty(Format))
                     return Print(PrinterDriver, Settings, Format, Copies, Values);
-                return "OK";
+                return "Template not found";
             }
             catch (Exception ex)
             {

@@ -145,7 +145,7 @@ namespace SeltaTro
         string PrintFormat = BaseTransmit.LoadTemplate(FileName);
         if (!string.IsNullOrEmpty(PrintFormat))
           return Print(PrinterDriver, Settings, PrintFormat, Copies, Values);
-        return "OK";
+        return "Template not found";
       }
       catch (Exception ex)
       {
