@@ -55,7 +55,7 @@ namespace SeltaTro {
             }
             catch (Exception ex) {
                 Trace.WriteLine( ex.Message );
-                return -1;
+                throw;
             }
         }
 
@@ -85,6 +85,7 @@ namespace SeltaTro {
             }
             catch (Exception ex) {
                 Trace.WriteLine( ex.Message );
+                throw;
             }
         }
 
@@ -94,6 +95,7 @@ namespace SeltaTro {
             }
             catch (Exception ex) {
                 Trace.WriteLine( ex.Message );
+                throw;
             }
         }
 
@@ -103,6 +105,7 @@ namespace SeltaTro {
             }
             catch (Exception ex) {
                 Trace.WriteLine( ex.Message );
+                throw;
             }
         }
 
@@ -144,6 +147,7 @@ namespace SeltaTro {
                 IOManager.SetOutput( Id, State );
             }
             catch {
+                throw;
             }
         }
 
@@ -190,7 +194,7 @@ namespace SeltaTro {
             }
             catch (Exception ex) {
                 Trace.WriteLine( ex.Message );
-                return -1;
+                throw;
             }
         }
         #endregion

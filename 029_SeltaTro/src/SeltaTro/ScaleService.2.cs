@@ -60,7 +60,7 @@ namespace SeltaTro
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
-                return -1.0;
+                throw;
             }
         }
 
@@ -99,6 +99,7 @@ namespace SeltaTro
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
+                throw;
             }
 
         }
@@ -112,6 +113,7 @@ namespace SeltaTro
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
+                throw;
             }
 
         }
@@ -125,6 +127,7 @@ namespace SeltaTro
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
+                throw;
             }
 
         }
@@ -178,7 +181,7 @@ namespace SeltaTro
                 ManagedFramework.Device.IO.IOManager.SetOutput(Id, State);
             }
             catch
-            {}
+            { throw; }
         }
         #endregion
 
@@ -244,7 +247,7 @@ namespace SeltaTro
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
-                return -1.0;
+                throw;
             }
         }
 
