@@ -107,4 +107,50 @@ public class AdminTests
         }
         Assert.Empty(failed);
     }
+
+    /// <summary>
+    /// Hardware / Traffic Light: scale B is picked (then the scale button is pressed again and its
+    /// choice cancelled) before Save: the page shows and saves B's characters, and A keeps its own.
+    /// </summary>
+    [Fact]
+    public void TrafficLightPage_KeepsEachScalesCharacters()
+    {
+        LocalSettings.WriteString("TrafficLight", "Scale", "A");
+        LocalSettings.WriteString("A", "RED", "ra");
+        LocalSettings.WriteString("A", "GREEN", "ga");
+        LocalSettings.WriteString("B", "RED", "rb");
+        LocalSettings.WriteString("B", "GREEN", "gb");
+        Form page = null;
+        selta.OnDialog = f => { if (f is PopupDlg) page = f; return null; };
+        selta.Ui(() => selta.Host.BeginInvoke((Action)(() => PopupDlg.ShowPanel(typeof(SeltaTro.Scales.ucTrafficLight)))));
+        Selta.WaitFor(() => page != null);
+        Control editor = (Control)Selta.Field(page, "editor");
+        Button scale = (Button)Selta.Field(editor, "btnScale");
+        string shown = null;
+        bool pressed = false;
+        selta.Answer = f => DialogResult.Cancel;
+        try
+        {
+            selta.Ui(() => scale.Text = "B");
+            selta.Ui(() => selta.Host.BeginInvoke((Action)(() =>
+            {
+                editor.GetType().GetMethod("btnScale_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { scale, EventArgs.Empty });
+                pressed = true;
+            })));
+            Selta.WaitFor(() => pressed, 10);
+            selta.Ui(() => { shown = ((Button)Selta.Field(editor, "btnRed")).Text; ((PopupPanel)editor).Save(); });
+        }
+        finally
+        {
+            selta.OnDialog = f => DialogResult.Cancel;
+            Selta.WaitFor(() => !page.Visible);
+            LocalSettings.WriteString("TrafficLight", "Scale", "A");
+        }
+        Assert.True(pressed);
+        Assert.Equal("rb", shown);
+        Assert.Equal("rb", LocalSettings.ReadString("B", "RED", "r"));
+        Assert.Equal("gb", LocalSettings.ReadString("B", "GREEN", "g"));
+        Assert.Equal("ra", LocalSettings.ReadString("A", "RED", "r"));
+        Assert.Equal("ga", LocalSettings.ReadString("A", "GREEN", "g"));
+    }
 }

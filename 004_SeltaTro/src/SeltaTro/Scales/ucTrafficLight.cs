@@ -277,8 +277,8 @@ namespace SeltaTro.Scales
         /// </summary>
         private void btnScale_Click(object sender, EventArgs e)
         {
-            RedLight = btnRed.Text;
-            GreenLight = btnGreen.Text;
+            LocalSettings.WriteString(btnScale.Text, "RED", btnRed.Text);
+            LocalSettings.WriteString(btnScale.Text, "GREEN", btnGreen.Text);
             btnScale.Text = ScaleManager.SelectScale(btnScale.Text);
         }
 
@@ -335,8 +335,8 @@ namespace SeltaTro.Scales
         {
             try
             {
-                btnRed.Text = LocalSettings.ReadString(ScaleName, "RED", "r");
-                btnGreen.Text = LocalSettings.ReadString(ScaleName, "GREEN", "g");
+                btnRed.Text = LocalSettings.ReadString(btnScale.Text, "RED", "r");
+                btnGreen.Text = LocalSettings.ReadString(btnScale.Text, "GREEN", "g");
             }
             catch (Exception ex)
             {
