@@ -238,6 +238,11 @@ namespace SeltaTro.Serial
         private void processPatriot(string text)
         {
             SiteCode = 0;
+            if (text.Length < 22)
+            {
+                AccessCode = 0;
+                return;
+            }
 
             string bytes = text.Substring(18, 4);
 

@@ -125,6 +125,7 @@ public class CardReader : UniPort {
   /// </summary>
   private void processPatriot(string text) {
     SiteCode = 0;
+    if(text.Length < 22) { AccessCode = 0; return; }
     string bytes = text.Substring(18, 4);
     System.Diagnostics.Trace.WriteLine(string.Format("bytes: {0}", bytes));
     ulong val = UInt64.Parse(bytes, System.Globalization.NumberStyles.AllowLeadingWhite | System.Globalization.NumberStyles.AllowTrailingWhite | System.Globalization.NumberStyles.AllowHexSpecifier);
