@@ -102,6 +102,29 @@ public class PortTests : IDisposable
         }
     }
 
+    /// <summary>A negative weight in the Toledo format: the status character carries the sign bit (0x02), not the motion bit (0x08).</summary>
+    [Fact]
+    public void Transmit_SendsTheSignOfANegativeWeightInToledoFormat()
+    {
+        TcpListener display = Listen();
+        Guid port = Port(1, ((IPEndPoint)display.LocalEndpoint).Port);
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Transmits] ([Oid],[Name],[Port],[Mode],[Preamble],[Postamble],[Model],[Scale]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7,@Param8)",
+            Guid.NewGuid(), "TOLEDO", port, 0, 0, 3, 4, "A");
+        selta.Devices.Load("-5.00");
+        Restart();
+        string name = "TX" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        selta.Sequence(name, new object[] { Actions.SendTx, null, null, null, "TOLEDO" });
+        ZendaliaApplication.ExecuteSequence(name);
+        display.Server.ReceiveTimeout = 5000;
+        using (TcpClient c = display.AcceptTcpClient())
+        {
+            c.ReceiveTimeout = 5000;
+            byte[] buffer = new byte[64];
+            int n = c.GetStream().Read(buffer, 0, buffer.Length);
+            Assert.Equal(")2      5     0\r", Encoding.ASCII.GetString(buffer, 0, n));
+        }
+    }
+
     [Fact]
     public void RemoteScale_ReadsTheWeightFromItsPort()
     {

@@ -202,6 +202,7 @@ namespace SeltaTro.Serial
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.ToString());
+                throw;
             }
         }
 
@@ -321,7 +322,7 @@ namespace SeltaTro.Serial
                 status |= 0x08;
 
             if (wt < 0)
-                status |= 0x08;
+                status |= 0x02;
 
             if (units == "KG")
                 status |= 0x10;
@@ -351,7 +352,7 @@ namespace SeltaTro.Serial
                 status |= 0x08;
 
             if (wt < 0)
-                status |= 0x08;
+                status |= 0x02;
 
             if (units == "KG")
                 status |= 0x10;

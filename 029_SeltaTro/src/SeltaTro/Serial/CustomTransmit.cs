@@ -277,11 +277,11 @@ namespace SeltaTro.Serial
             int iS2 = 0x20;
 
             if (_motion) iS1 |= 8;
-            if ( _netto < 0 ) iS1 |= 8;
+            if ( _netto < 0 ) iS1 |= 2;
             if (unit == "KG") iS1 |= 16;
 
-            // The weight is sent without a sign; a negative value only sets bit 8 in the first
-            // status character.
+            // The weight is sent without a sign; a negative value sets the sign bit (2) in the
+            // first status character.
             return $"{(char)iStart}{(char)iS1}{(char)iS2}{Math.Abs(_netto),6}{_tare,6}";
         }
 
@@ -302,7 +302,7 @@ namespace SeltaTro.Serial
             int iS2 = 0x20;
 
             if (_motion) iS1 |= 8;
-            if (_netto < 0) iS1 |= 8;
+            if (_netto < 0) iS1 |= 2;
             if (unit == "KG") iS1 |= 16;
 
             // The checksum covers the leading STX and the trailing CR.
