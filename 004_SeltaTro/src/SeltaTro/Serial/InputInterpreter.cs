@@ -135,6 +135,7 @@ namespace SeltaTro.Serial
                             if (Item.Buffer[DataIndex] != '{')
                                 return; // Not match
                             ++DataIndex;
+                            ++i;
                         }
                         else
                         {

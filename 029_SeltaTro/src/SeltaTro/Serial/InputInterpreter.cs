@@ -140,6 +140,7 @@ namespace SeltaTro.Serial
                         {
                             if (Item.Buffer[ib] != '{') return;
                             ib++;
+                            i++;
                         }
                         else
                         {
