@@ -134,9 +134,9 @@ namespace SeltaTro.Serial
                         }
                     } else {
                         BufferPos += 1;                                         // For every character on line advance the buffer Pos.
-                        // Running out of buffer on a literal ends parsing, and the macro is then
-                        // not run.
-                        if (BufferPos >= Item.Buffer.Length) return;            // End of the string has been reached and there's nothing really to do because if a tag hadn't ended before this then "}" was never found: no tag end.
+                        // Running out of buffer on a literal that is not the last Format character
+                        // ends parsing, and the macro is then not run.
+                        if (BufferPos >= Item.Buffer.Length && i + 1 < Item.Format.Length) return;            // End of the string has been reached and there's nothing really to do because if a tag hadn't ended before this then "}" was never found: no tag end.
                     }
                     TemplatePos++;                                              // Track the line pos period.
                 }
