@@ -125,6 +125,37 @@ public class PortTests : IDisposable
         }
     }
 
+    /// <summary>The display drops the connection: the next transmit connects again and arrives.</summary>
+    [Fact]
+    public void Transmit_ReachesItsDisplayAgainAfterTheDisplayHungUp()
+    {
+        TcpListener display = Listen();
+        Guid port = Port(1, ((IPEndPoint)display.LocalEndpoint).Port);
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Transmits] ([Oid],[Name],[Port],[Mode],[Preamble],[Postamble],[Model],[Scale]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6,@Param7,@Param8)",
+            Guid.NewGuid(), "DISPLAY", port, 0, 2, 3, 1, "A");
+        Restart();
+        string name = "TX" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        selta.Sequence(name, new object[] { Actions.SendTx, null, null, null, "DISPLAY" });
+        byte[] buffer = new byte[64];
+        ZendaliaApplication.ExecuteSequence(name);
+        display.Server.ReceiveTimeout = 5000;
+        using (TcpClient c = display.AcceptTcpClient())
+        {
+            c.ReceiveTimeout = 5000;
+            c.GetStream().Read(buffer, 0, buffer.Length);
+        }
+        Thread.Sleep(500);
+        ZendaliaApplication.ExecuteSequence(name);
+        Selta.WaitFor(display.Pending, 5);
+        Assert.True(display.Pending());
+        using (TcpClient c = display.AcceptTcpClient())
+        {
+            c.ReceiveTimeout = 5000;
+            int n = c.GetStream().Read(buffer, 0, buffer.Length);
+            Assert.Equal("\u0002       20 Kg G\r", Encoding.ASCII.GetString(buffer, 0, n));
+        }
+    }
+
     [Fact]
     public void RemoteScale_ReadsTheWeightFromItsPort()
     {

@@ -95,6 +95,10 @@ namespace SeltaTro.Serial
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && IsOpen)
+            {
+                Close();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -552,10 +556,9 @@ namespace SeltaTro.Serial
                     {
                         System.Diagnostics.Trace.WriteLine(string.Format("Connect to {0}:{1}", Host, Port));
                         TcpClient nclient = new System.Net.Sockets.TcpClient();
-                        // IPAddress.Parse accepts only a literal address, so a host name throws
-                        // here and the exception is rethrown to the caller after logging.
-                        IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse(Host), Port);
-                        nclient.Connect(endpoint);
+                        // Host may be a name or a literal address; a failed connect is
+                        // rethrown to the caller after logging.
+                        nclient.Connect(Host, Port);
                         // client is assigned only after Connect succeeds, so a failed connect
                         // leaves IsOpen false; the worker starts last because its loop needs both
                         // client and datastream.
@@ -701,6 +704,10 @@ namespace SeltaTro.Serial
                             else
                                 DoCharacterReceived(c);
                         }
+                    }
+                    else if (client.Client.Poll(0, SelectMode.SelectRead) && (client.Client.Available == 0))
+                    {
+                        Close();
                     }
                 }
                 catch (Exception eX)

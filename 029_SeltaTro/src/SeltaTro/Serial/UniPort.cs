@@ -147,6 +147,9 @@ public class UniPort : System.ComponentModel.Component {
 
   protected override void Dispose(bool disposing) {
 
+    if(disposing && IsOpen) {
+      Close();
+    }
     if(disposing && (components != null)) {
       components.Dispose();
     }
@@ -257,7 +260,7 @@ public class UniPort : System.ComponentModel.Component {
 
   /// <summary>
   /// Does nothing if already open. In TCP mode, a missing Host or a Port of zero or less does
-  /// nothing silently. Host must be an IP literal because IPAddress.Parse does no name lookup.
+  /// nothing silently. Host may be a name or an IP literal.
   /// Connect failures are logged and rethrown. In SERVER mode, Port becomes the listening port.
   /// </summary>
   public virtual void Open() {
@@ -271,8 +274,7 @@ public class UniPort : System.ComponentModel.Component {
         try {
           System.Diagnostics.Trace.WriteLine(string.Format("Connect to {0}:{1}", Host, Port));
           TcpClient c = new TcpClient();
-          IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(Host), Port);
-          c.Connect(endPoint);
+          c.Connect(Host, Port);
           client = c;
           datastream = client.GetStream();
           // The worker starts only after client and datastream are assigned, because its loop
@@ -402,6 +404,9 @@ public class UniPort : System.ComponentModel.Component {
             else
               DoCharacterReceived(c);
           }
+        }
+        else if(client.Client.Poll(0, SelectMode.SelectRead) && client.Client.Available == 0) {
+          Close();
         }
       }
       catch(System.Exception e) {
