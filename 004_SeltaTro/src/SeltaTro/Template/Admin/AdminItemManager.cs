@@ -26,9 +26,9 @@ namespace SeltaTro.Template.Admin
             {
                 // CurrentRowIndex is -1 with no selection and can point past a reloaded table.
                 if (dataGrid1.CurrentRowIndex < 0 || 
-                    dataGrid1.CurrentRowIndex >= items.Rows.Count) return;
+                    dataGrid1.CurrentRowIndex >= items.DefaultView.Count) return;
 
-                DataRow item = items.Rows[dataGrid1.CurrentRowIndex];
+                DataRow item = items.DefaultView[dataGrid1.CurrentRowIndex].Row;
                 using (AdminItemEditor dlg = new AdminItemEditor())
                 {
                     dlg.Caption = "Admin Item";
@@ -60,9 +60,9 @@ namespace SeltaTro.Template.Admin
             try
             {
                 if (dataGrid1.CurrentRowIndex < 0 ||
-                    dataGrid1.CurrentRowIndex >= items.Rows.Count) return;
+                    dataGrid1.CurrentRowIndex >= items.DefaultView.Count) return;
 
-                DataRow item = items.Rows[dataGrid1.CurrentRowIndex];
+                DataRow item = items.DefaultView[dataGrid1.CurrentRowIndex].Row;
                 string message = string.Format ("Permanently delete item '{0}' -> '{1}'?", item["Group"], item["Name"]);
                 // Only an explicit "No" cancels.
                 if (frmDialog.Instance.ShowMessage("Delete Admin Item", message, new string[] { "Yes", "No" }) == "No") return;
