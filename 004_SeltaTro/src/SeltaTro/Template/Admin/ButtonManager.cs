@@ -208,8 +208,8 @@ namespace SeltaTro.Template.Admin
             try
             {
                 // CurrentRowIndex is -1 when no row is selected.
-                if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= items.Rows.Count) return;
-                DataRow dr = items.Rows[dataGrid1.CurrentRowIndex];
+                if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= items.DefaultView.Count) return;
+                DataRow dr = items.DefaultView[dataGrid1.CurrentRowIndex].Row;
                 int index = Convert.ToInt32(dr["Index"]);
                 string caption = string.Format("Permanently delete button {0}?", index);
                 // Only the answer "No" stops the delete.
@@ -230,8 +230,8 @@ namespace SeltaTro.Template.Admin
         {
             try
             {
-                if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= items.Rows.Count) return;
-                DataRow dr = items.Rows[dataGrid1.CurrentRowIndex];
+                if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= items.DefaultView.Count) return;
+                DataRow dr = items.DefaultView[dataGrid1.CurrentRowIndex].Row;
                 using (ButtonEditor editor = new ButtonEditor())
                 {
                     editor.Caption = "Button";
