@@ -79,9 +79,9 @@ namespace SeltaTro.Template.Admin
                 var value = row["Variable"].ToString();
                 if (value == "ISACTIVE" || String.IsNullOrEmpty(value)) continue;
 
-                // Only names not already on the right are offered on the left. This check is
-                // case-sensitive, while the chosen captions were upper-cased.
-                if (this.listBox2.Items.IndexOf(value) < 0)
+                // Only names not already on the right are offered on the left. This check uses
+                // the upper-cased name, as the chosen captions were upper-cased.
+                if (this.listBox2.Items.IndexOf(value.ToUpper()) < 0)
                     this.listBox1.Items.Add(value);
 
             }
