@@ -163,12 +163,12 @@ namespace SeltaTro.Template.Admin
             {
                 // Verify the current index.
                 if (dataGrid1.CurrentRowIndex < 0 ||
-                    dataGrid1.CurrentRowIndex >= (int)items.Rows.Count) return;
+                    dataGrid1.CurrentRowIndex >= items.DefaultView.Count) return;
                 // CurrentRowIndex is -1 when the grid has no current row. The upper bound keeps an
                 // index left from an earlier, larger table from going out of range. The editor
                 // gets the row held in items, and only an OK result saves the table and reloads
                 // it.
-                DataRow item = items.Rows[dataGrid1.CurrentRowIndex];
+                DataRow item = items.DefaultView[dataGrid1.CurrentRowIndex].Row;
                 using (RemoteEditor rw = new RemoteEditor())
                 {
                     rw.Caption = "Remote Scale";
@@ -191,8 +191,8 @@ namespace SeltaTro.Template.Admin
             {
                 // Verify the current index.
                 if (dataGrid1.CurrentRowIndex < 0 ||
-                    dataGrid1.CurrentRowIndex >= (int)items.Rows.Count) return;
-                DataRow item = items.Rows[dataGrid1.CurrentRowIndex];
+                    dataGrid1.CurrentRowIndex >= items.DefaultView.Count) return;
+                DataRow item = items.DefaultView[dataGrid1.CurrentRowIndex].Row;
                 string prompt = string.Format("Permanently delete remote scale {0}?",
                     item["Name"]);
                 if (frmDialog.Instance.ShowMessage("Delete Scale", prompt,
