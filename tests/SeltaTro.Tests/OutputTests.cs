@@ -132,4 +132,50 @@ public class OutputTests
             if (made) Directory.Delete(usb);
         }
     }
+
+    /// <summary>Reports / Design: a report renamed to another report's name is refused, so both stay.</summary>
+    [Fact]
+    public void ReportDesign_KeepsReportNamesApart()
+    {
+        string first = Unique("FIRST"), second = Unique("SECOND");
+        foreach (string name in new[] { first, second })
+            ZendaliaApplication.Session.ExecSQL("INSERT INTO [Reports] ([Oid],[Name],[SQL],[Table]) VALUES (@Param1,@Param2,@Param3,@Param4)",
+                Guid.NewGuid(), name, "SELECT [Name] FROM [Variables]", Guid.Empty);
+        try
+        {
+            Form list = null;
+            selta.OnDialog = f =>
+            {
+                if (list == null) { list = f; return null; }
+                if (f == list) return null;
+                ((ReportEditor)Selta.Field(f, "editor")).Report = first;
+                return DialogResult.OK;
+            };
+            AdminPageItem design = AdminDialog.RegisteredPanels.Find(i => i.GroupName == "Reports" && i.Caption == "Design");
+            selta.Ui(() => selta.Host.BeginInvoke((Action)(() => design.DoCallback())));
+            Selta.WaitFor(() => list != null && list.Visible);
+            // New windows open stepped down and right of the last: this one goes back on screen.
+            selta.Ui(() => list.Location = System.Drawing.Point.Empty);
+            System.Threading.Thread.Sleep(500);
+            System.Drawing.Point centre = System.Drawing.Point.Empty;
+            selta.Ui(() =>
+            {
+                ListBox names = (ListBox)Selta.Field(Selta.Field(list, "editor"), "listBox1");
+                names.SelectedIndex = names.Items.IndexOf(second);
+                Control edit = (Control)Selta.Field(Selta.Field(list, "editor"), "imageBox4");
+                centre = edit.PointToScreen(new System.Drawing.Point(edit.Width / 2, edit.Height / 2));
+            });
+            Finger.Tap(centre);
+            Selta.WaitFor(() => selta.Errors.Count > 0, 10);
+            selta.OnDialog = f => DialogResult.Cancel;
+            Selta.WaitFor(() => !list.Visible);
+            Assert.Equal("A report named '" + first + "' already exists.", Assert.Single(selta.Errors));
+            Assert.Equal(1, ZendaliaApplication.Session.GetRecords("SELECT [Oid] FROM [Reports] WHERE [Name]=@Param1", first).Rows.Count);
+            Assert.Equal(1, ZendaliaApplication.Session.GetRecords("SELECT [Oid] FROM [Reports] WHERE [Name]=@Param1", second).Rows.Count);
+        }
+        finally
+        {
+            ZendaliaApplication.Session.ExecSQL("DELETE FROM [Reports] WHERE [Name]=@Param1 OR [Name]=@Param2", first, second);
+        }
+    }
 }

@@ -90,6 +90,15 @@ namespace SeltaTro.Template.Admin
 
 					// Cancel returns before any write and skips the refresh.
 					if(PopupDlg.ShowPanel(re)==DialogResult.Cancel)return;
+					foreach(string nm in listBox1.Items)
+					{
+						if(nm==re.Report && nm!=row["Name"].ToString())
+						{
+							ErrorDialog.ShowError(
+								string.Format("A report named '{0}' already exists.",re.Report));
+							return;
+						}
+					}
 					// store the new report
 					string cmd;
 					cmd="UPDATE [Reports] SET [Name]=@Param1, [SQL]=@Param2, "+
