@@ -43,6 +43,29 @@ public class SetpointTests : IDisposable
     bool Seen(string change) { lock (changes) return changes.Contains(change); }
 
     [Fact]
+    public void SetpointEditor_OpensOnARowWithoutRemoteCommand()
+    {
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Setpoints] ([Oid],[Number],[Mode],[Scale],[IsActive]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5)",
+            Guid.NewGuid(), 1, 0, "A", false);
+        Form page;
+        DataGrid grid = OpenSetpoints(out page);
+        Finger.Tap(Cell(grid, 0, 0));
+        string command = null;
+        selta.OnDialog = f =>
+        {
+            if (f == page) return null;
+            command = ((Control)Selta.Field(Selta.Field(f, "editor"), "btnCommand")).Text;
+            return DialogResult.Cancel;
+        };
+        Finger.Tap(Centre(page, "imageBox4"));
+        Selta.WaitFor(() => command != null || selta.Errors.Count > 0, 10);
+        selta.OnDialog = f => DialogResult.Cancel;
+        Selta.WaitFor(() => !page.Visible);
+        Assert.Empty(selta.Errors);
+        Assert.Equal("None", command);
+    }
+
+    [Fact]
     public void WeightSetpoint_RunsItsSequencesOnAndOff()
     {
         selta.Devices.Load("0");

@@ -1030,7 +1030,7 @@ namespace SeltaTro.Garvevo
 
             if (Status == true && IsActive == false && !Setpoint.IsNull("Scale"))
             {
-                int command = Convert.ToInt32(Setpoint["RemoteCommand"]);
+                int command = Setpoint.IsNull("RemoteCommand") ? 0 : Convert.ToInt32(Setpoint["RemoteCommand"]);
 
                 if (command == 1)
                     ValidatedZero(ScaleName);

@@ -120,9 +120,9 @@ namespace SeltaTro.Template.Admin
 			if( Setpoint.IsNull( "InactiveDelay" ) ) btnInactiveDelay.Text = "0";
 			else btnInactiveDelay.Text = Convert.ToInt32( Setpoint["InactiveDelay"] ).ToString();
 
-			// RemoteCommand indexes commands directly, so a null or a value outside 0-2 throws
-			// here even when the panel is in output mode.
-			int val = Convert.ToInt32( Setpoint["RemoteCommand"] );
+			// RemoteCommand indexes commands directly; a null is shown as None, but a value outside
+			// 0-2 throws here even when the panel is in output mode.
+			int val = Setpoint.IsNull( "RemoteCommand" ) ? 0 : Convert.ToInt32( Setpoint["RemoteCommand"] );
 			btnCommand.Text = commands[val];
 
 			string s = string.Empty;
