@@ -4,6 +4,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
+using SeltaTro.Forms;
 using SeltaTro.Garvevo;
 using SeltaTro.Template.Application;
 using SeltaTro.Template.Code;
@@ -41,6 +43,62 @@ public class SetpointTests : IDisposable
     }
 
     bool Seen(string change) { lock (changes) return changes.Contains(change); }
+
+    /// <summary>Opens I/O / Setpoints (left open) and gives its page and its grid.</summary>
+    DataGrid OpenSetpoints(out Form page)
+    {
+        Form shown = null;
+        selta.OnDialog = f => { if (shown == null) shown = f; return null; };
+        AdminPageItem item = AdminDialog.RegisteredPanels.Find(i => i.GroupName == "I/O" && i.Caption == "Setpoints");
+        selta.Ui(() => selta.Host.BeginInvoke((Action)(() => item.DoCallback())));
+        Selta.WaitFor(() => shown != null && shown.Visible);
+        // New windows open stepped down and right of the last: this one goes back on screen.
+        selta.Ui(() => shown.Location = System.Drawing.Point.Empty);
+        System.Threading.Thread.Sleep(500);
+        page = shown;
+        return (DataGrid)Selta.Field(Selta.Field(page, "editor"), "dataGrid1");
+    }
+
+    /// <summary>The screen point of the grid's cell, or with row -1 of that column's header.</summary>
+    System.Drawing.Point Cell(DataGrid grid, int row, int column)
+    {
+        System.Drawing.Point p = System.Drawing.Point.Empty;
+        selta.Ui(() =>
+        {
+            System.Drawing.Rectangle r = grid.GetCellBounds(Math.Max(row, 0), column);
+            p = grid.PointToScreen(new System.Drawing.Point(r.Left + 10, row < 0 ? r.Top - 8 : r.Top + r.Height / 2));
+        });
+        return p;
+    }
+
+    System.Drawing.Point Centre(Form page, string box)
+    {
+        System.Drawing.Point p = System.Drawing.Point.Empty;
+        selta.Ui(() => { Control c = (Control)Selta.Field(Selta.Field(page, "editor"), box); p = c.PointToScreen(new System.Drawing.Point(c.Width / 2, c.Height / 2)); });
+        return p;
+    }
+
+    [Fact]
+    public void SetpointList_SortedByNumber_DeletesTheRowChosen()
+    {
+        // Stored as 2, then 1: the header tap shows 1 first.
+        foreach (int number in new[] { 2, 1 })
+            ZendaliaApplication.Session.ExecSQL("INSERT INTO [Setpoints] ([Oid],[Number],[Mode],[Scale],[RemoteCommand],[IsActive]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5,@Param6)",
+                Guid.NewGuid(), number, 0, "A", 0, false);
+        Form page;
+        DataGrid grid = OpenSetpoints(out page);
+        Finger.Tap(Cell(grid, -1, 0));
+        Finger.Tap(Cell(grid, 0, 0));
+        selta.Answer = dialog => { typeof(SeltaTro.Template.Forms.frmDialog).GetField("button", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dialog, "Yes"); return DialogResult.OK; };
+        Finger.Tap(Centre(page, "imageBox2"));
+        System.Data.DataTable left = null;
+        Selta.WaitFor(() => (left = ZendaliaApplication.Session.GetRecords("SELECT [Number] FROM [Setpoints]")).Rows.Count < 2, 10);
+        selta.OnDialog = f => DialogResult.Cancel;
+        Selta.WaitFor(() => !page.Visible);
+        Assert.Empty(selta.Errors);
+        Assert.Equal(1, left.Rows.Count);
+        Assert.Equal(2, Convert.ToInt32(left.Rows[0]["Number"]));
+    }
 
     [Fact]
     public void SetpointEditor_OpensOnARowWithoutRemoteCommand()

@@ -169,9 +169,9 @@ namespace SeltaTro.Template.Admin
             {
                 // CurrentRowIndex is -1 when no row is selected; either out-of-range case does
                 // nothing.
-                if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= setpoints.Rows.Count)
+                if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= setpoints.DefaultView.Count)
                     return;
-                DataRow setpointRow = setpoints.Rows[dataGrid1.CurrentRowIndex];
+                DataRow setpointRow = setpoints.DefaultView[dataGrid1.CurrentRowIndex].Row;
                 using (SetpointEditor dlg = new SetpointEditor())
                 {
                     // The editor works on the live row, so accepted changes are already in the
@@ -198,9 +198,9 @@ namespace SeltaTro.Template.Admin
         {
             try
             {
-                if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= setpoints.Rows.Count)
+                if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= setpoints.DefaultView.Count)
                     return;
-                DataRow setpointRow = setpoints.Rows[dataGrid1.CurrentRowIndex];
+                DataRow setpointRow = setpoints.DefaultView[dataGrid1.CurrentRowIndex].Row;
                 int setpointId = Convert.ToInt32(setpointRow["Number"]);
                 string msg = string.Format("Permanently delete setpoint {0}?", setpointId);
                 // Only an answer of "No" stops the delete.
