@@ -46,8 +46,8 @@ namespace SeltaTro.Template.Admin
 				{
 					// The grid reports -1 when there is no current row, and the index may exceed
 					// the rows after a reload.
-					if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= steps.Rows.Count) return;
-					DataRow step = steps.Rows[dataGrid1.CurrentRowIndex];
+					if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= steps.DefaultView.Count) return;
+					DataRow step = steps.DefaultView[dataGrid1.CurrentRowIndex].Row;
 
 					using (StepEditor se = new StepEditor())
 					{
@@ -82,8 +82,8 @@ namespace SeltaTro.Template.Admin
 			{
 				try
 				{
-					if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= steps.Rows.Count) return;
-					DataRow step = steps.Rows[dataGrid1.CurrentRowIndex];
+					if (dataGrid1.CurrentRowIndex < 0 || dataGrid1.CurrentRowIndex >= steps.DefaultView.Count) return;
+					DataRow step = steps.DefaultView[dataGrid1.CurrentRowIndex].Row;
 
 					int stepId = Convert.ToInt32(step["StepId"]);
 					string msg = string.Format("Permanently delete step {0}?", stepId);
