@@ -156,6 +156,44 @@ public class PortTests : IDisposable
         }
     }
 
+    /// <summary>I/O / Transmits: the editor opens on a transmit whose port is not set.</summary>
+    [Fact]
+    public void TransmitEditor_OpensOnATransmitWithoutPort()
+    {
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Transmits] ([Oid],[Name],[Mode],[Preamble],[Postamble]) VALUES (@Param1,@Param2,@Param3,@Param4,@Param5)",
+            Guid.NewGuid(), "NOPORT", 0, 0, 3);
+        Form list = null;
+        string port = null;
+        selta.OnDialog = f =>
+        {
+            if (list == null) { list = f; return null; }
+            if (f == list) return null;
+            port = ((Control)Selta.Field(Selta.Field(f, "editor"), "btnPort")).Text;
+            return DialogResult.Cancel;
+        };
+        SeltaTro.Forms.AdminPageItem transmits = SeltaTro.Forms.AdminDialog.RegisteredPanels.Find(i => i.GroupName == "I/O" && i.Caption == "Transmits");
+        selta.Ui(() => selta.Host.BeginInvoke((Action)(() => transmits.DoCallback())));
+        Selta.WaitFor(() => list != null && list.Visible);
+        // New windows open stepped down and right of the last: this one goes back on screen.
+        selta.Ui(() => list.Location = System.Drawing.Point.Empty);
+        System.Threading.Thread.Sleep(500);
+        System.Drawing.Point centre = System.Drawing.Point.Empty;
+        selta.Ui(() =>
+        {
+            ((ListBox)Selta.Field(Selta.Field(list, "editor"), "listBox1")).SelectedIndex = 0;
+            Control edit = (Control)Selta.Field(Selta.Field(list, "editor"), "imageBox4");
+            // Off its centre: the finger's taps carry no time, so a tap on the spot of the last one
+            // (the centre of another button of this size) would count as a double click.
+            centre = edit.PointToScreen(new System.Drawing.Point(edit.Width / 3, edit.Height / 3));
+        });
+        Finger.Tap(centre);
+        Selta.WaitFor(() => port != null || selta.Errors.Count > 0, 10);
+        selta.OnDialog = f => DialogResult.Cancel;
+        Selta.WaitFor(() => !list.Visible);
+        Assert.Empty(selta.Errors);
+        Assert.Equal("Not Selected", port);
+    }
+
     [Fact]
     public void RemoteScale_ReadsTheWeightFromItsPort()
     {

@@ -559,13 +559,16 @@ namespace SeltaTro.Template.Admin
 
             }
 
-            // Transmit["Port"] is cast straight to Guid, so a row whose Port is DBNull throws here
-            // instead of showing "Not Selected"; only a Guid with no matching Ports record reaches
-            // the null branch below.
-            Guid oid = (Guid)Transmit["Port"];
-            // The looked-up row is cached in the port field so btnPort_Click can pass the current
-            // selection's Oid to the chooser.
-            port = ZendaliaApplication.Session.FindRecord("Ports", "Oid", oid);
+            // A row whose Port is DBNull, or a Guid with no matching Ports record, leaves port
+            // null and reaches the "Not Selected" branch below.
+            port = null;
+            if (!Transmit.IsNull("Port"))
+            {
+                Guid oid = (Guid)Transmit["Port"];
+                // The looked-up row is cached in the port field so btnPort_Click can pass the current
+                // selection's Oid to the chooser.
+                port = ZendaliaApplication.Session.FindRecord("Ports", "Oid", oid);
+            }
             if (port == null)
                 btnPort.Text = "Not Selected";
             else
