@@ -32,6 +32,7 @@ namespace SeltaTro.Template.Application
 			// stable event.
 			IsStable = ScaleManager.IsStable(ScaleName);
 			worker = new Thread(MonitorSetpoints);
+			worker.Start();
 		}
 
 		public void Stop()
