@@ -151,6 +151,7 @@ namespace SeltaTro.Template.Code
                 case Return: return "Return";
                 case SendTx: return "Send Transmit";
                 case SaveVar: return "Save Variable";
+                case SelectScale: return "Select Scale";
                 case SetId: return "Set Next Id";
                 case SetOutput: return "Set Output";
                 case SetVar: return "Set Variable";
