@@ -223,6 +223,21 @@ public class PortTests : IDisposable
     }
 
     [Fact]
+    public void RemoteScale_ReadsThePointDecimalUnderACommaCulture()
+    {
+        // The scale sends "012.50" whatever the terminal's culture is.
+        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            RemoteScale_ReadsTheWeightFromItsPort();
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+        }
+    }
+
+    [Fact]
     public void Interpreter_SplitsTheInputAndRunsItsSequence()
     {
         int listen = FreePort();

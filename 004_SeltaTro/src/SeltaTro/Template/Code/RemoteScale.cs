@@ -211,7 +211,7 @@ namespace SeltaTro.Template.Code
                 Units = data.Substring(21, 2);
 
                 string deadwt = data.Substring(1, 9).Trim();
-                double wt = Convert.ToDouble(deadwt);
+                double wt = Convert.ToDouble(deadwt, System.Globalization.CultureInfo.InvariantCulture);
 
                 byte b = (byte) data[25];
                 // Motion is true when bit 0x02 of character 25 is clear. For example, 'A' (0x41)
@@ -249,9 +249,9 @@ namespace SeltaTro.Template.Code
                 // Any polarity other than a space negates the weight. For example, '-' with
                 // "012.50" gives -12.5.
                 if (Polarity == ' ')
-                    val = Convert.ToDouble(wt);
+                    val = Convert.ToDouble(wt, System.Globalization.CultureInfo.InvariantCulture);
                 else
-                    val = -Convert.ToDouble(wt);
+                    val = -Convert.ToDouble(wt, System.Globalization.CultureInfo.InvariantCulture);
 
                 Motion = Status == 'M';
                 _Gross = val;
@@ -277,7 +277,7 @@ namespace SeltaTro.Template.Code
                 byte c = (byte) data[2];
 
                 string wt = data.Substring(3, 6);
-                double val = Convert.ToDouble(wt.Trim());
+                double val = Convert.ToDouble(wt.Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
                 if ((s & 2) == 2)
                     _Gross = -val;  // negative
