@@ -80,7 +80,7 @@ namespace SeltaTro.Template.Data
 
 		/// <summary>
 		/// Inserts a new row under a fresh Guid when the name is unknown, otherwise overwrites
-		/// Number. Errors are only traced, so callers cannot tell whether the write succeeded.
+		/// Number. Errors are traced and then rethrown to the caller.
 		/// </summary>
 		public void SetNextId(string Sequence, int Id)
 		{
@@ -99,6 +99,7 @@ namespace SeltaTro.Template.Data
 			catch (Exception ex)
 			{
 				System.Diagnostics.Trace.WriteLine(ex.ToString());
+				throw;
 			}
 		}
 
