@@ -282,7 +282,10 @@ namespace SeltaTro.Updates
 
         public bool Retreve(FtpListingItem Item, Stream Target)
         {
-            for ( ; ; )
+            int connectionAttempts = 0;
+            long startPosition = Target.CanSeek ? Target.Position : 0;
+
+            while (++connectionAttempts <= ConnectionAttempts)
             {
                 try
                 {
@@ -293,6 +296,12 @@ namespace SeltaTro.Updates
                 catch
                 {
                     ftpClient1.Close();
+                    if (!Target.CanSeek)
+                    {
+                        return false;
+                    }
+                    Target.Position = startPosition;
+                    Target.SetLength(startPosition);
                     if (!Connect())
                     {
                         return false;
@@ -300,11 +309,15 @@ namespace SeltaTro.Updates
                     continue;
                 }
             }
+            return false;
         }
 
         public bool Retreve(string FileName, long FileSize, Stream Target)
         {
-            for ( ; ; )
+            int connectionAttempts = 0;
+            long startPosition = Target.CanSeek ? Target.Position : 0;
+
+            while (++connectionAttempts <= ConnectionAttempts)
             {
                 try
                 {
@@ -314,6 +327,12 @@ namespace SeltaTro.Updates
                 catch
                 {
                     ftpClient1.Close();
+                    if (!Target.CanSeek)
+                    {
+                        return false;
+                    }
+                    Target.Position = startPosition;
+                    Target.SetLength(startPosition);
                     if (!Connect())
                     {
                         return false;
@@ -321,6 +340,7 @@ namespace SeltaTro.Updates
                     continue;
                 }
             }
+            return false;
         }
 
         protected override void Dispose(bool disposing)
