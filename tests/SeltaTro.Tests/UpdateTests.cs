@@ -23,19 +23,19 @@ public class UpdateTests
         selta.Reset();
     }
 
-    /// <summary>An FTP server on 127.0.0.1 over a folder: log-in, CWD/PWD, and LIST/RETR in active mode (PORT).</summary>
+    /// <summary>An FTP server on 127.0.0.1 over a folder: log-in, CWD/PWD, and LIST/RETR in active mode (PORT); RETR of the file named refused fails.</summary>
     sealed class FtpStandIn : IDisposable
     {
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
 
-        public FtpStandIn(string root)
+        public FtpStandIn(string root, string refused = null)
         {
             listener.Start();
-            new Thread(() => { try { while (true) using (TcpClient c = listener.AcceptTcpClient()) Session(c, root); } catch (Exception) { } }) { IsBackground = true }.Start();
+            new Thread(() => { try { while (true) using (TcpClient c = listener.AcceptTcpClient()) Session(c, root, refused); } catch (Exception) { } }) { IsBackground = true }.Start();
         }
 
-        static void Session(TcpClient client, string root)
+        static void Session(TcpClient client, string root, string refused)
         {
             StreamReader r = new StreamReader(client.GetStream());
             StreamWriter w = new StreamWriter(client.GetStream()) { NewLine = "\r\n", AutoFlush = true };
@@ -57,6 +57,7 @@ public class UpdateTests
                     data = new IPEndPoint(IPAddress.Parse(string.Join(".", n, 0, 4)), int.Parse(n[4]) * 256 + int.Parse(n[5]));
                     w.WriteLine("200 ok");
                 }
+                else if (cmd == "RETR" && arg == refused) w.WriteLine("550 no");
                 else if (cmd == "LIST" || cmd == "RETR")
                 {
                     w.WriteLine("150 data");
@@ -103,6 +104,40 @@ public class UpdateTests
                     }
                 });
             Assert.Equal("NEW BUILD", File.ReadAllText("/NAND_Flash/extern/update/SeltaTro.dll"));
+        }
+        finally
+        {
+            Directory.Delete("/NAND_Flash", true);
+            Directory.Delete(root, true);
+        }
+    }
+
+    [Fact]
+    public void UpdateNow_GivesUpAFileTheServerRefuses()
+    {
+        string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "updates" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(root + "/plugins");
+        File.WriteAllText(root + "/plugins/Broken.dll", "OLD");
+        Directory.CreateDirectory("/NAND_Flash/Extern");
+        File.WriteAllText("/NAND_Flash/Extern/updates.txt", "/plugins\r");
+        selta.Answer = dialog => DialogResult.OK;
+        try
+        {
+            using (FtpStandIn server = new FtpStandIn(root, "Broken.dll"))
+            {
+                IAsyncResult update = selta.Host.BeginInvoke((Action)(() =>
+                {
+                    using (UpdateSettings page = new UpdateSettings())
+                    {
+                        FTPFacade ftp = (FTPFacade)Selta.Field(page, "ftpFacade1");
+                        ftp.HostName = "127.0.0.1";
+                        ftp.Port = server.Port;
+                        ((Button)Selta.Field(page, "buttonUpdate")).PerformClick();
+                    }
+                }));
+                Assert.True(update.AsyncWaitHandle.WaitOne(60000), "Update Now still downloading");
+            }
+            Assert.False(File.Exists("/NAND_Flash/extern/update/Broken.dll"));
         }
         finally
         {

@@ -99,7 +99,7 @@ namespace SeltaTro.Updates
         {
             string updates = LoadFromFile();
 
-            string[] updateStrings = updates.Split(new char[] { '\r' });
+            string[] updateStrings = updates.Split(new char[] { '\r', '\n' });
 
             if (!ftpFacade1.Connect())
             {
@@ -200,12 +200,15 @@ namespace SeltaTro.Updates
                             File.Delete(outFile);
                         }
 
+                        bool downloaded = false;
                         using (FileStream fs = File.Create(outFile))
                         {
-                            for ( ; ; )
+                            for (int attempt = 0; attempt < ftpFacade1.ConnectionAttempts; attempt++)
                             {
                                 try
                                 {
+                                    fs.Seek(0, SeekOrigin.Begin);
+                                    fs.SetLength(0);
                                     Trace.WriteLine(string.Format("Downloading: {0}", downloadFile));
                                     if (!ftpFacade1.Retreve(CurrentItem, fs))
                                     {
@@ -218,12 +221,18 @@ namespace SeltaTro.Updates
                                     Trace.WriteLine(exc.ToString());
                                     continue;
                                 }
+                                downloaded = true;
                                 break;
                             }
 
                             
                         }
 
+                        if (!downloaded)
+                        {
+                            File.Delete(outFile);
+                            continue;
+                        }
                         if (File.Exists(downloadFile))
                             File.Delete(downloadFile);
                         File.Move(outFile, downloadFile);

@@ -219,9 +219,10 @@ namespace SeltaTro.Updates
                             if (File.Exists(tempDownloadFile))
                                 File.Delete(tempDownloadFile);
 
+                            bool downloaded = false;
                             using (FileStream stream = File.Create(tempDownloadFile))
                             {
-                                while (true)
+                                for (int attempt = 0; attempt < ftpFacade1.ConnectionAttempts; attempt++)
                                 {
                                     try
                                     {
@@ -234,6 +235,7 @@ namespace SeltaTro.Updates
                                             continue;
                                         }
 
+                                        downloaded = true;
                                         break;
                                     }
                                     catch(Exception ex)
@@ -245,6 +247,11 @@ namespace SeltaTro.Updates
                                 textBox1.Text = "Searching...";
                             }
 
+                            if (!downloaded)
+                            {
+                                File.Delete(tempDownloadFile);
+                                continue;
+                            }
                             if (File.Exists(downloadFile))
                                 File.Delete(downloadFile);
 

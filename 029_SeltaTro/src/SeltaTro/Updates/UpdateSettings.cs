@@ -368,21 +368,25 @@ namespace SeltaTro.Updates
                                 File.Delete(tempFile);
                             }
 
+                            bool downloaded = false;
                             using (FileStream fs = File.Create(tempFile))
                             {
-                                while (true)
+                                for (int attempt = 0; attempt < ftpFacade1.ConnectionAttempts; attempt++)
                                 {
                                     try
                                     {
                                         textBox1.Text = Path.GetFileName(finalPath);
 
                                         Trace.WriteLine(string.Format("Downloading: {0}", finalPath));
+                                        fs.Seek(0, SeekOrigin.Begin);
+                                        fs.SetLength(0);
                                         if (!ftpFacade1.Retreve(item, fs))
                                         {
                                             Trace.WriteLine(string.Format("Could Not Download: {0}", finalPath));
                                             continue;
                                         }
 
+                                        downloaded = true;
                                         break;
                                     }
                                     catch (Exception ex)
@@ -394,6 +398,11 @@ namespace SeltaTro.Updates
                                 textBox1.Text = "Searching...";
                             }
 
+                            if (!downloaded)
+                            {
+                                File.Delete(tempFile);
+                                continue;
+                            }
                             if (File.Exists(finalPath))
                             {
                                 File.Delete(finalPath);
