@@ -128,7 +128,7 @@ namespace SeltaTro.Updates
                                 Trace.WriteLine("'" + s + "'");
                                 Trace.WriteLine("");
 
-                                EntryDirectory = s;
+                                EntryDirectory = s.Trim();
 
                                 path = s.Trim();
 
@@ -228,6 +228,9 @@ namespace SeltaTro.Updates
                                     {
                                         textBox1.Text = Path.GetFileName(downloadFile);
                                         Trace.WriteLine(string.Format("Downloading: {0}", downloadFile));
+
+                                        stream.Seek(0, SeekOrigin.Begin);
+                                        stream.SetLength(0);
 
                                         if (!ftpFacade1.Retreve(item, stream))
                                         {
