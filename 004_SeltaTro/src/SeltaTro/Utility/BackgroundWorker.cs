@@ -82,7 +82,8 @@ namespace SeltaTro.Utility {
 		public void Abort() {
 			CancelAsync();
 			_IsBusy = false;
-			thread.Abort();
+			if (thread!=null)
+				thread.Abort();
 		}
 		/// <summary>
 		/// WorkComplete is raised only when DoWork returns normally. The flags are reset either
@@ -116,6 +117,7 @@ namespace SeltaTro.Utility {
 			// A call made while a run is in progress is ignored, not queued.
 			if (!IsBusy) {
 				_CancellationPending = false;
+				_IsBusy = true;
 				thread = new Thread(new ThreadStart(WorkerThread));
 				thread.Start();
 			}
