@@ -54,6 +54,27 @@ public class SettingsTests
     }
 
     [Fact]
+    public void StringList_IsSavedWithTheOtherSettings()
+    {
+        LocalSettings.WriteStrings("Ticket", "Lines", new string[] { "LINE 1", "LINE 2" });
+        LocalSettings.WriteString("Ticket", "Footer", "THANK YOU");
+        string file = File.ReadAllText(LocalSettings.FileName);
+        Assert.Contains("LINE 2", file);
+        Assert.Contains("THANK YOU", file);
+        Assert.Equal(new string[] { "LINE 1", "LINE 2" }, LocalSettings.ReadStrings("Ticket", "Lines", new string[0]));
+    }
+
+    [Fact]
+    public void ApplySettings_TakesTheTextOfReadSettings()
+    {
+        LocalSettings.WriteString("Ticket", "Header", "ACME QUARRY");
+        string text = LocalSettings.ReadSettings();
+        LocalSettings.WriteString("Ticket", "Header", "CHANGED");
+        LocalSettings.ApplySettings(text);
+        Assert.Equal("ACME QUARRY", LocalSettings.ReadString("Ticket", "Header", ""));
+    }
+
+    [Fact]
     public void Reboot_AsksTheSystemThroughCoredll()
     {
         ScaleManager.Reboot();

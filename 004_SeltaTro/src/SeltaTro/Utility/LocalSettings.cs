@@ -53,6 +53,19 @@ namespace SeltaTro.Utility
             }
         }
 
+        private static System.Xml.XmlWriterSettings WriterSettings()
+        {
+            System.Xml.XmlWriterSettings s = new System.Xml.XmlWriterSettings();
+            s.CheckCharacters = false;
+            return s;
+        }
+        private static System.Xml.XmlReaderSettings ReaderSettings()
+        {
+            System.Xml.XmlReaderSettings s = new System.Xml.XmlReaderSettings();
+            s.CheckCharacters = false;
+            return s;
+        }
+
         #region Configuration Backup and Restore
         /// <summary>
         /// Puts Backup and Restore on the admin dialog's System page (nothing registered them).
@@ -109,7 +122,7 @@ namespace SeltaTro.Utility
                     // Any earlier backup is deleted first so the writer always starts from an
                     // empty file.
                     if (File.Exists(BackupFileName)) File.Delete(BackupFileName);
-                    using (System.Xml.XmlWriter wr = System.Xml.XmlWriter.Create(BackupFileName))
+                    using (System.Xml.XmlWriter wr = System.Xml.XmlWriter.Create(BackupFileName, WriterSettings()))
                     {
                         // This saves the in-memory document, not the file on disk, so keys added
                         // this session are included.
@@ -144,7 +157,7 @@ namespace SeltaTro.Utility
                         // The in-memory document is replaced wholesale, so keys missing from the
                         // backup are dropped and get re-created with defaults on their next read.
                         xmlDoc = new System.Xml.XmlDocument();
-                        using (System.Xml.XmlReader rd = System.Xml.XmlReader.Create(BackupFileName))
+                        using (System.Xml.XmlReader rd = System.Xml.XmlReader.Create(BackupFileName, ReaderSettings()))
                         {
                             xmlDoc.Load(rd);
                         }
@@ -182,7 +195,7 @@ namespace SeltaTro.Utility
                 if (File.Exists(fileName))
                 {
                     xmlDoc = new System.Xml.XmlDocument();
-                    using (System.Xml.XmlReader rd = System.Xml.XmlReader.Create(fileName))
+                    using (System.Xml.XmlReader rd = System.Xml.XmlReader.Create(fileName, ReaderSettings()))
                     {
                         xmlDoc.Load(rd);
                     }
@@ -214,7 +227,7 @@ namespace SeltaTro.Utility
             string fileName = Path.Combine(ScaleManager.ExternFolder, Path.ChangeExtension(Name, ".config"));
             if (xmlDoc != null)
             {
-                using (System.Xml.XmlWriter wr = System.Xml.XmlWriter.Create(fileName))
+                using (System.Xml.XmlWriter wr = System.Xml.XmlWriter.Create(fileName, WriterSettings()))
                 {
                     xmlDoc.Save(wr);
                 }
@@ -240,7 +253,7 @@ namespace SeltaTro.Utility
             }
             if (File.Exists(FileName))
             {
-                using (System.Xml.XmlReader rd = System.Xml.XmlReader.Create(FileName))
+                using (System.Xml.XmlReader rd = System.Xml.XmlReader.Create(FileName, ReaderSettings()))
                 {
                     xmlDoc.Load(rd);
                 }
@@ -267,7 +280,7 @@ namespace SeltaTro.Utility
             {
                 if (xmlDoc != null)
                 {
-                    using (System.Xml.XmlWriter wr = System.Xml.XmlWriter.Create(FileName))
+                    using (System.Xml.XmlWriter wr = System.Xml.XmlWriter.Create(FileName, WriterSettings()))
                     {
                         xmlDoc.Save(wr);
                     }
@@ -363,7 +376,7 @@ namespace SeltaTro.Utility
                 // Every child with a matching key is updated, not only the first one.
                 foreach (System.Xml.XmlNode n in parentNode)
                 {
-                    if (n.Attributes["key"].Value == strKey) n.Attributes["value"].Value = newValue;
+                    if (n.Attributes["key"] != null && n.Attributes["key"].Value == strKey) n.Attributes["value"].Value = newValue;
                 }
                 SaveConfig();
             }
@@ -378,15 +391,15 @@ namespace SeltaTro.Utility
             {
                 foreach (System.Xml.XmlNode n in parentNode)
                 {
-                    if (n.Attributes["key"].Value == strKey) parentNode.RemoveChild(n);
+                    if (n.Attributes["key"] != null && n.Attributes["key"].Value == strKey) parentNode.RemoveChild(n);
                 }
                 SaveConfig();
             }
         }
 
         /// <summary>
-        /// Empty or null keys and a null parent node both count as not present. Every child is
-        /// expected to carry a "key" attribute.
+        /// Empty or null keys and a null parent node both count as not present. Children without
+        /// a "key" attribute are skipped.
         /// </summary>
         public static bool KeyExists(System.Xml.XmlNode parentNode, string strKey)
         {
@@ -395,7 +408,7 @@ namespace SeltaTro.Utility
             {
                 foreach (System.Xml.XmlNode n in parentNode)
                 {
-                    if (n.Attributes["key"].Value == strKey) { blnKeyExists = true; break; }
+                    if (n.Attributes["key"] != null && n.Attributes["key"].Value == strKey) { blnKeyExists = true; break; }
                 }
             }
             return blnKeyExists;
@@ -444,7 +457,7 @@ namespace SeltaTro.Utility
                 {
                     foreach (System.Xml.XmlNode childNode in localNode)
                     {
-                        if (childNode.Attributes["key"].Value == strKey)
+                        if (childNode.Attributes["key"] != null && childNode.Attributes["key"].Value == strKey)
                         {
                             strValue = childNode.Attributes["value"].Value;
                             // A stored empty value counts as unset and gives the default, although
@@ -577,7 +590,7 @@ namespace SeltaTro.Utility
         {
             using (MemoryStream st = new MemoryStream())
             {
-                using (System.Xml.XmlWriter wr = System.Xml.XmlWriter.Create(st))
+                using (System.Xml.XmlWriter wr = System.Xml.XmlWriter.Create(st, WriterSettings()))
                 {
                     xmlDoc.Save(wr);
                 }
@@ -598,14 +611,13 @@ namespace SeltaTro.Utility
             if (string.IsNullOrEmpty(Settings)) return;
             using (MemoryStream st = new MemoryStream())
             {
-                // The writer must be closed before reading back so its buffer reaches the stream.
-                // Closing it also closes the stream, so Position is set on a closed MemoryStream.
-                using (StreamWriter wr = new StreamWriter(st))
-                {
-                    wr.Write(Settings);
-                }
+                // The writer is flushed before reading back so its buffer reaches the stream.
+                // It is not closed, because closing it would also close the stream.
+                StreamWriter wr = new StreamWriter(st);
+                wr.Write(Settings);
+                wr.Flush();
                 st.Position = 0;
-                using (System.Xml.XmlReader rd = System.Xml.XmlReader.Create(st))
+                using (System.Xml.XmlReader rd = System.Xml.XmlReader.Create(st, ReaderSettings()))
                 {
                     xmlDoc.Load(rd);
                 }
