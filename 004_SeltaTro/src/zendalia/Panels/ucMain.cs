@@ -43,7 +43,7 @@ namespace zendalia.Panels
             set
             {
                 _Items = value;
-                MainMenu();
+                ucMainMenu1.PopulateGallery(_Items);
             }
             get
             {
@@ -820,7 +820,7 @@ namespace zendalia.Panels
                     item.Image = GetIcon(item.Caption);
                     Items.Add(item);
                 }
-                MainMenu();
+                ucMainMenu1.PopulateGallery(Items);
             }
             catch (Exception ex)
             {
@@ -835,7 +835,7 @@ namespace zendalia.Panels
         {
             try
             {
-                string Path = string.Format(System.IO.Path.Combine(ScaleManager.ExternFolder, "\\Icons\\{0}.jpg"), Caption);
+                string Path = System.IO.Path.Combine(ScaleManager.ExternFolder, string.Format("Icons\\{0}.jpg", Caption));
                 if (System.IO.File.Exists(Path))
                 {
                     using (System.IO.Stream S = System.IO.File.Open(Path, System.IO.FileMode.Open))
