@@ -279,8 +279,8 @@ namespace AxleWeigher
     }
 
     /// <summary>
-    /// Polls four times a second until IsStarted is false; Stop leaves IsStarted set, so the loop
-    /// keeps running in manual mode.
+    /// Polls four times a second until IsStarted is false; Stop clears IsStarted, so the loop
+    /// ends after the current pass.
     /// </summary>
     private void DoWork()
     {
@@ -528,6 +528,7 @@ namespace AxleWeigher
       try
       {
         Worker = new Thread(new ThreadStart(this.DoWork));
+        Worker.IsBackground = true;
         Worker.Start();
       }
       catch (Exception x)
@@ -539,6 +540,7 @@ namespace AxleWeigher
     public void Stop()
     {
       IsAutomatic = false;
+      IsStarted = false;
       ZendaliaApplication.StopApplicatiion();
     }
   }

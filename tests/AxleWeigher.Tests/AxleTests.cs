@@ -45,7 +45,7 @@ public class Axles : Selta
     {
         AxleWeighControl control = Control;
         base.Dispose();
-        // Stop leaves the polling thread running (IsStarted stays set); the test ends it.
+        // Stop (on the form's close) ends the polling thread; IsStarted is cleared here too.
         typeof(AxleWeighControl).GetField("IsStarted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(control, false);
     }
 }
@@ -112,6 +112,15 @@ public class AxleTests
         System.Threading.Thread.Sleep(2000);
         Assert.False(axles.Has("CAPTURED=1"));
         Assert.Equal(0, ZendaliaApplication.GetValue("AXLE_COUNT"));
+    }
+
+    [Fact]
+    public void Stop_EndsThePolling()
+    {
+        var worker = (System.Threading.Thread)Selta.Field(axles.Control, "Worker");
+        axles.Ui(() => axles.Control.Stop());
+        Assert.True(worker.Join(2000));
+        axles.Ui(() => axles.Control.Start());
     }
 
     [Fact]
