@@ -211,6 +211,21 @@ public class CatalogueTests : IClassFixture<Printer>, IDisposable
     }
 
     [Fact]
+    public void CustomerSettings_ClosedAfterAnEdit_AsksToSaveIt()
+    {
+        var f = Shown(CustomerCfgEditor.Show);
+        Ui.Find<AdvUITextBox>(f).Last().Text = "Clients";
+        bool asked = false;
+        Ui.OnNextForm(m => { asked = true; Ui.Find<AdvUIControls.Messagebox.ButtonMessage>(m).First(b => b.Result == DialogResult.Yes).PerformClick(); });
+        Press(f, "DMFORMuiButtonClose");
+        Assert.True(asked);
+        Assert.False(f.Visible);
+        var cfg = Catalogue.Configuration.Manager.Instance.CustomerCfg;
+        cfg.CustomTextHeader = "";
+        CustomerCfgDbManager.CustomerCfgDbMgr.Update(cfg);
+    }
+
+    [Fact]
     public void FieldsScreen_SavesTheTypedValues()
     {
         var cfg = Catalogue.Configuration.Manager.Instance.FieldCfg;

@@ -65,8 +65,7 @@ namespace Catalogue.CodeDesc.Configuration
         {
             set
             {
-                // Goes through change tracking, unlike Instance and CustomTextHeader, which are
-                // assigned directly.
+                // Goes through change tracking, unlike Instance, which is assigned directly.
                 CheckPropertyChanged<System.Nullable<System.Boolean>>("Enabled", ref _Enabled, ref value);
             }
             get
@@ -82,13 +81,11 @@ namespace Catalogue.CodeDesc.Configuration
         {
             set
             {
-                // Same order as Instance: assigned first, then checked, so a too-long text stays
-                // stored after the exception.
-                _CustomTextHeader = value;
-                if ((_CustomTextHeader != null) && (_CustomTextHeader.Length > CustomTextHeader_Max_Length))
+                if ((value != null) && (value.Length > CustomTextHeader_Max_Length))
                 {
                     throw (new ArgumentException("Max length for CustomTextHeader is 20"));
                 }
+                CheckPropertyChanged<string>("CustomTextHeader", ref _CustomTextHeader, ref value);
             }
             get
             {

@@ -86,8 +86,8 @@ namespace Catalogue.CodeDescImg.Configuration
       get { return _Selection; }
       set
       {
-        _Selection = value;
-        if (_Selection != null && Selection.Length > Selection_Max_Length) { throw new ArgumentException("Max length for Selection is 10"); }
+        if (value != null && value.Length > Selection_Max_Length) { throw new ArgumentException("Max length for Selection is 10"); }
+        CheckPropertyChanged("Selection", ref _Selection, ref value);
       }
     }
 
@@ -102,8 +102,8 @@ namespace Catalogue.CodeDescImg.Configuration
       get { return _DefaultView; }
       set
       {
-        _DefaultView = value;
-        if (_DefaultView != null && DefaultView.Length > CodeDescImgCfg.DefaultView_Max_Length) { throw new ArgumentException("Max length for DefaultView is 20"); }
+        if (value != null && value.Length > CodeDescImgCfg.DefaultView_Max_Length) { throw new ArgumentException("Max length for DefaultView is 20"); }
+        CheckPropertyChanged("DefaultView", ref _DefaultView, ref value);
       }
     }
 
@@ -112,8 +112,8 @@ namespace Catalogue.CodeDescImg.Configuration
       get { return _DefaultSorting; }
       set
       {
-        _DefaultSorting = value;
-        if (_DefaultSorting != null && DefaultSorting.Length > CodeDescImgCfg.DefaultSorting_Max_Length) { throw new ArgumentException("Max length for DefaultSorting is 20"); }
+        if (value != null && value.Length > CodeDescImgCfg.DefaultSorting_Max_Length) { throw new ArgumentException("Max length for DefaultSorting is 20"); }
+        CheckPropertyChanged("DefaultSorting", ref _DefaultSorting, ref value);
       }
     }
 
@@ -122,8 +122,8 @@ namespace Catalogue.CodeDescImg.Configuration
       get { return _DefaultTypeSorting; }
       set
       {
-        _DefaultTypeSorting = value;
-        if (_DefaultTypeSorting != null && DefaultTypeSorting.Length > CodeDescImgCfg.DefaultTypeSorting_Max_Length) { throw new ArgumentException("Max length for DefaultTypeSorting is 5"); }
+        if (value != null && value.Length > CodeDescImgCfg.DefaultTypeSorting_Max_Length) { throw new ArgumentException("Max length for DefaultTypeSorting is 5"); }
+        CheckPropertyChanged("DefaultTypeSorting", ref _DefaultTypeSorting, ref value);
       }
     }
 
@@ -132,8 +132,8 @@ namespace Catalogue.CodeDescImg.Configuration
       get { return _DefaultSearchKeyboard; }
       set
       {
-        _DefaultSearchKeyboard = value;
-        if (_DefaultSearchKeyboard != null && DefaultSearchKeyboard.Length > CodeDescImgCfg.DefaultSearchKeyboard_Max_Length) { throw new ArgumentException("Max length for DefaultSearchKeyboard is 15"); }
+        if (value != null && value.Length > CodeDescImgCfg.DefaultSearchKeyboard_Max_Length) { throw new ArgumentException("Max length for DefaultSearchKeyboard is 15"); }
+        CheckPropertyChanged("DefaultSearchKeyboard", ref _DefaultSearchKeyboard, ref value);
       }
     }
 
@@ -142,8 +142,8 @@ namespace Catalogue.CodeDescImg.Configuration
       get { return _CustomTextHeader; }
       set
       {
-        _CustomTextHeader = value;
-        if (_CustomTextHeader != null && _CustomTextHeader.Length > Configuration.CodeDescImgCfg.CustomTextHeader_Max_Length) { throw new ArgumentException("Max length for CustomTextHeader is 20"); }
+        if (value != null && value.Length > Configuration.CodeDescImgCfg.CustomTextHeader_Max_Length) { throw new ArgumentException("Max length for CustomTextHeader is 20"); }
+        CheckPropertyChanged("CustomTextHeader", ref _CustomTextHeader, ref value);
       }
     }
 

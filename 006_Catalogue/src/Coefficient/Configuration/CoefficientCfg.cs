@@ -96,13 +96,12 @@ namespace Catalogue.Coefficient.Configuration
             get { return this._CustomTextHeader; }
             set
             {
-                // The field is assigned before the check, so an over-long value stays stored even
-                // though ArgumentException is thrown; null is allowed.
-                this._CustomTextHeader = value;
-                if (this._CustomTextHeader != null && this._CustomTextHeader.Length > CoefficientCfg.CustomTextHeader_Max_Length)
+                // Checked first, so an over-long value is never stored; null is allowed.
+                if (value != null && value.Length > CoefficientCfg.CustomTextHeader_Max_Length)
                 {
                     throw new ArgumentException("Max length for CustomTextHeader is " + CoefficientCfg.CustomTextHeader_Max_Length);
                 }
+                this.CheckPropertyChanged<string>("CustomTextHeader", ref this._CustomTextHeader, ref value);
             }
         }
 
@@ -120,13 +119,13 @@ namespace Catalogue.Coefficient.Configuration
             get { return this._CustomResultHeader; }
             set
             {
-                // Same order as CustomTextHeader: the value is stored first, then
-                // ArgumentException is thrown if it is longer than 20 characters.
-                this._CustomResultHeader = value;
-                if (this._CustomResultHeader != null && this._CustomResultHeader.Length > CoefficientCfg.CustomResultHeader_Max_Length)
+                // Same order as CustomTextHeader: ArgumentException is thrown first if the value is
+                // longer than 20 characters.
+                if (value != null && value.Length > CoefficientCfg.CustomResultHeader_Max_Length)
                 {
                     throw new ArgumentException("Max length for CustomResultHeader is " + CoefficientCfg.CustomResultHeader_Max_Length);
                 }
+                this.CheckPropertyChanged<string>("CustomResultHeader", ref this._CustomResultHeader, ref value);
             }
         }
     }
