@@ -118,9 +118,10 @@ namespace Catalogue.Coefficient
 
         private void uiClearItem_Click(object sender, UIMouseEventArgs e)
         {
-            // This clears the inner grid's data context, not this panel's DataContext, before
+            // This clears the inner grid's data context and this panel's DataContext before
             // listeners are told.
             this.uiGridPanel1.DataContext = null;
+            this.DataContext = null;
             if (this.ItemCleared != null)
             {
                 this.ItemCleared(this, null);
