@@ -233,11 +233,13 @@ namespace Catalogue.ErrorManager.Configuration
 
                         ErrorManagerCfgDbManager.ErrorManagerCfgDbMgr.Repository.Update(pDbList[i]);
                     }
+                    pChanged = false;
                 }
             }
             catch (Exception exc)
             {
                 Log.LogFile.ReportError(exc);
+                return;
             }
             //Close this form
             this.Close();
@@ -265,6 +267,8 @@ namespace Catalogue.ErrorManager.Configuration
                     case DialogResult.Yes:
                         // Save closes the form itself; the Close below then runs a second time.
                         imageButtonSave_Click(sender, e);
+                        if (pChanged)
+                            return;
                         break;
                     // Cancel keeps the form open with the edits; No falls through and discards
                     // them.
