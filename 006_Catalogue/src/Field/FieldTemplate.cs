@@ -11,9 +11,9 @@ namespace Catalogue.Field
         {
             InitializeComponent();
             initColors();
-            // The handler stays subscribed to the static event, so the event keeps this panel
-            // alive after it closes.
+            // The handler is subscribed to the static event and removed when this panel is disposed.
             ColorSet.CurrentColorSetChanged += currentColorSetChanged;
+            this.Disposed += (s, args) => ColorSet.CurrentColorSetChanged -= currentColorSetChanged;
         }
 
         private void initColors()
