@@ -50,11 +50,13 @@ namespace Catalogue.Field.Shortcut
         }
 
         /// <summary>
-        /// Opens the editor only when Enabled is exactly true; null counts as disabled.
+        /// Opens the editor only when Enabled is exactly true; a missing configuration or a null Enabled counts
+        /// as disabled, as the editor's panel reads that configuration.
         /// </summary>
         public static void ShowFieldsForm()
         {
-            if (Catalogue.Configuration.Manager.Instance.FieldCfg.Enabled == true)
+            Configuration.FieldCfg fieldCfg = Catalogue.Configuration.Manager.Instance.FieldCfg;
+            if (fieldCfg != null && fieldCfg.Enabled == true)
             {
                 FieldsEditor fieldsEditor = new FieldsEditor();
                 fieldsEditor.Show();
