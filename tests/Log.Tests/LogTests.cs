@@ -223,6 +223,8 @@ public class LogTests
         Assert.Equal("45", v);
         Assert.True(JalroLor.GlobalString.String.SubstringCardValue("M;00010203040506070809000102030405", "", null, null, "CFCodificato", null, false, out v));
         Assert.Equal("0123456789012345", v);
+        Assert.True(JalroLor.GlobalString.String.SubstringCardValue("M;10111213141516171819202122232425", "", null, null, "CFCodificato", null, false, out v));
+        Assert.Equal("ABCDEFGHIJKLMNOP", v);
         Assert.True(JalroLor.GlobalString.String.SubstringCardValue("ABC12345", "ABC", 3, 3, "Neutral", true, false, out v));
         Assert.Equal("123", v);
     }

@@ -99,9 +99,9 @@ namespace JalroLor.GlobalString
 
                 for (int i = 0; i < 32; i += 2) {
                     // Each pair of digits plus 48 gives a character code; above '9' (57) it moves
-                    // up 6, so 10 becomes 'A' (65). A non-digit pair makes Convert throw.
+                    // up 7, so 10 becomes 'A' (65). A non-digit pair makes Convert throw.
                     int lValore = Convert.ToInt32(stringaDaProcessare.Substring(i, 2)) + 48;
-                    message += Convert.ToChar((lValore > 57) ? lValore + 6 : lValore);
+                    message += Convert.ToChar((lValore > 57) ? lValore + 7 : lValore);
                 }
 
                 stringCustom = message;
