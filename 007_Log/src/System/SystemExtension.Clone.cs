@@ -29,7 +29,7 @@ namespace System
 
             // Round trip through JSON, so only members Json.NET serializes are copied and a
             // JsonIgnore property comes back with its default.
-            return JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(source), jsonSchema);
+            return JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(source, jsonSchema), jsonSchema);
 
         }
 
