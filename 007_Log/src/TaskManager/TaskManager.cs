@@ -21,8 +21,8 @@ namespace TaskManager
         private const int PROCESS_TERMINATE = 1;
 
         /// <summary>
-        /// Both tables are null until loadList runs. GetFirstPID and KillProcess(uint) read
-        /// pProcessesList without loading it first.
+        /// Both tables are null until loadList runs. GetFirstPID and KillProcess(uint) load
+        /// pProcessesList first when it is still null.
         /// </summary>
         private static Dictionary<uint, PROCESSENTRY32> pProcessesList;
         private static List<string> pProcessesNameList;
@@ -225,6 +225,7 @@ namespace TaskManager
         public static uint GetFirstPID(string ProcessName)
         {
             // Returns 0 when no process matches. Callers treat 0 as a PID.
+            if (pProcessesList == null) loadList();
             foreach (PROCESSENTRY32 pe32 in pProcessesList.Values)
             {
                 if (pe32.Name.ToLower() == ProcessName.ToLower())
@@ -249,8 +250,9 @@ namespace TaskManager
             // The PID value itself is passed as the process handle. OpenProcess is not called
             // here.
             hProcess = new IntPtr((int)PID);
-            // Retries until TerminateProcess succeeds or the PID no longer appears in a new
-            // snapshot. It can loop forever if neither happens.
+            if (pProcessesList == null) loadList();
+            // Stops when TerminateProcess succeeds or the PID no longer appears in a new
+            // snapshot, and returns false if the call fails while the PID remains.
             while ((success == false))
             {
                 //Check if the PID exists - if not, just return true because the process is not running
@@ -263,9 +265,11 @@ namespace TaskManager
                 System.Threading.Thread.Sleep(500);
                 // Rebuilds both tables, so the next check sees whether the PID has gone.
                 RefreshList();
+                if (!success && pProcessesList.ContainsKey(PID))
+                    return false;
             }
 
-            // Every exit path returns true.
+            // Reached only after TerminateProcess succeeds.
             return true;
         }
 
@@ -287,10 +291,11 @@ namespace TaskManager
             bool success = true;
 
             // Kills matching processes one at a time, until none with that name remains in the
-            // list.
+            // list or one cannot be killed.
             while (pProcessesNameList.Contains(ProcessName))
             {
                 success &= KillProcess(GetFirstPID(ProcessName));
+                if (!success) break;
             }
             return success;
         }
@@ -303,8 +308,8 @@ namespace TaskManager
         {
             // Clears the old objects. loadList then replaces both fields with new instances
             // anyway.
-            pProcessesList.Clear();
-            pProcessesNameList.Clear();
+            if (pProcessesList != null) pProcessesList.Clear();
+            if (pProcessesNameList != null) pProcessesNameList.Clear();
 
             loadList();
         }
