@@ -263,16 +263,18 @@ namespace CbScaleCommunication
 			send.VarValue = stringToBytes(Value, pValueSize);
 			RESPONSE_STRUCT reply = requestInfo(scale, send);
 
-			// Only the first value is read; the loop adds that same string VarCounter times.
+			// Each value is NUL-terminated and read in turn, as in the other list readers.
 			String resp = bytesToString(reply.VarValue, 0);
-			for (int i = 0; i < reply.VarCounter; i++)
+			for (int i = 0, x = 0; i < reply.VarCounter; i++)
 			{
+				resp = bytesToString(reply.VarValue, x);
 				if (string.IsNullOrEmpty(resp))
 				{
 					String message = String.Format("Write Command : {0}\nAttribute : {1}", decodeParam, resp);
 					throw new Exception(message);
 				}
 				ret.Add(resp);
+				x += resp.Length + 1;
 			}
 
 			if (ret.Count == 0)
@@ -508,11 +510,11 @@ namespace CbScaleCommunication
 			{
 				buffer = string.Empty;
 			}
-			// Room is kept for the NUL terminator. For size 200, strings of 199 or more chars
-			// return null.
-			if (buffer.Length >= size - 1)
+			// Room is kept for the NUL terminator. For size 200, strings of 200 or more chars
+			// raise an error.
+			if (buffer.Length >= size)
 			{
-				return null;
+				throw new ArgumentException(String.Format("Text of {0} chars does not fit in {1} bytes", buffer.Length, size));
 			}
 
 			converted = new byte[size];
