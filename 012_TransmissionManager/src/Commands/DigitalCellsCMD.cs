@@ -169,7 +169,7 @@ namespace TransmissionManager.Commands
         private static string getTemperature(string scale, int cellno)
         {
             IDCellStatus cs = RemoteCommands.Instance.GetCellStatus(scale, cellno);
-            return cs.Temperature.ToString();
+            return cs == null ? "??" : cs.Temperature.ToString();
         }
 
         private static string firmware(string dato, string bilancia, string valore)
@@ -316,7 +316,7 @@ namespace TransmissionManager.Commands
         {
             IDCellStatus cs = RemoteCommands.Instance.GetCellStatus(scale, cellno);
             string status = RemoteCommands.Instance.ToHex(DigitalScaleDevice.GetCellStatus(scale)[cellno].StatusWord);
-            if (cs.Status.Contains(DCellStatusError.eError))
+            if (cs != null && cs.Status.Contains(DCellStatusError.eError))
                 return status.PadRight(4, '-').Remove(2, 2).PadRight(4, '-');
             else
                 return status.PadRight(4, '0');
