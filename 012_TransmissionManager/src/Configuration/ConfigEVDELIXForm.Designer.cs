@@ -110,7 +110,7 @@ namespace TransmissionManager.Configuration
 
         private void pComboResponse_TextChanged(object sender, EventArgs e)
         {
-            if (((DBStore.PluginTransmissionManager.ConfigEvdelixResponse)this.pComboResponse.SelectedItem).Value == "val_Standard_2015")
+            if (this.pComboResponse.SelectedItem != null && ((DBStore.PluginTransmissionManager.ConfigEvdelixResponse)this.pComboResponse.SelectedItem).Value == "val_Standard_2015")
             {
                 this.chkMemoriseTare.Visible = false;
                 this.lblMemoriseTare.Enabled = false;
