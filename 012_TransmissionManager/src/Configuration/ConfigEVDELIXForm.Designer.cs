@@ -59,16 +59,14 @@ namespace TransmissionManager.Configuration
             try
             {
                 ConfigFunctions.Instance.ConfigRepository.ConfigEvdelix.Update(uiPagePanel.DataContext as DBStore.PluginTransmissionManager.ConfigEvdelix);
+                //close
+                this.Close();
             }
             catch (Exception ex)
             {
                 // handle exception
                 Log.LogFile.ReportError(ex);
-            }
-            finally
-            {
-                //close
-                this.Close();
+                System.Windows.Forms.MessageBox.Show(this, ex.Message);
             }
         }
 

@@ -58,18 +58,15 @@ namespace TransmissionManager.Configuration
 		{
 			try
 			{
-                // Any exception from the update is logged rather than shown, and the finally block
-                // still closes the screen, so a failed save looks the same to the operator as a
-                // successful one.
+                // Any exception from the update is logged and shown, and the screen stays open
+                // so the operator knows the save did not happen.
                 ConfigFunctions.Instance.ConfigRepository.TerminalNumber.Update(uiGridPanel1.DataContext as TerminalNumber);
+                Close();
 			}
 			catch (Exception ex)
 			{
 				Log.LogFile.ReportError(ex);
-            }
-            finally
-            {
-                Close();
+				MessageBox.Show(this, ex.Message);
             }
 		}
 	}
