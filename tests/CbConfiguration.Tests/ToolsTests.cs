@@ -25,6 +25,8 @@ public class ToolsTests : IDisposable
         Log.LogCfgManager.Instance.ToString();
         if (saved != null) File.WriteAllText(config, saved); else File.Delete(config);
         Singleton<Database>.Instance.Init();
+        // ManagedFramework has started the TransmissionManager plugin before a tool screen opens.
+        new TransmissionManager.StartPlugin().Start();
     }
 
     public void Dispose() { Ui.Reset(); }

@@ -48,6 +48,7 @@ namespace TransmissionManager.Configuration
             catch (Exception ex)
             {
                 Log.LogFile.StoreError(ex);
+                System.Windows.Forms.MessageBox.Show(ex.Message, this.Text);
             }
         }
 
