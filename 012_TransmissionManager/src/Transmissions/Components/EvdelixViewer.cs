@@ -41,6 +41,7 @@ namespace Transmissions.Components
         {
             this.InitializeComponent();
             this.initResources();
+            this.initColors();
 
             // This is a static event and holds a reference to this panel until Dispose
             // unsubscribes it.

@@ -67,6 +67,7 @@ namespace Transmissions.Components.FourScales
             // active localization. This runs after InitializeComponent, which would otherwise
             // overwrite them.
             this.initResources();
+            this.initColors();
             ColorSet.CurrentColorSetChanged += new EventHandler(this.currentColorSetChanged);
         }
 
