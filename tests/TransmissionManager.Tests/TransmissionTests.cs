@@ -330,6 +330,33 @@ public class TransmissionTests
         }
     }
 
+    /// <summary>With acknowledgement on, a remote command's reply waits for the client's ACK while the link goes on reading.</summary>
+    [Fact]
+    public void RemoteCommands_WithAckNak_TheReplyIsAcknowledged()
+    {
+        int port = Devices.FreePort();
+        Devices.Configure(db => db.Network.Create(Devices.Network(port, "ExtendedString", "ComandiRemoti")));
+        var acknowledged = new ManualResetEvent(false);
+        AckEventHandler ack = (s, e) => acknowledged.Set();
+        TransmissionManager.TransmissionManager.Instance.Ack += ack;
+        RemoteCommands.Instance.AckNak = true;
+        try
+        {
+            using (TcpClient client = Devices.Connect(port))
+            {
+                Assert.Equal("    20.00 kg B\r", Devices.Ask(client, "XBA"));
+                Thread.Sleep(200);
+                client.GetStream().WriteByte(6);
+                Assert.True(acknowledged.WaitOne(2000));
+            }
+        }
+        finally
+        {
+            RemoteCommands.Instance.AckNak = false;
+            TransmissionManager.TransmissionManager.Instance.Ack -= ack;
+        }
+    }
+
     /// <summary>A string of another assembly that shows the traffic-light bit of its scale.</summary>
     public class LightString : TransmissionManager.Strings.ExtendedTrafficLight
     {

@@ -415,7 +415,27 @@ namespace TransmissionManager.Transmissions
                     // sent once with no wait.
                     if (RemoteCommands.Instance.AckNak && strOut!="OK" && strOut!="??")
                     {
-                        WriteStringAckNak(strOut + "\r\n");
+                        // The wait for ACK runs on its own thread so the receive chain keeps
+                        // reading the reply.
+                        Thread tAck = new Thread(() =>
+                        {
+                            WriteStringAckNak(strOut + "\r\n");
+                            try
+                            {
+                                if (receivedString.Contains("MP"))
+                                {
+                                    TransmissionManager.Instance.OnMPFinish(this, EventArgs.Empty);
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                Log.LogFile.StoreError(ex);
+                                networkTransmission.RemoveConnection(this);
+                            }
+                        });
+                        tAck.Name = "WriteStringAckNak";
+                        tAck.Start();
+                        return;
                     }
                     else
                         WriteString(strOut + "\r\n");
