@@ -58,8 +58,8 @@ namespace PrintedDataString
             }
             // Clients are served one after another on the calling thread; each may block for its
             // full retry time.
-            for (int i = 0; i < pNsList.Count; i++ )
-                ((NetworkService)pNsList[i]).SendPrintedData();
+            foreach (NetworkService ns in GetConnections())
+                ns.SendPrintedData();
         }
 
         public override void SendPrintingData()
@@ -69,8 +69,8 @@ namespace PrintedDataString
                 Manager.Instance.OnNoAck(this, EventArgs.Empty);
                 return;
             }
-            for (int i = 0; i < pNsList.Count; i++)
-                ((NetworkService)pNsList[i]).SendPrintingData();
+            foreach (NetworkService ns in GetConnections())
+                ns.SendPrintingData();
         }
 
         private void StartConnection()
@@ -98,13 +98,18 @@ namespace PrintedDataString
                 pSocket.Close();
                 pSocket = null;
             }
-            foreach (NetworkService ns in pNsList)
+            NetworkService[] services;
+            lock (pNsList)
             {
-                // Each service is closed before the list is cleared, so its receive callback stops
-                // instead of removing itself.
+                services = pNsList.ToArray();
+                pNsList.Clear();
+            }
+            foreach (NetworkService ns in services)
+            {
+                // Each service is closed, so its receive callback stops instead of removing
+                // itself.
                 ns.Close();
             }
-            pNsList.Clear();
             pConnection = null;
         }
 
@@ -146,7 +151,8 @@ namespace PrintedDataString
 
         internal void AddConnection(NetworkService ns)
         {
-            pNsList.Add(ns);
+            lock (pNsList)
+                pNsList.Add(ns);
         }
 
         internal void RemoveConnection(NetworkService ns)
@@ -154,8 +160,18 @@ namespace PrintedDataString
             // Closing first sets the service's stop flag, so its receive callback does not call
             // back in here.
             ns.Close();
-            pNsList.Remove(ns);
+            lock (pNsList)
+                pNsList.Remove(ns);
             ns = null;
+        }
+
+        /// <summary>
+        /// Copy of the current connections.
+        /// </summary>
+        NetworkService[] GetConnections()
+        {
+            lock (pNsList)
+                return pNsList.ToArray();
         }
     }
 }

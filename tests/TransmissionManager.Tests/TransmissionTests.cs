@@ -187,6 +187,30 @@ public class TransmissionTests
         }
     }
 
+    /// <summary>A Modbus TCP link whose port is taken is logged; the plugin goes on serving its other links.</summary>
+    [Fact]
+    public void ModbusTcpSlave_OnAPortInUse_TheOtherLinksGoOn()
+    {
+        var taken = new TcpListener(System.Net.IPAddress.Any, 0);
+        taken.Start();
+        int busy = ((System.Net.IPEndPoint)taken.LocalEndpoint).Port, port = Devices.FreePort();
+        try
+        {
+            Devices.Configure(db =>
+            {
+                db.Network.Create(Devices.Network(busy, "Modbus", "ModbusTCP"));
+                db.Network.Create(Devices.Network(port, "ExtendedString", "ComandiRemoti"));
+            });
+            Thread.Sleep(1000);
+            using (TcpClient client = Devices.Connect(port))
+                Assert.Equal("    20.00 kg B\r", Devices.Ask(client, "XBA"));
+        }
+        finally
+        {
+            taken.Stop();
+        }
+    }
+
     [Fact]
     public void ConfigurationScreen_StopsTheLinksWhileOpen_AndStartsThemAgainOnClose()
     {

@@ -158,11 +158,16 @@ namespace TransmissionManager.Transmissions
             }
             // Every accepted client is closed and the list is emptied, so a later Start begins
             // with no stale connections.
-            foreach (NetworkService ns in nsList)
+            NetworkService[] services;
+            lock (nsList)
+            {
+                services = nsList.ToArray();
+                nsList.Clear();
+            }
+            foreach (NetworkService ns in services)
             {
                 ns.Close();
             }
-            nsList.Clear();
 
             // Clearing the reference lets StartConnection create a fresh thread, because it only
             // starts one while this is null.
@@ -176,10 +181,12 @@ namespace TransmissionManager.Transmissions
         {
             // Binding waits until the configuration window closes, since settings such as the port
             // may still be changing.
-            while (TransmissionManager.Instance.ConfigWindowOpen)
+            while (TransmissionManager.Instance.ConfigWindowOpen && !exit)
             {
                 Thread.Sleep(1000);
             }
+            if (exit)
+                return;
 
             try
             {
@@ -219,13 +226,23 @@ namespace TransmissionManager.Transmissions
         /// </summary>
         private void ConnectModbusTCP()
         {
-            TcpListener _socket;
-            _socket = new TcpListener(ipAddress, port);
-            // The listener is given to the Modbus slave, which accepts and serves clients by
-            // itself.
-            _socket.Start();
+            TcpListener _socket = null;
+            try
+            {
+                _socket = new TcpListener(ipAddress, port);
+                // The listener is given to the Modbus slave, which accepts and serves clients by
+                // itself.
+                _socket.Start();
 
-            ModbusSlaveDevice = ModbusTcpSlave.CreateTcp(Convert.ToByte(modbusSlaveId), _socket);
+                ModbusSlaveDevice = ModbusTcpSlave.CreateTcp(Convert.ToByte(modbusSlaveId), _socket);
+            }
+            catch (Exception ex)
+            {
+                Log.LogFile.ReportError(ex);
+                if (_socket != null)
+                    _socket.Stop();
+                return;
+            }
             ModbusSlaveDevice.DataStore.DataStoreWrittenTo += Modbus_DataStoreWriteTo;
             StartInternalRegisterUpdateTask();
 
@@ -252,7 +269,8 @@ namespace TransmissionManager.Transmissions
         /// <param name="ns">Network service.</param>
         internal void AddConnection(NetworkService ns)
         {
-            nsList.Add(ns);
+            lock (nsList)
+                nsList.Add(ns);
         }
 
         /// <summary>
@@ -264,8 +282,18 @@ namespace TransmissionManager.Transmissions
             // The service is closed before it is removed, so its socket is released even if
             // removal finds nothing.
             ns.Close();
-            nsList.Remove(ns);
+            lock (nsList)
+                nsList.Remove(ns);
             ns = null;
+        }
+
+        /// <summary>
+        /// Copy of the current connections.
+        /// </summary>
+        private NetworkService[] GetConnections()
+        {
+            lock (nsList)
+                return nsList.ToArray();
         }
 
         /// <summary>
@@ -328,7 +356,7 @@ namespace TransmissionManager.Transmissions
 
             // Every client stops both reading and writing, so a paused transmission neither sends
             // nor answers commands.
-            foreach (NetworkService ns in nsList)
+            foreach (NetworkService ns in GetConnections())
             {
                 ns.StopLettura();
                 ns.StopScrittura();
@@ -345,7 +373,7 @@ namespace TransmissionManager.Transmissions
             if (nsList == null)
                 return;
 
-            foreach (NetworkService ns in nsList)
+            foreach (NetworkService ns in GetConnections())
             {
                 // Only cyclic transmissions restart writing; request-driven ones send when asked.
                 if (Protocol == Protocol.Ciclico)
