@@ -39,6 +39,7 @@ namespace DorteTor.Network
 		{
 			Thread statsThread = new Thread(StatsThread);
 			statsThread.Name = "ConnectionStats";
+			statsThread.IsBackground = true;
 			statsThread.Start();
 		}
 
