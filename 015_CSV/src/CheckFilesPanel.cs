@@ -131,6 +131,7 @@ namespace CSV {
 				g.Children.Clear();
 			}
 			uiPagePanel.Children.Clear();
+			pItemChecked = 0;
 		}
 
 		#region ItemManagement

@@ -129,6 +129,7 @@ namespace SyneRia
         grid.Children.Clear();
       }
       this.uiPagePanel.Children.Clear();
+      pItemChecked = 0;
     }
 
     /// <summary>

@@ -119,6 +119,7 @@ namespace SyneRia.NativePrinter
                 grid.Children.Clear();
             }
             uiPagePanel.Children.Clear();
+            pItemChecked = 0;
         }
 
         public bool ItemChecked
