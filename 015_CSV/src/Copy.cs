@@ -108,6 +108,7 @@ namespace CSV
       catch (Exception ex)
       {
         LogFile.StoreError(ex);
+        System.Windows.Forms.MessageBox.Show(ex.Message);
         return false;
       }
 

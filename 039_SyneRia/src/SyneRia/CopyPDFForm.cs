@@ -105,6 +105,7 @@ namespace SyneRia
             catch (Exception err)
             {
                 Log.LogFile.StoreError(err);
+                MessageBox.Show(err.Message);
                 return false;
             }
             return true;
