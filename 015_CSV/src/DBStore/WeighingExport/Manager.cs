@@ -108,8 +108,10 @@ namespace CSV.DBStore.WeighingExport
         /// </summary>
         internal static bool SaveLastExportTime_IncreaseExportsNumber(DateTime? lastExportTime)
         {
-            // Record may be null when loading failed, and then this line throws.
+            // Record may be null when loading failed, and then nothing is saved.
             var export = Record;
+            if (export == null)
+                return false;
             export.LastExportTime = lastExportTime;
             
             // Resets a missing counter, or one at 9999 or more, to 0.
