@@ -81,6 +81,7 @@ namespace CSV
         {
             Thread t = new Thread(new ThreadStart(Counter));
             t.Name = "Weighing Export Thread";
+            t.IsBackground = true;
             t.Start();
         }
 
@@ -322,10 +323,16 @@ namespace CSV
                 {
                     if (!string.IsNullOrEmpty(config.MailTo))
                         pMailTo = config.MailTo.Split(';', ',').ToList();
+                    else
+                        pMailTo = new List<string>();
                     if (!string.IsNullOrEmpty(config.MailBcc))
                         pMailBcc = config.MailBcc.Split(';', ',').ToList();
+                    else
+                        pMailBcc = new List<string>();
                     if (!string.IsNullOrEmpty(config.MailCc))
                         pMailCc = config.MailCc.Split(';', ',').ToList();
+                    else
+                        pMailCc = new List<string>();
                     pSubject = config.Subject;
                     pText = config.Text;
                 }
