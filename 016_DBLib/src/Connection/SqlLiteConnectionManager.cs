@@ -22,7 +22,8 @@ namespace DBLib.Connection
             {
                 SQLiteConnection.CreateFile(pDatabaseFile.ToLower());
 
-                CopyBySDF(sqlFullName);
+                if (!CopyBySDF(sqlFullName))
+                    this.lstTables.Clear();
             }
 
             if (sqlFullName.Contains(EnvironmentInfo.Instance.DBStoreDir))
@@ -280,8 +281,11 @@ namespace DBLib.Connection
             }
             finally
             {
-                File.Copy(sdf, sdf_old);
-                File.Delete(sdf);
+                if (result)
+                {
+                    File.Copy(sdf, sdf_old);
+                    File.Delete(sdf);
+                }
             }
 
             return result;

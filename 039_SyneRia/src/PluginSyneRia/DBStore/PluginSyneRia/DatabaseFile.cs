@@ -114,6 +114,7 @@ namespace PluginSyneRia.DBStore.PluginSyneRia
             catch (Exception ex)
             {
                 LogFile.ShowError(ex);
+                lstTables.Clear();
             }
             finally
             {
@@ -251,10 +252,13 @@ namespace PluginSyneRia.DBStore.PluginSyneRia
             {
                 if (transaction != null)
                     transaction.Dispose();
-                // The archive copy and delete run even after a rollback. File.Copy throws if the
+                // The .sdf file is archived only after a commit. File.Copy throws if the
                 // _old.sdf file already exists.
-                File.Copy(source_string, archivie_source_string);
-                File.Delete(source_string);
+                if (ok)
+                {
+                    File.Copy(source_string, archivie_source_string);
+                    File.Delete(source_string);
+                }
             }
 
             return ok;
