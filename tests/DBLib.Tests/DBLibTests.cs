@@ -84,6 +84,20 @@ public class DBLibTests : IDisposable
     }
 
     [Fact]
+    public void DBCfgRow_WithAQuoteInItsValues_IsSavedAsTyped()
+    {
+        Open("app", ConnectionTypeEnum.LOCAL_SQLITE);
+        var row = Row("Q", 3);
+        row.param_Password = "pa'ss";
+        Assert.Equal(1, Cfg.Repository.Create(row));
+        row.Path = "/FlashDisk/O'Neil";
+        Assert.Equal(1, Cfg.Repository.Update(row));
+        var saved = Cfg.Repository.Select("WHERE Instance = 'Q'");
+        Assert.Equal("pa'ss", saved.param_Password);
+        Assert.Equal("/FlashDisk/O'Neil", saved.Path);
+    }
+
+    [Fact]
     public void CsvExportThenImport_RestoresTheRows()
     {
         Open("csv", ConnectionTypeEnum.LOCAL_SQLITE);

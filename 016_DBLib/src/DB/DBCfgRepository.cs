@@ -21,10 +21,10 @@ namespace DBLib.DB
                 command.CommandText = string.Format("INSERT INTO [DB] (Instance, param_DataSource, param_InitCatalog, " +
                     "param_UserId, param_PersistentSecurityInfo, param_Password, param_Provider, param_Remote, Path, DataSourceRemote)" +
                     "VALUES ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', {7}, '{8}', '{9}')",
-                    Utility.GetValue(item.Instance), Utility.GetValue(item.param_DataSource), Utility.GetValue(item.param_InitCatalog),
-                    Utility.GetValue(item.param_UserId), Utility.GetValue(item.param_PersistentSecurityInfo), 
-                    Utility.GetValue(item.param_Password), Utility.GetValue(item.param_Provider), Utility.GetValue(item.param_Remote),
-                    Utility.GetValue(item.Path), Utility.GetValue(item.DataSourceRemote)
+                    Escape(Utility.GetValue(item.Instance)), Escape(Utility.GetValue(item.param_DataSource)), Escape(Utility.GetValue(item.param_InitCatalog)),
+                    Escape(Utility.GetValue(item.param_UserId)), Escape(Utility.GetValue(item.param_PersistentSecurityInfo)), 
+                    Escape(Utility.GetValue(item.param_Password)), Escape(Utility.GetValue(item.param_Provider)), Utility.GetValue(item.param_Remote),
+                    Escape(Utility.GetValue(item.Path)), Escape(Utility.GetValue(item.DataSourceRemote))
                 );
 
                 return command.ExecuteNonQuery();
@@ -89,13 +89,18 @@ namespace DBLib.DB
             command.CommandText = string.Format("UPDATE [DB] SET param_DataSource = '{0}', param_InitCatalog = '{1}', " +
                 "param_UserId = '{2}', param_PersistentSecurityInfo = '{3}', param_Password = '{4}', " +
                 "param_Provider = '{5}', param_Remote = {6}, Path = '{7}', DataSourceRemote = '{8}' WHERE Instance = '{9}'",
-                Utility.GetValue(item.param_DataSource), Utility.GetValue(item.param_InitCatalog),
-                Utility.GetValue(item.param_UserId), Utility.GetValue(item.param_PersistentSecurityInfo),
-                Utility.GetValue(item.param_Password), Utility.GetValue(item.param_Provider), Utility.GetValue(item.param_Remote),
-                Utility.GetValue(item.Path), Utility.GetValue(item.DataSourceRemote), Utility.GetValue(item.Instance)
+                Escape(Utility.GetValue(item.param_DataSource)), Escape(Utility.GetValue(item.param_InitCatalog)),
+                Escape(Utility.GetValue(item.param_UserId)), Escape(Utility.GetValue(item.param_PersistentSecurityInfo)),
+                Escape(Utility.GetValue(item.param_Password)), Escape(Utility.GetValue(item.param_Provider)), Utility.GetValue(item.param_Remote),
+                Escape(Utility.GetValue(item.Path)), Escape(Utility.GetValue(item.DataSourceRemote)), Escape(Utility.GetValue(item.Instance))
             );
 
             return command.ExecuteNonQuery();
+        }
+
+        private static string Escape(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
         }
 
         public override string TableName
