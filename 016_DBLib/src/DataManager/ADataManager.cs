@@ -218,12 +218,12 @@ namespace DBLib.DataManager {
         /// Execute a purge of the table. If count is 0 Purge Event is executed
         /// </summary>
         public virtual int Purge(IDbCommand command) {
-            // The count below does not receive the command, unlike the count in Delete. Unlike
+            // The count below receives the command, like the count in Delete. Unlike
             // Delete, Purge leaves _LastRecord as it was.
             int binReturn = IRepository.Purge(command);
 
             // Se la tabella è vuota Scateno l'evento Purge
-            if (IRepository.Count(String.Empty) == 0) {
+            if (IRepository.Count(String.Empty, command) == 0) {
                 OnPurgeExecuted(command);
             }
 
