@@ -63,7 +63,9 @@ namespace DBLib
             try
             {
                 var inputbuffer = Encoding.UTF8.GetBytes(plainText);
-                var transformedBytes = Encryptor.TransformFinalBlock(inputbuffer, 0, inputbuffer.Length);
+                byte[] transformedBytes;
+                lock (pSyncEncryptor)
+                    transformedBytes = Encryptor.TransformFinalBlock(inputbuffer, 0, inputbuffer.Length);
                 return Convert.ToBase64String(transformedBytes);
             }
             catch (Exception ex)
@@ -78,7 +80,9 @@ namespace DBLib
             try
             {
                 var transformedBytes = Convert.FromBase64String(cipherText);
-                var original = Decryptor.TransformFinalBlock(transformedBytes, 0, transformedBytes.Length);
+                byte[] original;
+                lock (pSyncDecryptor)
+                    original = Decryptor.TransformFinalBlock(transformedBytes, 0, transformedBytes.Length);
                 return Encoding.UTF8.GetString(original, 0, original.Length);
             }
             catch (Exception ex)
