@@ -233,16 +233,24 @@ namespace DBLib
             DataTable table = new DataTable();
             IDbCommand commandAux = this.pConnectionManager.CreateCommand();
 
-            String orderByFilter = this.ComposeOrderBy(orderBy, ascOrder);
+            try
+            {
+                String orderByFilter = this.ComposeOrderBy(orderBy, ascOrder);
 
-            commandAux.CommandText = string.Format("SELECT * FROM [{0}] {1} {2}",
-                this.TableName, filter, orderByFilter);
+                commandAux.CommandText = string.Format("SELECT * FROM [{0}] {1} {2}",
+                    this.TableName, filter, orderByFilter);
 
-            IDataReader reader = commandAux.ExecuteReader();
+                using (IDataReader reader = commandAux.ExecuteReader())
+                {
+                    table.Load(reader);
+                }
 
-            table.Load(reader);
-
-            return table.Select("1=1");
+                return table.Select("1=1");
+            }
+            finally
+            {
+                this.pConnectionManager.Close(commandAux);
+            }
         }
 
         protected string ComposeOrderBy(string orderBy, bool ascOrder)
@@ -348,13 +356,21 @@ namespace DBLib
                         this._OptimizedNavigationSize = Convert.ToInt32(command.ExecuteScalar());
                         this._EnableOptimizedNavigation = _OptimizedNavigationSize > 50000;
                     }
-                    if (this._EnableOptimizedNavigation.GetValueOrDefault() && startIndex > (this._OptimizedNavigationSize / 2))
+                    long navigationSize = this._OptimizedNavigationSize;
+                    if (this._EnableOptimizedNavigation.GetValueOrDefault() && numOfRecords > 0)
+                    {
+                        command.CommandText = string.Format("SELECT COUNT(1) FROM [{0}] {1}", this.TableName, filter);
+                        navigationSize = Convert.ToInt64(command.ExecuteScalar());
+                    }
+                    if (this._EnableOptimizedNavigation.GetValueOrDefault() && numOfRecords > 0 && startIndex > (navigationSize / 2))
                     {
                         var orderByFilterInverted = this.ComposeOrderBy(orderBy, !ascendingOrder);
+                        long invertedOffset = Math.Max(0, navigationSize - startIndex - numOfRecords);
+                        long invertedLimit = Math.Max(0, Math.Min(numOfRecords, navigationSize - startIndex));
 
                         command.CommandText = string.Format("SELECT {7} FROM [{0}] WHERE rowid IN " +
-                            "(SELECT rowid FROM [{0}] {1} {2} LIMIT {3} OFFSET ({6} - {4})) {5}",
-                            this.TableName, filter, orderByFilterInverted, numOfRecords, startIndex, orderByFilter, this._OptimizedNavigationSize, fields);
+                            "(SELECT rowid FROM [{0}] {1} {2} LIMIT {3} OFFSET {4}) {5}",
+                            this.TableName, filter, orderByFilterInverted, invertedLimit, invertedOffset, orderByFilter, navigationSize, fields);
                     }
                     else
                     {

@@ -98,6 +98,24 @@ public class DBLibTests : IDisposable
     }
 
     [Fact]
+    public void SqliteTableOver50000Rows_PagesPastTheMiddleAreTheRowsAsked()
+    {
+        var conn = Open("app", ConnectionTypeEnum.LOCAL_SQLITE);
+        var cmd = conn.CreateCommand();
+        cmd.CommandText = "INSERT INTO [DB] (Instance, param_Remote) WITH RECURSIVE n(i) AS (SELECT 0 UNION ALL SELECT i + 1 FROM n WHERE i < 50009) " +
+            "SELECT printf('R%05d', i), 3 FROM n";
+        cmd.ExecuteNonQuery();
+        conn.Close(cmd);
+        // A repository decides on the paging of a big table at its first read: a new one, as at a start.
+        cmd = conn.BeginTransaction();
+        Cfg.Init(conn, cmd);
+        conn.Commit(true, cmd);
+        Assert.Equal(new[] { "R50000", "R50001", "R50002" }, Cfg.Repository.ToList(50000, 3, "Instance", true, "").Select(r => r.Instance));
+        Assert.Equal(new[] { "R50000", "R50001" }, Cfg.Repository.ToList(30000, 2, "Instance", true, "WHERE Instance >= 'R20000'").Select(r => r.Instance));
+        Assert.Equal(10, Cfg.Repository.ToList(50000, 0, "Instance", true, "").Count);
+    }
+
+    [Fact]
     public void CsvExportThenImport_RestoresTheRows()
     {
         Open("csv", ConnectionTypeEnum.LOCAL_SQLITE);
