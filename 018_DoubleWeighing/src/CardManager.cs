@@ -114,11 +114,10 @@ namespace DoubleWeighing
             DoubleWeighingCatalogue.CardEncoding.Configuration.CardEncodingCfg cfgCardEncoding = DoubleWeighingCatalogue.Configuration.Manager.Instance.CardEncodingCfg;
             DoubleWeighingCatalogue.ADR.Configuration.ADRCfg cfgADR = DoubleWeighingCatalogue.Configuration.Manager.Instance.ADRCfg;
 
-            // Acceptance closes before the lookup; with no Timeout configured it never reopens
-            // from here.
-            pAcceptCard = false;
+            // Acceptance closes before the lookup only when a Timeout is configured to reopen it.
             if (cfgCardEncoding.Timeout != null)
             {
+                pAcceptCard = false;
                 pAcceptCardTimer.Change(cfgCardEncoding.Timeout.Value * 1000, 0);
             }
 
@@ -162,14 +161,19 @@ namespace DoubleWeighing
                     if (ret.Length > 3 && ret.ToLower().StartsWith("rcd"))
                     {
                         String sCode = ret.Substring(3);
+                        bool bValidCode = true;
                         if (cfgADR.AlphanumericCode == false && cfgADR.PlateCode == false)
                         {
                             // For numeric codes the prefix remainder is normalised through an int,
-                            // e.g. "rcd007" looks up "7"; text that is not a number throws here,
-                            // outside the try.
-                            sCode = Convert.ToInt32(sCode).ToString();
+                            // e.g. "rcd007" looks up "7"; text that is not a number is rejected.
+                            int nCode;
+                            bValidCode = int.TryParse(sCode, out nCode);
+                            if (bValidCode)
+                            {
+                                sCode = nCode.ToString();
+                            }
                         }
-                        if (DoubleWeighingCatalogue.ADR.ADRDbManager.ADRDbMgr.SetCurrentByCode(sCode) == true)
+                        if (bValidCode && DoubleWeighingCatalogue.ADR.ADRDbManager.ADRDbMgr.SetCurrentByCode(sCode) == true)
                         {
                             OnCardAccepted(ret);
                             return;

@@ -200,6 +200,36 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         }
     }
 
+    /// <summary>With no card Timeout set, a badge read after another one is read too: it selects its customer again.</summary>
+    [Fact]
+    public void Badge_WithoutATimeout_TheNextBadgeIsReadToo()
+    {
+        var card = CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Configuration;
+        string codeType = card.CodeType, linkType = card.LinkType;
+        int? timeout = card.Timeout;
+        object cards = typeof(DoubleWeighing.Logic.Manager).Assembly.GetType("DoubleWeighing.CardManager").GetProperty("Instance").GetValue(null);
+        Assert.True(Wait(() => (bool)cards.GetType().GetField("pAcceptCard", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cards)));
+        card.Timeout = null;
+        LinkBadgesToCustomer4711(card);
+        try
+        {
+            foreach (int read in new[] { 1, 2 })
+            {
+                CustomerDbManager.CustomerDbMgr.Current = null;
+                File.AppendAllText(plugin.State, "Badge=4711,Reader" + read + "\n");  // the stand-in reports a changed badge line only
+                Assert.True(Wait(() => CustomerDbManager.CustomerDbMgr.Current != null), "badge read " + read);
+            }
+        }
+        finally
+        {
+            card.CodeType = codeType;
+            card.LinkType = linkType;
+            card.Timeout = timeout;
+            CardEncodingCfgDbManager.CardEncodingCfgDbMgr.Update(card);
+            CustomerDbManager.CustomerDbMgr.Current = null;
+        }
+    }
+
     /// <summary>A badge of a preset weight data recall (PDR) record, read on the card reader's thread, selects it; the
     /// Data view's worker cell shows the PDR tile.</summary>
     [Fact]
