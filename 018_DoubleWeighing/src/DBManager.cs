@@ -232,6 +232,7 @@ namespace DoubleWeighing
             // Handlers, dispatcher links and the remote command are registered after the
             // transaction, each time this method runs.
             GeneralDataManager.GeneralDataMgr.SetHandler();
+            DoubleWeighingCatalogue.Weighing.WeighingDbManager.WeighingDbMgr.TicketReprinting -= weighingDbMgr_TicketReprinting;
             DoubleWeighingCatalogue.Weighing.WeighingDbManager.WeighingDbMgr.TicketReprinting += weighingDbMgr_TicketReprinting;
 
             DispatcherProperties.LinkCurrentToDispatcher(CustomerDbManager.CustomerDbMgr);
@@ -342,13 +343,13 @@ namespace DoubleWeighing
                 {
                     foreach (var tWeighing in tWighings)
                         DoubleWeighingCatalogue.Weighing.WeighingDbManager.WeighingDbMgr.Repository.InsertOFFLINE(tWeighing, tCmdSQL);
-
-                    // Offline rows are deleted only after every insert has succeeded. If an insert
-                    // throws, the base transaction rolls back and the offline weighings stay in
-                    // place for a later sync.
-                    DoubleWeighingCatalogue.Weighing.WeighingDbManager.WeighingDbMgr.Repository.Delete(tWighings, cmdOFFLINE);
                 }
                 _baseConnection.Commit(true, tCmdSQL);
+                // Offline rows are deleted only after the base commit has succeeded. If an insert
+                // or the commit throws, the base transaction rolls back and the offline weighings
+                // stay in place for a later sync.
+                if (tWighings != null)
+                    DoubleWeighingCatalogue.Weighing.WeighingDbManager.WeighingDbMgr.Repository.Delete(tWighings, cmdOFFLINE);
             }
             catch (Exception ex)
             {
