@@ -45,11 +45,13 @@ namespace DoubleWeighing
         #region Protected methods
 
         /// <summary>
-        /// Only the configuration handler is removed here; the offline mode handler stays attached.
+        /// The configuration handler and the offline mode handler are both removed here.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             WeighingOperationCfgDbManager.WeighingOperationCfgDbMgr.UpdateExecuted -= this.Refresh;
+            DBManager.Instance.BaseConnection.OfflineModeChanged -= this.RefreshSyncDBShortcut;
+            base.Dispose(disposing);
         }
 
         protected override void item_Click(object sender, UIMouseEventArgs e)
