@@ -1059,8 +1059,8 @@ namespace DoubleWeighing.Logic
 					}
 
 					// Data is sent, the export counter raised and old weighings purged only after
-					// the commit succeeded. An exception here still makes Execute return false,
-					// although the weighing is already stored.
+					// the commit succeeded. An exception here is logged and the weighing, already
+					// stored, still counts as done.
 					try
 					{
 						// Invio dati al port
@@ -1072,10 +1072,10 @@ namespace DoubleWeighing.Logic
 						// "Data purging" nelle pesate
 						DoubleWeighingCatalogue.Weighing.WeighingDbManager.WeighingDbMgr.DeleteOldWeighings();
 					}
-					catch (Exception)
+					catch (Exception eExc)
 					{
 						point = "Execute(5)";
-						throw;
+						LogFile.StoreError(eExc, point);
 					}
 
 					try
