@@ -141,6 +141,7 @@ namespace DoubleWeighing
                 {
                     waitMinWeightTh = new Thread(WaitMinWeight);
                     waitMinWeightTh.Name = "WaitMinWeight";
+                    waitMinWeightTh.IsBackground = true;
                     waitMinWeightTh.Start();
                 }
             }
