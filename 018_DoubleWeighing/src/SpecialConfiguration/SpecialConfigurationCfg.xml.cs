@@ -40,8 +40,7 @@ public class SpecialConfigurationCfg : EditableObject, IInstanceObject
         get { return _Instance; } 
         set 
         { 
-            _Instance = value;
-            if(_Instance != null && Instance.Length > Instance_Max_Length)
+            if(value != null && value.Length > Instance_Max_Length)
                 throw new ArgumentException("Max length for Instance is 50");
             CheckPropertyChanged("Instance", ref _Instance, ref value); 
         } 
@@ -52,8 +51,7 @@ public class SpecialConfigurationCfg : EditableObject, IInstanceObject
         get { return _WeighingThreshold; } 
         set 
         { 
-            _WeighingThreshold = value;
-            if(_WeighingThreshold != null && WeighingThreshold.Length > WeighingThreshold_Max_Length)
+            if(value != null && value.Length > WeighingThreshold_Max_Length)
                 throw new ArgumentException("Max length for WeighingThreshold is 12");
             CheckPropertyChanged("WeighingThreshold", ref _WeighingThreshold, ref value); 
         } 
@@ -76,8 +74,7 @@ public class SpecialConfigurationCfg : EditableObject, IInstanceObject
         get { return _ManualWeighing; } 
         set 
         { 
-            _ManualWeighing = value;
-            if(_ManualWeighing != null && ManualWeighing.Length > ManualWeighing_Max_Length)
+            if(value != null && value.Length > ManualWeighing_Max_Length)
                 throw new ArgumentException("Max length for ManualWeighing is 12");
             CheckPropertyChanged("ManualWeighing", ref _ManualWeighing, ref value); 
         } 
@@ -88,8 +85,7 @@ public class SpecialConfigurationCfg : EditableObject, IInstanceObject
         get { return _ErrorLightOutput; } 
         set 
         { 
-            _ErrorLightOutput = value;
-            if(_ErrorLightOutput != null && ErrorLightOutput.Length > ErrorLightOutput_Max_Length)
+            if(value != null && value.Length > ErrorLightOutput_Max_Length)
                 throw new ArgumentException("Max length for ErrorLightOutput is 5");
             CheckPropertyChanged("ErrorLightOutput", ref _ErrorLightOutput, ref value); 
         } 
@@ -118,8 +114,7 @@ public class SpecialConfigurationCfg : EditableObject, IInstanceObject
         get { return _NedapDeactivationOutput; } 
         set 
         { 
-            _NedapDeactivationOutput = value;
-            if(_NedapDeactivationOutput != null && NedapDeactivationOutput.Length > NedapDeactivationOutput_Max_Length)
+            if(value != null && value.Length > NedapDeactivationOutput_Max_Length)
                 throw new ArgumentException("Max length for NedapDeactivationOutput is 5");
             CheckPropertyChanged("NedapDeactivationOutput", ref _NedapDeactivationOutput, ref value); 
         } 
