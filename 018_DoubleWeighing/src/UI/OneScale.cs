@@ -51,10 +51,11 @@ namespace DoubleWeighing.UI
 
             Init();
 
-            // The thread is started but never marked as background or stopped here. Its loop only
+            // The thread runs in the background, so it does not keep the process alive. Its loop only
             // idles while StopThread is true.
             Threshold = new System.Threading.Thread(new System.Threading.ThreadStart(ThresholdThread));
             Threshold.Name = "Threshold";
+            Threshold.IsBackground = true;
             Threshold.Start();
         }
 
@@ -1733,6 +1734,7 @@ namespace DoubleWeighing.UI
                                 {
                                     ControlloSottoSoglia();
                                 }
+                                if (DoubleWeighing.Logic.Manager.Instance.Status != 8) count3 = 0;
                                 break;
                             }
                         // The automatic weighing state. This code does not change Status here, so
