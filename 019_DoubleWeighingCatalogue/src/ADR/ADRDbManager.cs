@@ -187,7 +187,7 @@ namespace DoubleWeighingCatalogue.ADR
         public DoubleWeighingCatalogue.Weighing.Weighing SelectWeighing(string code, IDbCommand command)
         {
             var adr = SelectByRecallCode(code, command);
-            if (adr != null)
+            if (adr != null && adr.Id.HasValue)
             {
                 // Returns null when no ADR has this recall code.
                 return WeighingDbManager.WeighingDbMgr.Repository.Select(String.Format("WHERE Id = {0}", adr.Id), command);
