@@ -156,11 +156,13 @@ namespace DoubleWeighingCatalogue.ADR
 				this.uiLabelCustomerCode.Text = item.CustomerCode;
 				this.uiLabelPlateCode.Text = item.PlateCode;
 
-				// An empty or null first weight leaves the previous text in place, so a reused
-				// card can still show an old value. TrimStart(null) strips leading white space, so
+				// An empty or null first weight clears the label, so a reused card never keeps
+				// an old value. TrimStart(null) strips leading white space, so
 				// "  1250" becomes "1250".
 				if (!String.IsNullOrEmpty(item.FirstWeight)) {
 					this.uiLabelWeightIn.Text = item.FirstWeight.TrimStart(null);
+				} else {
+					this.uiLabelWeightIn.Text = String.Empty;
 				}
 			}
 		}
