@@ -231,7 +231,7 @@ namespace DoubleWeighingCatalogue.ADR
             }
 
             //Weighing DateTime
-            if (wgh == null || string.IsNullOrEmpty(wgh.DateTimeIN.Value.ToString()))
+            if (wgh == null || !wgh.DateTimeIN.HasValue)
             {
                 uiLabelWeighingDateTimeValue.Text = string.Empty;
                 uiLabelWeighingDateTime.Enabled = uiLabelWeighingDateTimeValue.Enabled = false;
