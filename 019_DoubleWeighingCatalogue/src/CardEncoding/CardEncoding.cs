@@ -591,14 +591,20 @@ namespace DoubleWeighingCatalogue.CardEncoding
         {
             if (command == null) return 0;
 
-            command.CommandText = string.Format("SELECT MAX(UserCode) FROM {0}"
+            command.CommandText = string.Format("SELECT UserCode FROM {0}"
                 , Utility.GetValue(TableName));
 
-            object o = command.ExecuteScalar();
-            if (o == System.DBNull.Value)
-                return 0;
-            else
-                return Convert.ToInt32(o);
+            Nullable<int> max = null;
+            using (IDataReader reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    int value;
+                    if (reader[0] != System.DBNull.Value && int.TryParse(reader[0].ToString(), out value) && (max == null || value > max.Value))
+                        max = value;
+                }
+            }
+            return max ?? 0;
         }
 
         public CardEncoding SelectByCode(string card, IDbCommand command)
