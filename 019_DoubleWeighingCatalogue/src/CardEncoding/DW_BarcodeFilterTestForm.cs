@@ -62,7 +62,7 @@ namespace DoubleWeighingCatalogue.CardEncoding
                 CodeTypeString = String.Format("{1}: {0}", Catalogue.Localization.Resource.txt_CardCb, Catalogue.Localization.Resource.txt_SelectedCodeType);
                 // Only the first digit of the check code is shown, matching the comparison done in
                 // IsCbCard.
-                RangeString = String.Format(" - {0}: {1}", Catalogue.CardEncoding.Configuration.CardEncodingCfgResources.InitialCheckCode, cc.InitialCheckCode.ToString()[0]);
+                RangeString = String.Format(" - {0}: {1}", Catalogue.CardEncoding.Configuration.CardEncodingCfgResources.InitialCheckCode, cc.InitialCheckCode.HasValue ? cc.InitialCheckCode.ToString().Substring(0, 1) : String.Empty);
             }
 
             if (cc.CodeType == CardEncodingCfgDbManager.NeutralCard)
