@@ -154,11 +154,13 @@ namespace DoubleWeighingCatalogue.PDR
             {
                 uiLabelCoeffCode.Text = item.CoeffCode.Value.ToString();
             }
+            else uiLabelCoeffCode.Text = string.Empty;
 
             if (!string.IsNullOrEmpty(item.PresetWeight))
             {
                 uiLabelWeightIn.Text = item.PresetWeight.TrimStart(null);
             }
+            else uiLabelWeightIn.Text = string.Empty;
         }
 
         private void uiGridPanel_MouseUp(object sender, UIMouseEventArgs e)

@@ -56,10 +56,12 @@ namespace DoubleWeighingCatalogue.PDR
                 {
                     this.uiLabelWeighingDate.Text = item.WeighingDate.Value.ToString("d");
                 }
+                else this.uiLabelWeighingDate.Text = string.Empty;
                 if (!string.IsNullOrEmpty(item.MaxWeight))
                 {
                     this.uiLabelMaxWeight.Text = item.MaxWeight.TrimStart(null);
                 }
+                else this.uiLabelMaxWeight.Text = string.Empty;
             }
         }
 

@@ -153,10 +153,11 @@ namespace DoubleWeighingCatalogue.QUALETRO
                 this.uiLabelCustomerCode.Text = item.Customer;
                 this.uiLabelPlateCode.Text = item.Plate;
                 this.uiLabelDescription.Text = item.Description;
-                // A null coefficient leaves the label unchanged, so a reused card may still show
-                // the previous record's value.
+                // A null coefficient clears the label.
                 if(item.CoeffCode != null)
                     this.uiLabelCoeffCode.Text = item.CoeffCode.Value.ToString();
+                else
+                    this.uiLabelCoeffCode.Text = string.Empty;
 			}
 		}
 

@@ -117,18 +117,21 @@ namespace DoubleWeighingCatalogue.QUALETRO
             }
             if (item != null)
             {
-                // A record with no weighing date keeps whatever date text the label already held,
-                // so a reused card can show a previous record's date.
+                // A record with no weighing date, max weight or linked weighing clears those
+                // labels, so a reused card never shows a previous record's values.
                 if (item.WeighingDate != null)
                 {
                     uiLabelWeighingDate.Text = item.WeighingDate.Value.ToString("d");
                 }
+                else uiLabelWeighingDate.Text = string.Empty;
                 // Leading blanks are trimmed so a padded weight string lines up with the other
-                // values; an empty weight likewise leaves the old text.
+                // values.
                 if (!string.IsNullOrEmpty(item.MaxWeight))
                 {
                     uiLabelMaxWeight.Text = item.MaxWeight.TrimStart();
                 }
+                else uiLabelMaxWeight.Text = string.Empty;
+                uiLabelFirstDate.Text = uiLabelFirstTime.Text = uiLabelFirstWeight.Text = string.Empty;
                 
                 //Find the weighing linked to the recall code to populate first date, first time and first weight
                 try
@@ -159,7 +162,7 @@ namespace DoubleWeighingCatalogue.QUALETRO
                 catch (Exception ex)
                 {
                     // Any failure in the lookups is logged and swallowed, so the card still shows
-                    // the record's own fields and leaves the first-weighing labels as they were.
+                    // the record's own fields and leaves the first-weighing labels empty.
                     Log.LogFile.ReportError(ex);
                 }
             }
