@@ -143,6 +143,7 @@ public class QUALETROWeighingRepository : Repository<QUALETROWeighing>
         // duplicate RecallCode breaks the primary key and makes the insert throw.
         command.CommandText = "SELECT Id, RecallCode FROM QUALETRO_Weighing";
 
+        List<QUALETROWeighing> items = new List<QUALETROWeighing>();
         using (IDataReader reader = command.ExecuteReader())
         {
             while (reader.Read())
@@ -151,11 +152,14 @@ public class QUALETROWeighingRepository : Repository<QUALETROWeighing>
                 item.Id = GetIntField(reader["Id"]);
                 item.RecallCode = (String)reader["RecallCode"];
 
-                // Create reuses the command that the open reader is on; Create clears its
-                // parameters and replaces its text.
-                Create(item, command);
+                items.Add(item);
             }
         }
+
+        // Create reuses the command once the reader is closed; Create clears its
+        // parameters and replaces its text.
+        foreach (QUALETROWeighing copy in items)
+            Create(copy, command);
     }
 
     protected override int CheckTable(IDbCommand command)
