@@ -355,6 +355,26 @@ public class DoubleWeighingCatalogueTests : IClassFixture<Devices>, IDisposable
         Assert.Equal(new[] { "C1", "C3" }, Weighings.Repository.ToList(0, 0, "Id", true, "", cmd).Select(w => w.CustomerCode));
     }
 
+    /// <summary>With the first weighing's date among the CSV column exclusions, the export leaves out its header with its values.</summary>
+    [Fact]
+    public void Export_WithTheFirstDateExcluded_EachValueStaysUnderItsHeader()
+    {
+        var cmd = app.CreateCommand();
+        Completed("C1", "10 kg", DateTime.Now);
+        var export = CSV.Config.Instance.ConfigWeighingExport;
+        string exclusions = export.ColumnExclusions;
+        export.ColumnExclusions = "FirstDate";
+        try
+        {
+            string[] file = File.ReadAllLines(Weighings.AutomaticExportCSV(Dir, Weighings.Load(null, cmd), cmd));
+            Assert.Equal(file[0].Split(';').Length, file[1].Split(';').Length);
+        }
+        finally
+        {
+            export.ColumnExclusions = exclusions;
+        }
+    }
+
     [Fact]
     public void WeighingArchive_StoresTheFirstWeighingThenCompletesIt()
     {

@@ -464,8 +464,8 @@ namespace DoubleWeighingCatalogue.Weighing
             appendCSVHeader(nameof(Weighing.SerialNumberOUT));
             appendCSVHeader(nameof(Weighing.OperationType));
             appendCSVHeader(nameof(Weighing.RecallCode));
-            appendCSVHeader("FirstData");
-            appendCSVHeader("SecondData");
+            appendCSVHeader(nameof(Weighing.FirstDate), GetCaption("FirstData"));
+            appendCSVHeader(nameof(Weighing.SecondDate), GetCaption("SecondData"));
             appendCSVHeader(nameof(Weighing.FirstTime));
             appendCSVHeader(nameof(Weighing.SecondTime));
             appendCSVHeader(nameof(Weighing.FirstProgressive));
