@@ -80,44 +80,51 @@ namespace DoubleWeighingCatalogue.Weighing
 
             #region value
 
-            // Each value label is written only when its field is non-empty, so an empty or null
-            // field leaves the text from the previous item on screen.
+            // Each value label shows its field when it is non-empty, and is cleared when the
+            // field is empty or null.
             if (!string.IsNullOrEmpty(weighing.FirstWeight))
             {
                 // TrimStart drops only leading spaces, so right-aligned values such as "  1250"
                 // are shown as "1250".
                 uiLabelFirstWeightValue.Text = weighing.FirstWeight.TrimStart();
             }
+            else uiLabelFirstWeightValue.Text = string.Empty;
 
             if (!string.IsNullOrEmpty(weighing.FirstWeightA))
             {
                 uiLabelFirstWeightAValue.Text = weighing.FirstWeightA.TrimStart();
             }
+            else uiLabelFirstWeightAValue.Text = string.Empty;
 
             if (!string.IsNullOrEmpty(weighing.FirstWeightB))
             {
                 uiLabelFirstWeightBValue.Text = weighing.FirstWeightB.TrimStart();
             }
+            else uiLabelFirstWeightBValue.Text = string.Empty;
 
             if (!string.IsNullOrEmpty(weighing.SecondWeight))
             {
                 uiLabelSecondWeightValue.Text = weighing.SecondWeight.TrimStart();
             }
+            else uiLabelSecondWeightValue.Text = string.Empty;
 
             if (!string.IsNullOrEmpty(weighing.SecondWeightA))
             {
                 uiLabelSecondWeightAValue.Text = weighing.SecondWeightA.TrimStart();
             }
+            else uiLabelSecondWeightAValue.Text = string.Empty;
 
             if (!string.IsNullOrEmpty(weighing.SecondWeightB))
             {
                 uiLabelSecondWeightBValue.Text = weighing.SecondWeightB.TrimStart();
             }
+            else uiLabelSecondWeightBValue.Text = string.Empty;
 
             if (!string.IsNullOrEmpty(weighing.NetWeight))
             {
                 uiLabelNetWeightValue.Text = weighing.NetWeight.TrimStart();
             }
+            else uiLabelNetWeightValue.Text = string.Empty;
 
             // Any status other than these three leaves the previous item's status text in place.
             switch (weighing.Status)
