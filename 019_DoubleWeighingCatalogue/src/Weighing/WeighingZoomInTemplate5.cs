@@ -68,64 +68,75 @@ namespace DoubleWeighingCatalogue.Weighing
             }
             else
             {
-                // A null or empty field leaves its label unchanged, so a value shown from an
-                // earlier DataContext stays visible.
+                // A null or empty field clears its label, so no value from an earlier
+                // DataContext stays visible.
                 if (!string.IsNullOrEmpty(item.FirstScale))
                 {
                     // TrimStart strips every leading '0': "00120" shows as "120", "0.5" as ".5",
                     // and "000" becomes an empty label.
                     uiLabelFirstScaleValue.Text = item.FirstScale.TrimStart('0');
                 }
+                else uiLabelFirstScaleValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondScale))
                 {
                     uiLabelSecondScaleValue.Text = item.SecondScale.TrimStart('0');
                 }
+                else uiLabelSecondScaleValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeight))
                 {
                     uiLabelFirstWeightValue.Text = item.FirstWeight.TrimStart('0');
                 }
+                else uiLabelFirstWeightValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeightA))
                 {
                     uiLabelFirstWeightAValue.Text = item.FirstWeightA.TrimStart('0');
                 }
+                else uiLabelFirstWeightAValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeightB))
                 {
                     uiLabelFirstWeightBValue.Text = item.FirstWeightB.TrimStart('0');
                 }
+                else uiLabelFirstWeightBValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeightC))
                 {
                     uiLabelFirstWeightCValue.Text = item.FirstWeightC.TrimStart('0');
                 }
+                else uiLabelFirstWeightCValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeightD))
                 {
                     uiLabelFirstWeightDValue.Text = item.FirstWeightD.TrimStart('0');
                 }
+                else uiLabelFirstWeightDValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondWeight))
                 {
                     uiLabelSecondWeightValue.Text = item.SecondWeight.TrimStart('0');
                 }
+                else uiLabelSecondWeightValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondWeightA))
                 {
                     uiLabelSecondWeightAValue.Text = item.SecondWeightA.TrimStart('0');
                 }
+                else uiLabelSecondWeightAValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondWeightB))
                 {
                     uiLabelSecondWeightBValue.Text = item.SecondWeightB.TrimStart('0');
                 }
+                else uiLabelSecondWeightBValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondWeightC))
                 {
                     uiLabelSecondWeightCValue.Text = item.SecondWeightC.TrimStart('0');
                 }
+                else uiLabelSecondWeightCValue.Text = string.Empty;
             }
         }
 

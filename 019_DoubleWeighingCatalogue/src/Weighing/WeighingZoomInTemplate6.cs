@@ -61,12 +61,15 @@ namespace DoubleWeighingCatalogue.Weighing
                 return;
             }
 
-            // Empty values leave the previous text in place, so a recycled tile can keep another
-            // record's weight.
+            // Empty values clear the label, so a recycled tile never keeps another record's weight.
             if (!string.IsNullOrEmpty(item.SecondWeightD))
                 this.uiLabelSecondWeightDValue.Text = item.SecondWeightD.TrimStart(null);
+            else
+                this.uiLabelSecondWeightDValue.Text = string.Empty;
             if (!string.IsNullOrEmpty(item.NetWeight))
                 this.uiLabelNetWeightValue.Text = item.NetWeight.TrimStart(null);
+            else
+                this.uiLabelNetWeightValue.Text = string.Empty;
             // Only these three status strings map to text; any other value leaves the status label
             // unchanged.
             switch (item.Status)
