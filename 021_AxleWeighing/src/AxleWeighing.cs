@@ -106,9 +106,9 @@ namespace AxleWeighing
             {
                 reader.MoveToContent();
                 // Skips forward to the InstanceName element; if the argument has none, the reader
-                // hits the end of input without finding it and this loop never ends.
+                // hits the end of input without finding it and this loop stops there.
                 do { reader.Read(); }
-                while (reader.LocalName != "InstanceName");
+                while (reader.LocalName != "InstanceName" && !reader.EOF);
 
                 // InstanceName
                 if (reader.LocalName == "InstanceName")

@@ -80,6 +80,15 @@ public class AxleWeighingTests : IClassFixture<Devices>
     }
 
     [Fact]
+    public void Polling_NoReplyEndsWithoutAVehicle()
+    {
+        // Scale B has no axle plugin instance, so its data request has no reply.
+        var poll = System.Threading.Tasks.Task.Run(() => AxleManager.Instance.AxleDataPolling(AxleManager.Instance.GetData("B")));
+        Assert.True(poll.Wait(5000));
+        Assert.Null(AxleManager.Instance.GetVehicleData("B"));
+    }
+
+    [Fact]
     public void Archive_StoresTheVehicle_ReadsItBackById_PrintsIt()
     {
         File.AppendAllText(devices.State, Vehicle);
