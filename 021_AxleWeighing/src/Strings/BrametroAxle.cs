@@ -245,6 +245,11 @@ namespace AxleWeighing.Strings
         private string StringEnding(string gross_weight, string decimalSeparator, IScaleData scaledata)
         {
             string str = "";
+            // The separator swap covers only the weight value, not the ',' that separates fields.
+            if (decimalSeparator == "val_Comma")
+                gross_weight = gross_weight.Replace('.', ',');
+            else
+                gross_weight = gross_weight.Replace(',', '.');
             str += "G,";
             switch (statusField(scaledata))
             {
@@ -263,11 +268,6 @@ namespace AxleWeighing.Strings
             }
             str += ",KG";
             str += "\r";
-            // The separator swap covers the whole ending, including the ',' that separates fields.
-            if (decimalSeparator == "val_Comma")
-                str = str.Replace('.', ',');
-            else
-                str = str.Replace(',', '.');
             return str;
         }
 
