@@ -65,9 +65,8 @@ namespace DorteTor.AdvUIControls
 			{
 				foreach (Control obj in Controls)
 				{
-					// Matches on the ToString() text, so a panel whose ToString yields a different
-					// string gets no home button.
-					if (obj.ToString() == "AdvUIControls.AdvUIElementPanelControl")
+					// Matches on the control's type, so only element panels get the home button.
+					if (obj is AdvUIElementPanelControl)
 					{
 						AdvUIElementPanelControl advElementCtrl = (AdvUIElementPanelControl)obj;
 
