@@ -226,7 +226,7 @@ namespace AdvUIControls
                 base.Text = value;
                 this.PerformChecks(false);
                 // The unit is read back from the assigned text only when none is set. Any
-                // character that is neither a digit nor the separator counts as unit text.
+                // character that is neither a digit, the separator nor a leading minus counts as unit text.
                 if (string.IsNullOrEmpty(this.pUM))
                 {
                     if (this.DataType == DataTypeEnum.WEIGHT || this.DataType == DataTypeEnum.VOLUME)
@@ -347,10 +347,12 @@ namespace AdvUIControls
         /// </summary>
         private void pTimer_Tick(object sender, EventArgs e)
         {
-            this.pTimer.Enabled = false;
-            this.pTimer.Tick -= this.pTimer_Tick;
-            this.pTimer.Dispose();
-            this.pTimer = null;
+            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)sender;
+            timer.Enabled = false;
+            timer.Tick -= this.pTimer_Tick;
+            timer.Dispose();
+            if (this.pTimer == timer)
+                this.pTimer = null;
 
             // A tick that arrives after disposal started must not open the keyboard.
             if (!this._isDisposing)
@@ -815,9 +817,9 @@ namespace AdvUIControls
 
             for (int i = 0; i < item.Length; i++)
             {
-                // getUM keeps every character except digits and the first character of the
+                // getUM keeps every character except digits, a leading minus and the first character of the
                 // separator. For example, "12.5 kg" gives " kg".
-                if (!char.IsDigit(item[i]) && (item[i] != CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0]))
+                if (!char.IsDigit(item[i]) && (item[i] != CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0]) && !(i == 0 && item[i] == '-'))
                 {
                     retVal += item[i];
                 }
@@ -928,10 +930,12 @@ namespace AdvUIControls
         {
             this.LineColor = Color.Empty;
 
-            this.pTimer.Enabled = false;
-            this.pTimer.Tick -= this.pTimer_NotifyError_Tick;
-            this.pTimer.Dispose();
-            this.pTimer = null;
+            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)sender;
+            timer.Enabled = false;
+            timer.Tick -= this.pTimer_NotifyError_Tick;
+            timer.Dispose();
+            if (this.pTimer == timer)
+                this.pTimer = null;
         }
         
         #endregion

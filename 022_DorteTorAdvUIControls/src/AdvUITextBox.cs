@@ -240,10 +240,12 @@ namespace DorteTor.AdvUIControls
 
         void pTimer_Tick(object sender, EventArgs e)
         {
-            pTimer.Enabled = false;
-            pTimer.Tick -= pTimer_Tick;
-            pTimer.Dispose();
-            pTimer = null;
+            Timer timer = (Timer)sender;
+            timer.Enabled = false;
+            timer.Tick -= pTimer_Tick;
+            timer.Dispose();
+            if (pTimer == timer)
+                pTimer = null;
 
             if (!_isDisposing)
             {
@@ -533,7 +535,7 @@ namespace DorteTor.AdvUIControls
         }
 
         /// <summary>
-        /// Returns every character that is not a digit or separator, e.g. "12.5 kg" gives " kg"
+        /// Returns every character that is not a digit, separator or leading minus, e.g. "12.5 kg" gives " kg"
         /// with the space, matching the suffix constants; text not starting with a digit or '-'
         /// gives null.
         /// </summary>
@@ -548,7 +550,7 @@ namespace DorteTor.AdvUIControls
             for (int i = 0; i < item.Length; i++)
             {
                 // Only the first character of the culture's decimal separator is compared.
-                if (!Char.IsDigit(item[i]) && item[i] != System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0])
+                if (!Char.IsDigit(item[i]) && item[i] != System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0] && !(i == 0 && item[i] == '-'))
                 {
                     ret += item[i];
                 }
@@ -630,10 +632,12 @@ namespace DorteTor.AdvUIControls
         {
             // Color.Empty makes OnPaint return to theme-based line colours.
             LineColor = Color.Empty;
-            pTimer.Enabled = false;
-            pTimer.Tick -= pTimer_NotifyError_Tick;
-            pTimer.Dispose();
-            pTimer = null;
+            Timer timer = (Timer)sender;
+            timer.Enabled = false;
+            timer.Tick -= pTimer_NotifyError_Tick;
+            timer.Dispose();
+            if (pTimer == timer)
+                pTimer = null;
         }
 
         /// <summary>

@@ -115,6 +115,28 @@ public class DialogTests : IDisposable
     }
 
     [Fact]
+    public void WeightEntry_NegativeWeightKeepsOneMinus()
+    {
+        using (var form = new Form())
+        {
+            var box = new AdvUITextBox { DataType = AdvUITextBox.DataTypeEnum.WEIGHT, Layout = new ElementLayout(HAlignment.Stretch, VAlignment.Top, 10, 10, 10, 0, 300, 50) };
+            var panel = new UIElementPanelControl { Dock = DockStyle.Fill };
+            panel.Children.Add(box);
+            form.Controls.Add(panel);
+            var keyboard = new AdvKeyboard(form);
+            box.SetVirtualKeyboard(keyboard);
+            form.Show();
+            box.Text = "-12 kg";
+            Ui.Tap(box);
+            Ui.WaitFor(() => keyboard.Visible);
+            AdvKeyboard.SendBaseKey('3');
+            keyboard.Show(false);
+            Assert.Equal(1, box.Text.Count(c => c == '-'));
+            Assert.EndsWith(" kg", box.Text);
+        }
+    }
+
+    [Fact]
     public void ImageViewer_ListsTheFolder()
     {
         string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "viewer" + Guid.NewGuid().ToString("N"));
