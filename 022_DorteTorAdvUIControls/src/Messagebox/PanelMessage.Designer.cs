@@ -194,6 +194,7 @@ namespace AdvUIControls.Messagebox
                 this.buttonUniformGrid.Columns = 1;
 
                 Height = (int)mainGridPanel.Rows[0].Value + (int)mainGridPanel.Rows[1].Value + 50 * buttonUniformGrid.Rows;
+                if (Height > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height) Height = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
                 
                 for (int i = 0; i < arrayResultButtons.Length; i++)
                 {
