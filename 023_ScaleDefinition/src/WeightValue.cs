@@ -65,9 +65,9 @@ namespace ScaleDefinition
             {
                 if (String.IsNullOrEmpty(sValue) || sValue.Length<3) 
                     return string.Empty;
-                // Drops the last three characters, a space plus a two-character unit. Any prefix
+                // Drops the unit returned by sUdM and the space before it. Any prefix
                 // letters are kept, unlike in fValue.
-                return sValue.Substring(0, sValue.Length - 3).Trim();
+                return sValue.Substring(0, sValue.Length - sUdM.Length).Trim();
             }
         }
 
