@@ -55,6 +55,13 @@ public class EMailTests : IDisposable
     }
 
     [Fact]
+    public void SendEmail_KeepsARecipientWithALongDomainEnding()
+    {
+        Assert.True(Manager.SendEmail(new List<string> { "office@weighbridge.company" }, null, null, "s", "t"));
+        Assert.Equal(new[] { "office@weighbridge.company" }, smtp.Rcpt);
+    }
+
+    [Fact]
     public void TestForm_SendsToTheListedAddressesAndShowsTheResult()
     {
         string shown = null;

@@ -200,7 +200,7 @@ namespace EMail.Client
             // Check Valid email
             ValidEmailList = EmailList.Where(q => Regex.IsMatch(
                     q,
-                    @"^([\w-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$",
+                    @"^([\w-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$",
                     RegexOptions.IgnoreCase)
                 ).ToList();
 
