@@ -409,49 +409,36 @@ namespace TransmissionManager.Transmissions
                 }
                 strOut = FilterResponse(receivedString, strOut);
 
-                try
+                // With acknowledgement on, only real data replies wait for ACK, on a thread of
+                // their own so the receive chain keeps reading the reply. OK and ?? are sent once
+                // with no wait.
+                bool ackNak = RemoteCommands.Instance.AckNak && strOut!="OK" && strOut!="??";
+                ThreadStart reply = () =>
                 {
-                    // With acknowledgement on, only real data replies wait for ACK. OK and ?? are
-                    // sent once with no wait.
-                    if (RemoteCommands.Instance.AckNak && strOut!="OK" && strOut!="??")
+                    try
                     {
-                        // The wait for ACK runs on its own thread so the receive chain keeps
-                        // reading the reply.
-                        Thread tAck = new Thread(() =>
-                        {
+                        if (ackNak)
                             WriteStringAckNak(strOut + "\r\n");
-                            try
-                            {
-                                if (receivedString.Contains("MP"))
-                                {
-                                    TransmissionManager.Instance.OnMPFinish(this, EventArgs.Empty);
-                                }
-                            }
-                            catch (Exception ex)
-                            {
-                                Log.LogFile.StoreError(ex);
-                                networkTransmission.RemoveConnection(this);
-                            }
-                        });
-                        tAck.Name = "WriteStringAckNak";
-                        tAck.Start();
-                        return;
-                    }
-                    else
-                        WriteString(strOut + "\r\n");
+                        else
+                            WriteString(strOut + "\r\n");
 
-                    // Any command that contains MP, not only one equal to MP, raises the
-                    // completion event after the reply has been sent.
-                    if (receivedString.Contains("MP"))
-                    {
-                        TransmissionManager.Instance.OnMPFinish(this, EventArgs.Empty);
+                        // Any command that contains MP, not only one equal to MP, raises the
+                        // completion event after the reply has been sent.
+                        if (receivedString.Contains("MP"))
+                        {
+                            TransmissionManager.Instance.OnMPFinish(this, EventArgs.Empty);
+                        }
                     }
-                }
-                catch (Exception e)
-                {
-                    Log.LogFile.StoreError(e);
-                    networkTransmission.RemoveConnection(this);
-                }
+                    catch (Exception e)
+                    {
+                        Log.LogFile.StoreError(e);
+                        networkTransmission.RemoveConnection(this);
+                    }
+                };
+                if (ackNak)
+                    new Thread(reply) { Name = "WriteStringAckNak" }.Start();
+                else
+                    reply();
             }
             else
             {
