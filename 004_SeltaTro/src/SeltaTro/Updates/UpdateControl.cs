@@ -207,8 +207,6 @@ namespace SeltaTro.Updates
                             {
                                 try
                                 {
-                                    fs.Seek(0, SeekOrigin.Begin);
-                                    fs.SetLength(0);
                                     Trace.WriteLine(string.Format("Downloading: {0}", downloadFile));
                                     if (!ftpFacade1.Retreve(CurrentItem, fs))
                                     {

@@ -229,9 +229,6 @@ namespace SeltaTro.Updates
                                         textBox1.Text = Path.GetFileName(downloadFile);
                                         Trace.WriteLine(string.Format("Downloading: {0}", downloadFile));
 
-                                        stream.Seek(0, SeekOrigin.Begin);
-                                        stream.SetLength(0);
-
                                         if (!ftpFacade1.Retreve(item, stream))
                                         {
                                             Trace.WriteLine(string.Format("Could Not Download: {0}", downloadFile));

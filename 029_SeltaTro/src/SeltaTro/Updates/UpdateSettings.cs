@@ -378,8 +378,6 @@ namespace SeltaTro.Updates
                                         textBox1.Text = Path.GetFileName(finalPath);
 
                                         Trace.WriteLine(string.Format("Downloading: {0}", finalPath));
-                                        fs.Seek(0, SeekOrigin.Begin);
-                                        fs.SetLength(0);
                                         if (!ftpFacade1.Retreve(item, fs))
                                         {
                                             Trace.WriteLine(string.Format("Could Not Download: {0}", finalPath));
