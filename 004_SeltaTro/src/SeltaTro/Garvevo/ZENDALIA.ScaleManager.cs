@@ -788,7 +788,7 @@ namespace SeltaTro.Garvevo
                     return;
                 }
 
-                double grossWeight = !IsValidName(ScaleName) ? 0 : Transmitter.Scales.ContainsKey(ScaleName) ? Transmitter.Scales[ScaleName].Gross : ScaleDevice.GetGross(ScaleName).fValue;
+                double grossWeight = ReadGross(ScaleName, false);
 
 
                 if (isActive)
@@ -1128,12 +1128,21 @@ namespace SeltaTro.Garvevo
         /// </summary>
         public static double Gross(string ScaleName)
         {
+            return ReadGross(ScaleName, true);
+        }
+
+        /// <summary>
+        /// Gross, with the wait for stability of a local scale only when asked.
+        /// </summary>
+        private static double ReadGross(string ScaleName, bool waitForStability)
+        {
             if (IsValidName(ScaleName))
             {
                 if (Transmitter.Scales.ContainsKey(ScaleName))
                     return Transmitter.Scales[ScaleName].Gross;
 
-                WaitForStability(ScaleName);
+                if (waitForStability)
+                    WaitForStability(ScaleName);
                 return ScaleDevice.GetGross(ScaleName).fValue;
             }
 
