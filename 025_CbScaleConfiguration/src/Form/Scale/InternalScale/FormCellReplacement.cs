@@ -336,11 +336,10 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
 			// aggiorna interfaccia grafica...
 			this.clearCells();
 			this.uiLabelMsg.Text = Resource.Resource.msg_EndReplace;
-			// The coefficient result only changes the message; the flow still moves on to
-			// END_PROCESS either way.
 			if (pScale.FinishCellSubstitution() == false)
 			{
 				this.uiLabelMsg.Text = Resource.Resource.msg_ErrorCoeffConfirm;
+				return;
 			}
 			else
 			{

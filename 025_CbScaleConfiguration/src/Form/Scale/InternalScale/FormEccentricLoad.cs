@@ -137,7 +137,10 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
         private void StatusCalculation()
         {
             if (!pScale.FinishCellsCalibration())
+            {
                 uiLabelMsg.Text = Resource.Resource.msg_ErrorCoeffConfirm;
+                return;
+            }
             else
                 uiLabelMsg.Text = Resource.Resource.msg_CoeffConfirm;
             SamplingStatusDCStruct status = pScale.GetSamplingStatusDC;
