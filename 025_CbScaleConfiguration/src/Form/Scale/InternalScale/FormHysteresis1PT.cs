@@ -227,7 +227,8 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
         fLoad = float.Parse(genericScalePanel1StLoading.WeightValue);
         if (fLoad == 0 || fLoad == fFull)
         {
-          genericScalePanel1StLoading.WeightValue = String.Format("{0}", fFull / 2.0f);
+          fLoad = fFull / 2.0f;
+          genericScalePanel1StLoading.WeightValue = String.Format("{0}", fLoad);
         }
       }
 
