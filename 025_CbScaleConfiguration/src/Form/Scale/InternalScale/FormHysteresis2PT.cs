@@ -280,6 +280,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
                 {
                     //nemelo by existovat
                     genericScalePanel1StLoading.WeightValue = String.Format("{0}", (maximum * (1.0f / 2.0f)));
+                    probarIntermediate = float.Parse(genericScalePanel1StLoading.WeightValue);
                 }
             }
 
