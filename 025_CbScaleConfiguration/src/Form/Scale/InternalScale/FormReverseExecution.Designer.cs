@@ -75,6 +75,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
                 }
 
                 this.genericScalePanelFinalWeight.EnableButton = false;
+                pScale.ResetSampling();
                 this.genericScalePanelFinalWeight.PointsValue = pScale.GetSamplingValue();
                 pScale.CalibrationWeight = this.genericScalePanelFinalWeight.WeightValue;
                 pScale.RecordFinalWeight();
