@@ -19,6 +19,7 @@ namespace CbScaleConfiguration.Panel.SerialScale
         private AdvUILabel pLblPort;
         private AdvUIComboBox pComboPort;
         public AdvUICaption pLblTitle;
+        private bool portBindingAdded;
 
         public CbPanel()
         {
@@ -39,8 +40,12 @@ namespace CbScaleConfiguration.Panel.SerialScale
 
             // Port binding is added here, after StringData is filled, so SelectedItem can match
             // the stored PARAM_PORT.
-            pComboPort.DataBindings.Add(new Renvaren.UIElements.ElementBinding("SelectedItem", "PARAM_PORT",
-                    DataSourceUpdateMode.OnPropertyChanged, false));
+            if (!portBindingAdded)
+            {
+                pComboPort.DataBindings.Add(new Renvaren.UIElements.ElementBinding("SelectedItem", "PARAM_PORT",
+                        DataSourceUpdateMode.OnPropertyChanged, false));
+                portBindingAdded = true;
+            }
 
             // Certified instruments lock unit, division and port; the flag is read once here, so
             // Init must run again for a change to take effect.
