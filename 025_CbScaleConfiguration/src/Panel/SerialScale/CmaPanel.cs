@@ -112,13 +112,13 @@ namespace CbScaleConfiguration.Panel.SerialScale
             // 
             this.pGridSpecific.CellPadding = new Renvaren.UIElements.Thickness(3, 3, 3, 3);
             this.pGridSpecific.Children.Add(this.pLblSorg, 0, 0);
-            this.pGridSpecific.Children.Add(this.pTxtSorg, 1, 1);
+            this.pGridSpecific.Children.Add(this.pTxtSorg, 1, 0);
             this.pGridSpecific.Children.Add(this.pLblAbiltarap, 0, 6);
             this.pGridSpecific.Children.Add(this.pSwitchAbiltarap, 1, 6);
             this.pGridSpecific.Children.Add(this.pLblAbilAzz, 0, 4);
             this.pGridSpecific.Children.Add(this.pSwitchAzz, 1, 4);
             this.pGridSpecific.Children.Add(this.pLblDest, 0, 1);
-            this.pGridSpecific.Children.Add(this.pTxtDest, 1, 0);
+            this.pGridSpecific.Children.Add(this.pTxtDest, 1, 1);
             this.pGridSpecific.Children.Add(this.pLblnTerm, 0, 2);
             this.pGridSpecific.Children.Add(this.pTxtNETERMCMA, 1, 2);
             this.pGridSpecific.Children.Add(this.pLblTempolet, 0, 3);
