@@ -148,7 +148,7 @@ namespace CbScaleConfiguration.Panel.SerialScale
                 case "3MD":
                 case "3ME":
                     pLblMAX1.Visible = !isInternational; pLblMAX2.Visible = !isInternational;
-                    pTxtMAX1.Enabled = !isInternational; pTxtMAX2.Enabled = !isInternational;
+                    pTxtMAX1.Visible = !isInternational; pTxtMAX2.Visible = !isInternational;
                     break;
                 // Any other text, including an empty selection, leaves visibility as it was.
                 default: break;
