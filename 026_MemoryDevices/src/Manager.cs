@@ -60,7 +60,7 @@ namespace MemoryDevices
 		private void memDevice(Object sender, ObjectEventArgs args)
 		{
 			// Events are handled one after another only if the event source serialises them; each
-			// spawns its own polling thread, so two threads may touch pDeviceList at once.
+			// spawns its own polling thread, so access to pDeviceList is locked.
 			if (this.attached(Convert.ToString(args.Argument)))
 			{
 				pDeviceNumber++;
@@ -81,15 +81,18 @@ namespace MemoryDevices
 			for (int i = 0; i < 10; i++)
 			{
 				// HD1 is tried first, so a single new drive fills the first free slot.
-				if (pDeviceList.Contains(MemDeviceType.HD1) == false && Path.StorageDevice.EnableHardDisk())
+				lock (pDeviceList)
 				{
-					this.onDeviceAdded(MemDeviceType.HD1);
-					break;
-				}
-				else if (pDeviceList.Contains(MemDeviceType.HD2) == false && Path.StorageDevice.EnableHardDisk2())
-				{
-					this.onDeviceAdded(MemDeviceType.HD2);
-					break;
+					if (pDeviceList.Contains(MemDeviceType.HD1) == false && Path.StorageDevice.EnableHardDisk())
+					{
+						this.onDeviceAdded(MemDeviceType.HD1);
+						break;
+					}
+					else if (pDeviceList.Contains(MemDeviceType.HD2) == false && Path.StorageDevice.EnableHardDisk2())
+					{
+						this.onDeviceAdded(MemDeviceType.HD2);
+						break;
+					}
 				}
 
 				Thread.Sleep(1000);
@@ -103,15 +106,18 @@ namespace MemoryDevices
 			// reported as removed.
 			for (int i = 0; i < 10; i++)
 			{
-				if (pDeviceList.Contains(MemDeviceType.HD1) && Path.StorageDevice.EnableHardDisk() == false)
+				lock (pDeviceList)
 				{
-					this.onDeviceRemoved(MemDeviceType.HD1);
-					break;
-				}
-				else if (pDeviceList.Contains(MemDeviceType.HD2) && Path.StorageDevice.EnableHardDisk2() == false)
-				{
-					this.onDeviceRemoved(MemDeviceType.HD2);
-					break;
+					if (pDeviceList.Contains(MemDeviceType.HD1) && Path.StorageDevice.EnableHardDisk() == false)
+					{
+						this.onDeviceRemoved(MemDeviceType.HD1);
+						break;
+					}
+					else if (pDeviceList.Contains(MemDeviceType.HD2) && Path.StorageDevice.EnableHardDisk2() == false)
+					{
+						this.onDeviceRemoved(MemDeviceType.HD2);
+						break;
+					}
 				}
 
 				Thread.Sleep(1000);
