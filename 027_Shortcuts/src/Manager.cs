@@ -155,12 +155,20 @@ namespace Shortcuts
 
         internal Boolean MoveNext(UIShortcuts uiShortcuts)
         {
-            return uiShortcuts.MoveNext();
+            if (!uiShortcuts.MoveNext())
+                return false;
+
+            pItemListChanged = true;
+            return true;
         }
 
         internal Boolean MovePrev(UIShortcuts uiShortcuts)
         {
-            return uiShortcuts.MovePrev();
+            if (!uiShortcuts.MovePrev())
+                return false;
+
+            pItemListChanged = true;
+            return true;
         }
 
         public static String ShortcutsFile
