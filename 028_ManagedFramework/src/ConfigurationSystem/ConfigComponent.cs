@@ -284,6 +284,9 @@ namespace ManagedFramework.ConfigurationSystem
                 ConfigurationManager.Instance.SendWriteConf(Subsystem, "localhost", command);
             }
 
+            // Changes are accepted only once the command has been sent.
+            AcceptChanges();
+
             // Runs after ComposeCommand, which fills pDelAliasList in the derived classes.
             deleteXmlFile();
 
@@ -310,9 +313,8 @@ namespace ManagedFramework.ConfigurationSystem
                 }
             }
 
-            // Accepting the changes here means a later failure to send the command will not mark
-            // the rows as modified again.
-            AcceptChanges();
+            // Changes are accepted by Save after the command is sent, so a failed send keeps the
+            // rows marked as modified.
             return command;
         }
 
@@ -334,8 +336,8 @@ namespace ManagedFramework.ConfigurationSystem
         {
             get
             {
-                // Any exception while ending edits, such as a constraint violation, is reported as
-                // "not modified".
+                // Any exception while ending edits, such as a constraint violation, is passed on
+                // to the caller.
                 try
                 {
                     foreach (System.Data.DataRow row in Rows)
@@ -347,7 +349,7 @@ namespace ManagedFramework.ConfigurationSystem
                 }
                 catch
                 {
-                    return false;
+                    throw;
                 }
             }
         }

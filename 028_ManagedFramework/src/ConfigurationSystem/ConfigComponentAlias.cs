@@ -63,7 +63,6 @@ namespace ManagedFramework.ConfigurationSystem
                 }
             }
 
-            AcceptChanges();
             // If every row was deleted, an empty component element is sent so that the stored
             // alias file is still rewritten as empty.
             if (string.IsNullOrEmpty(command) && dirty)

@@ -117,7 +117,6 @@ namespace ManagedFramework.ConfigurationSystem
                 }
             }
 
-            AcceptChanges();
             return command;
         }
 
