@@ -43,9 +43,12 @@ namespace ManagedFramework.ConfigurationSystem
                 {
                     DataRow row = aliasrow[0];
                     row["Alias"] = e.ProposedValue;
-                    // Replace changes every occurrence of the old name, including any inside the
-                    // subsystem or table part of the key.
-                    row["Instance"] = row["Instance"].ToString().Replace(oldAlias, e.ProposedValue.ToString());
+                    // Only the trailing instance part of the key is changed; the subsystem and
+                    // table part is kept as it is.
+                    string key = row["Instance"].ToString();
+                    row["Instance"] = key.EndsWith(oldAlias, StringComparison.Ordinal)
+                        ? key.Substring(0, key.Length - oldAlias.Length) + e.ProposedValue.ToString()
+                        : key.Replace(oldAlias, e.ProposedValue.ToString());
                 }
             }
         }
