@@ -378,8 +378,7 @@ namespace ManagedFramework.ConfigurationSystem
 		/// </summary>
 		internal string WriteInstanceComponent(ConfigTable configTable, DataRow row)
 		{
-			// Values are appended without XML escaping, so a quote or '<' in a value ends up in
-			// the payload as written.
+			// Values taken from the row are XML-escaped before they are appended to the payload.
 			string tmpCommandData = "<Instance Component=\"" + configTable.TableName + "\">";
 			foreach (DataColumn column in configTable.Columns)
 			{
@@ -397,7 +396,7 @@ namespace ManagedFramework.ConfigurationSystem
 					else if (cbColumn.Type is DateTimeType)
 						tmpCommandData += "Value=\"" + Convert.ToDateTime(row[column]).ToString(CultureInfo.InvariantCulture.DateTimeFormat.SortableDateTimePattern) + "\"/>";
 					else
-						tmpCommandData += "Value=\"" + row[column] + "\"/>";
+						tmpCommandData += "Value=\"" + Utility.Xml.ConvertSpecialXmlChar(Convert.ToString(row[column])) + "\"/>";
 				}
 			}
 			tmpCommandData += "</Instance>";
