@@ -202,9 +202,9 @@ namespace ManagedFramework.ConfigurationSystem.Graphics
             AdvUITextBox control = new AdvUITextBox();
             control.KeyboardPosition = AdvUITextBox.KeyboardPositionEnum.Auto;
             // Decimal.ToInt32 drops the fraction, so a minimum of 0.5 becomes 0. A bound outside
-            // the Int32 range throws OverflowException instead of building the row.
-            control.MinValue = Decimal.ToInt32(item.Min);
-            control.MaxValue = Decimal.ToInt32(item.Max);
+            // the Int32 range is limited to that range.
+            control.MinValue = Decimal.ToInt32(Math.Max(Int32.MinValue, Math.Min(Int32.MaxValue, item.Min)));
+            control.MaxValue = Decimal.ToInt32(Math.Max(Int32.MinValue, Math.Min(Int32.MaxValue, item.Max)));
             control.DefaultText = item.Default;
             // A negative minimum selects Ordinal, otherwise Natural. The choice uses the value
             // after truncation.
@@ -216,22 +216,25 @@ namespace ManagedFramework.ConfigurationSystem.Graphics
         {
             AdvUITextBox control = new AdvUITextBox();
             control.KeyboardPosition = AdvUITextBox.KeyboardPositionEnum.Auto;
-            // The cast truncates toward zero, so a minimum of -0.5 becomes 0 and the row is
-            // treated as non-negative. Out-of-range values give an unspecified int in an unchecked
-            // context.
-            control.MinValue = (int)item.Min;
-            control.MaxValue = (int)item.Max;
+            // The minimum is rounded down and the maximum up, so a minimum of -0.5 becomes -1 and
+            // the row is treated as signed. Out-of-range values are limited to the Int32 range.
+            control.MinValue = ClampToInt(Math.Floor(item.Min));
+            control.MaxValue = ClampToInt(Math.Ceiling(item.Max));
             control.DefaultText = item.Default;
             control.DataType = control.MinValue < 0 ? AdvUITextBox.DataTypeEnum.Ordinal : AdvUITextBox.DataTypeEnum.Natural;
             control.DataBindings.Add(new ElementBinding("Text", column.ColumnName, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
             return control;
         }
+        private static int ClampToInt(double value)
+        {
+            return (int)Math.Max(Int32.MinValue, Math.Min(Int32.MaxValue, value));
+        }
         private static UIControl CreateItem(FloatType item, DataColumn column)
         {
             AdvUITextBox control = new AdvUITextBox();
             control.KeyboardPosition = AdvUITextBox.KeyboardPositionEnum.Auto;
-            control.MinValue = (int)item.Min;
-            control.MaxValue = (int)item.Max;
+            control.MinValue = ClampToInt(Math.Floor(item.Min));
+            control.MaxValue = ClampToInt(Math.Ceiling(item.Max));
             control.DefaultText = item.Default;
             control.DataType = control.MinValue < 0 ? AdvUITextBox.DataTypeEnum.Ordinal : AdvUITextBox.DataTypeEnum.Natural;
             control.DataBindings.Add(new ElementBinding("Text", column.ColumnName, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, false));
@@ -241,10 +244,10 @@ namespace ManagedFramework.ConfigurationSystem.Graphics
         {
             AdvUITextBox control = new AdvUITextBox();
             control.KeyboardPosition = AdvUITextBox.KeyboardPositionEnum.Auto;
-            // A long bound outside Int32 wraps in an unchecked context: long.MaxValue gives -1,
-            // which can flip the DataType choice below.
-            control.MinValue = (int)item.Min;
-            control.MaxValue = (int)item.Max;
+            // A long bound outside Int32 is limited to the Int32 range, so the DataType choice
+            // below keeps the sign of the bound.
+            control.MinValue = ClampToInt(item.Min);
+            control.MaxValue = ClampToInt(item.Max);
             control.DefaultText = item.Default;
             // Integer columns use Interval when the minimum is negative and Integer otherwise,
             // unlike the Ordinal/Natural pair used for the fractional types.
