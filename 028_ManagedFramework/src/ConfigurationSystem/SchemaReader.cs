@@ -273,7 +273,7 @@ namespace ManagedFramework.ConfigurationSystem
                     }
 
                     Reader.Read(); // move to instance tag
-                    while (Reader.LocalName != "Configuration")
+                    while (Reader.LocalName != "Configuration" && !Reader.EOF)
                     {
                         if (Reader.LocalName != "Instance")
                         {
@@ -328,8 +328,7 @@ namespace ManagedFramework.ConfigurationSystem
                                                 {
                                                     Reader.Read();
                                                 }
-                                                Reader.Read();
-                                                continue;
+                                                break;
                                             }
                                         }
 
