@@ -336,7 +336,7 @@ namespace ManagedFramework.Device.IO
 
         public static bool SetAnalogOutput(int nPort, decimal value, string type)
         {
-            string strCommandParam = "<Out>" + nPort + "</Out>" + "<Value>" + value + "</Value>" + "<Type>" + type + "</Type>";
+            string strCommandParam = "<Out>" + nPort + "</Out>" + "<Value>" + value.ToString(CultureInfo.InvariantCulture) + "</Value>" + "<Type>" + type + "</Type>";
             string respond = Application.Instance.Command(pLocalHost, "UMF", DevFuncNames.SetAnalogOutput, strCommandParam);
             // checkResponse throws on any error, so the check that follows can only see None and
             // this method returns false whenever it returns at all.
