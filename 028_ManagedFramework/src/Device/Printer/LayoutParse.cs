@@ -909,7 +909,7 @@ namespace ManagedFramework.Device.Printer
             layout.Model = reader.GetAttribute("Name");
             // The comparison is case-insensitive, so "Text" and "TEXT" both give Text. Every other
             // value means Graphic.
-            if (reader.GetAttribute("Type").Equals("text", StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(reader.GetAttribute("Type"), "text", StringComparison.OrdinalIgnoreCase))
                 layout.Type = PrintType.Text;
             else
                 layout.Type = PrintType.Graphic;
