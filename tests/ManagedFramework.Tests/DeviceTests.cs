@@ -108,6 +108,23 @@ public class DeviceTests
     }
 
     [Fact]
+    public void Printer_PrintsTheFirstCommandOfALayoutWithoutPageSetup()
+    {
+        string bpl = "/FlashDisk/Extern/Customized/PrintLayouts/NoPageSetup.bpl";
+        File.WriteAllText(bpl, "<Layout Version=\"1\"><CommandsList><Command><Text><Txt Value=\"FIRST LINE\"/></Text></Command><Command><Text><Txt Value=\"SECOND LINE\"/></Text></Command></CommandsList></Layout>");
+        try
+        {
+            PrinterManager.LoadLayouts();
+            Assert.Equal(PrinterCheckType.OK, PrinterManager.Print("Printer1", "NoPageSetup.bpl", new Dictionary<string, string>(), true));
+            Assert.Contains("FIRST LINE", File.ReadAllText(Framework.NativeFolder + "Printer.Printer1.txt"));
+        }
+        finally
+        {
+            File.Delete(bpl);
+        }
+    }
+
+    [Fact]
     public void InternalScaleMenu_Print_PrintsTheCellsOfItsDigitalScale()
     {
         // Scale A with four digital cells, in 038's scale list as a start with it reads the list.

@@ -176,10 +176,9 @@ namespace ManagedFramework.Device.Printer.LayoutV2
             #region load PageSetup
 
             // Searches forward for PageSetup but stops at the first Command, so PageSetup only
-            // counts when it comes before the commands. "$EndSearchNode$" matches no XML name, so
-            // at end of file this relies on LocalName turning empty. The loop depends on reaching
-            // PageSetup or a Command.
-            while (rd.LocalName != "PageSetup" && rd.LocalName != "Command" && rd.LocalName != "$EndSearchNode$")
+            // counts when it comes before the commands. "$EndSearchNode$" matches no XML name; the
+            // loop also stops at end of file.
+            while (!rd.EOF && rd.LocalName != "PageSetup" && rd.LocalName != "Command" && rd.LocalName != "$EndSearchNode$")
             {
                 rd.Read();
             }
@@ -214,7 +213,10 @@ namespace ManagedFramework.Device.Printer.LayoutV2
 
             // From here on every Command element is a sibling entry. The loop ends when the reader
             // is no longer on a Command.
-            rd.ReadToFollowing("Command");
+            if (rd.LocalName != "Command")
+            {
+                rd.ReadToFollowing("Command");
+            }
 
             while (rd.Name == "Command")
             {
