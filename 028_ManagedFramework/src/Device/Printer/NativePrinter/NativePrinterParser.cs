@@ -410,6 +410,7 @@ namespace ManagedFramework.Device.Printer.NativePrinter
                 {
                     if (character.ToString() != null)
                     {
+                        if (character == char.MinValue) character = ' ';
                         if (justify == JustifySimpleType.Right)
                             buffer = buffer.PadLeft(len, character);
                         else
@@ -561,9 +562,9 @@ namespace ManagedFramework.Device.Printer.NativePrinter
                         i = (field.Len - buffer.Length) / 2;
                         for (int index = 0; index <= i - 1; index++)
                         {
-                            buffer.Insert(0, " ");
+                            buffer = buffer.Insert(0, " ");
                         }
-                        i = field.Len - buffer.Length - i;
+                        i = field.Len - buffer.Length;
                         for (int index = 0; index <= i - 1; index++)
                         {
                             buffer = buffer + " ";
@@ -579,7 +580,7 @@ namespace ManagedFramework.Device.Printer.NativePrinter
                             }
                             else if (field.Justify == JustifyType.Right)
                             {
-                                buffer.Insert(0, " ");
+                                buffer = buffer.PadLeft(field.Len);
                             }
                         }
                     }
