@@ -36,10 +36,12 @@ namespace ManagedFramework.Load
 
         private delegate void RefreshProgress(string labelText);
         private StartForm _form;
+        private readonly ManualResetEvent _formReady = new ManualResetEvent(false);
         
         private void StartProgress()
         {
             _form = new StartForm();
+            _form.HandleCreated += delegate { _formReady.Set(); };
             // Application.Run owns this thread's message loop; it returns once the form is closed.
             Application.Run(_form);
         }
@@ -99,6 +101,7 @@ namespace ManagedFramework.Load
         }
         private void Close( object sender, EventArgs e)
         {
+            _formReady.WaitOne();
             if (_form.InvokeRequired)
             {
                 // Re-enters through the event on the form's thread, which then reaches the
