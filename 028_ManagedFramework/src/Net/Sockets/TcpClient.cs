@@ -30,7 +30,7 @@ namespace ManagedFramework.Net.Sockets
       {
          // The thread starts at construction and blocks on pRestartEvent until a first failed
          // Connect sets it.
-         new System.Threading.Thread(TCPThread) { Name = "TcpClient" }.Start();
+         new System.Threading.Thread(TCPThread) { Name = "TcpClient", IsBackground = true }.Start();
       }
       # endregion
 
