@@ -35,6 +35,18 @@ public class StartTests
     }
 
     [Fact]
+    public void TcpServer_ClosesASecondConnectionFromAnAddressItServes()
+    {
+        Framework.Send("<Command><Name>Nothing</Name></Command>");
+        using (var second = new TcpClient(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 0)))
+        {
+            second.Connect("127.0.0.1", 5005);
+            second.ReceiveTimeout = 10000;
+            Assert.Equal(-1, second.GetStream().ReadByte());
+        }
+    }
+
+    [Fact]
     public void TcpServer_SendsASubscribedEventToThePortOfThePeer()
     {
         var node = new TcpListener(IPAddress.Parse("127.0.0.2"), 0);

@@ -63,14 +63,21 @@ namespace ManagedFramework.Net.Sockets
                var remoteIpAddress = ((IPEndPoint)tcpClient.Client.RemoteEndPoint).Address.ToString();
                var protocolManager = protocolProvider.CreateProtocol(remoteIpAddress, port, ((IPEndPoint)tcpClient.Client.RemoteEndPoint).Port);
                // The key holds the remote IP but not the remote port, so a second connection from
-               // the same host while the first is served gets no TcpServer of its own.
+               // the same host while the first is served is closed.
                var key = string.Format("Server:{0}-RemoteClient:{1}", port, remoteIpAddress);
                //start server thread!
-               if (!tcpServers.ContainsKey(key))
+               lock (tcpServers)
                {
-                  var ts = new TcpServer(tcpClient, protocolManager, key);
-                  ts.ServiceClosed += server_ServiceClosed;
-                  tcpServers.Add(key, ts);
+                  if (!tcpServers.ContainsKey(key))
+                  {
+                     var ts = new TcpServer(tcpClient, protocolManager, key);
+                     ts.ServiceClosed += server_ServiceClosed;
+                     tcpServers.Add(key, ts);
+                  }
+                  else
+                  {
+                     tcpClient.Close();
+                  }
                }
             }
             catch (Exception ex)
@@ -86,8 +93,11 @@ namespace ManagedFramework.Net.Sockets
       /// </summary>
       private void server_ServiceClosed(TcpServer sender, string senderKey)
       {
-         if (tcpServers.ContainsKey(senderKey))
-            tcpServers.Remove(senderKey);
+         lock (tcpServers)
+         {
+            if (tcpServers.ContainsKey(senderKey))
+               tcpServers.Remove(senderKey);
+         }
          if (ServerClosed != null)
             ServerClosed(senderKey);
       }
@@ -100,12 +110,17 @@ namespace ManagedFramework.Net.Sockets
       /// </summary>
       public void CloseConnections()
       {
-         foreach (TcpServer server in tcpServers.Values)
+         List<TcpServer> servers;
+         lock (tcpServers)
+         {
+            servers = new List<TcpServer>(tcpServers.Values);
+            tcpServers.Clear();
+         }
+
+         foreach (TcpServer server in servers)
          {
             server.Close();
          }
-
-         tcpServers.Clear();
 
       }
    }
