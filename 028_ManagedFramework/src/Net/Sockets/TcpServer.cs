@@ -77,8 +77,14 @@ namespace ManagedFramework.Net.Sockets
                      if (!operation.Write(tcpClient, response))
                      {
                         Log.LogFile.StoreMessage(pName + " " + operation.ErrorMessage, Log.DebugLVL.OVERVIEW);
-                        // A failed write ends the thread without raising ServiceClosed, so the
-                        // listener keeps this key and refuses further connections from that host.
+                        // A failed write ends the thread: the connection is deregistered, ServiceClosed
+                        // is raised and the socket is closed.
+                        EventManager.Instance.Unregister(((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Address.ToString(), ((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Port);
+                        if (ServiceClosed != null)
+                        {
+                           ServiceClosed(this, pName);
+                        }
+                        Close();
                         break;
                      }
                   }
