@@ -103,7 +103,7 @@ namespace ManagedFramework.Plugin
                 {
                     // A duplicate only produces a message; the extension is still loaded and
                     // processed.
-                    if (!isExtensionNameValid(plugin[result.ExtensionPointName], result)) Log.LogFile.StoreMessage("Extension " + plugin.Name + "." + result.ExtensionPointName + "." + result.Name + " already exist");
+                    if (plugin[result.ExtensionPointName] != null && !isExtensionNameValid(plugin[result.ExtensionPointName], result)) Log.LogFile.StoreMessage("Extension " + plugin.Name + "." + result.ExtensionPointName + "." + result.Name + " already exist");
                     if (Load(plugin.Name, result, makeTest))
                     {
                         if (Process(plugin, plugin[result.ExtensionPointName], result) == false)
@@ -174,11 +174,13 @@ namespace ManagedFramework.Plugin
             catch (Exception e)
             {
                 Log.LogFile.ReportError(e);
+                xmlUtil.Close();
                 return false;
             }
-            finally { xmlUtil.Close(); }
 
-            return Load(extPluginName, reader, makeTest);
+            bool loaded = Load(extPluginName, reader, makeTest);
+            xmlUtil.Close();
+            return loaded;
         }
 
         public bool Load(string extPluginName, XmlReader reader, bool makeTest)
