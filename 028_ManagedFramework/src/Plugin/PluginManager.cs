@@ -123,7 +123,15 @@ namespace ManagedFramework.Plugin
             if (reader.LocalName == "LoadPriority")
             {
                 // -1 marks a manifest with no LoadPriority element.
-                plugin.Priority = int.Parse(reader.GetAttribute("Value"));
+                try
+                {
+                    plugin.Priority = int.Parse(reader.GetAttribute("Value"));
+                }
+                catch (Exception e)
+                {
+                    Log.LogFile.ReportError(e);
+                    return null;
+                }
                 reader.Skip();
             }
             else
