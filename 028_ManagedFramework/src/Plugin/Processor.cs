@@ -192,7 +192,7 @@ namespace ManagedFramework.Plugin
                     {
                         foreach (string file in Directory.GetFiles(pluginFolder))
                         {
-                            toPath = file.Substring(file.IndexOf(Path.EnvironmentInfo.Instance.CustomDirName));
+                            toPath = file.Substring(iplugin.Folder.Length + 1);
                             if (!File.Exists(Path.EnvironmentInfo.Instance.ExternFolder + @"\" + toPath))
                                 File.Copy(file, Path.EnvironmentInfo.Instance.ExternFolder + @"\" + toPath);
                         }
