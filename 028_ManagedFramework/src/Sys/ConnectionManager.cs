@@ -246,7 +246,7 @@ namespace ManagedFramework.Sys
 
         public IClient GetClient(string fullName)
         {
-            return GetClient(Utility.Naming.Instance.GetNodeName(fullName), Port.Instance[Utility.Naming.Instance.GetServerPortName(fullName)]);
+            return GetClient(Utility.Naming.Instance.GetNodeName(fullName), Utility.Naming.Instance.GetServerPortName(fullName));
         }
         /// <summary>
         /// Get the TCP client connection for manage connection
