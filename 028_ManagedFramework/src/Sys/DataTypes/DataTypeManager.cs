@@ -172,6 +172,16 @@ namespace ManagedFramework.Sys.DataTypes
                 ret = _date;
             else if (type is TimeType)
                 ret = _time;
+            else if (type is PasswordType)
+                ret = _password;
+            else if (type is ListType)
+                ret = _list;
+            else if (type is LocalServiceType)
+                ret = _localService;
+            else if (type is RemoteServiceType)
+                ret = _remoteService;
+            else if (type is LinkType)
+                ret = _link;
             
             return ret;
         }
