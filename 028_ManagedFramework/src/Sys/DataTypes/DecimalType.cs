@@ -95,12 +95,12 @@ namespace ManagedFramework.Sys.DataTypes
 
         public decimal CastedDefault { get { return GetDefault(); } set { SetDefault(value); } }
         private void SetDefault(decimal value)
-        { defaultValue = value.ToString(); }
+        { defaultValue = value.ToString(numberFormat); }
         private decimal GetDefault()
         {
             // If the stored default cannot be parsed, the built-in "0" is returned instead.
             decimal val = decimal.Parse(DefaultValue_Def);
-            try { val = decimal.Parse(defaultValue); }
+            try { val = decimal.Parse(defaultValue, numberFormat); }
             catch { }
             return val;
         }

@@ -84,7 +84,7 @@ namespace ManagedFramework.Sys.DataTypes
 
         void SetDefault(Double value)
         {
-            defaultValue = value.ToString();
+            defaultValue = value.ToString(this.numberFormat);
         }
 
         /// <summary>
@@ -96,9 +96,8 @@ namespace ManagedFramework.Sys.DataTypes
             Double ret = Double.Parse(DefaultValue_Def);
             try
             {
-                // Parses with the current culture, unlike CheckDefault, which uses numberFormat;
-                // with a comma culture "1.5" may fail here and return the fallback.
-                ret = Double.Parse(defaultValue);
+                // Parses with numberFormat, as CheckDefault does.
+                ret = Double.Parse(defaultValue, this.numberFormat);
             }
             catch
             {
