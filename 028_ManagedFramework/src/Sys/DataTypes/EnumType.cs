@@ -173,6 +173,12 @@ namespace ManagedFramework.Sys.DataTypes
                     // The resolved object must be an EnumType, or the cast throws; its EnumSource
                     // is pointed at the generated table.
                     EnumType functionType = (EnumType)RetrieveResource.Instance.RetrieveObject(EnumSource);
+                    foreach (EnumItem item in functionType.Items)
+                    {
+                        Items.Add(item);
+                        if (item.Value.Length > maxLength)
+                            maxLength = item.Value.Length;
+                    }
                     string EnumTable = configComponent.Name + "." + name + ".Enum";
                     functionType.EnumSource = EnumTable;
                     SchemaReader.AddEnumTable(ConfigDataSet, EnumTable, functionType, configComponent.Resource);
