@@ -82,7 +82,7 @@ namespace ManagedFramework.Sys.DataTypes
 
         void SetDefault(Single value)
         {
-            defaultValue = value.ToString();
+            defaultValue = value.ToString(this.numberFormat);
         }
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace ManagedFramework.Sys.DataTypes
             Single ret = Single.Parse(DefaultValue_Def);
             try
             {
-                // Uses the current culture, while CheckDefault parses with numberFormat.
-                ret = Single.Parse(defaultValue);
+                // Parses with numberFormat, as CheckDefault does.
+                ret = Single.Parse(defaultValue, this.numberFormat);
             }
             catch
             {
