@@ -89,10 +89,13 @@ namespace ManagedFramework.Sys.DataTypes
 
             // The node parameter must come before the alias parameter, since the reader only moves
             // forward.
-            reader.ReadToFollowing("NodeNameParam");
-            pNodeParam = reader.GetAttribute("Name");
-            reader.ReadToFollowing("AliasNameParam");
-            pAliasParam = reader.GetAttribute("Name");
+            using (XmlReader fieldReader = reader.ReadSubtree())
+            {
+                if (fieldReader.ReadToFollowing("NodeNameParam"))
+                    pNodeParam = fieldReader.GetAttribute("Name");
+                if (fieldReader.ReadToFollowing("AliasNameParam"))
+                    pAliasParam = fieldReader.GetAttribute("Name");
+            }
             return this;
         }
 
