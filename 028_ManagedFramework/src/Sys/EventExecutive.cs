@@ -20,6 +20,7 @@ namespace ManagedFramework.Sys
         private static readonly EventExecutive instance;
         static EventExecutive() { instance = new EventExecutive(); }
         private EventExecutive() { }
+        private readonly object subscribeLock = new object();
         public static EventExecutive Instance { get { return instance; } }
         #endregion
 
@@ -222,14 +223,17 @@ namespace ManagedFramework.Sys
         /// </summary>
         private ClientProtocol.Subscribe __Subscribe(string fullEventName, EventHandler<ObjectEventArgs> eventHandler)
         {
-            DataEvent ev = EventManager.Instance.GetEvent(fullEventName);
-            if (ev == null)
+            lock (subscribeLock)
             {
-                ev = new DataEvent(fullEventName);
-                EventManager.Instance.AddEvent(ev);
-            }
+                DataEvent ev = EventManager.Instance.GetEvent(fullEventName);
+                if (ev == null)
+                {
+                    ev = new DataEvent(fullEventName);
+                    EventManager.Instance.AddEvent(ev);
+                }
 
-            ev.DataModified += eventHandler;
+                ev.DataModified += eventHandler;
+            }
 
             return new ClientProtocol.Subscribe();
         }
