@@ -24,7 +24,7 @@ namespace ManagedFramework.Utility
                     multiplinumber = Math.Ceiling(multiplinumber);
                     break;
                 case TipoArrotondamento.Matematico:
-                    multiplinumber = Math.Round(multiplinumber);
+                    multiplinumber = Math.Round(multiplinumber, MidpointRounding.AwayFromZero);
                     break;
                 default:
                     break;
@@ -62,7 +62,7 @@ namespace ManagedFramework.Utility
                     multiplinumber = Arrotonda.Ceiling(multiplinumber);
                     break;
                 case TipoArrotondamento.Matematico:
-                    multiplinumber = Math.Round(multiplinumber);
+                    multiplinumber = Math.Round(multiplinumber, MidpointRounding.AwayFromZero);
                     break;
                 default:
                     break;
