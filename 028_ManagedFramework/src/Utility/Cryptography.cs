@@ -168,11 +168,7 @@ namespace ManagedFramework.Utility
             byte[] resultArray = cTransform.TransformFinalBlock(data, 0, data.Length);
 
             tdes.Clear();
-            string retControl = string.Empty;
-            for (int p = 0; p < resultArray.Length; p++)
-            {
-                retControl += (char)resultArray[p];
-            }
+            string retControl = Encoding.UTF8.GetString(resultArray);
 
             return retControl;
         }
