@@ -12,9 +12,9 @@ namespace ManagedFramework.Utility
 	public class PerformanceAnalysis : System.IDisposable
 	{
 		[DllImport("coredll.dll")]
-		static extern int QueryPerformanceCounter(ref double Counter);
+		static extern int QueryPerformanceCounter(ref long Counter);
 		[DllImport("coredll.dll")]
-		static extern int QueryPerformanceFrequency(ref double Frequency);
+		static extern int QueryPerformanceFrequency(ref long Frequency);
 		
 		private double pStartTime;
 		private string pText;
@@ -22,12 +22,14 @@ namespace ManagedFramework.Utility
 		public PerformanceAnalysis(string text)
 		{
 			pText = text;
-			QueryPerformanceCounter(ref pStartTime);
+			long startTime = 0;
+			QueryPerformanceCounter(ref startTime);
+			pStartTime = startTime;
 		}
 
 		public void Dispose()
 		{
-			double frequency = 0, endTime = 0;
+			long frequency = 0, endTime = 0;
 			QueryPerformanceCounter(ref endTime);
 			QueryPerformanceFrequency(ref frequency);
 			// Counts divided by ticks per second give seconds, and multiplying by 1000 gives
