@@ -40,10 +40,13 @@ namespace ManagedFramework.Utility.Queue
 				if (message != null)
 					return message;
 				
-				// Reset happens outside the queue lock, so a Set from a message enqueued between
-				// the empty check and this Reset can be lost, and the wait then lasts until the
-				// next message.
-				theEvent.Reset();
+				// Reset happens under the queue lock and only while the queue is still empty, so a
+				// message enqueued after the empty check leaves the event set.
+				lock (MessageQueue.SyncRoot)
+				{
+					if (MessageQueue.Count == 0)
+						theEvent.Reset();
+				}
 				theEvent.WaitOne();
 				return GetMessageFromQueue();
 			}
