@@ -113,21 +113,20 @@ namespace ManagedFramework.Utility
 
         /// <summary>
         /// The parser result is read as a two-column table: column 0 holds constructor arguments
-        /// and column 1 holds their Types. The array sizes come from GetUpperBound on each
-        /// dimension.
+        /// and column 1 holds their Types. Both array sizes come from the number of rows.
         /// </summary>
         private object CreateXml(Assembly assembly, string fullClassName, XmlNode node)
         {
             var parseResult = (object[,]) InvokeParse(assembly, fullClassName, node);
-            var args = new object[parseResult.GetUpperBound(0)];
-            var argsType = new Type[parseResult.GetUpperBound(1)];
+            var args = new object[parseResult.GetLength(0)];
+            var argsType = new Type[parseResult.GetLength(0)];
 
-            for (int i = 0; i < parseResult.GetUpperBound(0); i++)
+            for (int i = 0; i < parseResult.GetLength(0); i++)
             {
                 args[i] = parseResult[i, 0];
             }
 
-            for (int i = 0; i < parseResult.GetUpperBound(1); i++)
+            for (int i = 0; i < parseResult.GetLength(0); i++)
             {
                 argsType[i] = (Type) parseResult[i, 1];
             }
