@@ -30,6 +30,7 @@ namespace Modbus
         private bool isActive = false;
 
         private List<Socket> clients;
+        private readonly object clientsLock = new object();
         private Control invokeThrough = null;
         private int port;
 
@@ -114,6 +115,7 @@ namespace Modbus
             int pos;
             // Walks backwards because failed sockets are removed inside the loop, and this keeps
             // the remaining indices valid.
+            lock (this.clientsLock)
             for (int idx = this.Clients.Count - 1; idx >= 0; idx--)
             {
                 Socket soc = this.Clients[idx];
@@ -137,8 +139,8 @@ namespace Modbus
                 catch (Exception exc)
                 {
                     Trace.WriteLine(exc.ToString());
-                    // Any send failure drops the client from Clients. The socket is only removed
-                    // from the list here.
+                    // Any send failure drops the client from Clients. The socket is removed from
+                    // the list here but not closed.
                     this.Clients.Remove(soc);
                 }
             }
@@ -155,6 +157,7 @@ namespace Modbus
             byte[] bytes = Encoding.ASCII.GetBytes(Data);
             int sent;
             int pos;
+            lock (this.clientsLock)
             for (int idx = this.Clients.Count - 1; idx >= 0; idx--)
             {
                 Socket soc = this.Clients[idx];
@@ -246,13 +249,15 @@ namespace Modbus
                         client.Shutdown(SocketShutdown.Both);
                     else
                     {
-                        this.Clients.Add(client);
+                        lock (this.clientsLock) this.Clients.Add(client);
                         // Polls Available every 250 ms instead of blocking in Receive, so the loop
                         // can notice Active turning false.
                         Thread t = new Thread(new ThreadStart(delegate() { 
                             int bytesReceived = 0;
                             while (this.Active)
                             {
+                                if (client.Poll(0, SelectMode.SelectRead) && client.Available == 0)
+                                    break;
                                 if (client.Available > 0)
                                 {
                                     // The buffer is sized to the bytes pending, so one Receive
@@ -284,9 +289,10 @@ namespace Modbus
                                 }
                                 Thread.Sleep(250);
                             }
-                            // The socket is closed only once Active is false, and it is not
-                            // removed from Clients here.
+                            // The socket is closed once Active is false or the peer disconnects,
+                            // and it is removed from Clients here.
                             client.Close();
+                            lock (this.clientsLock) this.Clients.Remove(client);
                         }));
                         t.Start();
                     }
@@ -295,6 +301,7 @@ namespace Modbus
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.ToString());
+                this.Active = false;
             }
         }
 
