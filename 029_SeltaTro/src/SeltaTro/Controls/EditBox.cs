@@ -57,6 +57,11 @@ namespace SeltaTro.Controls
 			{
 				components.Dispose();
 			}
+			if (disposing && (timer1 != null))
+			{
+				timer1.Enabled = false;
+				timer1.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
