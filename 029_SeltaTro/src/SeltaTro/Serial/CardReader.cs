@@ -108,7 +108,7 @@ public class CardReader : UniPort {
   /// </summary>
   private void processDeister(string RFIDCode) {
     SiteCode = 0;
-    if(RFIDCode.Length < 12) { AccessCode = 0; }
+    if(RFIDCode.Length < 12) { AccessCode = 0; return; }
 
     RFIDCode = RFIDCode.Substring(4, 8);
     System.Diagnostics.Trace.WriteLine(string.Format("Deister: {0}", RFIDCode));
