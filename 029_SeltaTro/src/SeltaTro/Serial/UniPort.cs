@@ -88,8 +88,8 @@ public class UniPort : System.ComponentModel.Component {
           return com_port.Input.Length;
       }
       else {
-        if(datastream != null)
-          return datastream.Length;
+        if(datastream != null && client != null)
+          return client.Client.Available;
       }
 
       return 0;
