@@ -35,15 +35,15 @@ namespace FtpClient.Config {
     private void uiButtonSaveAndExit_Click(object sender, Renvaren.UIElements.UIMouseEventArgs e) {
       try{ 
         if (pConfig != null) {
-          // Save runs before EndEdit. If Save throws, EndEdit is skipped, the error is only logged
-          // and the form still closes.
+          // Save runs before EndEdit. If Save throws, EndEdit is skipped, the error is reported
+          // and the form stays open.
           Manager.Save(pConfig);
           pConfig.EndEdit();
         }
+        this.Close();
       } catch (Exception ex) {
-        Log.LogFile.ReportError(ex);
+        Log.LogFile.ShowError(ex);
       }
-      this.Close();
     }
   }
 }
