@@ -65,7 +65,8 @@ namespace FtpClient.Config
                 return false;
             }
 
-            if (string.IsNullOrEmpty(this.uiTextBoxPort.Text))
+            int port;
+            if (string.IsNullOrEmpty(this.uiTextBoxPort.Text) || !int.TryParse(this.uiTextBoxPort.Text, out port))
             {
                 OkMessage.Show(Localization.Resource.txt_ValidPort);
                 return false;
