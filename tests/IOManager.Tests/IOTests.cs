@@ -132,4 +132,43 @@ public class IOTests
             devices.SetInputs("0", "0");
         }
     }
+
+    /// <summary>A remote terminal that was down when the connections started is asked again once it is up.</summary>
+    [Fact]
+    public void WeighingEnabled_AsksARemoteTerminalAgainOnceItIsUp()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        devices.Init((c, cmd) =>
+        {
+            InputEnableWeighingCfgDbManager.InputEnableWeighingCfgDbMgr.Init(c, cmd);
+            InputEnableWeighingCfgDbManager.InputEnableWeighingCfgDbMgr.Insert(new InputEnableWeighingCfg
+                { Instance = "late", InputNumber = "3", ScaleAlias = "D", RemotePhotocellEnable = true, RemoteTerminalIp = "127.0.0.1", RemoteTerminalPort = port }, cmd);
+        });
+        InputWeighingEnableManager.StartRemoteConnections();
+        var terminal = new TcpListener(IPAddress.Loopback, port);
+        try
+        {
+            Assert.False(InputWeighingEnableManager.WeighingEnabled("D"));
+            terminal.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    using (TcpClient client = terminal.AcceptTcpClient())
+                        while (client.GetStream().Read(new byte[64], 0, 64) > 0)
+                            client.GetStream().Write(Encoding.ASCII.GetBytes("0\r\n"), 0, 3);
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            Assert.True(InputWeighingEnableManager.WeighingEnabled("D"));
+        }
+        finally
+        {
+            InputWeighingEnableManager.StopRemoteConnections();
+            terminal.Stop();
+        }
+    }
 }

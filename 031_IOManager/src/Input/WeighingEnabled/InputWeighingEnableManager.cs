@@ -226,12 +226,15 @@ namespace IO_Manager.Input.WeighingEnabled
 
             try
             {
-                // Once a client has thrown on connect or send, its flag stays set and every later
-                // query returns null without retrying; only a new StartRemoteConnections call
-                // clears the flags. The indexer throws for an instance not set up at start, which
-                // the catch turns into a null result.
+                // Once a client has thrown on connect or send, the next query closes it, clears
+                // its flag and connects again. The indexer throws for an instance not set up at
+                // start, which the catch turns into a null result.
                 if (pItemsConnectedException[item])
-                    return null;
+                {
+                    pItemsConnectedException[item] = false;
+                    pItems[item]?.Close();
+                    pItems[item] = null;
+                }
 
                 if (pItems[item] == null || pItems[item].Client == null || !pItems[item].Client.Connected)
                     Connect(item);
