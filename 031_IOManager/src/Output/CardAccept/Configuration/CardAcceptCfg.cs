@@ -58,7 +58,7 @@ namespace IO_Manager.Output.CardAccept.Configuration
             get { return _OutputNumber; }
             set
             {
-                if (_OutputNumber != null && OutputNumber.Length > OutputNumber_Max_Length)
+                if (value != null && value.Length > OutputNumber_Max_Length)
                 {
                     throw new ArgumentException("Max length for " + "OutputNumber" + " is " + "5");
                 }
