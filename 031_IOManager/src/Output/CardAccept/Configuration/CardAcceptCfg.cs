@@ -44,7 +44,7 @@ namespace IO_Manager.Output.CardAccept.Configuration
             get { return _Instance; }
             set
             {
-                if (_Instance != null && Instance.Length > Instance_Max_Length)
+                if (value != null && value.Length > Instance_Max_Length)
                 {
                     throw new ArgumentException("Max length for " + "Instance" + " is " + "20");
                 }

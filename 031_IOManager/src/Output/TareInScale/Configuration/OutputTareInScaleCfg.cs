@@ -45,7 +45,7 @@ namespace IO_Manager.Output.TareInScale.Configuration
             get { return _Instance; }
             set
             {
-                if (_Instance != null && Instance.Length > Instance_Max_Length)
+                if (value != null && value.Length > Instance_Max_Length)
                 {
                     throw new ArgumentException("Max length for " + "Instance" + " is " + "20");
                 }
@@ -57,7 +57,7 @@ namespace IO_Manager.Output.TareInScale.Configuration
             get { return _OutputNumber; }
             set
             {
-                if (_OutputNumber != null && OutputNumber.Length > OutputNumber_Max_Length)
+                if (value != null && value.Length > OutputNumber_Max_Length)
                 {
                     throw new ArgumentException("Max length for " + "OutputNumber" + " is " + "5");
                 }
