@@ -34,7 +34,7 @@ namespace IO_Manager.Output.EvdelixDone.Configuration
             get { return _Instance; }
             set
             {
-                if (_Instance != null && Instance.Length > Instance_Max_Length)
+                if (value != null && value.Length > Instance_Max_Length)
                     throw new ArgumentException("Max length for Instance is 20");
                 base.CheckPropertyChanged("Instance", ref this._Instance, ref value);
             }
@@ -50,7 +50,7 @@ namespace IO_Manager.Output.EvdelixDone.Configuration
             get { return _OutputNumber; }
             set
             {
-                if (_OutputNumber != null && OutputNumber.Length > OutputNumber_Max_Length)
+                if (value != null && value.Length > OutputNumber_Max_Length)
                     throw new ArgumentException(string.Format("Max length for OutputNumber is {0}", OutputNumber_Max_Length));
                 base.CheckPropertyChanged("OutputNumber", ref this._OutputNumber, ref value);
             }
