@@ -18,6 +18,7 @@ namespace IO_Manager.Output.ScaleDosing
     public static class OutputScaleDosingManager
     {
         private static readonly Dictionary<string, OutputScaleDosingObject> pObjDictionary = new Dictionary<string, OutputScaleDosingObject>();
+        private static readonly object pLock = new object();
 
         #region Method
 
@@ -33,26 +34,29 @@ namespace IO_Manager.Output.ScaleDosing
                 return false;
             }
 
-            if (string.IsNullOrEmpty(Instance) ||
-                pObjDictionary.ContainsKey(Instance))
+            lock (pLock)
             {
-                return false;
-            }
+                if (string.IsNullOrEmpty(Instance) ||
+                    pObjDictionary.ContainsKey(Instance))
+                {
+                    return false;
+                }
 
-            // Single quotes are doubled so the instance name stays inside the SQL string literal.
-            Configuration.OutputScaleDosingCfg tmpCfg = Configuration.OutputScaleDosingCfgDbManager.OutputScaleDosingCfgDbMgr.SelectSingle(string.Format("WHERE Instance = '{0}'", Instance.Replace("'", "''")));
-            if (tmpCfg == null)
-            {
-                return false;
-            }
+                // Single quotes are doubled so the instance name stays inside the SQL string literal.
+                Configuration.OutputScaleDosingCfg tmpCfg = Configuration.OutputScaleDosingCfgDbManager.OutputScaleDosingCfgDbMgr.SelectSingle(string.Format("WHERE Instance = '{0}'", Instance.Replace("'", "''")));
+                if (tmpCfg == null)
+                {
+                    return false;
+                }
 
-            OutputScaleDosingObject tmpObject = new OutputScaleDosingObject();
-            // Subscribed and added before Start, so a cycle that ends at once still finds its
-            // entry and removes it.
-            tmpObject.DosingEnded += new OutputScaleDosingObject.DosingEndedHandler(obj_DosingEnded);
-            pObjDictionary.Add(Instance, tmpObject);
-            tmpObject.Start(tmpCfg, TargetWeight, ToleranceWeight);
-            return true;
+                OutputScaleDosingObject tmpObject = new OutputScaleDosingObject();
+                // Subscribed and added before Start, so a cycle that ends at once still finds its
+                // entry and removes it.
+                tmpObject.DosingEnded += new OutputScaleDosingObject.DosingEndedHandler(obj_DosingEnded);
+                pObjDictionary.Add(Instance, tmpObject);
+                tmpObject.Start(tmpCfg, TargetWeight, ToleranceWeight);
+                return true;
+            }
         }
 
         /// <summary>
@@ -61,9 +65,16 @@ namespace IO_Manager.Output.ScaleDosing
         /// </summary>
         private static void obj_DosingEnded(string Instance, bool Status)
         {
-            pObjDictionary[Instance].DosingEnded -= new OutputScaleDosingObject.DosingEndedHandler(obj_DosingEnded);
-            pObjDictionary[Instance].Stop();
-            pObjDictionary.Remove(Instance);
+            lock (pLock)
+            {
+                OutputScaleDosingObject tmpObject;
+                if (pObjDictionary.TryGetValue(Instance, out tmpObject))
+                {
+                    tmpObject.DosingEnded -= new OutputScaleDosingObject.DosingEndedHandler(obj_DosingEnded);
+                    tmpObject.Stop();
+                    pObjDictionary.Remove(Instance);
+                }
+            }
         }
 
         /// <summary>
@@ -71,11 +82,19 @@ namespace IO_Manager.Output.ScaleDosing
         /// </summary>
         public static void StopDosing(string Instance)
         {
-            if (!string.IsNullOrEmpty(Instance) &&
-                pObjDictionary.ContainsKey(Instance))
+            OutputScaleDosingObject tmpObject = null;
+            lock (pLock)
             {
-                pObjDictionary[Instance].Stop();
-                pObjDictionary.Remove(Instance);
+                if (!string.IsNullOrEmpty(Instance) &&
+                    pObjDictionary.TryGetValue(Instance, out tmpObject))
+                {
+                    tmpObject.DosingEnded -= new OutputScaleDosingObject.DosingEndedHandler(obj_DosingEnded);
+                    pObjDictionary.Remove(Instance);
+                }
+            }
+            if (tmpObject != null)
+            {
+                tmpObject.Stop();
             }
         }
 
