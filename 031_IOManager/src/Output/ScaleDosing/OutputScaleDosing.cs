@@ -238,9 +238,17 @@ namespace IO_Manager.Output.ScaleDosing
             }
             catch (Exception ex)
             {
-                IOManager.SetOutput(this.pInstanceCfg.OutputWorkNumber, false);
-                IOManager.SetOutput(pInstanceCfg.OutputSlowNumber, false);
-                IOManager.SetOutput(pInstanceCfg.OutputFastNumber, false);
+                foreach (string tmpOutput in new string[] { pInstanceCfg.OutputWorkNumber, pInstanceCfg.OutputSlowNumber, pInstanceCfg.OutputFastNumber })
+                {
+                    try
+                    {
+                        IOManager.SetOutput(tmpOutput, false);
+                    }
+                    catch (Exception clearEx)
+                    {
+                        Log.LogFile.ReportError(clearEx);
+                    }
+                }
                 this.pExit = true;
                 this.OnDosingEnded(this.pInstanceCfg.Instance, false);
                 Log.LogFile.ReportError(ex);

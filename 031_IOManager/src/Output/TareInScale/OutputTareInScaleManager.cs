@@ -93,7 +93,14 @@ namespace IO_Manager.Output.TareInScale
                 // On an error outputs are cleared too, then the error is logged.
                 foreach (var item in outList)
                 {
-                    IOManager.SetOutput(item.OutputNumber, false);
+                    try
+                    {
+                        IOManager.SetOutput(item.OutputNumber, false);
+                    }
+                    catch (Exception clearExc)
+                    {
+                        LogFile.ShowError(clearExc);
+                    }
                 }
                 LogFile.ShowError(exc);
             }
