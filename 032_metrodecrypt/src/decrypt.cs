@@ -74,6 +74,7 @@ namespace metro_decrypt
             }
 
             string metroKeys = DecryptTextFromFile(fnameIn);
+            if (metroKeys == null) { return; }
 
             try
             {
