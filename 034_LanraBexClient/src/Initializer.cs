@@ -269,7 +269,7 @@ namespace LanraBex.Client
                     if (ip.AddressFamily == AddressFamily.InterNetwork)
                         return ip.ToString();
                 }
-                return GetPublicIPAddress();
+                return new soapDataService().GetPublicIP();
             }
             catch (Exception ex)
             {
