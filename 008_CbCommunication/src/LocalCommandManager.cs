@@ -202,8 +202,9 @@ namespace CbCommunication
 				}
 
                 int bytesRead;
-                // One Read may return only part of a reply, so reading continues while the stream
-                // still reports available data.
+                completeMessage.Length = 0;
+                // One Read may return only part of a reply, so reading continues until the reply's
+                // closing zero byte has come and the stream reports no more data.
                 do
                 {
                     bytesRead = stream.Read(readBuffer, 0, readBuffer.Length);
@@ -212,7 +213,7 @@ namespace CbCommunication
                     // checked, so a reply split across packets is read whole.
                     Thread.Sleep(20);
                 }
-                while (stream.DataAvailable);
+                while (stream.DataAvailable || (bytesRead > 0 && readBuffer[bytesRead - 1] != 0));
 
                 if (completeMessage.Length > 0)
                 {

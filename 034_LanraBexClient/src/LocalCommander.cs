@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -23,14 +24,14 @@ namespace LanraBex.Client
         private readonly int pPort = 5001;
 
         /// <summary>
-        /// Reused across calls and cleared only after a non-empty read, so each reply is built from
+        /// Reused across calls and cleared before each read, so each reply is built from
         /// empty.
         /// </summary>
         private StringBuilder completeMessage = new StringBuilder();
         private byte[] readBuffer = new byte[1024];
         /// <summary>
-        /// Outgoing frame buffer: the command bytes plus one trailing zero must fit in 1024 bytes,
-        /// so a command of 1024 or more UTF-8 bytes overflows it.
+        /// Outgoing frame buffer: the command bytes plus one trailing zero must fit in it,
+        /// so it is enlarged for a command of 1024 or more UTF-8 bytes.
         /// </summary>
         private byte[] pBufZero = new byte[1024];
 
@@ -130,6 +131,8 @@ namespace LanraBex.Client
 
                 NetworkStream netStream = client.GetStream();
 
+                if (data.Length + 1 > pBufZero.Length)
+                    pBufZero = new byte[data.Length + 1];
                 data.CopyTo(pBufZero, 0);
                 // The service expects each command to end with a zero byte.
                 pBufZero[data.Length] = 0;  //trailing zero
@@ -151,6 +154,7 @@ namespace LanraBex.Client
                 
 
                 int numberOfBytesRead = 0;
+                completeMessage.Length = 0;
 
                 do
                 {
@@ -162,7 +166,8 @@ namespace LanraBex.Client
                     // DataAvailable is checked, since a reply can span several packets.
                     Thread.Sleep(50);
                 }
-                while (netStream.DataAvailable);
+                while (netStream.DataAvailable
+                    || (numberOfBytesRead > 0 && readBuffer[numberOfBytesRead - 1] != 0));
 
                 if (completeMessage.Length > 0)
                 {
@@ -180,6 +185,11 @@ namespace LanraBex.Client
             catch (SocketException e)
             {
                 Logger.StoreError(e, "LocalCommandManager.WriteSocket", "General SocketException");
+            }
+            catch (IOException e)
+            {
+                completeMessage.Length = 0;
+                Logger.StoreError(e, "LocalCommandManager.WriteSocket", "General IOException");
             }
 
             return string.Empty;
