@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LanraBex.Shared.Commands;
 using LanraBex.Shared.Data.Device;
 using LanraBex.Shared.Data.Serialization;
@@ -18,9 +19,9 @@ namespace LanraBex.Client
                 {
                     throw new Exception(r.error.MsgDetails);
                 }
-                // item[0] is indexed without checking that item is non-null or non-empty, so such
-                // a reply throws instead of returning -1.
-                if (r.ok != null && r.ok.read != null && r.ok.read.item[0] != null && r.ok.read.item[0].Value != null)
+                // item[0] is indexed only when item is non-null and non-empty, so such
+                // a reply returns -1.
+                if (r.ok != null && r.ok.read != null && r.ok.read.item != null && r.ok.read.item.Any() && r.ok.read.item[0] != null && r.ok.read.item[0].Value != null)
                     return convWeight(r.ok.read.item[0].Value);
             }
             catch (Exception e)

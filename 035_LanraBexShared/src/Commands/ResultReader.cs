@@ -4,6 +4,7 @@ namespace LanraBex.Shared.Commands
     using LanraBex.Shared.Data.Serialization;
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Text.RegularExpressions;
 
     /// <summary>
@@ -26,7 +27,7 @@ namespace LanraBex.Shared.Commands
                     throw new Exception(r.error.MsgDetails);
                 }
                 
-                return convWeight(r?.ok?.read?.item?[0]?.Value);
+                return convWeight(r?.ok?.read?.item?.FirstOrDefault()?.Value);
             }
             catch (Exception ex)
             {
