@@ -37,7 +37,7 @@ namespace LanraBex.Shared.Commands
                 new UMFCommandData() {DisplayName = "Get DateTime", commandItem = UMFCommand.GetDateTime, Name = "Core.GetDatetime", isDataRequired = true, DataString = null,DigitalOnly = false },
                 new UMFCommandData() {DisplayName="BackLight ON", commandItem = UMFCommand.BackLightOn, Name = "Core.Backlight", isDataRequired = true, DataString = "<Status Value=\"ON\" />", DigitalOnly = false},
                 new UMFCommandData() {DisplayName="BackLight OFF", commandItem = UMFCommand.BackLightOff, Name = "Core.Backlight", isDataRequired = true, DataString = "<Status Value=\"OFF\" />", DigitalOnly = false},
-                new UMFCommandData() {DisplayName="VNC START", commandItem = UMFCommand.VNCStart, Name = "Core.VNCStart", isDataRequired = true, DataString = "<PSW Value=\"VNC_PASSWORD\" />"},
+                new UMFCommandData() {DisplayName="VNC START", commandItem = UMFCommand.VNCStart, Name = "Core.VNCStart", isDataRequired = true, DataString = "<PSW Value=\"VNC_PASSWORD\" />", isVariable = true, VariableName = "VNC_PASSWORD"},
                 new UMFCommandData() {DisplayName="VNC STOP", commandItem = UMFCommand.VNCStop, Name = "Core.VNCStop", isDataRequired = true, DataString = null, DigitalOnly = false},
                 new UMFCommandData() {DisplayName="Restart Device", commandItem = UMFCommand.RestartDevice, Name = "Core.Restart", isDataRequired = true, DataString = null, DigitalOnly = false},
                 new UMFCommandData() {DisplayName = "Get Gross Weight", commandItem = UMFCommand.GetGross, Name = "Core.SERVICECALL", isDataRequired = true, DataString = "%%ALIAS%%<COMMAND><READ Name=\"GROSS\" /></COMMAND>", DigitalOnly = false },
