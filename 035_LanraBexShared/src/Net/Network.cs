@@ -14,6 +14,7 @@ public static class Network
 
     static string _PrivateIP;
     static string _PublicIP;
+    [ThreadStatic] static bool _InPublicFallback;
     public static string GetPublicIPAddress()
     {
         string responseString = "";
@@ -63,14 +64,23 @@ public static class Network
                 }
             }
             // With no IPv4 address this calls GetPublicIPAddress, which can call back here if it
-            // also fails.
-            return GetPublicIPAddress();
+            // also fails; that nested call then returns "0.0.0.0".
+            if (_InPublicFallback) return "0.0.0.0";
+            _InPublicFallback = true;
+            try
+            {
+                return GetPublicIPAddress();
+            }
+            finally
+            {
+                _InPublicFallback = false;
+            }
         }
         catch (Exception er)
         {
             Trace.WriteLine("Exception Gathering PrivateIPAddress " + er.Message);
         }
-        // Returned only when the host lookup throws.
+        // Returned when the host lookup throws.
         return "0.0.0.0";
     }
 }
