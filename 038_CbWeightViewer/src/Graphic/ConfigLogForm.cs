@@ -54,10 +54,11 @@ namespace CbWeightViewer.Graphic
         private void advUIListHeader_SelectedIndexChanged(object sender, SelectedIndexChangedEventArgs e)
         {
             string filter = string.Empty;
+            // The list shows DefaultView, so the selected index is looked up there to get its RowNr.
+            int selRowNr = advUIListHeader.SelectedIndex >= 0 ? (int)pHeaderTable.DefaultView[advUIListHeader.SelectedIndex]["RowNr"] : 0;
             foreach (DataRow dr in pHeaderTable.Rows)
             {
-                // RowNr is 1-based and the list index is 0-based, so index 0 matches RowNr 1.
-                if ((int)dr["RowNr"] == advUIListHeader.SelectedIndex + 1)
+                if ((int)dr["RowNr"] == selRowNr)
                 {
                     filter = dr["ID"].ToString();
                     break;
