@@ -185,7 +185,8 @@ namespace CbWeightViewer.Graphic
                     // together.
                     DiagnosticForm p = new DiagnosticForm(ScaleManager.Instance.ScaleListByName[form.SelectedScale], pShowScale);
                     p.ShowDialog();
-                    this.Close();
+                    p.Dispose();
+                    pBtnClose_Click(sender, e);
                 }
 
             }
