@@ -100,6 +100,20 @@ public partial class ConfigurationTests
     }
 
     [Fact]
+    public void Seal_ALawChangeAnsweredNo_IsAskedAgainOnTheNextConfirm()
+    {
+        var texts = Answer(DialogResult.No);
+        using (var law = (Form)Activator.CreateInstance(WeightViewer.GetType("CbWeightViewer.Graphic.LawForm"), true))
+        {
+            law.Show();
+            Ui.Field<Renvaren.UIElements.OptionRadioBox>(law, "pRadioEurope").Checked = true;
+            Ui.Call(law, "pBtnConfirm_Click", null, null);
+            Ui.Call(law, "pBtnConfirm_Click", null, null);
+            Assert.Equal(2, texts.Count(t => t.StartsWith("Question")));
+        }
+    }
+
+    [Fact]
     public void SetupMenu_Close_AsksForTheLegalStateWhichTheUnauthenticatedLinkIsRefused()
     {
         var menu = new MetroMenuForm();

@@ -111,9 +111,14 @@ namespace CbWeightViewer.Graphic
                     return;
                 }
                 // Answering No returns without closing, so the form stays open with pLaw and pSeal
-                // already overwritten and pUiSeal stopped.
+                // restored and pUiSeal started again.
                 if (YesNoMessage.ShowDialog(Resource.str_SaveCurrentChanges) != DialogResult.Yes)
+                {
+                    pLaw = oldLaw;
+                    pSeal = oldSeal;
+                    pUiSeal.Start();
                     return;
+                }
 
                 MetroVersionManager.SetSealing(law, sealing);
                 OkMessage.ShowDialog(Resource.str_SaveSuccess);
