@@ -304,6 +304,11 @@ namespace CbWeightViewer.Graphic.Panel
             {
                 components.Dispose();
             }
+            if (disposing && (pTimerPoints != null))
+            {
+                pTimerPoints.Dispose();
+                pTimerPoints = null;
+            }
             base.Dispose(disposing);
         }
 
