@@ -67,7 +67,7 @@ namespace CbWeightViewer.Graphic
 
         /// <summary>
         /// Turning statistics off asks for the password when configuration passwords are enabled. A
-        /// wrong or cancelled entry returns and leaves the switch as it is.
+        /// wrong or cancelled entry turns the switch back on and returns.
         /// </summary>
         private void uiSwitchButton1_CheckedChanged(object sender, EventArgs e)
         {
@@ -78,6 +78,9 @@ namespace CbWeightViewer.Graphic
                 {
                     if (GraphicCommand.ShowYearPwdForm(ref mode, GraphicCommand.ModeForm.All) == false)
                     {
+                        pSwitchEnableStat.CheckedChanged -= new EventHandler(uiSwitchButton1_CheckedChanged);
+                        pSwitchEnableStat.Checked = true;
+                        pSwitchEnableStat.CheckedChanged += new EventHandler(uiSwitchButton1_CheckedChanged);
                         return;
                     }
                 }
