@@ -35,6 +35,8 @@ namespace CbWeightViewer.Graphic
             // If list is null return
             if (this.tmpList == null)
             {
+                pWait.Visible = false;
+                pEVDELIXGrid.Enabled = true;
                 return;
             }
 
