@@ -32,7 +32,12 @@ namespace CbWeightViewer.Graphic
         /// </summary>
         public GraphicCommand.ModeForm Mode
         {
-            set { pMode = value; }
+            set
+            {
+                pMode = value;
+                uiTabPanel.Toolbar.Items[0].Visible = pMode != GraphicCommand.ModeForm.OneShot;
+                uiTabPanel.Toolbar.Items[1].Visible = pMode != GraphicCommand.ModeForm.Yearly;
+            }
             get { return pMode; }
         }
 
