@@ -65,12 +65,13 @@ namespace CbWeightViewer.GraphicControls
             int centerX = left + width / 2;
             int centerY = top + height / 2;
 
-            // Only three sample points are tested: top-right corner, bottom-left corner and
-            // centre. An overlap that covers only the top-left or bottom-right corner goes
-            // undetected. Example: left 10, top 20, width 100, height 40 gives right 109, bottom
-            // 59, centre (60, 40).
-            return IsPointVisible(myHandle, right, top)
+            // Five sample points are tested: all four corners and the centre. An overlap that
+            // covers none of these points goes undetected. Example: left 10, top 20, width 100,
+            // height 40 gives right 109, bottom 59, centre (60, 40).
+            return IsPointVisible(myHandle, left, top)
+                && IsPointVisible(myHandle, right, top)
                 && IsPointVisible(myHandle, left, bottom)
+                && IsPointVisible(myHandle, right, bottom)
                 && IsPointVisible(myHandle, centerX, centerY);
         }
 
