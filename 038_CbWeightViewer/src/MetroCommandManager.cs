@@ -65,7 +65,8 @@ namespace CbWeightViewer
 
         internal static void IncrementCounter(string user)
         {
-            SendCommand(String.Format(CMD_INCREMENT_COUNTER, user));
+            string param = LocalCommandManager.ReplaceXmlSpecialChars(user);
+            SendCommand(String.Format(CMD_INCREMENT_COUNTER, param));
         }
 
         internal static bool GetSealing(ref string law, ref string seal)
