@@ -146,7 +146,7 @@ namespace CbWeightViewer.MetroLog
           }
           else  // Standard write
           {
-            fs = openFile(pMetroFileName);
+            fs = openFile(pFileName);
           }
           // Produces "<METRO >[<date>] OPERATION: <event> USER: " with an empty user. The parser
           // depends on the ']' and the two tags, so keep them in this order.
