@@ -331,6 +331,7 @@ namespace CbWeightViewer
                 {
                     using (XmlTextReader reader = new XmlTextReader(metroVersionFileName))
                     {
+                        reader.WhitespaceHandling = WhitespaceHandling.None;
                         reader.ReadToFollowing("Module");
                         while (reader.LocalName == "Module")
                         {
