@@ -220,6 +220,7 @@ namespace CbWeightViewer
             }
             catch (Exception ex)
             {
+                pLoaded = false;
                 LogFile.StoreError(ex);
             }
         }
