@@ -145,14 +145,14 @@ namespace PluginSyneRia.DBStore.PluginSyneRia
 		}
 
 		/// <summary>
-		/// Deletes every row whose Instance equals the item's Instance. With a null Instance, "=
-		/// NULL" matches nothing, so no row is deleted.
+		/// Deletes every row whose Instance equals the item's Instance; a null Instance deletes the
+		/// row stored without one.
 		/// </summary>
 		public void Delete(ConfigNetPrinter item)
 		{
 			using (SQLiteCommand command = EntityBase.CreateCommand(this.Transaction))
 			{
-				command.CommandText = "DELETE FROM [ConfigNetPrinter] WHERE Instance = @Instance";
+				command.CommandText = "DELETE FROM [ConfigNetPrinter] WHERE Instance IS @Instance";
 				command.Parameters.Add("@Instance", System.Data.DbType.String);
 				command.Parameters["@Instance"].Value = (item.Instance == null ? DBNull.Value : (object)item.Instance);
 				command.ExecuteNonQuery();
@@ -161,14 +161,14 @@ namespace PluginSyneRia.DBStore.PluginSyneRia
 
 		/// <summary>
 		/// Overwrites all five value columns of the rows matching item.Instance, so any field left
-		/// null on the item is written as NULL. A null Instance matches no row, and nothing in the
-		/// shown code checks how many rows changed.
+		/// null on the item is written as NULL. A null Instance matches the row stored without one,
+		/// and nothing in the shown code checks how many rows changed.
 		/// </summary>
 		public void Update(ConfigNetPrinter item)
 		{
 			using (SQLiteCommand command = EntityBase.CreateCommand(this.Transaction))
 			{
-				command.CommandText = "UPDATE [ConfigNetPrinter] SET param_IP = @param_IP, param_Driver = @param_Driver, param_Color = @param_Color, param_Port = @param_Port, param_PrintDriver = @param_PrintDriver WHERE Instance = @Instance";
+				command.CommandText = "UPDATE [ConfigNetPrinter] SET param_IP = @param_IP, param_Driver = @param_Driver, param_Color = @param_Color, param_Port = @param_Port, param_PrintDriver = @param_PrintDriver WHERE Instance IS @Instance";
 				command.Parameters.Add("@Instance", System.Data.DbType.String);
 				command.Parameters["@Instance"].Value = (item.Instance == null ? DBNull.Value : (object)item.Instance);
 				command.Parameters.Add("@param_IP", System.Data.DbType.String);

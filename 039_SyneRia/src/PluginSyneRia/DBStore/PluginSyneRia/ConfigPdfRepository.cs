@@ -176,9 +176,9 @@ using System.Collections.Generic;
 
             using (SQLiteCommand cmd = EntityBase.CreateCommand(Transaction) )
             {
-				// When item.Instance is null the comparison "Instance = NULL" matches nothing in
-				// SQL, so the default row cannot be removed through this method.
-				cmd.CommandText = "DELETE FROM [ConfigPdf] WHERE Instance = @Instance";
+				// "IS" compares NULL as equal to NULL, so a null item.Instance removes the
+				// default row.
+				cmd.CommandText = "DELETE FROM [ConfigPdf] WHERE Instance IS @Instance";
 
 				cmd.Parameters.Add("@Instance", DbType.String).Value = item.Instance == null ? (object)DBNull.Value : item.Instance ;
 
@@ -191,9 +191,8 @@ using System.Collections.Generic;
 		{
             using (SQLiteCommand cmd = EntityBase.CreateCommand(Transaction))
             {
-                // As in Delete, a null Instance matches no row, so the default configuration
-                // cannot be changed through this method.
-                cmd.CommandText = "UPDATE [ConfigPdf] SET param_FileName = @param_FileName, MemoryDevice = @MemoryDevice, Overwrite = @Overwrite, param_MailTo = @param_MailTo, param_MailCc = @param_MailCc, param_MailBcc = @param_MailBcc, param_EnableMail = @param_EnableMail, param_Subject = @param_Subject, param_Text = @param_Text, param_EnableFtp = @param_EnableFtp, param_HostFolder = @param_HostFolder, param_DelTxPdfAfterDays = @param_DelTxPdfAfterDays, param_PrintDriver = @param_PrintDriver WHERE Instance = @Instance";
+                // As in Delete, "IS" lets a null Instance match the default configuration row.
+                cmd.CommandText = "UPDATE [ConfigPdf] SET param_FileName = @param_FileName, MemoryDevice = @MemoryDevice, Overwrite = @Overwrite, param_MailTo = @param_MailTo, param_MailCc = @param_MailCc, param_MailBcc = @param_MailBcc, param_EnableMail = @param_EnableMail, param_Subject = @param_Subject, param_Text = @param_Text, param_EnableFtp = @param_EnableFtp, param_HostFolder = @param_HostFolder, param_DelTxPdfAfterDays = @param_DelTxPdfAfterDays, param_PrintDriver = @param_PrintDriver WHERE Instance IS @Instance";
 
                 cmd.Parameters.Add("@Instance", DbType.String).Value = item.Instance == null ? (object)DBNull.Value : item.Instance ;
                 cmd.Parameters.Add("@param_FileName", DbType.String).Value = item.param_FileName == null ? (object)DBNull.Value : item.param_FileName ;
