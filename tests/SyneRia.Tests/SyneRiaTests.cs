@@ -195,6 +195,18 @@ public class SyneRiaTests
         Assert.Equal(PrinterCheckType.GENERIC_ERROR, driver.Execute(Page(driver)));
     }
 
+    /// <summary>A value longer than its Len keeps its first Len characters on the network printer's page.</summary>
+    [Fact]
+    public void NetworkPrinter_CutsAnOverlongValueToItsFirstLenCharacters()
+    {
+        File.WriteAllText(Path.EnvironmentInfo.Instance.CustomPrintLayoutFolder.Replace('\\', '/') + "/syneria-len.xml", "<Layout Name=\"Len\"><PrintModel Name=\"\" Type=\"Text\" Paper=\"Ticket\" Orientation=\"Portrait\" /><CommandsList>"
+            + "<Command><DoubleField Separator=\" \"><LeftField><LeftValue Name=\"Instance\" Len=\"5\" /></LeftField><RightField><RightValue Name=\"Threshold\" /></RightField></DoubleField></Command></CommandsList></Layout>");
+        LayoutManager.Instance.LoadNewLayout("syneria-len.xml");
+        var driver = new HppclPrinterDriver("Printer", "Net1");
+        driver.Initialize();
+        Assert.Contains("<LeftField>Setpo</LeftField>", string.Concat(LayoutManager.Instance["syneria-len.xml"].CommandList.SelectMany(c => driver.ComposePrint(c, Setpoint))));
+    }
+
     [Fact]
     public void PrinterSettings_DefaultsAreStored_AnUpdateIsReadAgain()
     {

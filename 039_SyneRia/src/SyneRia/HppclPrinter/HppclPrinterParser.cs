@@ -385,14 +385,14 @@ namespace SyneRia.HppclPrinter
             if (len != 0)
             {
                 // Right justification keeps the last len characters: "123456" with len 4 gives
-                // "3456". Otherwise Remove(len - 1, Length - len) is used. For "123456" with len 4
-                // this gives "1236", the first three characters and the last one.
+                // "3456". Otherwise the first len characters are kept: "123456" with len 4
+                // gives "1234".
                 if (len < buffer.Length)
                 {
                     if (justify == JustifySimpleType.Right)
                         buffer = buffer.Remove(0, buffer.Length - len);
                     else
-                        buffer = buffer.Remove((len - 1), buffer.Length - len);
+                        buffer = buffer.Remove(len, buffer.Length - len);
                 }
                 else
                 {
@@ -535,8 +535,8 @@ namespace SyneRia.HppclPrinter
                     buffer = buffer.Replace(".", ",");
             }
 
-            // Trimming follows the same rules as adjustField. Padding, however, uses character as
-            // it is, even '\0', with no fallback to a space.
+            // Trimming follows the same rules as adjustField. Padding, however, only happens when
+            // character is set, with no fallback to a space.
             if (len != 0)
             {
                 if (len < buffer.Length)
@@ -544,11 +544,11 @@ namespace SyneRia.HppclPrinter
                     if (justify == JustifySimpleType.Right)
                         buffer = buffer.Remove(0, buffer.Length - len);
                     else
-                        buffer = buffer.Remove((len - 1), buffer.Length - len);
+                        buffer = buffer.Remove(len, buffer.Length - len);
                 }
                 else
                 {
-                    if (character.ToString() != null)
+                    if (character != '\0')
                     {
                         if (justify == JustifySimpleType.Right)
                             buffer = buffer.PadLeft(len, character);
@@ -619,8 +619,8 @@ namespace SyneRia.HppclPrinter
         }
 
         /// <summary>
-        /// The guard tests Name, but the value read is Value. A DirectValueBarcode with a null Name
-        /// yields an empty string even when Value is set.
+        /// The guard tests Value, which is the value read. A DirectValueBarcode with a null Value
+        /// yields an empty string.
         /// </summary>
         private string valueLoadBarcodeDirect(AField val,
                                       DataRow row, BarcodeType type)
@@ -628,7 +628,7 @@ namespace SyneRia.HppclPrinter
             string _buffer = string.Empty;
             DirectValueBarcode _item = (DirectValueBarcode)val;
 
-            if (_item.Name != null)
+            if (_item.Value != null)
             {
                 try
                 {
@@ -789,8 +789,8 @@ namespace SyneRia.HppclPrinter
             if ((field.Empty == true) || (string.IsNullOrEmpty(buffer) == false))
             {
                 // Centering splits the spare width: Len 10 and "abc" gives 3 on the left and 4 on
-                // the right. The Insert calls discard their results, so only the trailing spaces
-                // actually take effect.
+                // the right. The left spaces are added first, then the rest of the width is
+                // filled with trailing spaces.
                 int spaceCount = 0;
                 if (buffer.Length < field.Len)
                 {
@@ -799,10 +799,10 @@ namespace SyneRia.HppclPrinter
                         spaceCount = (field.Len - buffer.Length) / 2;
                         for (int i = 0; i <= spaceCount - 1; ++i)
                         {
-                            buffer.Insert(0, " ");
+                            buffer = buffer.Insert(0, " ");
                         }
 
-                        spaceCount = field.Len - buffer.Length - spaceCount;
+                        spaceCount = field.Len - buffer.Length;
                         for (int i = 0; i <= spaceCount - 1; ++i)
                         {
                             buffer += " ";
@@ -820,7 +820,7 @@ namespace SyneRia.HppclPrinter
                             }
                             else if (field.Justify == JustifyType.Right)
                             {
-                                buffer.Insert(0, " ");
+                                buffer = buffer.PadLeft(field.Len, ' ');
                             }
                         }
                     }

@@ -477,7 +477,7 @@ namespace SyneRia.PdfPrinter
 
         /// <summary>
         /// Applies the separator rule, then trims or pads to len the same way adjustField does.
-        /// Here the fill character is used as given, with no space default.
+        /// Here padding only happens when the fill character is set, with no space default.
         /// </summary>
         private string AdjustBarcodeField(string buffer, JustifySimpleType justify, int len, char character, DecimalSeparatorType separator, BarcodeType type)
         {
@@ -517,7 +517,7 @@ namespace SyneRia.PdfPrinter
                     else
                         buffer = buffer.Remove(len, buffer.Length - len);
                 }
-                else if (character.ToString() != null)
+                else if (character != '\0')
                 {                   
                     if (justify == JustifySimpleType.Right)
                         buffer = buffer.PadLeft(len, character);
