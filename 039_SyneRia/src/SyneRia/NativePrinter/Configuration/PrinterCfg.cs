@@ -89,7 +89,7 @@ namespace SyneRia.NativePrinter.Configuration
         {
             get { return _MainPrinterAlias; }
             set {
-                if (_MainPrinterAlias != null && MainPrinterAlias.Length > MainPrinterAlias_Max_Length)
+                if (value != null && value.Length > MainPrinterAlias_Max_Length)
                 {
                     throw new ArgumentException("Max length for MainPrinterAlias is " +
                         MainPrinterAlias_Max_Length);
@@ -102,7 +102,7 @@ namespace SyneRia.NativePrinter.Configuration
         {
             get { return _SecondaryPrinterAlias; }
             set {
-                if (_SecondaryPrinterAlias != null && SecondaryPrinterAlias.Length > SecondaryPrinterAlias_Max_Length)
+                if (value != null && value.Length > SecondaryPrinterAlias_Max_Length)
                 {
                     throw new ArgumentException("Max length for SecondaryPrinterAlias is " +
                         SecondaryPrinterAlias_Max_Length);
