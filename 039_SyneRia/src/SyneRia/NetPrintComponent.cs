@@ -301,7 +301,7 @@ namespace SyneRia
 									set_FontColor(p_reader.GetAttribute("FontColor"), ref p_print1);
 									set_Rotation(p_reader.GetAttribute("Rotation"), "T", ref p_print1);
 
-									if (p_reader.GetAttribute("Justify").Contains("Left"))
+									if (p_reader.GetAttribute("Justify") == null || p_reader.GetAttribute("Justify").Contains("Left"))
 									{
 										margin = Convert.ToInt32(p_reader.GetAttribute("Margin"));
 										w_posX = get_PositionField(p_reader.GetAttribute("PositionX"), margin);
@@ -667,9 +667,10 @@ namespace SyneRia
 
 						p_print.GetPictureSize(w_path, out w_wd, out w_ht);
 
+						int w_logoY = p_y;
 						SetEnter(Convert.ToInt32(w_ht), ref p_y, p_print.PageHeight, ref p_print);
 
-						p_print.DrawPicture(w_path, 0, 0, w_wd, w_ht, true);
+						p_print.DrawPicture(w_path, 0, w_logoY, w_wd, w_ht, true);
 						SetDefaultStyle(ref p_print);
 						break;
 					}
