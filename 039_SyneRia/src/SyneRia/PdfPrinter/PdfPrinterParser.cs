@@ -583,7 +583,7 @@ namespace SyneRia.PdfPrinter
         {
             string buffer = string.Empty;
             DirectValueBarcode valueVariable = (DirectValueBarcode)val;
-            if (valueVariable.Name != null)
+            if (valueVariable.Value != null)
             {
                 try
                 {
@@ -738,8 +738,8 @@ namespace SyneRia.PdfPrinter
                     {
                         spec = (field.Len - buffer.Length) / 2;
                         for (int i = 0; i <= spec - 1; i++)
-                            buffer.Insert(0, " ");
-                        spec = (field.Len - buffer.Length) - spec;
+                            buffer = buffer.Insert(0, " ");
+                        spec = field.Len - buffer.Length;
                         for (int i = 0; i <= spec - 1; i++)
                             buffer += " ";
                     }
@@ -750,7 +750,7 @@ namespace SyneRia.PdfPrinter
                             if (field.Justify == JustifyType.Left)
                                 buffer += " ";
                             else if (field.Justify == JustifyType.Right)
-                                buffer.Insert(0, " ");
+                                buffer = buffer.PadLeft(field.Len, ' ');
                         }
                     }
                 }
@@ -767,7 +767,7 @@ namespace SyneRia.PdfPrinter
                         field.Margin,
                         field.PositionX,
                         field.PositionY,
-                        buffer);
+                        Xml.ConvertSpecialXmlChar(buffer));
             }
             return bufferPrint;
         }
@@ -936,8 +936,10 @@ namespace SyneRia.PdfPrinter
 
             // This adds the columns to the caller's table, so the row's table keeps them after
             // this call.
-            row.Table.Columns.Add("Key");
-            row.Table.Columns.Add("Value");
+            if (!row.Table.Columns.Contains("Key"))
+                row.Table.Columns.Add("Key");
+            if (!row.Table.Columns.Contains("Value"))
+                row.Table.Columns.Add("Value");
 
             foreach (string key in dataSource.Keys)
             {
