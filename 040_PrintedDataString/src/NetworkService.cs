@@ -189,11 +189,12 @@ namespace PrintedDataString
         }
 
         /// <summary>
-        /// Sends the current weighing once; nothing is stored or deleted, and there is no lock
-        /// against a concurrent batch send.
+        /// Sends the current weighing once; nothing is stored or deleted, and it shares the lock
+        /// of the batch send.
         /// </summary>
         public void SendPrintingData()
         {
+            lock (this.pSync)
             try
             {
                 // Cleared before sending so a late reply to an earlier message is not taken as the
