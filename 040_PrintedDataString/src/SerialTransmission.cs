@@ -22,6 +22,7 @@ namespace PrintedDataString
         private Thread readThread;
         private bool pExitRead;
         private readonly object pSync = new object();
+        private string pPortName;
 
         public SerialTransmission(SerialCfg serial)
         {
@@ -37,8 +38,11 @@ namespace PrintedDataString
             pInterval = Convert.ToInt32(serial.param_Interval);
 
             pSerialPort = new SerialPort();
+            pPortName = serial.param_Port;
             try
             {
+                // The default infinite timeout would make ACK reads block forever.
+                pSerialPort.ReadTimeout = pTimeoutACKNACK;
                 if (!String.IsNullOrEmpty(serial.param_Port))
                 {
                     pSerialPort.PortName = Path.SerialInfo.FormatCOMName(serial.param_Port);
@@ -48,7 +52,7 @@ namespace PrintedDataString
                 var com = cfg.FirstOrDefault(t => t.Name == serial.param_Port);
 
                 // When the port has no matching hardware configuration, PortName may already be
-                // set while baud, parity and timeout keep the SerialPort defaults.
+                // set while baud and parity keep the SerialPort defaults.
                 if (com == null)
                 {
                     return; // no com with that name found
@@ -81,9 +85,6 @@ namespace PrintedDataString
                         break;
                 }
                 pComProtocol = com.Protocol;
-
-                // The default infinite timeout would make ACK reads block forever.
-                pSerialPort.ReadTimeout = pTimeoutACKNACK;
             }
 
             catch (Exception ex)
@@ -96,11 +97,12 @@ namespace PrintedDataString
         {
             if (!pEnabled) { return; }
             // An empty port name means none was configured, and the port is never opened.
-            if (string.IsNullOrEmpty(pSerialPort.PortName)) { return; }
+            if (string.IsNullOrEmpty(pPortName)) { return; }
 
             // Closing before opening lets Start be called again on an already open port.
             if (pSerialPort.IsOpen)
             {
+                stopRead();
                 pSerialPort.Close();
             }
 
@@ -122,16 +124,19 @@ namespace PrintedDataString
 
         public override void Stop()
         {
-            stopRead();
-
-            if (pSerialPort != null)
+            lock (pSync)
             {
-                if (pSerialPort.IsOpen)
+                stopRead();
+
+                if (pSerialPort != null)
                 {
-                    pSerialPort.Close();
+                    if (pSerialPort.IsOpen)
+                    {
+                        pSerialPort.Close();
+                    }
+                    pSerialPort.Dispose();
+                    pSerialPort = null;
                 }
-                pSerialPort.Dispose();
-                pSerialPort = null;
             }
         }
 
@@ -312,7 +317,7 @@ namespace PrintedDataString
             // The loop checks this flag at most every 200 ms. Join waits up to 2 seconds and then
             // continues even if the thread has not exited.
             pExitRead = true;
-            if (readThread != null)
+            if (readThread != null && readThread != Thread.CurrentThread)
             {
                 readThread.Join(2000);
             }
@@ -340,6 +345,8 @@ namespace PrintedDataString
                                 if (received == PrintedDataString.Manager.ENQ)
                                 {
                                     SendPrintedData();
+                                    // SendPrintedData starts the next listener thread.
+                                    return;
                                 }
                             }
                         }
