@@ -95,6 +95,8 @@ public class MenuItem
 		while (text != null && (index = text.IndexOf('&',index)) != -1)
 		{
 			text = text.Remove(index, 1);
+			if (index >= text.Length)
+				break;
 			// After the Remove, the character now at index is the one that followed the '&'.
 			if (text.Substring(index, 1) != "&")
 				PrefixIndexes.Add(index++);
