@@ -162,7 +162,7 @@ namespace Renvaren.Drawing
 			double vm = (lightness <= 0.5) ? (lightness * (1.0 + saturation)) :
 				(lightness + saturation - lightness * saturation);
 
-			// Zero lightness gives vm 0, and the result is Color.Empty rather than black.
+			// Zero lightness gives vm 0, and the result is opaque black.
 			if (vm > 0)
 			{
 				double vmin = lightness + lightness - vm;
@@ -218,7 +218,7 @@ namespace Renvaren.Drawing
 							Convert.ToByte(mid2 * 255));
 				}
 			}
-			return Color.Empty;
+			return vm > 0 ? Color.Empty : Color.FromArgb(0, 0, 0);
 		}
 
 		/// <summary>
