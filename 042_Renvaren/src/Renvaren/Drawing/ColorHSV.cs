@@ -31,8 +31,7 @@ namespace Renvaren.Drawing
         /// </summary> 
         public ColorHSV(Color color)
         {
-            // Channels stay in the 0 to 255 range here, so Value comes out as 0 to 255 rather than
-            // 0 to 1 and bypasses the setter's range check.
+            // Channels stay in the 0 to 255 range here; Value is scaled to 0 to 1 below.
             int r = color.R;
             int g = color.G;
             int b = color.B;
@@ -43,7 +42,7 @@ namespace Renvaren.Drawing
             double max = (r > g) ? r : g;
             max = (max > b) ? max : b;
 
-            m_v = max;
+            m_v = max / 255.0;
 
             double delta = max - min;
             // For black (max 0) hue is set to -1, but the branch below overwrites it.
@@ -56,9 +55,10 @@ namespace Renvaren.Drawing
                 m_s = 0.0;
                 m_h = -1.0;
             }
-            // For grey, delta is 0 and these divisions yield NaN or infinity rather than throwing,
-            // because they are double arithmetic.
-            if (r >= max)
+            // For grey, delta is 0, so hue is set to 0 instead of dividing.
+            if (delta == 0.0)
+                m_h = 0.0;
+            else if (r >= max)
             {                // between yellow & magenta
                 m_h = (g - b) / delta;
             }
@@ -117,9 +117,10 @@ namespace Renvaren.Drawing
         /// <param name="value">0 to 1</param>
         public static Color ToColor(double hue, double saturation, double value)
         {
-            // Zero or negative saturation gives Color.Empty, not a grey.
+            value *= 255.0;
+            // Zero or negative saturation gives a grey.
             if (saturation <= 0)
-                return Color.Empty;
+                return Color.FromArgb((byte)value, (byte)value, (byte)value);
             // Example: hue 90 gives hh 1.5, sector i 1 and fraction ff 0.5; hue 360 or more wraps
             // to sector 0.
             double hh = hue >= 360.0 ? 0.0 : hue / 60.0;
@@ -129,8 +130,8 @@ namespace Renvaren.Drawing
             double q = value * (1.0 - (saturation * ff));
             double t = value * (1.0 - (saturation * (1.0 - ff)));
 
-            // The byte casts expect value to already be on a 0 to 255 scale; a 0 to 1 value
-            // truncates to 0 or 1. A sector outside 0 to 5, as from a negative hue, falls through
+            // Value was scaled to 0 to 255 above, ready for the byte casts.
+            // A sector outside 0 to 5, as from a negative hue, falls through
             // to Color.Empty.
             switch (i)
             {
