@@ -350,7 +350,7 @@ namespace Renvaren.Drawing.Imaging
                                     subwidth = size.Width;
 
                                     DrawLineData cutLine = new DrawLineData(rtl != true ? index : breakIndex, cutLen, (int)Math.Ceiling(subwidth));
-                                    cutLine.CutLength = count;  // neorezava se to na nejaky znak
+                                    cutLine.CutLength = rtl != true ? count : cutLen;  // neorezava se to na nejaky znak
                                     lines.Add(cutLine);
                                     rslt.Width = cutLine.Width > rslt.Width ? cutLine.Width : rslt.Width;
 
