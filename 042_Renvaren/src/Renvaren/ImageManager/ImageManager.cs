@@ -540,12 +540,13 @@ namespace Renvaren.ImageManager
 				// The source name plus a dot is the prefix, compared without regard to case, that
 				// picks this manager's embedded resources.
 				if (resourceName.StartsWith(pre, StringComparison.CurrentCultureIgnoreCase)) {
-					// The extension and DPI segment are dropped before the prefix, so
+					// The extension and any DPI segment are dropped before the prefix, so
 					// "Src.Open.96x96.png" becomes "Open".
-					string imageName = GetImageName(Path.GetFileNameWithoutExtension(resourceName));
+					string imageName = Path.GetFileNameWithoutExtension(resourceName);
+					Size resourceDpi = GetImageDpi(imageName);
+					if (resourceDpi != Size.Empty)
+						imageName = GetImageName(imageName);
 					imageName = imageName.Remove(0, pre.Length);
-
-					Size resourceDpi = GetImageDpi(Path.GetFileNameWithoutExtension(resourceName));
 
 					ImageManagerMapping mapping = null;
 					if (m_imageMappings.TryGetValue(imageName, out mapping)) {
@@ -672,7 +673,8 @@ namespace Renvaren.ImageManager
 							// Without a Source the element's base64 content is written into a
 							// Theme folder next to this assembly, made once per read.
 							if (imageFolder == null) {
-								imageFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+								imageFolder = Path.GetDirectoryName(
+									new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 								if (imageFolder != null) {
 									imageFolder += "\\Theme";
 									if (!File.Exists(imageFolder))
