@@ -240,6 +240,11 @@ intptr_t SetWindowLong(void *hWnd, int nIndex, intptr_t value)
 	return old;
 }
 
+intptr_t SetWindowLongPtr(void *hWnd, int nIndex, intptr_t value)
+{
+	return SetWindowLong(hWnd, nIndex, value);
+}
+
 int SetWindowPos(void *hWnd, void *after, int x, int y, int cx, int cy, uint32_t flags) { return 1; }
 int MoveWindow(void *hWnd, int x, int y, int w, int h, int repaint) { return 1; }
 int GetWindowRect(void *hWnd, void *rect) { return 0; }

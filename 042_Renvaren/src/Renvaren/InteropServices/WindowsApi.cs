@@ -37,6 +37,9 @@ namespace Renvaren.InteropServices
         [DllImport(DllNameW32, EntryPoint = "SetWindowLong")]
         private static extern IntPtr SetWindowLongW32(IntPtr hWnd, GWL cmd, IntPtr val);
 
+        [DllImport(DllNameW32, EntryPoint = "SetWindowLongPtr")]
+        private static extern IntPtr SetWindowLongPtrW32(IntPtr hWnd, GWL cmd, IntPtr val);
+
         [DllImport(DllNameCE, EntryPoint = "SetWindowLong")]
         private static extern IntPtr SetWindowLongCEOrg(IntPtr hWnd, GWL cmd, IntPtr val);
 
@@ -65,7 +68,10 @@ namespace Renvaren.InteropServices
             }
             else
             {
-                SetWindowLongHandler = SetWindowLongW32;
+                if (IntPtr.Size == 8)
+                    SetWindowLongHandler = SetWindowLongPtrW32;
+                else
+                    SetWindowLongHandler = SetWindowLongW32;
             }
         }
 
