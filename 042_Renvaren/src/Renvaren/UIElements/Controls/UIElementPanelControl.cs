@@ -56,6 +56,7 @@ namespace Renvaren.UIElements.Controls
 		}
 		public UIElementPanelControl(PanelType panelType) : base(CreatePanel(panelType))
 		{
+			m_panelType = panelType;
 			m_panel = (UIPanel) UIControl;
 			Size = m_panel.DefaultSize;
 		}
