@@ -289,6 +289,7 @@ namespace Renvaren.UIElements {
 			if (m_doParse && m_dateTimeComboBox != null) {
 				this.SuspendedRedraw = true;
 				this.Text = TextParse(e.Graphics, m_dateTimeComboBox.Value);
+				m_doParse = false;
 				this.SuspendedRedraw = false;
 			}
 			// Parts are drawn one by one only when label editing is allowed and a value is
@@ -586,7 +587,7 @@ namespace Renvaren.UIElements {
 				// month going up goes back to day 1.
 				if (p.Text == DateTime.DaysInMonth(value.Year, value.Month).ToString() && direction == 1)
 					m_dateTimeComboBox.Value = value.AddDays(1 - DateTime.DaysInMonth(value.Year, value.Month));
-				else if (p.Text == "01" && direction == -1)
+				else if ((p.Text == "1" || p.Text == "01") && direction == -1)
 					m_dateTimeComboBox.Value = value.AddDays(DateTime.DaysInMonth(value.Year, value.Month) - 1);
 				else
 					m_dateTimeComboBox.Value = value.AddDays(direction);
@@ -627,11 +628,11 @@ namespace Renvaren.UIElements {
 			if (p.Format.IndexOf("t") >= 0) {
 				//AM or PM
 				if (bValue && !bPM) {
-					m_dateTimeComboBox.Value = value.AddHours(12);
+					m_dateTimeComboBox.Value = value.AddHours(-12);
 				}
 				else if (!bValue) {
 					if (bPM)
-						m_dateTimeComboBox.Value = value.AddHours(-12);
+						m_dateTimeComboBox.Value = value.AddHours(12);
 				}
 			}
 		}
