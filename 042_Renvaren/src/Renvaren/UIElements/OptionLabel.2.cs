@@ -18,10 +18,9 @@ namespace Renvaren.UIElements
 			get
 			{
 				UIElement ctrl = RightControl;
-				// With no button control the row reports checked, so a setter call with false
-				// still raises the change events but nothing is stored.
+				// With no button control the row reports unchecked, matching the default value.
 				if (ctrl == null || !(ctrl is UIButton))
-					return true;
+					return false;
 				else
 					return ((UIButton)ctrl).IsPressed;
 			}
