@@ -64,7 +64,7 @@ namespace Renvaren.UIElements
 							this.Text = textBox.Text;
 							textBox.SetFlags(ElementInternalFlags.Template);
 							textBox.Visible = false;
-							textBox.Parent.Focus();
+							if (textBox.Parent != null) textBox.Parent.Focus();
 							if ((m_flags & InternalOptionItemFlags.AutoHeight) != 0 && textBox.Parent != null)
 							{
 								UIOptionView view = (UIOptionView)textBox.Parent;
