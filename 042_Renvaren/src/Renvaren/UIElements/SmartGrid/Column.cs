@@ -41,6 +41,7 @@ namespace Renvaren.UIElements.SmartGrid
 		public Column(int width, string headerText, string dataMember)
 		{
 			m_width = width;
+			m_fillWeight = 100;
 			m_HeaderText = headerText;
 			m_DataMember = dataMember;
 			m_ImageMember = "";
@@ -63,8 +64,10 @@ namespace Renvaren.UIElements.SmartGrid
 			this.AlternatingStyle = column.AlternatingStyle;            
 			this.SelectionStyle = column.SelectionStyle;
 			this.m_bCustomizeCells = column.CustomizeCells;
-            this.m_bGridLine = true;
-			this.m_Alignment = AlignmentDefault.TopLeft;
+            this.m_bGridLine = column.m_bGridLine;
+			this.m_Alignment = column.m_Alignment;
+			m_fillWeight = column.m_fillWeight;
+			m_minimumWidth = column.m_minimumWidth;
 			m_autoSizeColumnMode = column.AutoSizeColumnMode;
 		}
 
