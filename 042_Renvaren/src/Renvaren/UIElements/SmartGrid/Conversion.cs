@@ -101,7 +101,7 @@ namespace Renvaren.UIElements.SmartGrid
 					sStyle = sStyle.Substring(iUnit + 1);
 					string[] vs = sStyle.Split(',');
 					foreach (string s in vs)
-						fs |= (FontStyle) EnumFromString(typeof(FontStyle), s);
+						fs |= (FontStyle) EnumFromString(typeof(FontStyle), s.Trim());
 				}
 			}
 			
