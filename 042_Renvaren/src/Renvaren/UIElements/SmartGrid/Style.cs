@@ -57,7 +57,7 @@ namespace Renvaren.UIElements.SmartGrid
 
 		/// <summary>
 		/// Copies every display setting except the name, which resets to DefaultName. The
-		/// design-time font and the check box colours are not copied.
+		/// design-time font is not copied.
 		/// </summary>
 		public Style(Style style)
 		{
@@ -73,6 +73,8 @@ namespace Renvaren.UIElements.SmartGrid
 			m_AutoTransparent = style.m_AutoTransparent;
 			m_AutoResize = style.m_AutoResize;
 			m_ImageAlignment = style.m_ImageAlignment;
+			m_CheckBoxForeColor = style.m_CheckBoxForeColor;
+			m_CheckBoxBackColor = style.m_CheckBoxBackColor;
 		}
 
 		public virtual Style Clone()
