@@ -265,6 +265,10 @@ namespace Renvaren.UIElements.Templates
             // and label margin in proportion to the new DPI.
             if (specified != 0)
             {
+                if (object.ReferenceEquals(m_colorBoxLayout, m_defaultColorBoxLayout))
+                    m_colorBoxLayout = new ElementLayout(0) { Width = m_colorBoxWidth, HorizontalAlignment = HAlignment.Left };
+                if (object.ReferenceEquals(m_labelLayout, m_defaultColorLabelLayout))
+                    m_labelLayout = new ElementLayout(new Thickness(m_colorLabelMarginX + m_colorBoxWidth, 0, 0, 0));
                 this.m_colorBoxLayout.Scale(factor.Width, factor.Height);
                 this.m_labelLayout.Scale(factor.Width, factor.Height);
             }
