@@ -369,7 +369,7 @@ namespace Renvaren.UIElements.Themes
 							// Unknown names are skipped; the setters are protected, but reflection
 							// can still assign them.
 							PropertyInfo pi = ct.GetProperty( (string) reader[ "Name"] );
-							if (pi != null)
+							if (pi != null && pi.Name != "HighlightColorMask")
 							{
 								object[] indexes = null;
 								pi.SetValue(this, colorObj, indexes );
