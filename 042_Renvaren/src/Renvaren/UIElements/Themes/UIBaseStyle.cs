@@ -34,7 +34,9 @@ namespace Renvaren.UIElements.Themes
 			}
 			public virtual void WriteXml(UIWriter writer, string name)
 			{
-				// Value must be non-null here, because GetType is called before any type test.
+				// A null value is not written, because GetType is called before any type test.
+				if (Value == null)
+					return;
 				Type type = Value.GetType();
 				// A nested style writes itself under the given name instead of as a Property
 				// element.
