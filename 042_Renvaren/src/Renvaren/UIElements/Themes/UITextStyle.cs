@@ -29,8 +29,8 @@ namespace Renvaren.UIElements.Themes {
 			for (int i = m_lastDecodedIndex; i < m_styleValues.Count; i++) {
 				StyleValue value = m_styleValues[i];
 				switch (value.Name) {
-					case "ForeColor": { Color c = (Color)value.Value; if (c.IsEmpty) c = Color.Transparent; m_text.ForeColor = (Color)value.Value; value.KnownProperty = true; } break;
-					case "ForeShadow": { Color c = (Color)value.Value; if (c.IsEmpty) c = Color.Transparent; m_text.ForeShadow = (Color)value.Value; value.KnownProperty = true; } break;
+					case "ForeColor": { Color c = (Color)value.Value; if (c.IsEmpty) c = Color.Transparent; m_text.ForeColor = c; value.KnownProperty = true; } break;
+					case "ForeShadow": { Color c = (Color)value.Value; if (c.IsEmpty) c = Color.Transparent; m_text.ForeShadow = c; value.KnownProperty = true; } break;
 					case "Font": { m_text.Font = value.Value as Font; value.KnownProperty = true; } break;
 				}
 				// Names that are not known are flagged so the style keeps a record that it holds
