@@ -190,6 +190,7 @@ namespace Renvaren.UIElements
                     // running, so a stopped label stays stopped.
                     bool bPause = this.Pause(true);
                     m_animationType = value;
+                    this.CalculateTimerInterval();
                     // Looping is enabled only for types whose bits intersect this mask.
                     this.EnableScrollInLoop((m_animationType & (AnimationType)0x33) != 0);
                     this.UpdateLayout();
