@@ -491,7 +491,7 @@ namespace Renvaren.UIElements
 					if (VisibleItems > 0)
 					{
 						int itemSize;
-						if (m_buttonSpacing > 0)
+						if (m_buttonSpacing > 0 && VisibleItems > 1)
 						{
 							int iSpacing = m_buttonSpacing;
 							// With a positive spacing, the size is what is left after the gaps,
@@ -913,7 +913,7 @@ namespace Renvaren.UIElements
 							bi2.Dispose();
 					}
 				}
-				base.OnClear();
+				base.InnerList.Clear();
 			}
 
 			public void ReadXml(UIReader reader)
