@@ -116,11 +116,16 @@ namespace Renvaren.UIElements
 			m_isDisposed = true;
 			if (disposing)
 			{
+				if (m_bindingManager != null)
+					HookBindingManager(m_bindingManager, false);
+				HookDataContextBindingManager(m_dataContextBindingManager, false);
 				if (m_dataCollection != null)
 					m_dataCollection.Dispose();
 				if (m_rowLineBrush != null)
 					m_rowLineBrush.Dispose();
 			}
+			m_bindingManager = null;
+			m_dataContextBindingManager = null;
 			m_dataCollection = null;
 			m_rowLineBrush = null;
 			m_templates = null;
@@ -1440,7 +1445,7 @@ namespace Renvaren.UIElements
 					}
 
 					drawpt.Y = posy;
-					for (int row = iRowStart; drawpt.Y < drawY.EndClipPos && row < m_rows; row++)
+					for (int row = iRowStart; drawpt.Y < drawY.EndClipPos && row < m_rows && this.ToIndex(row, iColumnStart) < this.DataObjectCount; row++)
 					{
 						int index = this.ToIndex(row, iColumnStart);
 						bool bSelectedCell = m_selectedIndex == index;
@@ -2140,7 +2145,7 @@ namespace Renvaren.UIElements
                         m_rows = contentsize.Height / iCellHeight;
                         if (m_rows <= 0)
                             m_rows = 1;
-                        m_columns = this.DataObjectCount / m_rows;
+                        m_columns = (this.DataObjectCount + m_rows - 1) / m_rows;
                     }
                 }
                 else // only vertical supported
@@ -2327,7 +2332,7 @@ namespace Renvaren.UIElements
         protected virtual int GetCellAtPoint(System.Drawing.Point p)
         {
             int row = 0, col = 0;
-            if (!GetCellAtPoint(p, ref row, ref col))
+            if (!GetCellAtPoint(p, ref row, ref col) || ToIndex(row, col) >= DataObjectCount)
                 return -1;
 
             return ToIndex(row, col);
