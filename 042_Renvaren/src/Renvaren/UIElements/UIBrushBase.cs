@@ -85,7 +85,7 @@ namespace Renvaren.UIElements
 
 		internal bool HasSolidFill
 		{
-			get { return (m_flags & (BrushFlags.Gradient | BrushFlags.Picture)) == BrushFlags.SolidBrush; }
+			get { return (m_flags & (BrushFlags.SolidBrush | BrushFlags.Gradient | BrushFlags.Picture)) == BrushFlags.SolidBrush; }
 		}
 
 		internal bool HasDefaultBorderBrush
