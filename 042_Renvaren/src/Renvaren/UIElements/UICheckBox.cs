@@ -552,10 +552,10 @@ namespace Renvaren.UIElements
 			{
 				if (( m_privateLabelFlags & LabelInternalFlags.StateIconsCloned) == 0)	//means we don't have rights to change images
 				{
-					// The flag is set only if the clone succeeded; on a null result the next line
-					// indexes null.
-					if ((m_bitmap = Themes.UIThemeManager.CurrentTheme.CloneStateIcons(this)) != null)
-						m_privateLabelFlags |= LabelInternalFlags.StateIconsCloned;
+					// When the theme returns no clone, a copy of the shared array is used instead.
+					Bitmap[] clone = Themes.UIThemeManager.CurrentTheme.CloneStateIcons(this);
+					m_bitmap = (clone != null) ? clone : (Bitmap[])m_bitmap.Clone();
+					m_privateLabelFlags |= LabelInternalFlags.StateIconsCloned;
 				}
 
 				m_bitmap[(int) type] = bmp;

@@ -333,9 +333,8 @@ namespace Renvaren.UIElements
                 // other buttons that share the theme array.
                 if ((this.m_privateLabelFlags & LabelInternalFlags.StateIconsCloned) == LabelInternalFlags.None)
                 {
-                    this.m_bitmap = UIThemeManager.CurrentTheme.CloneStateIcons(this);
-                    if (this.m_bitmap != null)
-                        this.m_privateLabelFlags = this.m_privateLabelFlags | LabelInternalFlags.StateIconsCloned;
+                    this.m_bitmap = UIThemeManager.CurrentTheme.CloneStateIcons(this) ?? (Bitmap[])this.m_bitmap.Clone();
+                    this.m_privateLabelFlags = this.m_privateLabelFlags | LabelInternalFlags.StateIconsCloned;
                 }
                 this.m_bitmap[(int)typ] = bmp;
                 this.Invalidate();
