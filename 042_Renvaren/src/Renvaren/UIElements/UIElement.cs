@@ -1829,7 +1829,7 @@ namespace Renvaren.UIElements
 						this.m_layout = new ElementLayout(oldHAlign, VAlignment.Top, new Thickness(0, 0, this.m_layout.Margin.Right, 0), this.m_layout.Size);
 						break;
 					case HAlignment.Center:
-						m_layout = new ElementLayout(oldHAlign, VAlignment.Center, Thickness.Empty, m_layout.Size);
+						m_layout = new ElementLayout(oldHAlign, VAlignment.Top, Thickness.Empty, m_layout.Size);
 						break;
 					case HAlignment.Stretch:
 						this.m_layout = new ElementLayout(oldHAlign, VAlignment.Top, new Thickness(this.m_layout.Margin.Left, 0, this.m_layout.Margin.Right, 0), this.m_layout.Size);
