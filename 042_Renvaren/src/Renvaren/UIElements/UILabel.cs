@@ -120,6 +120,7 @@ namespace Renvaren.UIElements
 			set {
 				if (m_textPadding != value) {
 					m_textPadding = value;
+					SetAutoSizeInvalid();
 					Invalidate();
 				}
 			}
