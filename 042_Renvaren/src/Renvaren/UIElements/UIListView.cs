@@ -349,12 +349,11 @@ namespace Renvaren.UIElements
                 if (value != m_displayMember)
                 {
                     m_displayMember = value;
-                    // The default templates are rebound to the new member under "Text", including
-                    // the header and footer labels, which were first bound under HeaderText and
-                    // FooterText.
+                    // The default templates are rebound to the new member, the header and footer
+                    // labels under HeaderText and FooterText and the others under "Text".
                     for (int i = 0; i < m_defaultRowTemplates.Length; ++i)
                         if (m_defaultRowTemplates[i] != null)
-                            m_defaultRowTemplates[i].DataBindings.Add("Text", m_displayMember);
+                            m_defaultRowTemplates[i].DataBindings.Add(i == (int)TemplateType.Header ? "HeaderText" : i == (int)TemplateType.Footer ? "FooterText" : "Text", m_displayMember);
                 }
             }
         }
@@ -643,8 +642,8 @@ namespace Renvaren.UIElements
         {
             if (m_defaultRowTemplates[0] != null)
             {
-                // The normal default template's fore color is set to Transparent here.
-                m_defaultRowTemplates[0].ForeColor = Color.Transparent;
+                // The normal default template's fore color is reset so it follows the list's color.
+                m_defaultRowTemplates[0].ResetForeColor();
                 Invalidate();
             }
         }
