@@ -170,6 +170,14 @@ using System.Collections;
             base.OnRemoveComplete(index, value);
         }
 
+        protected override void OnSetComplete(int index, object oldValue, object newValue)
+        {
+            // Replacing an item unparents and reports the old one, then parents and reports the new one.
+            OnRemoveComplete(index, oldValue);
+            OnInsertComplete(index, newValue);
+            base.OnSetComplete(index, oldValue, newValue);
+        }
+
         protected override void OnClear()
         {
             // Runs before the list empties, so every item gets the removed notification and is
