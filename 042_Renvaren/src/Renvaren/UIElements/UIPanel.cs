@@ -256,7 +256,9 @@ namespace Renvaren.UIElements
 				// Stack, uniform-grid and grid panels place children themselves. Other panels keep
 				// each moved child at its old bounds through an explicit layout.
 				bool overrideChildrenLocation = (!(this is UIStackPanel) && !(this is UIUniformGrid) && !(this is UIGridPanel));
-				ElementContainer.SuspendElementLayout();
+				Renvaren.UIElements.Controls.UIElementControl containerControl = ElementContainer;
+				if (containerControl != null)
+					containerControl.SuspendElementLayout();
 				SilentScrollPositionChange(Point.Empty);
 				// Adding a child to this collection takes it out of the source, so the loop always
 				// reads index 0 until the source is empty.
@@ -270,7 +272,8 @@ namespace Renvaren.UIElements
 						ctrl.Layout = new ElementLayout(rect);
 					}
 				}
-				ElementContainer.ResumeElementLayout(false);
+				if (containerControl != null)
+					containerControl.ResumeElementLayout(false);
 				Rearrange(false);
 			}
 		}
