@@ -488,6 +488,8 @@ namespace Renvaren.UIElements
       {
         // it is web style property definition
         iCol = int.Parse(col.Substring(1), System.Globalization.NumberStyles.HexNumber);
+        if (col.Length == 7)
+          iCol |= unchecked((int)0xFF000000);
         c = Color.FromArgb(iCol);
       }
       else
@@ -868,7 +870,7 @@ namespace Renvaren.UIElements
 
       if (o is IUISerializable)
         (o as IUISerializable).ReadXml(this);
-      else if (o is System.Collections.IList)
+      else if (o is System.Collections.IList && !this.IsEmptyElement)
       {
         while (this.Read())
         {
@@ -945,6 +947,8 @@ namespace Renvaren.UIElements
         throw new Exception(String.Format("Xml argument \"{0}\" cant be decoder", itemName));
 
       iList.Clear();
+      if (this.IsEmptyElement)
+        return;
       while (this.Read())
       {
         if (this.NodeType == XmlNodeType.Element)
@@ -1045,7 +1049,7 @@ namespace Renvaren.UIElements
 
       if (o is IUISerializable)
         (o as IUISerializable).ReadXml(this);
-      else
+      else if (!this.IsEmptyElement)
         while (this.Read())
         {
           if (this.NodeType == XmlNodeType.Element)
