@@ -131,8 +131,7 @@ namespace Renvaren.UIElements
                 {
                     if (iIndex < 0)
                     {
-                        const int NUM = 10;
-                        iIndex += NUM;
+                        iIndex = iIndex % count + count;
                     }
                     iIndex %= count;
                 }
