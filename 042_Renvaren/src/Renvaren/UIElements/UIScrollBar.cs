@@ -517,7 +517,7 @@ namespace Renvaren.UIElements
 					upBtn.SetBounds(parentArea);
 					Rectangle r2 = upBtn.Bounds;
 					r2.Offset(p.X, p.Y);
-					if (!r.Contains(r2))
+					if (!r.IntersectsWith(r2))
 						upBtn = null;
 				}
 				if (downBtn != null)
@@ -525,7 +525,7 @@ namespace Renvaren.UIElements
 					downBtn.SetBounds(parentArea);
 					Rectangle r2 = downBtn.Bounds;
 					r2.Offset(p.X, p.Y);
-					if (!r.Contains(r2))
+					if (!r.IntersectsWith(r2))
 						downBtn = null;
 				}
 			}
