@@ -100,7 +100,7 @@ namespace Renvaren.UIElements
 				m_docMinSize			= s.m_docMinSize;
 				// Scroller elements are not copied, so the copy must not believe it has scrollers
 				// to draw.
-				m_scrollViewFlags		&= ~(ScrollViewFlags.DrawScrollers | ScrollViewFlags.HasScrollers);
+				m_scrollViewFlags		&= ~ScrollViewFlags.HasScrollers;
 			}
 		}
 		
@@ -335,7 +335,7 @@ namespace Renvaren.UIElements
 		public Size DocumentSizeInPixels
 		{
 			// Example: 10 rows of height 30 and 4 columns of width 50 give 200 x 300 pixels.
-			get { return new Size(m_documentSize.Width * m_gridSize.Width, m_documentSize.Height * m_gridSize.Height); }
+			get { return m_documentSize; }
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -1778,9 +1778,9 @@ namespace Renvaren.UIElements
 				{
 					if(m_horizontalScroller != null)
 					{
-						// Only the position handler is removed from the old scroller. The Disposed
-						// handler stays attached.
+						// The position and Disposed handlers are removed from the old scroller.
 						m_horizontalScroller.ScrollPositionChanged -= OnScrollPositionChanged;
+						m_horizontalScroller.Disposed -= OnHorizontalScrollerDisposed;
 					}			
 					m_horizontalScroller = value;
 					if(m_horizontalScroller != null)
@@ -1808,7 +1808,10 @@ namespace Renvaren.UIElements
 				if(m_verticalScroller != value)
 				{
 					if(m_verticalScroller != null)
-						m_verticalScroller.ScrollPositionChanged -= OnScrollPositionChanged;			
+					{
+						m_verticalScroller.ScrollPositionChanged -= OnScrollPositionChanged;
+						m_verticalScroller.Disposed -= OnVerticalScrollerDisposed;
+					}
 					m_verticalScroller = value;
 					if(m_verticalScroller != null)
 					{
