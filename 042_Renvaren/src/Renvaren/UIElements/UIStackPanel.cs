@@ -145,7 +145,7 @@ namespace Renvaren.UIElements
 				}
 
                 // Removes the trailing spacing: 60 - 5 = 55.
-                availableSize.Height = nextTop - nextSpace;
+                availableSize.Height = sizeMax.Height > 0 ? nextTop - nextSpace : 0;
 				availableSize.Width = sizeMax.Width;
 			}
 			else
@@ -165,7 +165,7 @@ namespace Renvaren.UIElements
 					++i;
 				}
 
-                availableSize.Width = nextLeft - nextSpace;
+                availableSize.Width = sizeMax.Width > 0 ? nextLeft - nextSpace : 0;
 				availableSize.Height = sizeMax.Height;
 			}
 
