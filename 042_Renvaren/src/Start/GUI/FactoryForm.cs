@@ -158,6 +158,9 @@ namespace Start.GUI
                             this.pPnlMsg.Visible = true;
                             Refresh();
                             ApplicationLogger.WriteLog("Factory configuration error: " + ex.Message);
+
+                            //error message
+                            Message.ShowMessage(this.pPnlMsg.Message);
                         }
 
                     }
