@@ -69,9 +69,9 @@ namespace Start.GUI {
 					pBtnNext.Visible = true;
 					pStatus = ProcedureStatus.Restore;
 					pPnlRestore.Visible = true;
-					// The message panel is made visible together with the restore panel; both sit
+					// The message panel stays hidden while the restore panel is shown; both sit
 					// in the same grid cell.
-					pPnlMsg.Visible = true;
+					pPnlMsg.Visible = false;
 					pPnlYesNo.Visible = false;
 					pPnlRestore.DetailText = StartResourceManager.Instance.GetString("Warning");
 					break;
