@@ -134,10 +134,12 @@ namespace Start.GUI
                 regKey.SetValue("DefaultGateway", gateway);
 
                 // When both DNS fields are empty, any existing DNS value is left untouched. When
-                // only one is filled, the list still holds two entries, one of them empty or null.
+                // only one is filled, the list holds just that entry.
                 if (!string.IsNullOrEmpty(dns1) || !string.IsNullOrEmpty(dns2))
                 {
-                    regKey.SetValue("DNS", new string[] { dns1, dns2 }, RegistryValueKind.MultiString);
+                    string[] dnsList = string.IsNullOrEmpty(dns1) ? new string[] { dns2 }
+                        : string.IsNullOrEmpty(dns2) ? new string[] { dns1 } : new string[] { dns1, dns2 };
+                    regKey.SetValue("DNS", dnsList, RegistryValueKind.MultiString);
                 }
 
                 regKey.Close();
