@@ -187,7 +187,7 @@ namespace Start.GUI.Panel
         {
             int count = 0;
             // An unchecked box means nothing is deleted and zero is returned.
-            if (!uiCheckBoxPdf.Checked) { return count; }
+            if (!uiCheckBoxPdf.Checked || pdfFiles == null) { return count; }
 
             foreach (var item in pdfFiles)
             {
@@ -210,7 +210,7 @@ namespace Start.GUI.Panel
         private int DeleteCSV()
         {
             int count = 0;
-            if (!uiCheckBoxCsv.Checked) { return count; }
+            if (!uiCheckBoxCsv.Checked || csvFiles == null) { return count; }
 
             foreach (var item in csvFiles)
             {
