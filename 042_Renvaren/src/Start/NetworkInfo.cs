@@ -82,7 +82,8 @@ namespace Start
     private static extern int GetIfTable(ref byte pIfRowTable, ref int pdwSize, int bOrder);
 
     /// <summary>
-    /// Convert.ToInt32 throws OverflowException for any counter above int.MaxValue.
+    /// Convert.ToInt32 throws OverflowException for any field it converts above int.MaxValue;
+    /// the inbound counters and OutOctets wrap instead.
     /// </summary>
     [DebuggerStepThrough]
     private static IFROW_HELPER PrivToPub(MIB_IFROW pri)
@@ -98,13 +99,13 @@ namespace Start
       row.AdminStatus = Convert.ToInt32(pri.dwAdminStatus);
       row.OperStatus = Convert.ToInt32(pri.dwOperStatus);
       row.LastChange = Convert.ToInt32(pri.dwLastChange);
-      row.InOctets = Convert.ToInt32(pri.dwInOctets);
-      row.InUcastPkts = Convert.ToInt32(pri.dwInUcastPkts);
-      row.InNUcastPkts = Convert.ToInt32(pri.dwInNUcastPkts);
-      row.InDiscards = Convert.ToInt32(pri.dwInDiscards);
-      row.InErrors = Convert.ToInt32(pri.dwInErrors);
-      row.InUnknownProtos = Convert.ToInt32(pri.dwInUnknownProtos);
-      row.OutOctets = Convert.ToInt32(pri.dwOutOctets);
+      row.InOctets = unchecked((int)pri.dwInOctets);
+      row.InUcastPkts = unchecked((int)pri.dwInUcastPkts);
+      row.InNUcastPkts = unchecked((int)pri.dwInNUcastPkts);
+      row.InDiscards = unchecked((int)pri.dwInDiscards);
+      row.InErrors = unchecked((int)pri.dwInErrors);
+      row.InUnknownProtos = unchecked((int)pri.dwInUnknownProtos);
+      row.OutOctets = unchecked((int)pri.dwOutOctets);
       row.OutUcastPkts = Convert.ToInt32(pri.dwOutUcastPkts);
       row.OutNUcastPkts = Convert.ToInt32(pri.dwOutNUcastPkts);
       row.OutDiscards = Convert.ToInt32(pri.dwOutDiscards);
@@ -112,8 +113,8 @@ namespace Start
       row.OutQLen = Convert.ToInt32(pri.dwOutQLen);
       // Only dwDescrLen bytes of the buffer are decoded as ASCII.
       row.Description = Encoding.ASCII.GetString(pri.bDescr, 0, Convert.ToInt32(pri.dwDescrLen));
-      row.InMegs = ToMegs(row.InOctets);
-      row.OutMegs = ToMegs(row.OutOctets);
+      row.InMegs = ToMegs(pri.dwInOctets);
+      row.OutMegs = ToMegs(pri.dwOutOctets);
       return row;
     }
 
