@@ -165,7 +165,7 @@ namespace Start
                     // This text starts with a space because it is appended after a file name,
                     // giving for example "update.zip non contiene la cartella Public!".
                     this.pResources.Add("Update_zipError", " non contiene la cartella Public!");
-                    this.pResources.Add("Update_zipMissingVersion", "Attenzione. L'aggiornamento non contiene le informazioni sulla versione");
+                    this.pResources.Add("Update_zipVersionMissing", "Attenzione. L'aggiornamento non contiene le informazioni sulla versione");
                     this.pResources.Add("Update_zipDifferentVersion", "Attenzione. Versioni programma diverse");
                     this.pResources.Add("Update_zipDifferentCode", "Attenzione. Codici programma diversi");
                     this.pResources.Add("Update_SWcode", "Nuovo codice SW");
