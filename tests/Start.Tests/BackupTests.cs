@@ -200,6 +200,23 @@ public class BackupTests : StartTest
     }
 
     [Fact]
+    public void ConfigurationRestoreOfADamagedBackupFails()
+    {
+        string archive = Zip("damaged_bkp.zip", "damaged/damaged_bkp.zip", "not a zip", "Logs/StartLog.txt", "");
+        bool? wasSealed = UpdateManager.IsSealed;
+        try
+        {
+            Sealed(false);
+            Assert.ThrowsAny<Exception>(() => UpdateManager.BackupRestore(new List<string> { @"\NativeFramework\Config" }, @"\tmp\damaged_bkp.zip", @"\FlashDisk", Progress));
+        }
+        finally
+        {
+            Sealed(wasSealed);
+            File.Delete(archive);
+        }
+    }
+
+    [Fact]
     public void StartUpdateFromTheMenuHandsOverToStartUpdater()
     {
         byte[] start = File.ReadAllBytes("/FlashDisk/Start.exe");

@@ -1016,7 +1016,10 @@ namespace Start
                 }
 
                 // Estraggo dal file zip ogni singolo sottoinsieme contenuto
-                ExtractZip(tmpdir + dirname + "\\" + filename, tmpdir + dirname, progHandler);
+                if (!ExtractZip(tmpdir + dirname + "\\" + filename, tmpdir + dirname, progHandler))
+                {
+                    throw new Exception("BackupRestore: backup archive extraction failed!");
+                }
                 
                 // Copio i contenuti di ogni singola parte di backup
                 foreach (string dir in dirList)
