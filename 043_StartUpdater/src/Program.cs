@@ -25,10 +25,12 @@ namespace StartUpdater
                 // message.
                 Thread.Sleep(2000);
                 Console.WriteLine("Overwriting...");
-                // Any failure here or in the copy leaves no installed Start.exe, and the reboot
-                // below never starts.
+                // The new file is copied beside the installed Start.exe before that is replaced;
+                // any failure here skips the reboot below.
+                string tempPath = START_PATH + ".new";
+                File.Copy(args[0], tempPath, true);
                 if (File.Exists(START_PATH)) File.Delete(START_PATH);
-                File.Copy(args[0], START_PATH, true);
+                File.Move(tempPath, START_PATH);
                 Console.WriteLine("Update completed!");
                 Thread.Sleep(500);
                 Console.WriteLine("Rebooting...");

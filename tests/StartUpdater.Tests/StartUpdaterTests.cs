@@ -44,4 +44,20 @@ public class StartUpdaterTests
             if (saved != null) File.WriteAllBytes(StartExe, saved); else File.Delete(StartExe);
         }
     }
+
+    [Fact]
+    public void MissingUpdateFileLeavesTheInstalledStart()
+    {
+        byte[] saved = File.Exists(StartExe) ? File.ReadAllBytes(StartExe) : null;
+        File.WriteAllText(StartExe, "old start");
+        try
+        {
+            Run(Path.Combine(Path.GetTempPath(), "no-such-start.exe"));
+            Assert.Equal("old start", File.ReadAllText(StartExe));
+        }
+        finally
+        {
+            if (saved != null) File.WriteAllBytes(StartExe, saved); else File.Delete(StartExe);
+        }
+    }
 }
