@@ -12,6 +12,8 @@ namespace TestSoltarex
     public class CellsDiag : System.Windows.Forms.Form
     {
         IntPtr hGpio = IntPtr.Zero;
+        private readonly object sealLock = new object();
+        private bool sealStopped;
 
         /// <summary>
         /// CellsDiag class constructor
@@ -135,28 +137,37 @@ namespace TestSoltarex
         /// </summary>
         private void timerSealEvent(object state)
         {
-            gpioTDX.uIo Gpio = new gpioTDX.uIo();
-            Gpio.Gpio.nr = 184;
-            Gpio.Gpio.tp = gpioTDX.tIoType.ioInput;
-            gpioTDX.Gpio_ConfigureAsGpio(hGpio, Gpio);
-
-            object[] imgParams = new object[1];
-            // A low level on the input is reported as a broken seal.
-            if (gpioTDX.Gpio_GetLevel(hGpio, Gpio) == gpioTDX.tIoLevel.ioLow)
+            lock (sealLock)
             {
-                imgParams[0] = true;
-            }
-            else
-            {
-                imgParams[0] = false;
-            }
+                if (sealStopped)
+                    return;
 
-            // The level is packed into an object array because Control.Invoke passes arguments
-            // that way to the bool delegate.
-            UpdateSealDelegate Giglio = new UpdateSealDelegate(UpdateSeal);
-            // The timer callback runs on a thread-pool thread, so the label and cell controls are
-            // updated through Invoke on the UI thread. The call blocks until UpdateSeal returns.
-            this.Invoke(Giglio, imgParams);
+                gpioTDX.uIo Gpio = new gpioTDX.uIo();
+                Gpio.Gpio.nr = 184;
+                Gpio.Gpio.tp = gpioTDX.tIoType.ioInput;
+                gpioTDX.Gpio_ConfigureAsGpio(hGpio, Gpio);
+
+                object[] imgParams = new object[1];
+                // A low level on the input is reported as a broken seal.
+                if (gpioTDX.Gpio_GetLevel(hGpio, Gpio) == gpioTDX.tIoLevel.ioLow)
+                {
+                    imgParams[0] = true;
+                }
+                else
+                {
+                    imgParams[0] = false;
+                }
+
+                // The level is packed into an object array because Control.BeginInvoke passes
+                // arguments that way to the bool delegate.
+                UpdateSealDelegate Giglio = new UpdateSealDelegate(UpdateSeal);
+                // The timer callback runs on a thread-pool thread, so the label and cell controls are
+                // updated through BeginInvoke on the UI thread. The call does not wait for UpdateSeal.
+                if (this.InvokeRequired)
+                    this.BeginInvoke(Giglio, imgParams);
+                else
+                    UpdateSeal((bool)imgParams[0]);
+            }
         }
 
         /// <summary>
@@ -492,6 +503,10 @@ namespace TestSoltarex
         {
             // The timer is stopped before it is disposed, so no new seal callback starts while the
             // form closes.
+            lock (sealLock)
+            {
+                sealStopped = true;
+            }
             timerSeal.Change(Timeout.Infinite, Timeout.Infinite);
             timerSeal.Dispose();
             this.Close();
