@@ -375,7 +375,18 @@ namespace TestSoltarex
 
             // The DateTime constructor throws if the chip returns a field out of range, such as
             // month 0 on a clock that was never set.
-            DateTime dt = new DateTime(year, month, dayOfMonth, hours, minutes, seconds);
+            DateTime dt;
+            try
+            {
+                dt = new DateTime(year, month, dayOfMonth, hours, minutes, seconds);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                labelClock.Text = "Invalid clock data";
+                gpioTDX.I2c_Deinit(i2cHandle);
+                gpioTDX.I2c_Close(i2cHandle);
+                return;
+            }
 
             labelClock.Text = "Time (HH:MM:SS): " + dt.ToLongTimeString() + Environment.NewLine +
                           "Date (DD/MM/YY): " + dt.ToShortDateString() + Environment.NewLine +
@@ -898,9 +909,9 @@ namespace TestSoltarex
 
                 sk.Flush();
 
-                // When no Prefix value exists, GetValue returns null, so instCode is null here
-                // rather than empty.
-                slotList[ctr].instCode = (string)(sk.GetValue("Prefix"));
+                // When no Prefix value exists, GetValue returns null, which is stored as an
+                // empty instCode.
+                slotList[ctr].instCode = (string)(sk.GetValue("Prefix")) ?? "";
 
                 sk.Close();
             }

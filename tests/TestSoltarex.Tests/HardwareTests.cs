@@ -118,8 +118,7 @@ namespace TestSoltarex.Tests
                 {
                     Assert.Equal("ESP.1 = 404661 ANALOG (ANL)", Get<Label>(f, "findedEsp1").Text);
                     Assert.Equal("ESP.2 = 406191 12/8 (D91)", Get<Label>(f, "findedEsp2").Text);
-                    // With no Prefix stored, the first click stores an empty one, the next the card.
-                    Click(f, "install_esp1_Click");
+                    // With no Prefix stored, the slot offers INSTALL and a click stores the card.
                     Assert.Equal("INSTALL", Get<Button>(f, "install_esp1").Text);
                     Click(f, "install_esp1_Click");
                     Assert.Equal("ANL", Registry.LocalMachine.OpenSubKey(key).GetValue("Prefix"));

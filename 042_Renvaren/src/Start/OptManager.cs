@@ -98,8 +98,6 @@ namespace Start
             if (i >= MAX_SLOT)
                 return false;
 
-            // instCode is compared with string.Empty, so a null instCode read from the registry
-            // takes the else-if and else branches.
             if (slotList[i].instCode == string.Empty)
             {
                 //installazione
@@ -623,11 +621,11 @@ namespace Start
                 RegistryKey myKey = Registry.LocalMachine;
 
                 // CreateSubKey guarantees the slot key exists, so GetValue does not run on null.
-                // instCode becomes null when no Prefix value is stored, not the empty string.
+                // A slot with no Prefix value stored reads as an empty instCode.
                 myKey = myKey.CreateSubKey(string.Format(@"Drivers\Builtin\Slot{0}\", slotList[i].slotNbr));
                 // This overwrites the empty instCode set during init with what the registry
                 // currently holds for the slot.
-                slotList[i].instCode = (string)myKey.GetValue(OPTCARD_PREFIX_VALUE);
+                slotList[i].instCode = (string)myKey.GetValue(OPTCARD_PREFIX_VALUE) ?? "";
                 myKey.Flush();
                 myKey.Close();
             }
