@@ -36,7 +36,7 @@ namespace TestSoltarex
 
         public bool Stop(string wavSoundFile)
         {
-            if (Sound.sndPlaySound(wavSoundFile, SoundFlags.NoStop) == 0)
+            if (Sound.sndPlaySound(null, SoundFlags.Sync) == 0)
             {
                 return false;
             }
