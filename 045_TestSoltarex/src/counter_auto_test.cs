@@ -218,17 +218,36 @@ namespace TestSoltarex
                     }
 
                 }
+                else
+                {
+                    if(frequenza != 1)
+                    {
+                        frequenza = 1;
+                        i2c_slot.Instance.write_word_reg(n_slot, 0x58, 1);
+
+                    }
+
+                }
 
                 n++;
 
                 Thread.Sleep(5);
             }
 
-            // Clears the step marks however the loop ended, including the stop button or closing
-            // the form.
+            // Clears the step marks however the loop ended; if the form has already closed there is
+            // nothing left to clear.
             freq_selected = 0;
 
-            setfreq(panel1);
+            try
+            {
+                setfreq(panel1);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
 
 
 
@@ -755,6 +774,9 @@ namespace TestSoltarex
 
         private void button_start_Click(object sender, EventArgs e)
         {
+            if (t != null && !t.Join(0))
+                return;
+
             // Set before the thread starts so its while loop does not exit at once.
             esegui_test = true;
 

@@ -184,6 +184,20 @@ namespace TestSoltarex.Tests
         }
 
         [Fact]
+        public void CounterSweepDrivesTheOutputHigh()
+        {
+            i2c_slot.Instance.write_word_reg(1, 0x58, 0);
+            using (counter_auto_test f = new counter_auto_test(1))
+            {
+                Click(f, "button_start_Click");
+                for (int i = 0; i < 50 && i2c_slot.Instance.read_word_reg(1, 0x58) != 1; i++) Thread.Sleep(10);
+                Click(f, "button_stop_Click");
+                Get<Thread>(f, "t").Join();
+            }
+            Assert.Equal(1, i2c_slot.Instance.read_word_reg(1, 0x58));
+        }
+
+        [Fact]
         public void IoCardTestShowsTheCardAnswerAndAnEmptySlot()
         {
             using (test_406851 f = new test_406851())
