@@ -244,7 +244,7 @@ namespace TestSoltarex
                                 coffs += cma_getcar(bufreply, coffs, ref b);
                                 coffs += cma_getcar(bufreply, coffs, ref n_byte);
                                 coffs += cma_getcar(bufreply, coffs, ref pack_no_2);
-                                if (pack_no_2 == pack_no)
+                                if ((pack_no_2 & 0x7F) == pack_no)
                                 {
                                     bufrx[0] = n_byte;
                                     // Copies at most nbyte_rx-1 bytes. bufrx[0] still holds the
