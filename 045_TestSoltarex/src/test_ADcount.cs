@@ -63,6 +63,15 @@ namespace TestSoltarex
             InitializeComponent();
             n_slot=n; // slot number
             
+            // This read must come before any counts-mode selection, because get_rev_ADC decides
+            // the counts range.
+            if(i2c_slot.Instance.I2CReadMultipleByte(i2c_slot.Instance.addr_exp(n_slot),0,c,4)==1)
+            {
+            	rev_ADC[0]=c[3];
+            	rev_ADC[1]=c[2];
+            	rev_ADC[2]=c[1];
+            }
+            
             // Register 92 holds both modes in one byte: bits 4-5 are the output mode and bits 0-1
             // the input mode. For example, 0x21 gives output 2 (counts) and input 1 (current).
             if(i2c_slot.Instance.I2CReadByte(i2c_slot.Instance.addr_exp(n_slot),92,c)==1)
@@ -74,15 +83,6 @@ namespace TestSoltarex
             	// so the coarse and fine buttons would throw until a mode is selected.
             	sel_dac_config(dac_config_val);
             	sel_adc_config(adc_config_val);
-            }
-            
-            // This read must come before any counts-mode selection, because get_rev_ADC decides
-            // the counts range.
-            if(i2c_slot.Instance.I2CReadMultipleByte(i2c_slot.Instance.addr_exp(n_slot),0,c,4)==1)
-            {
-            	rev_ADC[0]=c[3];
-            	rev_ADC[1]=c[2];
-            	rev_ADC[2]=c[1];
             }
             
             read_dac_register();
@@ -570,6 +570,7 @@ namespace TestSoltarex
 				if (components != null) {
 					components.Dispose();
 				}
+				timer1.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -198,6 +198,20 @@ namespace TestSoltarex.Tests
         }
 
         [Fact]
+        public void CountsModeOnA12BitCardKeepsThe4095Range()
+        {
+            byte[] mode = new byte[1];
+            i2c_slot.Instance.I2CReadByte(Analog, 92, mode);
+            i2c_slot.Instance.I2CWriteMultipleByte(Analog, 92, new byte[] { 0x20 }, 1);
+            try
+            {
+                using (test_ADcount f = new test_ADcount(1))
+                    Assert.Equal(4095, Get<NumericUpDown>(f, "dacValueUpDown").Maximum);
+            }
+            finally { i2c_slot.Instance.I2CWriteMultipleByte(Analog, 92, mode, 1); }
+        }
+
+        [Fact]
         public void IoCardTestShowsTheCardAnswerAndAnEmptySlot()
         {
             using (test_406851 f = new test_406851())
