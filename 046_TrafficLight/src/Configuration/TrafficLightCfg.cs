@@ -43,7 +43,7 @@ namespace TrafficLight.Configuration
 			get { return this._Instance; }
 			set
             {
-                if (this._Instance != null && this.Instance.Length > Instance_Max_Length)
+                if (value != null && value.Length > Instance_Max_Length)
                 {
                     throw new ArgumentException(String.Format("Max length for Instance is {0}", Instance_Max_Length));
                 }
@@ -55,7 +55,7 @@ namespace TrafficLight.Configuration
 			get { return this._GreenOutputNumber; }
 			set
             {
-                if (this._GreenOutputNumber != null && this.GreenOutputNumber.Length > GreenOutputNumber_Max_Length)
+                if (value != null && value.Length > GreenOutputNumber_Max_Length)
                 {
                     throw new ArgumentException(String.Format("Max length for GreenOutputNumber is {0}", GreenOutputNumber_Max_Length));
                 }
@@ -67,7 +67,7 @@ namespace TrafficLight.Configuration
 			get { return this._RedOutputNumber; }
 			set
             {
-                if (this._RedOutputNumber != null && this.RedOutputNumber.Length > RedOutputNumber_Max_Length)
+                if (value != null && value.Length > RedOutputNumber_Max_Length)
                 {
                     throw new ArgumentException(String.Format("Max length for RedOutputNumber is {0}", RedOutputNumber_Max_Length));
                 }
@@ -89,7 +89,7 @@ namespace TrafficLight.Configuration
 			get { return this._ScaleAlias; }
 			set
             {
-                if (this._ScaleAlias != null && this.ScaleAlias.Length > ScaleAlias_Max_Length)
+                if (value != null && value.Length > ScaleAlias_Max_Length)
                 {
                     throw new ArgumentException(String.Format("Max length for ScaleAlias is {0}", ScaleAlias_Max_Length));
                 }
@@ -101,7 +101,7 @@ namespace TrafficLight.Configuration
 			get { return this._GreenInputNumber; }
 			set
             {
-                if (this._GreenInputNumber != null && this.GreenInputNumber.Length > GreenInputNumber_Max_Length)
+                if (value != null && value.Length > GreenInputNumber_Max_Length)
                 {
                     throw new ArgumentException(String.Format("Max length for GreenInputNumber is {0}", GreenInputNumber_Max_Length));
                 }
@@ -155,7 +155,7 @@ namespace TrafficLight.Configuration
             get => _RemoteIp;
             set
             {
-                if ((_RemoteIp != null) && (_RemoteIp.Length > RemoteIp_Max_Length))
+                if ((value != null) && (value.Length > RemoteIp_Max_Length))
                     throw new ArgumentException(String.Format("Max length for RemoteIp is {0}", RemoteIp_Max_Length));
                 CheckPropertyChanged("RemoteIp", ref _RemoteIp, ref value);
             }
