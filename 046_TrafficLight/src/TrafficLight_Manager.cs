@@ -235,9 +235,8 @@ namespace TrafficLight
             if (pRemoteTL)
             {
                 setOutput(OutputID, true);
-                // The timer reference is overwritten on each pulse, so an earlier pulse's timer is
-                // no longer held when a later pulse starts.
-                pTimerOutputInterval = new Timer(disableOutputFromTimer, OutputID, TimeInterval, Timeout.Infinite);
+                // Each pulse replaces the earlier pulse's timer, which is disposed first.
+                startOutputTimer(OutputID, TimeInterval);
                 return true;
             }
 
@@ -245,12 +244,22 @@ namespace TrafficLight
             if (pRemoteEnable)
             {
                 setOutput(OutputID, true);
-                pTimerOutputInterval = new Timer(disableOutputFromTimer, OutputID, TimeInterval, Timeout.Infinite);
+                startOutputTimer(OutputID, TimeInterval);
             }
             // With pRemoteEnable this still runs after the remote pulse, so the local output with
             // the same number is pulsed too.
             IOManager.SetOutput(OutputID, TimeInterval);
             return true;
+        }
+
+        private void startOutputTimer(string OutputID, int TimeInterval)
+        {
+            Timer previous = pTimerOutputInterval;
+            if (previous != null)
+            {
+                previous.Dispose();
+            }
+            pTimerOutputInterval = new Timer(disableOutputFromTimer, OutputID, TimeInterval, Timeout.Infinite);
         }
 
         private void disableOutputFromTimer(Object state)
@@ -379,7 +388,6 @@ namespace TrafficLight
                     if (!MathStr.GetWeight(pVariation, out variation) || !MathStr.GetWeight(pWeight, out weightValue))
                     {
                         LogFile.StoreMessage("TrafficLight: parsing weight values failed");
-                        return;
                     }
                     else if (variation > 0 && weightValue > 0)
                     {
