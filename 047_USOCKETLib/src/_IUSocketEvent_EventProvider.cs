@@ -490,11 +490,26 @@ namespace USOCKETLib {
       }
 
       /// <summary>
-      /// Only suppresses finalization. Advised helpers stay registered until each handler is
-      /// removed.
+      /// Unadvises every helper still registered, releases the connection point and suppresses
+      /// finalization.
       /// </summary>
       public void Dispose()
       {
+         lock (this)
+         {
+            if (this.m_ConnectionPoint != null)
+            {
+               int count = this.m_aEventSinkHelpers.Count;
+               for (int i = 0; i < count; i++)
+               {
+                  _IUSocketEvent_SinkHelper eventSinkHelper = (_IUSocketEvent_SinkHelper)this.m_aEventSinkHelpers[i];
+                  this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+               }
+               System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+               this.m_ConnectionPoint = null;
+               this.m_aEventSinkHelpers = null;
+            }
+         }
          System.GC.SuppressFinalize(this);
       }
 

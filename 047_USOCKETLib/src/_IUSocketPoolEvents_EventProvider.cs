@@ -68,6 +68,21 @@ namespace USOCKETLib {
 
       public void Dispose()
       {
+         lock (this)
+         {
+            if (this.m_ConnectionPoint != null)
+            {
+               int count = this.m_aEventSinkHelpers.Count;
+               for (int i = 0; i < count; i++)
+               {
+                  _IUSocketPoolEvents_SinkHelper eventSinkHelper = (_IUSocketPoolEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+                  this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+               }
+               System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+               this.m_ConnectionPoint = null;
+               this.m_aEventSinkHelpers = null;
+            }
+         }
          System.GC.SuppressFinalize(this);
       }
 
