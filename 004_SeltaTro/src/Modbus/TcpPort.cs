@@ -122,6 +122,7 @@ namespace Modbus
         // The worker is started even when the wait times out or throws; its loop ends at once
         // unless the socket is connected.
         worker = new System.Threading.Thread(DoWork);
+        worker.IsBackground = true;
         worker.Start();
       }
     }
@@ -167,8 +168,8 @@ namespace Modbus
             System.Diagnostics.Trace.WriteLine("Connection lost");
             DoConnectionLost();
             // By this point Client.Connected may already be false, so Shutdown is skipped, but
-            // OnDisconnected is still raised here on the worker thread and Client is set to null,
-            // which ends the loop.
+            // OnDisconnected is still raised (through InvokeThrough when set) and Client is set to
+            // null, which ends the loop.
             Disconnect();
           }
           else
@@ -226,7 +227,12 @@ namespace Modbus
         try
         {
           // OnDisconnected is raised whenever a socket exists, even one that had already dropped.
-          if (OnDisconnected != null) OnDisconnected(this);
+          if (OnDisconnected != null)
+          {
+            if (InvokeThrough == null)
+              OnDisconnected(this);
+            else InvokeThrough.Invoke(OnDisconnected, this);
+          }
         }
         finally
         {

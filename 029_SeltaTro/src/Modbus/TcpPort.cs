@@ -157,6 +157,7 @@ namespace Modbus
         // The reader starts even after a timeout throws; its loop exits at once because Active is
         // false.
         worker = new Thread(DoWork);
+        worker.IsBackground = true;
         worker.Start();
       }
     }
@@ -257,7 +258,12 @@ namespace Modbus
         try
         {
           if (OnDisconnected != null)
-            OnDisconnected(this);
+          {
+            if (this.InvokeThrough == null)
+              OnDisconnected(this);
+            else
+              this.InvokeThrough.Invoke(OnDisconnected, this);
+          }
         }
         finally
         {
