@@ -117,6 +117,7 @@ namespace SeltaTro
         }
         public virtual string Print(string PrinterDriver, PrinterSettings Settings, string PrintFormat, int Copies, Parameter[] Values)
         {
+            lock (printer)
             try
             {
                 if (Settings == null)
@@ -253,6 +254,7 @@ namespace SeltaTro
         public string PrintBusinessObject(string Catalog, string DataType, Parameter[] Keys, string FileName)
         {
             Data.Session conn = GetConnection(Catalog);
+            lock (printer)
             try
             {
                 if (String.IsNullOrEmpty(Catalog))

@@ -111,6 +111,7 @@ namespace SeltaTro
     /// </summary>
     public virtual string Print(string PrinterDriver, PrinterSettings Settings, string PrintFormat, int Copies, Parameter[] Values)
     {
+      lock (printer)
       try
       {
         if (Settings == null)
@@ -244,6 +245,7 @@ namespace SeltaTro
     public string PrintBusinessObject(string Catalog, string DataType, Parameter[] Keys, string FileName)
     {
       Session orm = GetConnection(Catalog);
+      lock (printer)
       try
       {
         if (string.IsNullOrEmpty(Catalog)) throw new Exception("Catalog cannot be empty");
