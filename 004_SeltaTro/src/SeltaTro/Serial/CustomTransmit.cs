@@ -207,14 +207,14 @@ namespace SeltaTro.Serial
         }
 
         /// <summary>
-        /// Units needs at least two characters, or Substring throws and OutputDataString traces it.
+        /// Units is padded to two characters, so a one-letter unit such as "g" gives "G ".
         /// The number uses the current culture, so gross 1234.5 in "kg" gives "   1234.5 Kg G".
         /// </summary>
         private string OutputZM305()
         {
             if (ScaleManager.IsValidWeight(this.ScaleName))
             {
-                string Units = ScaleManager.GetUnits(this.ScaleName);
+                string Units = ScaleManager.GetUnits(this.ScaleName).PadRight(2);
                 double Measure = ScaleManager.Gross(this.ScaleName);
                 return string.Format(" {0,8} {1}{2} G", Measure, Units.Substring(0, 1).ToUpper(), Units.Substring(1, 1).ToLower());
             }

@@ -166,11 +166,11 @@ namespace SeltaTro.Serial
         {
             if ( ScaleManager.IsValidWeight(ScaleName ) )
             {
-                string unit = ScaleManager.GetUnits(ScaleName);
+                string unit = ScaleManager.GetUnits(ScaleName).PadRight(2);
                 double _gross = ScaleManager.Gross(ScaleName);
                 
-                // The unit needs at least two characters or Substring throws, and the catch above
-                // drops the reading. For gross 1234.5 and "kg" the result is "  1234.5 Kg G".
+                // The unit is padded to two characters so a one-letter unit is sent with a
+                // trailing space. For gross 1234.5 and "kg" the result is "  1234.5 Kg G".
                 return $" {_gross,8} {unit.Substring(0, 1).ToUpper()}{unit.Substring(1, 1).ToLower()} G";
             }
 
