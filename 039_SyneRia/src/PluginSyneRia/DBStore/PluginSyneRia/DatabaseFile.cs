@@ -2,6 +2,7 @@ namespace PluginSyneRia.DBStore.PluginSyneRia
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Data.SqlServerCe;
     using System.Data.SQLite;
@@ -189,7 +190,7 @@ namespace PluginSyneRia.DBStore.PluginSyneRia
                                             else
                                             {
                                                 decimal decValue = Convert.ToDecimal(field.Value);
-                                                values += string.Format("{0:D3},", decValue);
+                                                values += string.Format(CultureInfo.InvariantCulture, "{0},", decValue);
                                             }
                                         }
                                         catch (Exception ex)
