@@ -36,6 +36,20 @@ namespace ManagedFramework.Net.Sockets
          return operation.Close(tcpClient);
       }
 
+      /// <summary>
+      /// Deregisters the connection, logs why it ended and raises ServiceClosed.
+      /// </summary>
+      private void EndService()
+      {
+         //deregister connection
+         EventManager.Instance.Unregister(((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Address.ToString(), ((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Port);
+         Log.LogFile.StoreMessage(pName + " " + operation.ErrorMessage, Log.DebugLVL.OVERVIEW);
+         if (ServiceClosed != null)
+         {
+            ServiceClosed(this, pName);
+         }
+      }
+
       private void ServerServiceThread()
       {
          while (true)
@@ -50,13 +64,7 @@ namespace ManagedFramework.Net.Sockets
                //wait for incoming message
                if (requestMessage == null)
                {
-                  //deregister connection
-                  EventManager.Instance.Unregister(((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Address.ToString(), ((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Port);
-                  Log.LogFile.StoreMessage(pName + " " + operation.ErrorMessage, Log.DebugLVL.OVERVIEW);
-                  if (ServiceClosed != null)
-                  {
-                     ServiceClosed(this, pName);
-                  }
+                  EndService();
                   break;
                }
 
@@ -76,14 +84,9 @@ namespace ManagedFramework.Net.Sockets
 
                      if (!operation.Write(tcpClient, response))
                      {
-                        Log.LogFile.StoreMessage(pName + " " + operation.ErrorMessage, Log.DebugLVL.OVERVIEW);
-                        // A failed write ends the thread: the connection is deregistered, ServiceClosed
-                        // is raised and the socket is closed.
-                        EventManager.Instance.Unregister(((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Address.ToString(), ((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Port);
-                        if (ServiceClosed != null)
-                        {
-                           ServiceClosed(this, pName);
-                        }
+                        // A failed write ends the thread as a closed connection does, and the
+                        // socket is closed too.
+                        EndService();
                         Close();
                         break;
                      }
