@@ -1,262 +1,256 @@
 using System;
-using BranoMex.SDK;
+using System.ComponentModel;
+using BranoMex.SDK.Server;
+using BranoMex.SDK.Server.ClassFactories;
+using System.Windows.Forms;
+using CbScale;
+using System.IO;
 
 namespace SeltaTro
 {
-
-  public class ScaleService_Proxy : Proxy, IScaleService
-  {
-    #region Constructors
-    public ScaleService_Proxy(IMessage aMessage, IClientChannel aClientChannel)
-      : base(aMessage, aClientChannel)
+    [StandardClassFactory, Service(Name = "ScaleService",
+        InvokerClass = typeof(SeltaTro.ScaleService_Invoker),
+        ActivatorClass = typeof(SeltaTro.ScaleService_Activator))]
+    public class ScaleService : BranoMex.SDK.Server.Service, SeltaTro.IScaleService, BranoMex.SDK.IROService
     {
+
+        private System.Threading.Thread booter;
+
+        public ScaleService()
+            : base()
+        {
+            // This call is required by the Win32.NET Server Designer.
+            InitializeComponent();
+        }
+
+        private System.ComponentModel.Container components = null;
+
+        private void InitializeComponent()
+        {
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool aDisposing)
+        {
+            if (aDisposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(aDisposing);
+        }
+
+        #region IScaleService Members
+
+        public virtual bool Ping()
+        {
+            return true;
+        }
+
+        public virtual double GetGross(string ScaleName)    
+        {
+            try
+            {
+                return CbScale.ScaleDevice.GetGross (ScaleName).fValue;
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine(ex.Message);
+                throw;
+            }
+        }
+
+        public virtual string GetUnits(string ScaleName)
+        {
+            try
+            {
+                return CbScale.ScaleDevice.GetGross(ScaleName).sUdM;
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine(ex.Message);
+                return "?";
+            }
+        }
+
+        public virtual double GetTare(string ScaleName) 
+        {
+            try
+            {
+                return CbScale.ScaleDevice.GetTare(ScaleName).fValue;
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine(ex.Message);
+                return -1.0;
+            }
+        }
+
+        public virtual void SetTare(string ScaleName, double Value) 
+        {
+            try
+            {
+                CbScale.ScaleDevice.SetTare(ScaleName, Value.ToString());
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine(ex.Message);
+                throw;
+            }
+
+        }
+
+        public virtual void AutoTare(string ScaleName)
+        {
+            try
+            {
+                CbScale.ScaleDevice.Autotare(ScaleName);
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine(ex.Message);
+                throw;
+            }
+
+        }
+
+        public virtual void ZeroScale(string ScaleName)
+        {
+            try
+            {
+                CbScale.ScaleDevice.Zero(ScaleName);
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine(ex.Message);
+                throw;
+            }
+
+        }
+
+        #endregion
+        
+        public static void Launch(string fileName, string commandLine)
+        {
+            try
+            {
+                if (System.IO.File.Exists(fileName))
+                {
+                    System.Diagnostics.Process.Start(fileName, commandLine);
+                }
+            }
+            catch {}
+        }
+
+        public void Reboot()
+        {
+            try
+            {
+                booter = new System.Threading.Thread(restart);
+                booter.Start();
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine(ex.Message);
+            }
+        }
+
+        private void restart()
+        {
+            SeltaTro.Garvevo.ScaleManager.Reboot();
+        }
+
+        #region IScaleService implementation
+        public bool ReadInput(string Id)
+        {
+            try
+            {
+                return ManagedFramework.Device.IO.IOManager.GetInput(Id);
+            }
+            catch { return false; }
+        }
+
+        public void SetOutput(string Id, bool State)
+        {
+            try
+            {
+                ManagedFramework.Device.IO.IOManager.SetOutput(Id, State);
+            }
+            catch
+            { throw; }
+        }
+        #endregion
+
+
+        public string[] GetScaleNames()
+        {
+            try
+            {
+                return CbScale.ScaleDevice.ScaleList();
+            }
+            catch 
+            {
+                return new string[] {"A"};
+            }
+        }
+        #region IScaleService Members
+
+        public string StartVNC(string Password)
+        {
+            try
+            {
+                using (SeltaTro.Components.DiadeXml diade = new SeltaTro.Components.DiadeXml())
+                {
+                    diade.Open();
+                    if (diade.StartVNC(Password)) return "OK";
+                    else return "FAIL";
+                }
+            }
+            catch (Exception ex)
+            {
+                return ex.ToString();
+            }
+        }
+
+        public string StopVNC()
+        {
+            try
+            {
+                using (SeltaTro.Components.DiadeXml diade = new SeltaTro.Components.DiadeXml())
+                {
+                    diade.Open();
+                    if (diade.StopVNC()) return "OK";
+                    else return "FAIL";
+                }
+            }
+            catch (Exception ex)
+            {
+                return ex.ToString();
+            }
+        }
+
+        #endregion
+
+        #region IScaleService Members
+
+
+        public double GetNet(string ScaleName)
+        {
+            try
+            {
+                return CbScale.ScaleDevice.GetNet(ScaleName).fValue;
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine(ex.Message);
+                throw;
+            }
+        }
+
+        #endregion
     }
-
-    public ScaleService_Proxy(IMessage aMessage, IClientChannel aClientChannel, String aOverrideInterfaceName)
-      : base(aMessage, aClientChannel, aOverrideInterfaceName)
-    {
-    }
-
-    public ScaleService_Proxy(IRemoteService aRemoteService)
-      : base(aRemoteService)
-    {
-    }
-    public ScaleService_Proxy(IRemoteService aRemoteService, String aOverrideInterfaceName)
-      : base(aRemoteService, aOverrideInterfaceName)
-    {
-    }
-    #endregion
-
-    /// <summary>
-    /// The server resolves calls by this name, so it must match the service name on the server
-    /// side.
-    /// </summary>
-    protected override String __GetInterfaceName()
-    {
-      return "ScaleService";
-    }
-
-    public virtual bool Ping()
-    {
-      IMessage lMessage = __GetMessage();
-      // Each call names the library "ScaleLibrary", the interface and the method. All three must
-      // match the server's definitions, or dispatch fails.
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "Ping");
-
-      lMessage.FinalizeMessage();
-      // Dispatch blocks until the reply arrives or the channel raises an error. Reading the result
-      // before this would find no data.
-      __ClientChannel.Dispatch(lMessage);
-
-      bool __result = lMessage.ReadBoolean("Result");
-      // The message is cleared after reading so the shared message object can be reused by the
-      // next call. An exception in Dispatch skips this clear.
-      lMessage.Clear();
-      return __result;
-    }
-
-    public virtual double GetGross(string ScaleName)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "GetGross");
-
-      // Scale names travel as ANSI strings, so names outside the system code page may not match on
-      // the server.
-      lMessage.WriteAnsiString("ScaleName", ScaleName);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      double __result = lMessage.ReadDouble("Result");
-      lMessage.Clear();
-      return __result;
-    }
-
-    public virtual string GetUnits(string ScaleName)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "GetUnits");
-
-      lMessage.WriteAnsiString("ScaleName", ScaleName);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      string __result = lMessage.ReadAnsiString("Result");
-      lMessage.Clear();
-      return __result;
-    }
-
-    public virtual double GetTare(string ScaleName)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "GetTare");
-
-      lMessage.WriteAnsiString("ScaleName", ScaleName);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      double __result = lMessage.ReadDouble("Result");
-      lMessage.Clear();
-      return __result;
-    }
-
-    public virtual void SetTare(string ScaleName, double Value)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "SetTare");
-
-      // Parameters are written in the order and with the names the server reads them, so both must
-      // stay in step with the server definition.
-      lMessage.WriteAnsiString("ScaleName", ScaleName);
-      lMessage.WriteDouble("Value", Value);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      lMessage.Clear();
-    }
-
-    public virtual void AutoTare(string ScaleName)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "AutoTare");
-
-      lMessage.WriteAnsiString("ScaleName", ScaleName);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      lMessage.Clear();
-    }
-
-    public virtual void ZeroScale(string ScaleName)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "ZeroScale");
-
-      lMessage.WriteAnsiString("ScaleName", ScaleName);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      lMessage.Clear();
-    }
-
-    public virtual void Reboot()
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "Reboot");
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      lMessage.Clear();
-    }
-
-    public virtual bool ReadInput(string Id)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "ReadInput");
-
-      lMessage.WriteAnsiString("Id", Id);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      bool __result = lMessage.ReadBoolean("Result");
-      lMessage.Clear();
-      return __result;
-    }
-
-    public virtual void SetOutput(string Id, bool State)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "SetOutput");
-
-      lMessage.WriteAnsiString("Id", Id);
-      lMessage.WriteBoolean("State", State);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      lMessage.Clear();
-    }
-
-    public virtual string[] GetScaleNames()
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "GetScaleNames");
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      // The array is read with ANSI element streaming. The result may be null or empty when no
-      // scales are configured, so callers should check before indexing.
-      string[] __result = (string[])lMessage.Read("Result", typeof(string[]), StreamingFormat.AnsiString);
-      lMessage.Clear();
-      return __result;
-    }
-
-    public virtual double GetNet(string ScaleName)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "GetNet");
-      
-      lMessage.WriteAnsiString("ScaleName", ScaleName);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      double __result = lMessage.ReadDouble("Result");
-      lMessage.Clear();
-      return __result;
-    }
-
-    public virtual string StartVNC(string Password)
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "StartVNC");
-
-      lMessage.WriteAnsiString("Password", Password);
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      string __result = lMessage.ReadAnsiString("Result");
-      lMessage.Clear();
-      return __result;
-    }
-
-    public virtual string StopVNC()
-    {
-      IMessage lMessage = __GetMessage();
-      lMessage.InitializeRequestMessage(__ClientChannel, "ScaleLibrary", __GetActiveInterfaceName(), "StopVNC");
-
-      lMessage.FinalizeMessage();
-      __ClientChannel.Dispatch(lMessage);
-
-      string __result = lMessage.ReadAnsiString("Result");
-      lMessage.Clear();
-      return __result;
-    }
-
-  }
-
-  /// <summary>
-  /// Factory for the proxy, so callers depend only on IScaleService.
-  /// </summary>
-  public class CoScaleService
-  {
-    public static IScaleService Create(IMessage aMessage, IClientChannel aClientChannel)
-    {
-      return new ScaleService_Proxy(aMessage, aClientChannel);
-    }
-
-    public static IScaleService Create(IRemoteService aRemoteService)
-    {
-      return new ScaleService_Proxy(aRemoteService);
-    }
-  }
 }
