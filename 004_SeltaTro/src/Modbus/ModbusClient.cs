@@ -159,7 +159,7 @@ namespace Modbus
         {
             byte[] Data = new byte[12];
             UInt16 RegId = (UInt16)(StartRegister - 40001);
-            UInt16 TwoRegisters = (UInt16)(2);
+            UInt16 TwoRegisters = 2;
 
             PopulateHeader(Data, 3, SlaveId);
             Data[8] = GetHi(RegId);
@@ -282,7 +282,7 @@ namespace Modbus
                 // 23-bit mantissa with an implicit leading 1. For 0x3FC00000 the exponent is 0 and
                 // the mantissa 0.5, giving 1.5.
                 int Sign = ((ul & 0x80000000) == 0) ? 1 : -1;
-                Int64 Exponent = (Int64)(((Int64)(ul & 0x7F800000) >> 23) - 127);
+                Int64 Exponent = ((Int64)(ul & 0x7F800000) >> 23) - 127;
                 ulong Mantissa = (ul & 0x7FFFFF);
                 if (Mantissa == 0)
                 {

@@ -382,7 +382,7 @@ namespace SeltaTro
 
           DataRow sourcerow = session.FindRecord(table.TableName, keycolumns, keyvalues);
           if (sourcerow == null)
-            session.AppendRecord(table.TableName, GetColumns(row), (object[])row.ItemArray);
+            session.AppendRecord(table.TableName, GetColumns(row), row.ItemArray);
           else
             session.UpdateRecords(table.TableName, row, keycolumns, keyvalues);
         }

@@ -703,8 +703,8 @@ namespace SeltaTro.Controls
 
                 if (key.SpecialKey == KeyboardKey.SpecialKeyCode.LOGO)
                 {
-                    writer.Write((int)0);
-                    writer.Write((int)0);
+                    writer.Write(0);
+                    writer.Write(0);
                 }
                 else
                 {
@@ -716,7 +716,7 @@ namespace SeltaTro.Controls
         protected void SaveImage(System.IO.BinaryWriter writer, System.Drawing.Image image)
         {
             if (image == null)
-                writer.Write((int)0);
+                writer.Write(0);
             else
             {
                 using (System.IO.MemoryStream stream = new System.IO.MemoryStream())

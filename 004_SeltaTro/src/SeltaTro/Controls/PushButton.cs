@@ -53,7 +53,7 @@ namespace SeltaTro.Controls
                 // 20 give a 20x20 face at offset 20.
                 Rectangle tr = new Rectangle(this.BezelWidth + Left, this.BezelWidth + Top, Width - this.BezelWidth * 2, Width - this.BezelWidth * 2);
                 
-                using (Graphics g = Graphics.FromImage((Image)bmOffScreen))
+                using (Graphics g = Graphics.FromImage(bmOffScreen))
                 {
                     // With a Transparent BackColor, DrawBackground supplies the backdrop instead
                     // of a flat fill.
@@ -118,7 +118,7 @@ namespace SeltaTro.Controls
                     // Pixels equal to Color.Transparent are skipped when the bitmap is copied to
                     // the screen.
                     attr.SetColorKey(Color.Transparent, Color.Transparent);
-                    pe.Graphics.DrawImage((System.Drawing.Image)bmOffScreen, this.ClientRectangle, 0, 0, bmOffScreen.Width, bmOffScreen.Height, GraphicsUnit.Pixel, attr);
+                    pe.Graphics.DrawImage(bmOffScreen, this.ClientRectangle, 0, 0, bmOffScreen.Width, bmOffScreen.Height, GraphicsUnit.Pixel, attr);
                 }
             }
 

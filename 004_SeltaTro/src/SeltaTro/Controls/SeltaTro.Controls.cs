@@ -246,7 +246,7 @@ namespace SeltaTro.Controls
 			else
 				drawFont = new Font (font.Name, font.Size, font.Style);
 
-			StringFormat sf = new StringFormat ((StringFormatFlags)(StringFormatFlags.NoWrap | StringFormatFlags.NoClip));
+			StringFormat sf = new StringFormat (StringFormatFlags.NoWrap | StringFormatFlags.NoClip);
 
 			Brush shadowBrush = new SolidBrush(shadow);
 

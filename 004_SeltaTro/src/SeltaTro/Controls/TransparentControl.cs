@@ -81,7 +81,7 @@ namespace SeltaTro.Controls
             }
             else
             {
-                MethodInfo getOnPaintBackgroundMethod = t.GetMethod("OnPaintBackground", (BindingFlags)(BindingFlags.NonPublic | BindingFlags.Instance));
+                MethodInfo getOnPaintBackgroundMethod = t.GetMethod("OnPaintBackground", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (getOnPaintBackgroundMethod != null)
                 {
                     using (Graphics graphics = Graphics.FromImage(bitmap))

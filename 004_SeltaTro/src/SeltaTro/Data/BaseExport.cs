@@ -172,7 +172,7 @@ namespace SeltaTro.Data
             // Verifico se ho solo il nome del file, il chè presuppone
             // che la destinazione sia la cartella di default
             string ret = filename;
-            string path = Path.GetDirectoryName(filename) as string;
+            string path = Path.GetDirectoryName(filename);
             // Only a bare file name is redirected. Any path with a directory is returned as given.
             if (String.IsNullOrEmpty(path))
             {

@@ -1003,7 +1003,7 @@ namespace SeltaTro.Data
                            && !column.ReadOnly
                            )
                         {
-                            SqlParameter param = command.Parameters.Add(new SqlParameter(String.Format("@Param{0}", i+1), (object)row [column]));
+                            SqlParameter param = command.Parameters.Add(new SqlParameter(String.Format("@Param{0}", i+1), row [column]));
                         }
                     }
 

@@ -116,7 +116,7 @@ namespace SeltaTro.Serial
                     // Used to delineate the beginning of a reply sequence 
                     // from  the card reader.
                     case (char)0x01:
-                    case (char)'\n':
+                    case '\n':
 
                         data = string.Empty;
                         break;
@@ -143,7 +143,7 @@ namespace SeltaTro.Serial
                         }
                         break;
 
-                    case (char)'\r':
+                    case '\r':
 
                         processCardInfo(data);
                         break;

@@ -161,7 +161,7 @@ namespace SeltaTro.Serial
             // Set line spacing
             bw.Write((char)0x1B);
             bw.Write((char)0x33);
-            bw.Write((byte)LineSpacing);
+            bw.Write(LineSpacing);
 
             int y = 0;
             while (y < bmp.Height)
@@ -354,7 +354,7 @@ namespace SeltaTro.Serial
         {
             this.Printer.Send((char)0x1D);
             this.Printer.Send("(k");
-            this.Printer.Send((char)((int)code.Length + 3));
+            this.Printer.Send((char)(code.Length + 3));
             this.Printer.Send((char)0x00);
             this.Printer.Send((char)0x30);
             this.Printer.Send((char)0x50);
