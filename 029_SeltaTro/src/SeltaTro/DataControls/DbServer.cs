@@ -14,7 +14,7 @@ namespace SeltaTro.DataControls
 
         private void DbServer_OnShown()
         {
-            ((Control)btnPort).Text = DbServer.ServerPort.ToString();
+            btnPort.Text = DbServer.ServerPort.ToString();
             checkBox1.Checked = DbServer.ServerEnabled;
 
             IPHostEntry ipEntry = Dns.GetHostEntry(Dns.GetHostName());
@@ -32,7 +32,7 @@ namespace SeltaTro.DataControls
         private void DbServer_OnSave()
         {
             DbServer.ServerEnabled = checkBox1.Checked;
-            DbServer.ServerPort = Convert.ToInt32(((Control)btnPort).Text);
+            DbServer.ServerPort = Convert.ToInt32(btnPort.Text);
         }
 
         public override string GetHelp()
@@ -47,11 +47,11 @@ namespace SeltaTro.DataControls
         {
             try
             {
-                double port = Convert.ToDouble(((Control)btnPort).Text);
+                double port = Convert.ToDouble(btnPort.Text);
 
                 if (SeltaTro.Template.Forms.frmDialog.Instance.GetNumericValue("Port", ref port) == DialogResult.OK)
                 {
-                    ((Control)btnPort).Text = port.ToString(); 
+                    btnPort.Text = port.ToString(); 
                 }
             }
             catch (Exception ex)
