@@ -357,7 +357,7 @@ namespace SeltaTro
       DataTable table = new DataTable();
       try
       {
-        if ((Table == null) || ((Table.Length < 1)))
+        if ((Table == null) || (Table.Length < 1))
         {
           serverReponse.Error = "Empty table";
           return serverReponse;
@@ -501,7 +501,7 @@ namespace SeltaTro
         if (column.DataType == typeof(TimeSpan))
           return string.Format("\"{0}\"", value);
         if (column.DataType == typeof(string) || column.DataType == typeof(Guid))
-          return string.Format("\"{0}\"", value.Replace('\r', ' ').Replace('\n', ' ').Replace(('\"'), '9'));
+          return string.Format("\"{0}\"", value.Replace('\r', ' ').Replace('\n', ' ').Replace('\"', '9'));
         else
           return string.Format("{0}", value);
       }
@@ -909,7 +909,7 @@ namespace SeltaTro
         else if (type == typeof(TimeSpan))
           jsonvalue = string.Format("\"{0}\"", strValue);
         else if (type == typeof(string) || type == typeof(Guid))
-          jsonvalue = string.Format("\"{0}\"", strValue.Replace('\r', ' ').Replace('\n', ' ').Replace(('\"'), '9'));
+          jsonvalue = string.Format("\"{0}\"", strValue.Replace('\r', ' ').Replace('\n', ' ').Replace('\"', '9'));
         else
           jsonvalue = string.Format("{0}", Value);
 

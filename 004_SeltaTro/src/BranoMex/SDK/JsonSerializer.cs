@@ -498,7 +498,7 @@ namespace BranoMex.SDK
             if (iValue == null)
                 IntWriteObject(iName, new JsonNull());
             else
-                IntWriteObject(iName, new JsonString((iValue.OuterXml)));
+                IntWriteObject(iName, new JsonString(iValue.OuterXml));
         }
 
         public override object BeginReadObject(string iName, Type aType)

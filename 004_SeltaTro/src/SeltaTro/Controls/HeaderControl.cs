@@ -828,7 +828,7 @@ namespace SeltaTro.Controls
                 case TextAlignment.BottomCenter:
                     // Width / 2 is integer division before the float subtraction; for a width of
                     // 101 and text 40 wide, x is 50 - 20 = 30.
-                    x = ((this.ClientRectangle.Width / 2)) - (string_size.Width / 2);
+                    x = (this.ClientRectangle.Width / 2) - (string_size.Width / 2);
                     y = (this.ClientRectangle.Height - string_size.Height) - 4;
                     break;
                 case TextAlignment.BottomLeft:
@@ -841,14 +841,14 @@ namespace SeltaTro.Controls
                     break;
                 case TextAlignment.LeftCenter:
                     x = 4;
-                    y = ((this.ClientRectangle.Height / 2)) - (string_size.Height / 2);
+                    y = (this.ClientRectangle.Height / 2) - (string_size.Height / 2);
                     break;
                 case TextAlignment.RightCenter:
                     x = (this.ClientRectangle.Width - string_size.Width) - 4;
-                    y = ((this.ClientRectangle.Height / 2)) - (string_size.Height / 2);
+                    y = (this.ClientRectangle.Height / 2) - (string_size.Height / 2);
                     break;
                 case TextAlignment.TopCenter:
-                    x = ((this.ClientRectangle.Width / 2)) - (string_size.Width / 2);
+                    x = (this.ClientRectangle.Width / 2) - (string_size.Width / 2);
                     y = 4;
                     break;
                 case TextAlignment.TopLeft:
@@ -860,8 +860,8 @@ namespace SeltaTro.Controls
                     y = 4;
                     break;
                 default:
-                    x = ((this.ClientRectangle.Width / 2)) - (string_size.Width / 2);
-                    y = ((this.ClientRectangle.Height / 2)) - (string_size.Height / 2);
+                    x = (this.ClientRectangle.Width / 2) - (string_size.Width / 2);
+                    y = (this.ClientRectangle.Height / 2) - (string_size.Height / 2);
                     break;
 
             }

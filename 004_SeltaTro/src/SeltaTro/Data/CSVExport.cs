@@ -300,7 +300,7 @@ namespace SeltaTro.Data
                 try
                 {
                     if (string.IsNullOrEmpty (valueStrings[i]))
-                        values.Add ((null));
+                        values.Add (null);
                     else
                         values.Add(Convert.ChangeType(valueStrings[i],pi.PropertyType,null));
                 }

@@ -154,7 +154,7 @@ namespace SeltaTro.Data {
         try {
           engine.CreateDatabase();
           if (Session != null) {
-            if ((Session.Dictionary) != null) {
+            if (Session.Dictionary != null) {
               CreateUpdateSchema(Session.Dictionary);
             }
           }

@@ -207,7 +207,7 @@ namespace SeltaTro.Serial
                 using (BinaryWriter sw = new BinaryWriter(ms))
                 {
                     sw.Write((char)0x1B);
-                    sw.Write(((char)0x40));
+                    sw.Write((char)0x40);
 
                     RenderLogo(bitmap, sw);
 
@@ -229,7 +229,7 @@ namespace SeltaTro.Serial
                 using (BinaryWriter sw = new BinaryWriter(fs))
                 {
                     sw.Write((char)0x1B);
-                    sw.Write(((char)0x40));
+                    sw.Write((char)0x40);
 
                     RenderLogo(bitmap, sw);
 
