@@ -241,13 +241,11 @@ namespace Modbus
         }
         private byte GetLo(UInt16 Value)
         {
-            byte Lo = (byte)(Value & 0x00FF);
-            return Lo;
+            return (byte)(Value & 0x00FF);
         }
         private byte GetHi(UInt16 Value)
         {
-            byte Hi = (byte)(Value >> 8);
-            return Hi;
+            return (byte)(Value >> 8);
         }
 
 

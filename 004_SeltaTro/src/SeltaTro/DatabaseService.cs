@@ -430,8 +430,7 @@ namespace SeltaTro
       try
       {
         DataTable table = session.GetRecords(sql, new object[0]);
-        string json = FormatDataRows(table);
-        return json;
+        return FormatDataRows(table);
       }
       catch (Exception error)
       {

@@ -234,8 +234,7 @@ namespace BranoMex.SDK
 
       string s1 = SerializerInstance.ReadUtf8String(null); // Message of the Exception is read in UTF-8 so message encoding is OK
 
-      Exception e = CreateException(clientClassName, s1);
-      return e;
+      return CreateException(clientClassName, s1);
     }
 
     public override string DefaultDispatcherName

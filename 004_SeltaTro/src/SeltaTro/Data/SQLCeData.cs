@@ -661,8 +661,7 @@ namespace SeltaTro.Data {
           for (int i = 0; i < values.Length; i++) {
             cmd.Parameters.Add(new SqlCeParameter(string.Format("@KeyParam{0}", i + 1), values[i]));
           }
-          int result = cmd.ExecuteNonQuery();
-          return result;
+          return cmd.ExecuteNonQuery();
         }
       } catch (SqlCeException ex) {
         if (ex.InnerException == null) {

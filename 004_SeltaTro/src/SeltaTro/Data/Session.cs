@@ -470,8 +470,7 @@ namespace SeltaTro.Data
             {
                 DataRow row = FindRecord(GetTableName(type), KeyColumns, keys);
                 if (row == null) return default(T);
-                T obj = (T)CreateInstance(type, this, row);
-                return obj;
+                return (T)CreateInstance(type, this, row);
             }
             return default(T);
         }

@@ -242,8 +242,7 @@ namespace SeltaTro.Scales
         {
             try
             {
-                DataRow dr = ZendaliaApplication.Session.FindRecord("Ports", "Oid", PortID);
-                return dr;
+                return ZendaliaApplication.Session.FindRecord("Ports", "Oid", PortID);
             }
             catch (Exception ex) { SeltaTro.Forms.ErrorDialog.ShowException(ex); }
             return null;

@@ -261,8 +261,7 @@ namespace SeltaTro.Serial
                     Weight = Weight.Substring(0, Pos);
                 }
 
-                string Reply = string.Format("{0}{1,7}{2}{3}{4}", Sign, Weight, Unit, Gross, Motion);
-                return Reply;
+                return string.Format("{0}{1,7}{2}{3}{4}", Sign, Weight, Unit, Gross, Motion);
             }
             else
                 return string.Empty;
@@ -328,8 +327,7 @@ namespace SeltaTro.Serial
                 status |= 0x10;
 
             // The weight is sent without its sign.
-            string message = string.Format("{0}{1}{2}{3,6}{4,6}", (char)STX, (char)status, (char)SPC, System.Math.Abs(wt), tare);
-            return message;
+            return string.Format("{0}{1}{2}{3,6}{4,6}", (char)STX, (char)status, (char)SPC, System.Math.Abs(wt), tare);
         }
 
         private string OutputToledoPlus()

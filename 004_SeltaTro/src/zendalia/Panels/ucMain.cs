@@ -67,8 +67,7 @@ namespace zendalia.Panels
         {
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream(byteArrayIn))
             {
-                Image returnImage = new Bitmap(ms);
-                return returnImage;
+                return new Bitmap(ms);
             }
         }
         public string Caption

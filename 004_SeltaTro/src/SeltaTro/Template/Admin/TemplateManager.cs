@@ -177,8 +177,7 @@ namespace SeltaTro.Template.Admin {
                     dlg.Caption = "Templates";
                     dlg.Selected = Selected;
                     if (PopupDlg.ShowPanel( dlg ) == DialogResult.OK) {
-                        DataRow row = ZendaliaApplication.Session.FindRecord( "Templates", "Name", dlg.Selected );
-                        return row;
+                        return ZendaliaApplication.Session.FindRecord( "Templates", "Name", dlg.Selected );
                     }
                 }
                 return null;

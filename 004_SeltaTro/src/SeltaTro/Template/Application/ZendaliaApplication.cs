@@ -1090,8 +1090,7 @@ namespace SeltaTro.Template.Application
                                 }
                                 else
                                 {
-                                    object retorno = table[q[1]];
-                                    return retorno;
+                                    return table[q[1]];
                                 }
                         }
                 }
