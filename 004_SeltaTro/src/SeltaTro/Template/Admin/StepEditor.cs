@@ -142,7 +142,7 @@ namespace SeltaTro.Template.Admin
                 // A step with no action is shown as action 24 (Abort), but "Action" stays null
                 // until the user picks one.
                 if (Step.IsNull("Action"))
-                    RefreshPanel(24);
+                    RefreshPanel(Actions.Abort);
                 else
                     RefreshPanel(Convert.ToInt32(Step["Action"]));
             }
@@ -219,83 +219,83 @@ namespace SeltaTro.Template.Admin
                 switch (Category)
                 {
                     case 0: // Prompts
-                        dt.Rows.Add(new object[] { "Alpha Kb", 0 });
-                        dt.Rows.Add(new object[] { "Confirmation", 12 });
-                        dt.Rows.Add(new object[] { "Dialog", 34 });
-                        dt.Rows.Add(new object[] { "Dynamic Gallery", 4 });
-                        dt.Rows.Add(new object[] { "Gallery", 2 });
-                        dt.Rows.Add(new object[] { "Hide Idle Message", 56 });
-                        dt.Rows.Add(new object[] { "Menu", 57 });
-                        dt.Rows.Add(new object[] { "Number Kb", 1 });
-                        dt.Rows.Add(new object[] { "Pick List", 3 });
-                        dt.Rows.Add(new object[] { "Show Idle Message", 55 });
+                        dt.Rows.Add(new object[] { "Alpha Kb", Actions.AlphaKb });
+                        dt.Rows.Add(new object[] { "Confirmation", Actions.Confirmation });
+                        dt.Rows.Add(new object[] { "Dialog", Actions.MessageBox });
+                        dt.Rows.Add(new object[] { "Dynamic Gallery", Actions.Dynamic });
+                        dt.Rows.Add(new object[] { "Gallery", Actions.Gallery });
+                        dt.Rows.Add(new object[] { "Hide Idle Message", Actions.HideMsg });
+                        dt.Rows.Add(new object[] { "Menu", Actions.Menu });
+                        dt.Rows.Add(new object[] { "Number Kb", Actions.NumberKb });
+                        dt.Rows.Add(new object[] { "Pick List", Actions.List });
+                        dt.Rows.Add(new object[] { "Show Idle Message", Actions.ShowMsg });
                         break;
                     case 1: // Vars
-                        dt.Rows.Add(new object[] { "Assign", 6 });
-                        dt.Rows.Add(new object[] { "Clear", 5 });
-                        dt.Rows.Add(new object[] { "Get Next Id", 42 });
-                        dt.Rows.Add(new object[] { "Is Set", 7 });
-                        dt.Rows.Add(new object[] { "Load", 8 });
-                        dt.Rows.Add(new object[] { "Lookup", 22 });
-                        dt.Rows.Add(new object[] { "Lookup Row", 23 });
-                        dt.Rows.Add(new object[] { "Save", 9 });
-                        dt.Rows.Add(new object[] { "Set Next Id", 43 });
+                        dt.Rows.Add(new object[] { "Assign", Actions.SetVar });
+                        dt.Rows.Add(new object[] { "Clear", Actions.ClearVar });
+                        dt.Rows.Add(new object[] { "Get Next Id", Actions.GetId });
+                        dt.Rows.Add(new object[] { "Is Set", Actions.IsSet });
+                        dt.Rows.Add(new object[] { "Load", Actions.LoadVar });
+                        dt.Rows.Add(new object[] { "Lookup", Actions.Lookup });
+                        dt.Rows.Add(new object[] { "Lookup Row", Actions.LookupRow });
+                        dt.Rows.Add(new object[] { "Save", Actions.SaveVar });
+                        dt.Rows.Add(new object[] { "Set Next Id", Actions.SetId });
                         break;
                     case 2: // I/O
-                        dt.Rows.Add(new object[] { "Activate Setpoint", 63 });
-                        dt.Rows.Add(new object[] { "Aux Print", 72 });
-                        dt.Rows.Add(new object[] { "Deactivate Setpoint", 64 });
-                        dt.Rows.Add(new object[] { "Disable Tx", 69 });
-                        dt.Rows.Add(new object[] { "Enable Tx", 68 });
-                        dt.Rows.Add(new object[] { "Green Light", 46 });
-                        dt.Rows.Add(new object[] { "Hide Weight", 70 });
-                        dt.Rows.Add(new object[] { "Is Active", 14 });
-                        dt.Rows.Add(new object[] { "Print", 47 });
-                        dt.Rows.Add(new object[] { "Red Light", 45 });
-                        dt.Rows.Add(new object[] { "Send Mail", 62 });
-                        dt.Rows.Add(new object[] { "Send Tx", 44 });
-                        dt.Rows.Add(new object[] { "Set Output", 13 });
-                        dt.Rows.Add(new object[] { "Show Weight", 71 });
-                        dt.Rows.Add(new object[] { "Update Active", 66 });
-                        dt.Rows.Add(new object[] { "Update Inactive", 67 });
+                        dt.Rows.Add(new object[] { "Activate Setpoint", Actions.ActivateSetpoint });
+                        dt.Rows.Add(new object[] { "Aux Print", Actions.AuxPrint });
+                        dt.Rows.Add(new object[] { "Deactivate Setpoint", Actions.DeactivateSetpoint });
+                        dt.Rows.Add(new object[] { "Disable Tx", Actions.DisableTx });
+                        dt.Rows.Add(new object[] { "Enable Tx", Actions.EnableTx });
+                        dt.Rows.Add(new object[] { "Green Light", Actions.GreenLight });
+                        dt.Rows.Add(new object[] { "Hide Weight", Actions.HideWeight });
+                        dt.Rows.Add(new object[] { "Is Active", Actions.IsActive });
+                        dt.Rows.Add(new object[] { "Print", Actions.Print });
+                        dt.Rows.Add(new object[] { "Red Light", Actions.RedLight });
+                        dt.Rows.Add(new object[] { "Send Mail", Actions.SendMail });
+                        dt.Rows.Add(new object[] { "Send Tx", Actions.SendTx });
+                        dt.Rows.Add(new object[] { "Set Output", Actions.SetOutput });
+                        dt.Rows.Add(new object[] { "Show Weight", Actions.ShowWeight });
+                        dt.Rows.Add(new object[] { "Update Active", Actions.UpdateActive });
+                        dt.Rows.Add(new object[] { "Update Inactive", Actions.UpdateInactive });
                         break;
                     case 3: // Scales
-                        dt.Rows.Add(new object[] { "Auto Tare", 19 });
-                        dt.Rows.Add(new object[] { "Get Gross", 15 });
-                        dt.Rows.Add(new object[] { "Hires Net", 18 });
-                        dt.Rows.Add(new object[] { "Is Stable", 61 });
-                        dt.Rows.Add(new object[] { "Manual Tare", 20 });
-                        dt.Rows.Add(new object[] { "Get Net", 17 });
-                        dt.Rows.Add(new object[] { "Get Tare", 16 });
-                        dt.Rows.Add(new object[] { "Zero Scale", 21 });
+                        dt.Rows.Add(new object[] { "Auto Tare", Actions.AutoTare });
+                        dt.Rows.Add(new object[] { "Get Gross", Actions.Gross });
+                        dt.Rows.Add(new object[] { "Hires Net", Actions.HiresNet });
+                        dt.Rows.Add(new object[] { "Is Stable", Actions.IsStable });
+                        dt.Rows.Add(new object[] { "Manual Tare", Actions.ManualTare });
+                        dt.Rows.Add(new object[] { "Get Net", Actions.Net });
+                        dt.Rows.Add(new object[] { "Get Tare", Actions.Tare });
+                        dt.Rows.Add(new object[] { "Zero Scale", Actions.Zero });
                         break;
                     case 4: // Flow
-                        dt.Rows.Add(new object[] { "Abort", 24 });
-                        dt.Rows.Add(new object[] { "Gosub", 26 });
-                        dt.Rows.Add(new object[] { "Goto", 25 });
-                        dt.Rows.Add(new object[] { "Goto Line", 60 });
-                        dt.Rows.Add(new object[] { "Return", 48 });
+                        dt.Rows.Add(new object[] { "Abort", Actions.Abort });
+                        dt.Rows.Add(new object[] { "Gosub", Actions.Gosub });
+                        dt.Rows.Add(new object[] { "Goto", Actions.Goto });
+                        dt.Rows.Add(new object[] { "Goto Line", Actions.GotoLine });
+                        dt.Rows.Add(new object[] { "Return", Actions.Return });
                         break;
                     case 5: // Config
-                        dt.Rows.Add(new object[] { "Disable Item", 52 });
-                        dt.Rows.Add(new object[] { "Enable Item", 51 });
+                        dt.Rows.Add(new object[] { "Disable Item", Actions.DisableItem });
+                        dt.Rows.Add(new object[] { "Enable Item", Actions.EnableItem });
                         break;
                     case 6: // Math
-                        dt.Rows.Add(new object[] { "Abs", 35 });
-                        dt.Rows.Add(new object[] { "Add", 36 });
-                        dt.Rows.Add(new object[] { "Compare", 40 });
-                        dt.Rows.Add(new object[] { "Divide", 37 });
-                        dt.Rows.Add(new object[] { "Max", 54 });
-                        dt.Rows.Add(new object[] { "Min", 53 });
-                        dt.Rows.Add(new object[] { "Multiply", 38 });
-                        dt.Rows.Add(new object[] { "Round", 58 });
-                        dt.Rows.Add(new object[] { "Subtract", 39 });
-                        dt.Rows.Add(new object[] { "Elapsed Time", 65 });
+                        dt.Rows.Add(new object[] { "Abs", Actions.MathAbs });
+                        dt.Rows.Add(new object[] { "Add", Actions.MathAdd });
+                        dt.Rows.Add(new object[] { "Compare", Actions.MathCompare });
+                        dt.Rows.Add(new object[] { "Divide", Actions.MathDivide });
+                        dt.Rows.Add(new object[] { "Max", Actions.MathMax });
+                        dt.Rows.Add(new object[] { "Min", Actions.MathMin });
+                        dt.Rows.Add(new object[] { "Multiply", Actions.MathMultiply });
+                        dt.Rows.Add(new object[] { "Round", Actions.MathRound });
+                        dt.Rows.Add(new object[] { "Subtract", Actions.MathSubtract });
+                        dt.Rows.Add(new object[] { "Elapsed Time", Actions.ElapsedTime });
                         break;
                     case 7: // Strings
-                        dt.Rows.Add(new object[] { "Length", 50 });
-                        dt.Rows.Add(new object[] { "Substring", 49 });
-                        dt.Rows.Add(new object[] { "Format", 59 });
+                        dt.Rows.Add(new object[] { "Length", Actions.StrLength });
+                        dt.Rows.Add(new object[] { "Substring", Actions.Substring });
+                        dt.Rows.Add(new object[] { "Format", Actions.StrFormat });
                         break;
                     default:
                         // Only categories 0 to 7 have actions; any other value shows an error and
@@ -433,19 +433,19 @@ namespace SeltaTro.Template.Admin
             {
                 // These actions take no parameters, so every option label stays empty and every
                 // option button is hidden.
-                case 5:
-                case 8:
-                case 9:
-                case 24:
-                case 41:
-                case 45:
-                case 46:
-                case 48:
-                case 56:
+                case Actions.ClearVar:
+                case Actions.LoadVar:
+                case Actions.SaveVar:
+                case Actions.Abort:
+                case Actions.SelectScale:
+                case Actions.RedLight:
+                case Actions.GreenLight:
+                case Actions.Return:
+                case Actions.HideMsg:
                     break;
 
-                case 0:
-                case 1:
+                case Actions.AlphaKb:
+                case Actions.NumberKb:
                     // Alpha Kb, Number Kb
                     {
                         lblOption1.Text = "Table";
@@ -460,7 +460,7 @@ namespace SeltaTro.Template.Admin
 
                         break;
                     }
-                case 62:
+                case Actions.SendMail:
                     {
                         // Send Mail
                         lblOption1.Text = "Transmit";
@@ -472,16 +472,16 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option3, "ValueMember");
                         break;
                     }
-                case 63:
-                case 64:
+                case Actions.ActivateSetpoint:
+                case Actions.DeactivateSetpoint:
                     {
                         // Activate Setpoint, Deactivate Setpoint
                         lblOption1.Text = "Setpoint";
                         UpdateButton(Option1, "DisplayMember");
                         break;
                     }
-                case 66:
-                case 67:
+                case Actions.UpdateActive:
+                case Actions.UpdateInactive:
                     {
                         // Update Active, Update Inactive
                         lblOption1.Text = "Setpoint";
@@ -492,13 +492,13 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option3, "Value");
                         break;
                     }
-                case 15:
-                case 16:
-                case 17:
-                case 18:
-                case 19:
-                case 20:
-                case 21:
+                case Actions.Gross:
+                case Actions.Tare:
+                case Actions.Net:
+                case Actions.HiresNet:
+                case Actions.AutoTare:
+                case Actions.ManualTare:
+                case Actions.Zero:
                     {
                         // GetGross 15  Get Gross by Scale Id or name
                         // GetTare 16  Get Tare by Scale Id or name
@@ -511,14 +511,14 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option1, "Value");
                         break;
                     }
-                case 12:
+                case Actions.Confirmation:
                     {
                         lblOption1.Text = "Variables";
                         Option1.Text = "Choose";
                         break;
                     }
-                case 51:
-                case 52:
+                case Actions.EnableItem:
+                case Actions.DisableItem:
                     {
                         // EnableItem 51  Enable menu item
                         // DisableItem 52  Disable menu item
@@ -526,9 +526,9 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option1, "Value"); // menu item name
                         break;
                     }
-                case 2:
-                case 3:
-                case 4:
+                case Actions.Gallery:
+                case Actions.List:
+                case Actions.Dynamic:
                     {
                         // Gallery 2  Execute Gallery
                         // PickList 3  Execute PickList
@@ -544,7 +544,7 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option4, "OnSuccess"); // Macro Name
                         break;
                     }
-                case 65:
+                case Actions.ElapsedTime:
                     {
                         // Elapsed Time
                         lblOption1.Text = "Time 1";
@@ -554,8 +554,8 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option2, "ValueMember");
                         break;
                     }
-                case 42:
-                case 43:
+                case Actions.GetId:
+                case Actions.SetId:
                     {
                         // GetNextSequenceId 42  Get the next sequential number from a named sequence
                         // SetNextSequenceId 43  Set the next sequential number to the value of a named sequence
@@ -563,15 +563,15 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option1, "ValueMember");
                         break;
                     }
-                case 25:
-                case 26:
+                case Actions.Goto:
+                case Actions.Gosub:
                     {
                         // Goto 25, Gosub 26
                         lblOption1.Text = "Macro";
                         UpdateButton(Option1, "OnSuccess");
                         break;
                     }
-                case 60:
+                case Actions.GotoLine:
                     {
                         lblOption1.Text = "Line Number";
                         UpdateButton(Option1, "Value");
@@ -579,7 +579,7 @@ namespace SeltaTro.Template.Admin
                     }
                 // Code 33 is not offered by any gallery here, and no click handler has a case for
                 // it, so its buttons set no values.
-                case 33:
+                case Actions.Iif:
                     {
                         lblOption1.Text = "Comparison";
                         lblOption2.Text = "Value";
@@ -588,7 +588,7 @@ namespace SeltaTro.Template.Admin
                         break;
                     }
 
-                case 14:
+                case Actions.IsActive:
                     {
                         // Is Active
                         lblOption1.Text = "Input";
@@ -600,7 +600,7 @@ namespace SeltaTro.Template.Admin
                         break;
                     }
 
-                case 7:
+                case Actions.IsSet:
                     {
                         // Is Set
                         lblOption3.Text = "On True";
@@ -610,7 +610,7 @@ namespace SeltaTro.Template.Admin
                         break;
                     }
 
-                case 61:
+                case Actions.IsStable:
                     {
                         // Is Stable
                         lblOption1.Text = "Scale Name";
@@ -622,7 +622,7 @@ namespace SeltaTro.Template.Admin
                         break;
                     }
 
-                case 22:
+                case Actions.Lookup:
                     {
                         // select 22 select query
                         lblOption1.Text = "Table";
@@ -636,7 +636,7 @@ namespace SeltaTro.Template.Admin
                         break;
                     }
 
-                case 23:
+                case Actions.LookupRow:
                     {
                         // Lookup a database row using a filter
                         lblOption1.Text = "Table";
@@ -648,19 +648,19 @@ namespace SeltaTro.Template.Admin
                         break;
                     }
 
-                case 35:
+                case Actions.MathAbs:
                     {
                         lblOption1.Text = "Operand 1";
                         UpdateButton(Option1, "DisplayMember");
                         break;
                     }
-                case 36:
-                case 37:
-                case 38:
-                case 39:
-                case 53:
-                case 54:
-                case 58:
+                case Actions.MathAdd:
+                case Actions.MathDivide:
+                case Actions.MathMultiply:
+                case Actions.MathSubtract:
+                case Actions.MathMin:
+                case Actions.MathMax:
+                case Actions.MathRound:
                     {
                         lblOption1.Text = "Operand 1";
                         lblOption2.Text = "Operand 2";
@@ -669,7 +669,7 @@ namespace SeltaTro.Template.Admin
                         break;
                     }
 
-                case 40:
+                case Actions.MathCompare:
                     {
                         lblOption1.Text = "Comparison";
                         lblOption2.Text = "Value";
@@ -692,14 +692,14 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option2, "ValueMember");
                         break;
                     }
-                case 57:
+                case Actions.Menu:
                     {
                         // Menu
                         lblOption1.Text = "Items";
                         Option1.Text = "Edit";
                         break;
                     }
-                case 34:
+                case Actions.MessageBox:
                     {
                         // Dialog
                         lblOption1.Text = "Message";
@@ -708,19 +708,19 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option1, "Value");
                         break;
                     }
-                case 47:
-                case 59:
-                case 72:
+                case Actions.Print:
+                case Actions.StrFormat:
+                case Actions.AuxPrint:
                     {
                         // Print 47, Format 59, Aux Print 72
                         lblOption1.Text = "Template";
                         UpdateButton(Option1, "Value"); // template name
                         break;
                     }
-                case 10:
-                case 27:
-                case 29:
-                case 31:
+                case Actions.ReadString:
+                case Actions.ReadInt:
+                case Actions.ReadDouble:
+                case Actions.ReadBoolean:
                     {
                         lblOption1.Text = "Key";
                         lblOption2.Text = "Name";
@@ -731,16 +731,16 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option3, "Value");
                         break;
                     }
-                case 44:
-                case 68:
-                case 69:
+                case Actions.SendTx:
+                case Actions.EnableTx:
+                case Actions.DisableTx:
                     {
                         // Send Tx 44, Enable Tx 68, Disable Tx 69
                         lblOption1.Text = "Transmit";
                         UpdateButton(Option1, "ValueMember");
                         break;
                     }
-                case 13:
+                case Actions.SetOutput:
                     {
                         // Set Output
                         lblOption1.Text = "Output";
@@ -756,28 +756,28 @@ namespace SeltaTro.Template.Admin
                         }
                         break;
                     }
-                case 6:
+                case Actions.SetVar:
                     {
                         // Assign
                         lblOption1.Text = "Value";
                         UpdateButton(Option1, "Value");
                         break;
                     }
-                case 55:
+                case Actions.ShowMsg:
                     {
                         // Show Idle Message
                         lblOption1.Text = "Message";
                         UpdateButton(Option1, "Filter");
                         break;
                     }
-                case 50:
+                case Actions.StrLength:
                     {
                         // Get the length of a string
                         lblOption1.Text = "String";
                         UpdateButton(Option1, "Value");
                         break;
                     }
-                case 49:
+                case Actions.Substring:
                     {
                         // Get a substring of a given string
                         lblOption1.Text = "String";
@@ -788,10 +788,10 @@ namespace SeltaTro.Template.Admin
                         UpdateButton(Option4, "ValueMember");
                         break;
                     }
-                case 11:
-                case 28:
-                case 30:
-                case 32:
+                case Actions.WriteString:
+                case Actions.WriteInt:
+                case Actions.WriteDouble:
+                case Actions.WriteBoolean:
                     {
                         lblOption1.Text = "Key";
                         lblOption2.Text = "Name";
@@ -1002,127 +1002,127 @@ namespace SeltaTro.Template.Admin
             {
                 switch (SelectedAction)
                 {
-                    case 0:
-                    case 1:
-                    case 2:
-                    case 3:
-                    case 4:
-                    case 22:
-                    case 23:
+                    case Actions.AlphaKb:
+                    case Actions.NumberKb:
+                    case Actions.Gallery:
+                    case Actions.List:
+                    case Actions.Dynamic:
+                    case Actions.Lookup:
+                    case Actions.LookupRow:
                         // Keyboards, galleries, pick lists and lookups are based on a table
                         ChooseTable(Option1);
                         break;
 
-                    case 15:
-                    case 16:
-                    case 17:
-                    case 18:
-                    case 19:
-                    case 20:
-                    case 21:
-                    case 61:
+                    case Actions.Gross:
+                    case Actions.Tare:
+                    case Actions.Net:
+                    case Actions.HiresNet:
+                    case Actions.AutoTare:
+                    case Actions.ManualTare:
+                    case Actions.Zero:
+                    case Actions.IsStable:
                         // Scale actions
                         EditText(Option1, "Value", "Scale Name");
                         break;
 
-                    case 12:
+                    case Actions.Confirmation:
                         ChooseColumns();
                         break;
 
                     // The menu item is edited as a number, while RefreshPanel shows the stored
                     // "Value" as text.
-                    case 51:
-                    case 52:
+                    case Actions.EnableItem:
+                    case Actions.DisableItem:
                         // EnableItem 51  Enable menu item
                         // DisableItem 52  Disable menu item
                         EditValue(Option1, "Menu Item", "Value");
                         break;
 
-                    case 65:
+                    case Actions.ElapsedTime:
                         // Elapsed Time
                         EditText(Option1, "DisplayMember", "Time 1");
                         break;
 
-                    case 42:
-                    case 43:
+                    case Actions.GetId:
+                    case Actions.SetId:
                         // GetNextSequenceId 42  Get the next sequential number from a named sequence
                         // SetNextSequenceId 43  Set the next sequential number to the value of a named sequence
                         EditText(Option1, "ValueMember", "Name");
                         break;
 
-                    case 14:
+                    case Actions.IsActive:
                         // Is Active
                         EditValue(Option1, "Input", "DisplayMember");
                         break;
 
-                    case 35:
-                    case 36:
-                    case 37:
-                    case 38:
-                    case 39:
-                    case 53:
-                    case 54:
-                    case 58:
+                    case Actions.MathAbs:
+                    case Actions.MathAdd:
+                    case Actions.MathDivide:
+                    case Actions.MathMultiply:
+                    case Actions.MathSubtract:
+                    case Actions.MathMin:
+                    case Actions.MathMax:
+                    case Actions.MathRound:
                         // Abs, Add, Divide, Multiply, Subtract, Min, Max, Round
                         EditText(Option1, "DisplayMember", "Operand 1");
                         break;
 
-                    case 40:
+                    case Actions.MathCompare:
                         ChooseMathComparison();
                         break;
 
                     // Send Mail (62) picks a template for "Value", the field RefreshPanel labels
                     // "Transmit".
-                    case 47:
-                    case 59:
-                    case 62:
-                    case 72:
+                    case Actions.Print:
+                    case Actions.StrFormat:
+                    case Actions.SendMail:
+                    case Actions.AuxPrint:
                         ChooseTemplate(Option1, "Value");
                         break;
 
-                    case 63:
-                    case 64:
-                    case 66:
-                    case 67:
+                    case Actions.ActivateSetpoint:
+                    case Actions.DeactivateSetpoint:
+                    case Actions.UpdateActive:
+                    case Actions.UpdateInactive:
                         // Activate, Deactivate, Update Active, Update Inactive setpoint
                         EditValue(Option1, "Setpoint", "DisplayMember");
                         break;
 
-                    case 13:
+                    case Actions.SetOutput:
                         // Set the state of an output
                         EditValue(Option1, "Output", "DisplayMember");
                         break;
 
-                    case 6:
+                    case Actions.SetVar:
                         // Assign
                         EditText(Option1, "Value", "Value");
                         break;
 
-                    case 55:
+                    case Actions.ShowMsg:
                         // Show Idle Message
                         EditText(Option1, "Filter", "Message");
                         break;
 
-                    case 49:
-                    case 50:
+                    case Actions.Substring:
+                    case Actions.StrLength:
                         // Substring, Length
                         EditText(Option1, "Value", "String");
                         break;
 
-                    case 25:
-                    case 26:
+                    case Actions.Goto:
+                    case Actions.Gosub:
                         // Goto, Gosub
                         ChooseSequence(Option1, "OnSuccess"); // macro name
                         break;
 
-                    case 60:
+                    case Actions.GotoLine:
                         // Goto by line
                         EditText(Option1, "Value", "Line Number");
                         break;
 
                     // Menu items are edited through the step row passed to ButtonManager, not
                     // through the option's column value.
-                    case 57:
+                    case Actions.Menu:
                         using (ButtonManager bm = new ButtonManager())
                         {
                             bm.Caption = "Items";
@@ -1131,25 +1131,25 @@ namespace SeltaTro.Template.Admin
                         }
                         break;
 
-                    case 34:
+                    case Actions.MessageBox:
                         // Dialog
                         EditText(Option1, "Value", "Message");
                         break;
 
-                    case 10:
-                    case 11:
-                    case 27:
-                    case 28:
-                    case 29:
-                    case 30:
-                    case 31:
-                    case 32:
+                    case Actions.ReadString:
+                    case Actions.WriteString:
+                    case Actions.ReadInt:
+                    case Actions.WriteInt:
+                    case Actions.ReadDouble:
+                    case Actions.WriteDouble:
+                    case Actions.ReadBoolean:
+                    case Actions.WriteBoolean:
                         EditText(Option1, "ValueMember", "Key");
                         break;
 
-                    case 44:
-                    case 68:
-                    case 69:
+                    case Actions.SendTx:
+                    case Actions.EnableTx:
+                    case Actions.DisableTx:
                         // Send Tx, Enable Tx, Disable Tx
                         ChooseTransmit();
                         break;
@@ -1187,28 +1187,28 @@ namespace SeltaTro.Template.Admin
             {
                 switch (SelectedAction)
                 {
-                    case 0:
-                    case 1:
+                    case Actions.AlphaKb:
+                    case Actions.NumberKb:
                         // Alpha Kb, Number Kb
                         EditText(Option2, "ValueMember", lblOption2.Text);
                         break;
 
-                    case 2:
-                    case 3:
-                    case 4:
-                    case 22:
-                    case 23:
+                    case Actions.Gallery:
+                    case Actions.List:
+                    case Actions.Dynamic:
+                    case Actions.Lookup:
+                    case Actions.LookupRow:
                         // Galleries, pick lists and lookups
                         ChooseColumn(Option2, "DisplayMember");
                         break;
 
                     // For Is Set, Option2 has no label and stays hidden, so this branch is never
                     // reached.
-                    case 7:
+                    case Actions.IsSet:
                         EditSteps("OnFail");
                         break;
 
-                    case 13:
+                    case Actions.SetOutput:
                         // Set output
                         if (Option2.Text == "OFF")
                         {
@@ -1222,46 +1222,46 @@ namespace SeltaTro.Template.Admin
                         }
                         break;
 
-                    case 35:
-                    case 36:
-                    case 37:
-                    case 38:
-                    case 39:
-                    case 40:
-                    case 53:
-                    case 54:
-                    case 58:
+                    case Actions.MathAbs:
+                    case Actions.MathAdd:
+                    case Actions.MathDivide:
+                    case Actions.MathMultiply:
+                    case Actions.MathSubtract:
+                    case Actions.MathCompare:
+                    case Actions.MathMin:
+                    case Actions.MathMax:
+                    case Actions.MathRound:
                         EditText(Option2, "ValueMember", "Operand 2");
                         break;
 
-                    case 66:
-                    case 67:
+                    case Actions.UpdateActive:
+                    case Actions.UpdateInactive:
                         // Update Active, Update Inactive
                         EditText(Option2, "ValueMember", lblOption2.Text);
                         break;
 
-                    case 10:
-                    case 11:
-                    case 27:
-                    case 28:
-                    case 29:
-                    case 30:
-                    case 31:
-                    case 32:
+                    case Actions.ReadString:
+                    case Actions.WriteString:
+                    case Actions.ReadInt:
+                    case Actions.WriteInt:
+                    case Actions.ReadDouble:
+                    case Actions.WriteDouble:
+                    case Actions.ReadBoolean:
+                    case Actions.WriteBoolean:
                         EditText(Option2, "DisplayMember", "Name");
                         break;
 
-                    case 65:
+                    case Actions.ElapsedTime:
                         // Elapsed Time
                         EditText(Option2, "ValueMember", "Time 2");
                         break;
 
-                    case 62:
+                    case Actions.SendMail:
                         // Send Mail
                         EditText(Option2, "Filter", "Send To");
                         break;
 
-                    case 34:
+                    case Actions.MessageBox:
                         // Dialog
                         using (ButtonManager bm = new ButtonManager())
                         {
@@ -1284,48 +1284,48 @@ namespace SeltaTro.Template.Admin
             {
                 switch (SelectedAction)
                 {
-                    case 0:
-                    case 1:
-                    case 2:
-                    case 3:
-                    case 4:
-                    case 22:
-                    case 23:
+                    case Actions.AlphaKb:
+                    case Actions.NumberKb:
+                    case Actions.Gallery:
+                    case Actions.List:
+                    case Actions.Dynamic:
+                    case Actions.Lookup:
+                    case Actions.LookupRow:
                         EditText(Option3, "Filter", lblOption3.Text);
                         break;
 
-                    case 62:
+                    case Actions.SendMail:
                         // Send Mail
                         EditText(Option3, "ValueMember", lblOption3.Text);
                         break;
 
                     // The "On True" steps of these conditional actions are kept in the "OnSuccess"
                     // column, and "On False" in "OnFail".
-                    case 7:
-                    case 14:
-                    case 40:
-                    case 61:
+                    case Actions.IsSet:
+                    case Actions.IsActive:
+                    case Actions.MathCompare:
+                    case Actions.IsStable:
                         EditSteps("OnSuccess");
                         break;
 
-                    case 10:
-                    case 11:
-                    case 27:
-                    case 28:
-                    case 29:
-                    case 30:
-                    case 31:
-                    case 32:
+                    case Actions.ReadString:
+                    case Actions.WriteString:
+                    case Actions.ReadInt:
+                    case Actions.WriteInt:
+                    case Actions.ReadDouble:
+                    case Actions.WriteDouble:
+                    case Actions.ReadBoolean:
+                    case Actions.WriteBoolean:
                         EditText(Option3, "Value", "Value");
                         break;
 
-                    case 66:
-                    case 67:
+                    case Actions.UpdateActive:
+                    case Actions.UpdateInactive:
                         // Update Active, Update Inactive
                         EditText(Option3, "Value", lblOption3.Text);
                         break;
 
-                    case 49:
+                    case Actions.Substring:
                         EditText(Option3, "DisplayMember", "Start");
                         break;
                 }
@@ -1344,32 +1344,32 @@ namespace SeltaTro.Template.Admin
                 {
                     // For keyboards, "On Fail" shares the "OnFail" column with the false branch of
                     // the conditional actions.
-                    case 0:
-                    case 1:
-                    case 7:
-                    case 14:
-                    case 40:
-                    case 61:
+                    case Actions.AlphaKb:
+                    case Actions.NumberKb:
+                    case Actions.IsSet:
+                    case Actions.IsActive:
+                    case Actions.MathCompare:
+                    case Actions.IsStable:
                         EditSteps("OnFail");
                         break;
 
                     // The gallery button macro is stored as a sequence Guid in "OnSuccess", which
                     // UpdateButton resolves to the sequence name.
-                    case 2:
-                    case 3:
-                    case 4:
+                    case Actions.Gallery:
+                    case Actions.List:
+                    case Actions.Dynamic:
                         // Gallery 2  Execute Gallery
                         // PickList 3  Execute PickList
                         // DynamicGallery 4  Execute DynamicPickList
                         ChooseSequence(Option4, "OnSuccess");
                         break;
 
-                    case 22:
+                    case Actions.Lookup:
                         // select 22 select query
                         ChooseColumn(Option4, "ValueMember");
                         break;
 
-                    case 49:
+                    case Actions.Substring:
                         EditText(Option4, "ValueMember", "Length");
                         break;
                 }

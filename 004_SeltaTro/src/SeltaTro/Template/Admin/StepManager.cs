@@ -115,7 +115,7 @@ namespace SeltaTro.Template.Admin
 					step["Oid"] = System.Guid.NewGuid();
 					step["StepId"] = nextId;
 					step["Sequence"] = SequenceId;
-					step["Action"] = 24;
+					step["Action"] = Code.Actions.Abort;
 
 					// show the step editor for it
 					using(StepEditor se = new StepEditor())
