@@ -2019,7 +2019,7 @@ namespace SeltaTro.Template.Code
 
         void AuxPrintTemplate(DataRow template, int Copies)
         {
-            string text1 = template["Template"].ToString();
+            string body = template["Template"].ToString();
 
             if (LocalSettings.ReadInt("AuxPrinter", "Mode", 0) == 0)
                 printer.Mode = UniPort.PortMode.COM;
@@ -2087,33 +2087,33 @@ namespace SeltaTro.Template.Code
                     return;
 
                 printer.Open();
-                StringBuilder text2 = new StringBuilder();
+                StringBuilder ticket = new StringBuilder();
 
                 // Optional "Header" and "Footer" templates wrap the ticket, each separated from it
                 // by a blank line.
                 template = ZendaliaApplication.Session.FindRecord("Templates", "Name", "Header");
                 if (template != null && !template.IsNull("Template"))
                 {
-                    string text3 = template["Template"].ToString();
-                    if (!string.IsNullOrEmpty(text3))
+                    string header = template["Template"].ToString();
+                    if (!string.IsNullOrEmpty(header))
                     {
-                        text2.AppendLine(text3);
-                        text2.AppendLine(" ");
+                        ticket.AppendLine(header);
+                        ticket.AppendLine(" ");
                     }
                 }
-                text2.AppendLine(text1);
+                ticket.AppendLine(body);
                 template = ZendaliaApplication.Session.FindRecord("Templates", "Name", "Footer");
                 if (template != null && !template.IsNull("Template"))
                 {
-                    string text3 = template["Template"].ToString();
-                    if (!string.IsNullOrEmpty(text3))
+                    string footer = template["Template"].ToString();
+                    if (!string.IsNullOrEmpty(footer))
                     {
-                        text2.AppendLine(" ");
-                        text2.AppendLine(text3);
+                        ticket.AppendLine(" ");
+                        ticket.AppendLine(footer);
                     }
                 }
                 // Placeholders are resolved from the global variables while printing.
-                printer.Print(Copies, text2.ToString(), ZendaliaApplication.Variables);
+                printer.Print(Copies, ticket.ToString(), ZendaliaApplication.Variables);
             }
             finally
             {
@@ -2133,7 +2133,7 @@ namespace SeltaTro.Template.Code
 
         void PrintTemplate(DataRow template, int Copies)
         {
-            string text1 = template["Template"].ToString();
+            string body = template["Template"].ToString();
 
             if (LocalSettings.ReadInt("Printer", "Mode", 0) == 0)
                 printer.Mode = UniPort.PortMode.COM;
@@ -2198,30 +2198,30 @@ namespace SeltaTro.Template.Code
                     return;
 
                 printer.Open();
-                StringBuilder text2 = new StringBuilder();
+                StringBuilder ticket = new StringBuilder();
 
                 template = ZendaliaApplication.Session.FindRecord("Templates", "Name", "Header");
                 if (template != null && !template.IsNull("Template"))
                 {
-                    string text3 = template["Template"].ToString();
-                    if (!string.IsNullOrEmpty(text3))
+                    string header = template["Template"].ToString();
+                    if (!string.IsNullOrEmpty(header))
                     {
-                        text2.AppendLine(text3);
-                        text2.AppendLine(" ");
+                        ticket.AppendLine(header);
+                        ticket.AppendLine(" ");
                     }
                 }
-                text2.AppendLine(text1);
+                ticket.AppendLine(body);
                 template = ZendaliaApplication.Session.FindRecord("Templates", "Name", "Footer");
                 if (template != null && !template.IsNull("Template"))
                 {
-                    string text3 = template["Template"].ToString();
-                    if (!string.IsNullOrEmpty(text3))
+                    string footer = template["Template"].ToString();
+                    if (!string.IsNullOrEmpty(footer))
                     {
-                        text2.AppendLine(" ");
-                        text2.AppendLine(text3);
+                        ticket.AppendLine(" ");
+                        ticket.AppendLine(footer);
                     }
                 }
-                printer.Print(Copies, text2.ToString(), ZendaliaApplication.Variables);
+                printer.Print(Copies, ticket.ToString(), ZendaliaApplication.Variables);
             }
             finally
             {
