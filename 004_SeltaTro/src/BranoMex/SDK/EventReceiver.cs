@@ -429,9 +429,9 @@ namespace BranoMex.SDK
 
     public void Dispatch(IMessage aMessage)
     {
-      MessageType a = aMessage.MessageType;
+      MessageType lMessageType = aMessage.MessageType;
 
-      if (a != MessageType.Event)
+      if (lMessageType != MessageType.Event)
       {
         throw new InvalidMessageTypeException(string.Format("Unsupported messages type '{0}'.", aMessage.MessageType.ToString()));
       }
@@ -449,19 +449,19 @@ namespace BranoMex.SDK
 
     public void Dispatch(Stream aStream)
     {
-      IMessage a = this.Message.Clone();
+      IMessage lMessage = this.Message.Clone();
 
       // read the complete message from the stream
       long unread = aStream.Position;
       // The stream position is restored after reading, so the caller sees the stream as it was
       // passed in.
-      a.ReadFromStream( aStream);
+      lMessage.ReadFromStream( aStream);
       aStream.Seek( unread, SeekOrigin.Begin);
 
       // dispatch the complete message
-      Dispatch(a);
-      if (a is IDisposable)
-        ((IDisposable)a).Dispose();
+      Dispatch(lMessage);
+      if (lMessage is IDisposable)
+        ((IDisposable)lMessage).Dispose();
     }
 
     private void SynchronizedDispatchEvent()
