@@ -262,7 +262,7 @@ namespace SeltaTro.Template.Admin
 				using (ColumnEditor _item = new ColumnEditor()) {
 					_item.ColumnName = strName;
 					// Defaults offered for a new column, which the editor can change.
-					_item.DataType = 0;
+					_item.DataType = (int)DataTypes.String;
 					_item.DataSize = 50;
 
 					// Display the dialog
