@@ -165,9 +165,7 @@ namespace SeltaTro.Serial
         {
             // Convert the leading hex digits into an integer.
             string _data = Data.Substring(0, 12);
-            ulong _value = Convert.ToUInt64(_data, 16);
-
-            return _value;
+            return Convert.ToUInt64(_data, 16);
         }
 
         /// <summary>
