@@ -523,7 +523,7 @@ namespace Renvaren.UIElements
                 {
                     object noPadding = Enum.Parse(textFormatFlags, "NoPadding", true);
                     if (noPadding == null)
-                        noPadding = (int)0x10000000;
+                        noPadding = 0x10000000;
 
                     MethodInfo measureStingMethod = textRenderer.GetMethod("MeasureText", new Type[] {
                         iDeviceContext, typeof(string), typeof(Font), typeof(Size), textFormatFlags });
@@ -581,10 +581,10 @@ namespace Renvaren.UIElements
                 {
                     object noPadding = Enum.Parse(textFormatFlags, "NoPadding", true);
                     if (noPadding == null)
-                        noPadding = (int)0x10000000;
+                        noPadding = 0x10000000;
                     object preserveGraphicsClipping = Enum.Parse(textFormatFlags, "PreserveGraphicsClipping", true);
                     if (preserveGraphicsClipping == null)
-                        preserveGraphicsClipping = (int)0x1000000;
+                        preserveGraphicsClipping = 0x1000000;
 
                     MethodInfo drawString = textRenderer.GetMethod("DrawText", new Type[] {
                         iDeviceContext, typeof(string), typeof(Font), typeof(Point), typeof(Color), textFormatFlags });
@@ -878,10 +878,10 @@ namespace Renvaren.UIElements
                 {
                     object noPadding = Enum.Parse(textFormatFlags, "NoPadding", true);
                     if (noPadding == null)
-                        noPadding = (int)0x10000000;
+                        noPadding = 0x10000000;
                     object preserveGraphicsClipping = Enum.Parse(textFormatFlags, "PreserveGraphicsClipping", true);
                     if (preserveGraphicsClipping == null)
-                        preserveGraphicsClipping = (int)0x1000000;
+                        preserveGraphicsClipping = 0x1000000;
 
                     MethodInfo drawString = textRenderer.GetMethod("DrawText", new Type[] {
                         iDeviceContext, typeof(string), typeof(Font), typeof(Point), typeof(Color), textFormatFlags });

@@ -110,7 +110,7 @@ namespace Renvaren.UIElements
 			get { return (m_flags & BrushFlags.ImageShared) != 0; }
 			set
 			{
-				m_flags &= (BrushFlags)(~BrushFlags.ImageShared);
+				m_flags &= ~BrushFlags.ImageShared;
 				if (value)
 					m_flags |= BrushFlags.ImageShared;
 			}
@@ -372,7 +372,7 @@ namespace Renvaren.UIElements
 				// An image that covers everything on its own removes the gradient and solid bits
 				// so nothing is painted under it; otherwise the element is marked see-through.
 				if (m_imageBrush.HasSolidFill)
-					m_flags &= (BrushFlags)(~(BrushFlags.Gradient | BrushFlags.SolidBrush));
+					m_flags &= ~(BrushFlags.Gradient | BrushFlags.SolidBrush);
 				else
 					m_flags |= BrushFlags.IsTransparent;
 			}

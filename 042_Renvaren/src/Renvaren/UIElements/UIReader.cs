@@ -512,7 +512,7 @@ namespace Renvaren.UIElements
       UIBrush brush = null;
       object obj;
       if (m_stack != null)
-        if (m_stack.TryGetValue(value as string, out obj))
+        if (m_stack.TryGetValue(value, out obj))
         {
           if (obj is UIBrush)
           {

@@ -514,7 +514,7 @@ namespace Renvaren.UIElements
 				unchecked
 				{
 					if(!bWasSet)
-						m_scrollViewFlags &= (ScrollViewFlags)~ScrollViewFlags.LockLayoutUpdate;
+						m_scrollViewFlags &= ~ScrollViewFlags.LockLayoutUpdate;
 				}
 				bSetDocumentLocked = false;
 			}
@@ -584,7 +584,7 @@ namespace Renvaren.UIElements
 				OnDocumentSizeChanged(m_documentSize);
 				unchecked{
 					if(!bWasSet)
-						m_scrollViewFlags &= (ScrollViewFlags)~ScrollViewFlags.LockLayoutUpdate;
+						m_scrollViewFlags &= ~ScrollViewFlags.LockLayoutUpdate;
 				}
 
 				bSetDocumentLocked = false;
@@ -619,7 +619,7 @@ namespace Renvaren.UIElements
 		{
 			if((m_scrollViewFlags & ScrollViewFlags.SpinningMode) != 0)
 			{
-				m_scrollViewFlags &= (ScrollViewFlags)~ScrollViewFlags.SpinningMode;
+				m_scrollViewFlags &= ~ScrollViewFlags.SpinningMode;
 				Invalidate();
 			}	
 		}
@@ -1222,7 +1222,7 @@ namespace Renvaren.UIElements
 				UpdateScrollIndicators();
 				unchecked{
 					if(!bWasSet)
-						m_scrollViewFlags &= (ScrollViewFlags)~ScrollViewFlags.LockLayoutUpdate;
+						m_scrollViewFlags &= ~ScrollViewFlags.LockLayoutUpdate;
 				}
 				ResetFlags(ElementInternalFlags.LayoutUpdated | ElementInternalFlags.IsUpdatingLayout);
 			}

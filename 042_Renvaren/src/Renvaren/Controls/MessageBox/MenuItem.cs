@@ -169,7 +169,7 @@ public class MenuItem
 		}
 		else
 		{
-			using (Brush brush = new SolidBrush(e.Selected ? (Color)foreColor : backColor))
+			using (Brush brush = new SolidBrush(e.Selected ? foreColor : backColor))
 			{
 				if (itemIndex == itemCount && itemIndex == 0 && !e.HasTitle)
 				{
@@ -254,7 +254,7 @@ public class MenuItem
 		else
 			textFormat.LineAlignment = StringAlignment.Center;
 
-		using (Brush brush = new SolidBrush(e.Selected ?(Color) selectedColor : foreColor))
+		using (Brush brush = new SolidBrush(e.Selected ? selectedColor : foreColor))
 		{
 			e.Graphics.DrawString(Text, e.Font, brush, rectTextBounds, textFormat);
 

@@ -180,7 +180,7 @@ namespace Renvaren.UIElements.Themes
 		{
 			// BorderThickness is flagged only when the new border differs from the brush's current
 			// one, and this is read before Set changes it.
-			BrushProperty prop = (BrushProperty)(BrushProperty.General | (border != a.m_brush.BorderThickness? BrushProperty.BorderThickness : 0));
+			BrushProperty prop = BrushProperty.General | (border != a.m_brush.BorderThickness? BrushProperty.BorderThickness : 0);
 			a.Set(Window, Border, WindowText, border);
 
 			UIAppearance.Set(ref a.Disabled, Color.Transparent, DisabledBorder, DisabledText, -1);
@@ -194,7 +194,7 @@ namespace Renvaren.UIElements.Themes
 
 		internal void DefaultEditableAppearance(UIElementAppearance a)
 		{
-			BrushProperty prop = (BrushProperty)(BrushProperty.General | (a.m_brush.BorderThickness != 1? BrushProperty.BorderThickness : 0));
+			BrushProperty prop = BrushProperty.General | (a.m_brush.BorderThickness != 1? BrushProperty.BorderThickness : 0);
 			a.Set(EditableControl, Border, EditableText, 1);
 
 			UIAppearance.Set(ref a.Disabled, Color.Transparent, DisabledBorder, DisabledText, -1);
@@ -206,7 +206,7 @@ namespace Renvaren.UIElements.Themes
 
 		internal void DefaultControlAppearance(UIElementAppearance a, int border, bool bFocusable)
 		{
-			BrushProperty prop = (BrushProperty)(BrushProperty.General | (border != a.m_brush.BorderThickness ? BrushProperty.BorderThickness : 0));
+			BrushProperty prop = BrushProperty.General | (border != a.m_brush.BorderThickness ? BrushProperty.BorderThickness : 0);
 			a.Set(Control, Border, Text, border);
 
 			UIAppearance.Set(ref a.Disabled, DisabledBkgnd, DisabledBorder, DisabledText, border);
@@ -219,7 +219,7 @@ namespace Renvaren.UIElements.Themes
 
 		internal void DefaultButtonAppearance(UIElementAppearance a, int border)
 		{
-			BrushProperty prop = (BrushProperty) (BrushProperty.General | (border != a.m_brush.BorderThickness? BrushProperty.BorderThickness : 0));
+			BrushProperty prop = BrushProperty.General | (border != a.m_brush.BorderThickness? BrushProperty.BorderThickness : 0);
 			a.Set(m_buttonBkgnd, Border, Text, border);
 
 			UIAppearance.Set(ref a.Disabled, DisabledBkgnd, DisabledBorder, DisabledText, border);
@@ -368,7 +368,7 @@ namespace Renvaren.UIElements.Themes
 						{
 							// Unknown names are skipped; the setters are protected, but reflection
 							// can still assign them.
-							PropertyInfo pi = ct.GetProperty( (string) reader[ "Name"] );
+							PropertyInfo pi = ct.GetProperty( reader[ "Name"] );
 							if (pi != null && pi.Name != "HighlightColorMask")
 							{
 								object[] indexes = null;

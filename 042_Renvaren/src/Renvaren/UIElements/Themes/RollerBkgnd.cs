@@ -122,7 +122,7 @@ namespace Renvaren.UIElements.Themes
 				int r2 = CalculareRollerR2(cy, out cnt, out minGray);
 
 				// Stride is in bytes; shifting by one turns it into a count of 16-bit pixels.
-				int stride = (int)rollerBD.Stride >> 1;
+				int stride = rollerBD.Stride >> 1;
 				int wd = w;
 				ushort* pos = (UInt16*)(void*)rollerBD.Scan0;
 				// pos walks down from the top row and neg walks up from the bottom row, so each
@@ -244,8 +244,8 @@ namespace Renvaren.UIElements.Themes
 		{
 			uint* pdst = (uint*)(void*)dstBD.Scan0;
 			uint* pglass = (uint*)(void*)glassBD.Scan0;
-			int dststride = (int)dstBD.Stride >> 2;
-			int glassstride = (int)glassBD.Stride >> 2;
+			int dststride = dstBD.Stride >> 2;
+			int glassstride = glassBD.Stride >> 2;
 			// Glass is centered vertically and shifted down one scaled pixel; rows are copied
 			// whole, two pixels per uint.
 			int yst = (dstH-glassH)>>1;
