@@ -836,8 +836,7 @@ namespace Renvaren.UIElements {
 				return " " + f;					//prevent single "d" from masking like 1 instead of 01 if f="d"
 			// Removes the '\xff' markers around a quoted literal so that only its text is shown.
 			if (f[0] == '\xff' && f[f.Length-1] == '\xff') {
-				string formatRaw = f.Substring(1, f.Length - 2);
-				return formatRaw;
+				return f.Substring(1, f.Length - 2);
 			}
 			return f;
 		}

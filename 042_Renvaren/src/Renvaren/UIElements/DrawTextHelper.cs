@@ -529,8 +529,7 @@ namespace Renvaren.UIElements
                         iDeviceContext, typeof(string), typeof(Font), typeof(Size), textFormatFlags });
                     if (measureStingMethod != null)
                     {
-                        Size sz2 = (Size)measureStingMethod.Invoke(null, new object[] { gr, text, font, Size.Empty, noPadding });
-                        return sz2;
+                        return (Size)measureStingMethod.Invoke(null, new object[] { gr, text, font, Size.Empty, noPadding });
                     }
                 }
                 szF = gr.MeasureString(text, font);

@@ -143,8 +143,7 @@ namespace Renvaren.UIElements.SmartGrid
 
 			if (this.m_htImageLists.Contains(sName))
 			{
-				ImageList ilImageList = (ImageList) this.m_htImageLists[sName];
-				return ilImageList;
+				return (ImageList) this.m_htImageLists[sName];
 			}
 
 			// try to retrieve ImageList from IReferenceService
@@ -196,8 +195,7 @@ namespace Renvaren.UIElements.SmartGrid
 
 			if (this.m_htImageLists.Contains(sList))
 			{
-				ImageList ilImageList = (ImageList) this.m_htImageLists[sList];
-				return ilImageList;
+				return (ImageList) this.m_htImageLists[sList];
 			}
 			else
 			{

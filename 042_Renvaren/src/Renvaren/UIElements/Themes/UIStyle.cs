@@ -128,8 +128,7 @@ namespace Renvaren.UIElements.Themes
         /// </summary>
         public UIStyle GetOrCreateElementStyle(string propertyName)
         {
-            UIStyle s = (UIStyle)Set(propertyName, new UIStyle(m_theme));
-            return s;
+            return (UIStyle)Set(propertyName, new UIStyle(m_theme));
         }
 
         /// <summary>
@@ -161,8 +160,7 @@ namespace Renvaren.UIElements.Themes
 		/// </summary>
 		public UITextStyle GetTextStyle(string propertyName)
 		{
-			UITextStyle uts = (UITextStyle)Set(propertyName, new UITextStyle());
-			return uts;
+			return (UITextStyle)Set(propertyName, new UITextStyle());
 		}
 		#endregion
 
