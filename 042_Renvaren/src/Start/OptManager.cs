@@ -558,48 +558,47 @@ namespace Start
                 }
 
                 // Only the high nibble of the signature identifies the board. For example 0x3A &
-                // 0xF0 = 0x30 gives OID. These values must stay in step with the ADDR constants
-                // used by GetExpType.
+                // 0xF0 = 0x30 gives OID. The cases are the ADDR constants, as in GetExpType.
                 switch (slotList[i].optoSign & 0xF0)
                 {
                     //per PORTA OID
-                    case (byte)0x30:
+                    case ESPANSIONE_405861_ADDR_IO128:
                         slotList[i].optoCode = ESPANSIONE_405861_CODE_IO128;
                         slotList[i].optoName = ESPANSIONE_405861_NAME_IO128;
 
                         break;
                     //per PORTA D91
-                    case (byte)0x20:
+                    case ESPANSIONE_406191_ADDR_IO128:
                         slotList[i].optoCode = ESPANSIONE_406191_CODE_IO128;
                         slotList[i].optoName = ESPANSIONE_406191_NAME_IO128;
                         break;
                     //per PORTA D92
-                    case (byte)0x10:
+                    case ESPANSIONE_406192_ADDR_IO128:
                         slotList[i].optoCode = ESPANSIONE_406192_CODE_IO128;
                         slotList[i].optoName = ESPANSIONE_406192_NAME_IO128;
                         break;
 
                     //per PORTA D93
-                    case (byte)0x60:
+                    case ESPANSIONE_406231_ADDR_IO64:
                         slotList[i].optoCode = ESPANSIONE_406231_CODE_IO64;
                         slotList[i].optoName = ESPANSIONE_406231_NAME_IO64;
                         break;
 
                     //per PORTA D94
-                    case (byte)0x70:
+                    case ESPANSIONE_406232_ADDR_IO64:
                         slotList[i].optoCode = ESPANSIONE_406232_CODE_IO64;
                         slotList[i].optoName = ESPANSIONE_406232_NAME_IO64;
                         break;
 
 
                     //per PORTA AUD
-                    case (byte)0x80:
+                    case ESPANSIONE_404671_ADDR_AUDIO:
                         slotList[i].optoCode = ESPANSIONE_404671_CODE_AUDIO;
                         slotList[i].optoName = ESPANSIONE_404671_NAME_AUDIO;
                         break;
 
                     //PORTA ANL
-                    case (byte)0x40:
+                    case ESPANSIONE_404661_ADDR_ANALG:
                         slotList[i].optoCode = ESPANSIONE_404661_CODE_ANALG;
                         slotList[i].optoName = ESPANSIONE_404661_NAME_ANALG;
                         break;
