@@ -24,11 +24,11 @@ namespace Renvaren.UIElements
 		private object m_context;
 
 		public ElementBinding(string propertyName, string dataMember)
-			: this(propertyName, (object)null, dataMember, DataSourceUpdateMode.OnPropertyChanged, false) { }
+			: this(propertyName, null, dataMember, DataSourceUpdateMode.OnPropertyChanged, false) { }
 		public ElementBinding(string propertyName, string dataMember, DataSourceUpdateMode mode)
-			: this(propertyName, (object)null, dataMember, mode, false) { }
+			: this(propertyName, null, dataMember, mode, false) { }
 		public ElementBinding(string propertyName, string dataMember, DataSourceUpdateMode mode, bool formattingEnabled)
-			: this(propertyName, (object)null, dataMember, mode, formattingEnabled) { }
+			: this(propertyName, null, dataMember, mode, formattingEnabled) { }
 		public ElementBinding(string propertyName, object dataSource, DataSourceUpdateMode mode)
 			: this(propertyName, dataSource, null, mode, false) { }
 		public ElementBinding(string propertyName, object dataSource, DataSourceUpdateMode mode, bool formattingEnabled)

@@ -211,7 +211,7 @@ namespace Renvaren.UIElements
 				{
 					if (s.Items.Count == 0 && string.IsNullOrEmpty(s.Text))
 						continue;
-					int first = s.Items.Count > 0 ? ((OptionItem)s.Items[0]).m_position : 0;
+					int first = s.Items.Count > 0 ? s.Items[0].m_position : 0;
 					if (!string.IsNullOrEmpty(s.Text))
 					{
 						Rectangle h = new Rectangle(rect.X + 4, top + first - RowHeight, rect.Width - 8, RowHeight);

@@ -38,7 +38,7 @@ namespace Renvaren.UIElements
 		public UIRectangle()
 		{
 			m_privateFlags = DefaultFlags() | ElementInternalFlags.RecalculateBounds;
-			m_baseAppearance = new UIElementAppearance((UIStyle)null);
+			m_baseAppearance = new UIElementAppearance(null);
 			m_appearanceCloned = true;
 			// Each element starts with its type's look from the current theme.
 			SetDefaultAppearance(m_baseAppearance, UIStyle.Empty);
@@ -719,7 +719,7 @@ namespace Renvaren.UIElements
 
 		internal void CloneElementStyle(UIElementAppearance src)
 		{
-			m_baseAppearance = src != null ? src.Clone() : new UIElementAppearance((UIStyle)null);
+			m_baseAppearance = src != null ? src.Clone() : new UIElementAppearance(null);
 			m_appearanceCloned = true;
 		}
 
