@@ -22,7 +22,7 @@ namespace Start.GUI
     public sealed class SplashForm : Form
     {
         private const int SecCount = 5;
-        private readonly IContainer components = (null);
+        private readonly IContainer components = null;
         private int SecRemaining;
 
         private System.Windows.Forms.Timer WaitTimer;
