@@ -185,22 +185,22 @@ namespace ManagedFramework
 
                     // Create sub key: TLS 1.0 and add Client & server
                         RegistryKey tls10 = protocols.CreateSubKey("TLS 1.0");
-                    tls10.CreateSubKey("Client").SetValue("Enabled", (int)0);
-                    tls10.CreateSubKey("Client").SetValue("DisabledByDefault", (int)1);
-                    tls10.CreateSubKey("Server").SetValue("Enabled", (int)0);
-                    tls10.CreateSubKey("Server").SetValue("DisabledByDefault", (int)1);
+                    tls10.CreateSubKey("Client").SetValue("Enabled", 0);
+                    tls10.CreateSubKey("Client").SetValue("DisabledByDefault", 1);
+                    tls10.CreateSubKey("Server").SetValue("Enabled", 0);
+                    tls10.CreateSubKey("Server").SetValue("DisabledByDefault", 1);
                     tls10.Close();
                         RegistryKey tls11 = protocols.CreateSubKey("TLS 1.1");
-                    tls11.CreateSubKey("Client").SetValue("Enabled", (int)0);
-                    tls11.CreateSubKey("Client").SetValue("DisabledByDefault", (int)1);
-                    tls11.CreateSubKey("Server").SetValue("Enabled", (int)0);
-                    tls11.CreateSubKey("Server").SetValue("DisabledByDefault", (int)1);
+                    tls11.CreateSubKey("Client").SetValue("Enabled", 0);
+                    tls11.CreateSubKey("Client").SetValue("DisabledByDefault", 1);
+                    tls11.CreateSubKey("Server").SetValue("Enabled", 0);
+                    tls11.CreateSubKey("Server").SetValue("DisabledByDefault", 1);
                     tls11.Close();
                         RegistryKey tls12 = protocols.CreateSubKey("TLS 1.2");
-                    tls12.CreateSubKey("Client").SetValue("Enabled", (int)1);
-                    tls12.CreateSubKey("Client").SetValue("DisabledByDefault", (int)0);
-                    tls12.CreateSubKey("Server").SetValue("Enabled", (int)1);
-                    tls12.CreateSubKey("Server").SetValue("DisabledByDefault", (int)0);
+                    tls12.CreateSubKey("Client").SetValue("Enabled", 1);
+                    tls12.CreateSubKey("Client").SetValue("DisabledByDefault", 0);
+                    tls12.CreateSubKey("Server").SetValue("Enabled", 1);
+                    tls12.CreateSubKey("Server").SetValue("DisabledByDefault", 0);
                     tls12.Close();
 
                     Registry.LocalMachine.Flush();

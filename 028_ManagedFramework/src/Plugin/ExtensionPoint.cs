@@ -98,7 +98,7 @@ namespace ManagedFramework.Plugin
             {
                 if (index >= 0 && index < extensionList.Count)
                 {
-                    return ((IExtension)extensionList[index]);
+                    return extensionList[index];
                 }
                 else
                     return null;
@@ -116,7 +116,7 @@ namespace ManagedFramework.Plugin
                 {
                     for (int e = 0; e < extensionList.Count; e++)
                     {
-                        IExtension item = (IExtension)extensionList[e];
+                        IExtension item = extensionList[e];
                         if (item.Name == key)
                             return item;
                     }

@@ -112,7 +112,7 @@ namespace ManagedFramework.Plugin
                 if (index >= 0 &&
                     index < extensionPointList.Count)
                 {
-                    return ((IExtensionPoint)extensionPointList[index]);
+                    return extensionPointList[index];
                 }
                 else
                     return null;

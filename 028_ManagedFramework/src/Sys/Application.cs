@@ -110,7 +110,7 @@ namespace ManagedFramework.Sys
         {
             try
             {
-                return ConnectionManager.Instance.Send(nodeName, subsystem, protocol as IProtocolManager, request as String);
+                return ConnectionManager.Instance.Send(nodeName, subsystem, protocol, request);
             }
             catch (Exception e)
             {

@@ -130,7 +130,7 @@ namespace ManagedFramework.Device.IO
         {
             // The cast yields null if the configuration returns some other list type, and the next
             // line would then throw.
-            List<string> outputList = ConfigurationSystem.ConfigurationManager.Instance.GetInstanceNameList(pOutputComponent) as List<string>;
+            List<string> outputList = ConfigurationSystem.ConfigurationManager.Instance.GetInstanceNameList(pOutputComponent);
             // IDs are sorted numerically, so "10" comes after "2". A non-numeric instance name
             // throws FormatException here.
             outputList = outputList.OrderBy(i => Convert.ToInt32(i)).ToList();
@@ -142,7 +142,7 @@ namespace ManagedFramework.Device.IO
         /// <returns>A list with string elements representing nullable output identifications.</returns>
         public static List<string> OutputNullableList()
         {
-            List<string> nullableOutputList = ConfigurationSystem.ConfigurationManager.Instance.GetInstanceNameList(pOutputComponent) as List<string>;
+            List<string> nullableOutputList = ConfigurationSystem.ConfigurationManager.Instance.GetInstanceNameList(pOutputComponent);
             nullableOutputList = nullableOutputList.OrderBy(i => Convert.ToInt32(i)).ToList();
             // The leading empty entry stands for "no output selected" in pick lists, so real IDs
             // start at index 1.
@@ -155,7 +155,7 @@ namespace ManagedFramework.Device.IO
         /// <returns>A list with string elements representing input identifications.</returns>
         public static List<string> InputList()
         {
-            List<string> inputList = ConfigurationSystem.ConfigurationManager.Instance.GetInstanceNameList(pInputComponent) as List<string>;
+            List<string> inputList = ConfigurationSystem.ConfigurationManager.Instance.GetInstanceNameList(pInputComponent);
             // Input "0" is removed before sorting, so it never appears in the list.
             inputList.Remove("0"); // Reserved input !!!
             inputList = inputList.OrderBy(i => Convert.ToInt32(i)).ToList();
@@ -167,7 +167,7 @@ namespace ManagedFramework.Device.IO
         /// <returns>A list with string elements representing nullable input identifications.</returns>
         public static List<string> InputNullableList()
         {            
-            List<string> nullableInputList = ConfigurationSystem.ConfigurationManager.Instance.GetInstanceNameList(pInputComponent) as List<string>;
+            List<string> nullableInputList = ConfigurationSystem.ConfigurationManager.Instance.GetInstanceNameList(pInputComponent);
             nullableInputList.Remove("0"); // Reserved input !!!
             nullableInputList = nullableInputList.OrderBy(i => Convert.ToInt32(i)).ToList();
             // The leading empty entry stands for "no input selected"; real IDs start at index 1.

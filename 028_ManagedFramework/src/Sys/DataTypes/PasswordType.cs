@@ -31,7 +31,7 @@ namespace ManagedFramework.Sys.DataTypes
 
         public string CastedDefault
         {
-            get { return (string)defaultValue; }
+            get { return defaultValue; }
             set { defaultValue = value; }
         }
 

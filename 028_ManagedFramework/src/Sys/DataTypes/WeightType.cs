@@ -101,7 +101,7 @@ namespace ManagedFramework.Sys.DataTypes
                 {
                     try
                     {
-                        Min = decimal.Parse(strValue, (IFormatProvider)numberFormat);
+                        Min = decimal.Parse(strValue, numberFormat);
                     }
                     catch
                     { throw new MFException(ExceptionCategory.SystemData, ExceptionDetail.LoadData, string.Format(" (Weight) Min={0} ", strValue)); }
@@ -112,7 +112,7 @@ namespace ManagedFramework.Sys.DataTypes
                 {
                     try
                     {
-                        Max = decimal.Parse(strValue, (IFormatProvider)numberFormat);
+                        Max = decimal.Parse(strValue, numberFormat);
                     }
                     catch
                     { throw new MFException(ExceptionCategory.SystemData, ExceptionDetail.LoadData, string.Format(" (Weight) Max={0} ", strValue)); }
