@@ -221,9 +221,7 @@ namespace ManagedFramework.Sys
 
         public string Send(string ipAddress, int port, IProtocolManager protocol, string request)
         {
-            string response = GetClient(ipAddress, port).Send(protocol, request);
-
-            return response;
+            return GetClient(ipAddress, port).Send(protocol, request);
         }
 
         #endregion

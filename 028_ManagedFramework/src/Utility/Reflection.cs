@@ -30,14 +30,12 @@ namespace ManagedFramework.Utility
         /// </summary>
         private object[] MakeObjectCast(object value)
         {
-            object[] obj = {value};
-            return obj;
+            return new object[] {value};
         }
 
         private Type[] MakeTypeCast(Type type)
         {
-            Type[] types = {type};
-            return types;
+            return new Type[] {type};
         }
 
         /// <summary>

@@ -133,9 +133,7 @@ namespace ManagedFramework.Utility
 		/// <returns>The xmlReaderSettings instance</returns>
 		private static XmlReaderSettings CreateXmlReaderSettings()
 		{
-			var xmlReaderSettings = new XmlReaderSettings {IgnoreComments = true, IgnoreWhitespace = true};
-
-			return xmlReaderSettings;
+			return new XmlReaderSettings {IgnoreComments = true, IgnoreWhitespace = true};
 		}
 
 		/// <summary>

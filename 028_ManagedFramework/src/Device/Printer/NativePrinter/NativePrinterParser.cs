@@ -598,14 +598,12 @@ namespace ManagedFramework.Device.Printer.NativePrinter
         /// </summary>
         private string _PrintBarcode(Barcode field, string buffer)
         {
-            string command = "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><Barcode xml:space=\"preserve\" Type=\"" + getBarcodeType(field.Type) + "\" HRI=\"" + getBarcodeHRI(field.HRI) + "\" Height=\"" + field.Height + "\" ModuleWidth=\"" + field.ModuleWidth + "\" BarRatio=\"" + field.BarRatio + "\">" + buffer + "</Barcode></Item>";
-            return command;
+            return "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><Barcode xml:space=\"preserve\" Type=\"" + getBarcodeType(field.Type) + "\" HRI=\"" + getBarcodeHRI(field.HRI) + "\" Height=\"" + field.Height + "\" ModuleWidth=\"" + field.ModuleWidth + "\" BarRatio=\"" + field.BarRatio + "\">" + buffer + "</Barcode></Item>";
         }
 
         private string _PrintMobileBarcode(MobileBarcode field, string buffer)
         {
-            string command = "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><MobileBarcode xml:space=\"preserve\" Type=\"" + getBarcodeType(field.Type) + "\" HRI=\"" + getBarcodeHRI(field.HRI) + "\" Height=\"" + field.Height.ToString() + "\" Width=\"" + field.Width.ToString() + "\" Rotation=\"" + getRotation(field.Rotaz) + "\" Justify=\"" + getJustify(field.Justify) + "\" OffsetY=\"" + field.PositionY.ToString() + "\">" + buffer + "</MobileBarcode></Item>";
-            return command;
+            return "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><MobileBarcode xml:space=\"preserve\" Type=\"" + getBarcodeType(field.Type) + "\" HRI=\"" + getBarcodeHRI(field.HRI) + "\" Height=\"" + field.Height.ToString() + "\" Width=\"" + field.Width.ToString() + "\" Rotation=\"" + getRotation(field.Rotaz) + "\" Justify=\"" + getJustify(field.Justify) + "\" OffsetY=\"" + field.PositionY.ToString() + "\">" + buffer + "</MobileBarcode></Item>";
         }
         #endregion
 
@@ -652,8 +650,7 @@ namespace ManagedFramework.Device.Printer.NativePrinter
         public string printLogo(ICommand item)
         {
             var f = (Logo)item;
-            string retValue = "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><Logo FileName=\"" + f.File + "\"></Logo></Item>";
-            return retValue;
+            return "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><Logo FileName=\"" + f.File + "\"></Logo></Item>";
         }
         public string printFeed(ICommand item)
         {
