@@ -378,12 +378,12 @@ namespace ManagedFramework.Plugin
 
 
                 string basePluginName = reader.GetAttribute(Base);
-                bool flag = true;
+                bool baseMatches = true;
                 if (!string.IsNullOrEmpty(basePlugin))
                 {
-                    if (basePluginName != basePlugin) flag = false;
+                    if (basePluginName != basePlugin) baseMatches = false;
                 }
-                if (flag)
+                if (baseMatches)
                 {
                     if (List.Instance[basePluginName] != null)
                     {

@@ -73,12 +73,12 @@ namespace ManagedFramework.Plugin
 
                     //found the extension point
                     string extpName = mReader.GetAttribute("Point");
-                    bool flag = false;
+                    bool pointFound = false;
                     for (int e = 0; plugin[e] != null; e++)
                     {
                         if (plugin[e].Name == extpName)
                         {
-                            flag = true;
+                            pointFound = true;
                             // Read steps onto the first node inside Content, and only that node is
                             // validated.
                             mReader.ReadToFollowing("Content");
@@ -92,7 +92,7 @@ namespace ManagedFramework.Plugin
                                 throw new MFIndexException(ExceptionCategory.ExtensionTester, ExceptionDetail.FileNotValid, folder + "\\" + Path.EnvironmentInfo.Instance.ManifestFileName + " " + Utility.XmlValidator.Instance.ErrorMessage);
                         }
                     }
-                    if (flag == false)
+                    if (pointFound == false)
                         throw new MFIndexException(ExceptionCategory.ExtensionTester, ExceptionDetail.ExtensionPointNotValid, basePlugin + '.' + extpName + " " + folder + "\\" + Path.EnvironmentInfo.Instance.ManifestFileName);
                 }
             }

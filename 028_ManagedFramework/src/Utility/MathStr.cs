@@ -92,12 +92,12 @@ namespace ManagedFramework.Utility
 		/// </summary>
 		private static int getIntLenght(string value)
 		{
-			int num = value.IndexOf('.');
-			if (num != -1)
-				return num;
-			num = value.IndexOf(',');
-			if (num != -1)
-				return num;
+			int separator = value.IndexOf('.');
+			if (separator != -1)
+				return separator;
+			separator = value.IndexOf(',');
+			if (separator != -1)
+				return separator;
 			return value.Length;
 		}
 
@@ -108,14 +108,14 @@ namespace ManagedFramework.Utility
 		public static int getDecLenght(string value)
 		{
 			value = value.Trim();
-			int num1 = value.IndexOf(' ');
-			int num2 = (num1 == -1) ? value.Length : num1;
-			int num3 = value.IndexOf(',');
-			if (num3 != -1)
-				return num2 - (num3 + 1);
-			num3 = value.IndexOf('.');
-			if (num3 != -1)
-				return num2 - (num3 + 1);
+			int space = value.IndexOf(' ');
+			int end = (space == -1) ? value.Length : space;
+			int separator = value.IndexOf(',');
+			if (separator != -1)
+				return end - (separator + 1);
+			separator = value.IndexOf('.');
+			if (separator != -1)
+				return end - (separator + 1);
 			return 0;
 		}
 
@@ -155,14 +155,14 @@ namespace ManagedFramework.Utility
 				{
 					// Adding two character codes and removing one '0' leaves the code of the digit
 					// sum, so anything above '9' means a carry.
-					int num3 = value1[index] + value2[index] + overhead - '0';
+					int digit = value1[index] + value2[index] + overhead - '0';
 					overhead = 0;
-					if (num3 > '9')
+					if (digit > '9')
 					{
-						num3 -= 10;
+						digit -= 10;
 						overhead = 1;
 					}
-					result = System.Convert.ToChar(num3) + result;
+					result = System.Convert.ToChar(digit) + result;
 				}
 			}
 			if (overhead == 1)
@@ -203,14 +203,14 @@ namespace ManagedFramework.Utility
 				{
 					// This yields the character code of the digit difference, and a code below '0'
 					// means a borrow.
-					int num3 = minuend[index] - overhead - (subtracting[index] - '0');
+					int digit = minuend[index] - overhead - (subtracting[index] - '0');
 					overhead = 0;
-					if (num3 < '0')
+					if (digit < '0')
 					{
-						num3 += 10;
+						digit += 10;
 						overhead = 1;
 					}
-					result = System.Convert.ToChar(num3) + result;
+					result = System.Convert.ToChar(digit) + result;
 				}
 			}
 			// Strips the leading zeros left by alignment but keeps the one before the separator,
