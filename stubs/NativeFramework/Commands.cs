@@ -48,7 +48,7 @@ namespace NativeFramework
 
     public static class Commands
     {
-        const int CommandNotFound = 541, NotAllowed = 700;
+        public const int CommandNotFound = 541, NotAllowed = 700;
         static readonly string ConfigFolder = Path.Combine(Program.Folder, "Config");
         static readonly Dictionary<string, Func<XElement, string>> table = new Dictionary<string, Func<XElement, string>>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, bool> outputs = new Dictionary<string, bool>();

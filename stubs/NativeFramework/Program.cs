@@ -100,7 +100,7 @@ namespace NativeFramework
                         }
                         return Commands.Ok("");
                 }
-                return Commands.Error(541, "Unknown request " + request.Name.LocalName);
+                return Commands.Error(Commands.CommandNotFound, "Unknown request " + request.Name.LocalName);
             }
             catch (Exception e)
             {
