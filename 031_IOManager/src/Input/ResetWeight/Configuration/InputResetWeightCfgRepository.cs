@@ -22,9 +22,9 @@ namespace IO_Manager.Input.ResetWeight.Configuration
             if (item == null) 
                 return 0;
             //MaxLength Control
-            if (item.InputNumber != null && item.InputNumber.Length > 5)
+            if (item.InputNumber != null && item.InputNumber.Length > InputResetWeightCfg.InputNumber_Max_Length)
                 throw new ArgumentException("Max length for InputNumber is 5");
-            if (item.ScaleAlias != null && item.ScaleAlias.Length > 5)
+            if (item.ScaleAlias != null && item.ScaleAlias.Length > InputResetWeightCfg.ScaleAlias_Max_Length)
                 throw new ArgumentException("Max length for ScaleAlias is 5");
 
             command.CommandText = string.Format("INSERT INTO [InputScaleReset] (Instance, InputNumber, ScaleAlias)  VALUES ('{0}', '{1}', '{2}')", Utility.GetValue(item.Instance), Utility.GetValue(item.InputNumber), Utility.GetValue(item.ScaleAlias));
@@ -48,9 +48,9 @@ namespace IO_Manager.Input.ResetWeight.Configuration
             if (item == null)
                 return 0;
             //MaxLength Control
-            if (item.InputNumber != null && item.InputNumber.Length > 5)
+            if (item.InputNumber != null && item.InputNumber.Length > InputResetWeightCfg.InputNumber_Max_Length)
                 throw new ArgumentException("Max length for InputNumber is 5");
-            if (item.ScaleAlias != null && item.ScaleAlias.Length > 5)
+            if (item.ScaleAlias != null && item.ScaleAlias.Length > InputResetWeightCfg.ScaleAlias_Max_Length)
                 throw new ArgumentException("Max length for ScaleAlias is 5");
 
             command.CommandText = string.Format("UPDATE [InputScaleReset] SET InputNumber = '{1}', ScaleAlias = '{2}' WHERE Instance = '{0}'", Utility.GetValue(item.Instance), Utility.GetValue(item.InputNumber), Utility.GetValue(item.ScaleAlias));

@@ -50,7 +50,7 @@ namespace IO_Manager.Output.DeviceReady.Configuration
 
             // Mirrors the NVARCHAR(5) column, so an over-long value is rejected here instead of by
             // the database.
-            if (item.OutputNumber != null && item.OutputNumber.Length > 5)
+            if (item.OutputNumber != null && item.OutputNumber.Length > OutputDeviceReadyCfg.OutputNumber_Max_Length)
                 throw new ArgumentException("Max length for OutputNumber is 5");
 
             command.CommandText = "INSERT INTO [OutputDeviceReady] (Instance, OutputNumber) " +
@@ -92,7 +92,7 @@ namespace IO_Manager.Output.DeviceReady.Configuration
             if (item == null)
                 return 0;
 
-            if (item.OutputNumber != null && item.OutputNumber.Length > 5)
+            if (item.OutputNumber != null && item.OutputNumber.Length > OutputDeviceReadyCfg.OutputNumber_Max_Length)
                 throw new ArgumentException("Max length for OutputNumber is 5");
 
             // Only OutputNumber is updated. A change of Instance matches no row and returns 0.

@@ -27,12 +27,12 @@ namespace IO_Manager.Output.ScaleSelected.Configuration
 
             // Matches the NVARCHAR(5) column in CreateTable, so an overlong value is rejected here
             // before the database sees it.
-            if (item.OutputNumber != null && item.OutputNumber.Length > 5)
+            if (item.OutputNumber != null && item.OutputNumber.Length > OutputScaleSelectedCfg.OutputNumber_Max_Length)
             {
                 throw new ArgumentException("Max length for OutputNumber is 5");
             }
             
-            if (item.ScaleAlias != null && item.ScaleAlias.Length > 5)
+            if (item.ScaleAlias != null && item.ScaleAlias.Length > OutputScaleSelectedCfg.ScaleAlias_Max_Length)
             {
                 throw new ArgumentException("Max length for ScaleAlias is 5");
             }
@@ -78,12 +78,12 @@ namespace IO_Manager.Output.ScaleSelected.Configuration
         {
             if (item == null) return 0; // nemelo by se stat
 
-            if (item.OutputNumber != null && item.OutputNumber.Length > 5)
+            if (item.OutputNumber != null && item.OutputNumber.Length > OutputScaleSelectedCfg.OutputNumber_Max_Length)
             {
                 throw new ArgumentException("Max length for OutputNumber is 5");
             }
 
-            if (item.ScaleAlias != null && item.ScaleAlias.Length > 5)
+            if (item.ScaleAlias != null && item.ScaleAlias.Length > OutputScaleSelectedCfg.ScaleAlias_Max_Length)
             {
                 throw new ArgumentException("Max length for ScaleAlias is 5");
             }

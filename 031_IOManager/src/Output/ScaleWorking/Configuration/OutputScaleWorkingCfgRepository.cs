@@ -25,7 +25,7 @@ namespace IO_Manager.Output.ScaleWorking.Configuration
             if (item == null) return 0; // nemelo by se stat
 
             // Mirrors the NVARCHAR(5) column, so the error is raised before the SQL runs.
-            if (item.OutputNumber != null && item.OutputNumber.Length > 5)
+            if (item.OutputNumber != null && item.OutputNumber.Length > OutputScaleWorkingCfg.OutputNumber_Max_Length)
             {
                 throw new ArgumentException("Max length for OutputNumber is 5");
             }
@@ -63,7 +63,7 @@ namespace IO_Manager.Output.ScaleWorking.Configuration
         {
             if (item == null) return 0; // nemelo by se stat
 
-            if (item.OutputNumber != null && item.OutputNumber.Length > 5)
+            if (item.OutputNumber != null && item.OutputNumber.Length > OutputScaleWorkingCfg.OutputNumber_Max_Length)
             {
                 throw new ArgumentException("Max length for OutputNumber is 5");
             }
