@@ -27,7 +27,7 @@ namespace PluginSyneRia.DBStore.PluginSyneRia
 		/// </summary>
 		public string Instance { get {return _Instance;} set {
 			_Instance = value;
-			if (_Instance!=null && Instance.Length>50) {
+			if (_Instance!=null && Instance.Length>Instance_Max_Length) {
 				throw new System.ArgumentException("Max length for Instance is 50");
 			}			
 		} }
@@ -39,13 +39,13 @@ namespace PluginSyneRia.DBStore.PluginSyneRia
 		} }
 		public string param_Driver { get {return _param_Driver;} set {
 			_param_Driver = value;
-			if (_param_Driver!=null && param_Driver.Length>50) {
+			if (_param_Driver!=null && param_Driver.Length>param_Driver_Max_Length) {
 				throw new System.ArgumentException("Max length for param_Driver is 50");
 			}			
 		} }
 		public string param_Color { get {return _param_Color;} set {
 			_param_Color = value;
-			if (_param_Color!=null && param_Color.Length>50) {
+			if (_param_Color!=null && param_Color.Length>param_Color_Max_Length) {
 				throw new System.ArgumentException("Max length for param_Color is 50");
 			}			
 		} }

@@ -118,9 +118,9 @@ namespace PluginSyneRia.DBStore.PluginSyneRia
 		/// </summary>
 		public void Create(System.String Instance, System.String param_IP, System.String param_Driver, System.String param_Color, Nullable<System.Int32> param_Port, System.String param_PrintDriver)
 		{
-		   if (param_IP != null && param_IP.Length > 15) throw new ArgumentException("Max length for param_IP is 15");
-		   if (param_Driver != null && param_Driver.Length > 50) throw new ArgumentException("Max length for param_Driver is 50");
-		   if (param_Color != null && param_Color.Length > 50) throw new ArgumentException("Max length for param_Color is 50");
+		   if (param_IP != null && param_IP.Length > ConfigNetPrinter.param_IP_Max_Length) throw new ArgumentException("Max length for param_IP is 15");
+		   if (param_Driver != null && param_Driver.Length > ConfigNetPrinter.param_Driver_Max_Length) throw new ArgumentException("Max length for param_Driver is 50");
+		   if (param_Color != null && param_Color.Length > ConfigNetPrinter.param_Color_Max_Length) throw new ArgumentException("Max length for param_Color is 50");
 
 			using (SQLiteCommand command = EntityBase.CreateCommand(this.Transaction))
 			{

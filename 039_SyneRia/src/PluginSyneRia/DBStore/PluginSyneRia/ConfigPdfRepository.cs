@@ -127,19 +127,19 @@ using System.Collections.Generic;
 		{
             // All length checks run before the command is built, so an oversized value throws an
             // ArgumentException and nothing is written.
-            if ( param_FileName != null && param_FileName.Length > 30 )
+            if ( param_FileName != null && param_FileName.Length > ConfigPdf.param_FileName_Max_Length )
                 throw new ArgumentException( "Max length for param_FileName is 30" );
-            if ( MemoryDevice != null && MemoryDevice.Length > 50 )
+            if ( MemoryDevice != null && MemoryDevice.Length > ConfigPdf.MemoryDevice_Max_Length )
                 throw new ArgumentException( "Max length for MemoryDevice is 50" );
-			if ( param_MailTo != null && param_MailTo.Length > 400 )
+			if ( param_MailTo != null && param_MailTo.Length > ConfigPdf.param_MailTo_Max_Length )
                 throw new ArgumentException( "Max length for param_MailTo is 400" );
-			if ( param_MailCc != null && param_MailCc.Length > 400 )
+			if ( param_MailCc != null && param_MailCc.Length > ConfigPdf.param_MailCc_Max_Length )
                 throw new ArgumentException( "Max length for param_MailCc is 400" );
-			if ( param_MailBcc != null && param_MailBcc.Length > 400 )
+			if ( param_MailBcc != null && param_MailBcc.Length > ConfigPdf.param_MailBcc_Max_Length )
                 throw new ArgumentException( "Max length for param_MailBcc is 400" );
-            if ( param_Subject != null && param_Subject.Length > 100 )
+            if ( param_Subject != null && param_Subject.Length > ConfigPdf.param_Subject_Max_Length )
                 throw new ArgumentException( "Max length for param_Subject is 100" );
-            if ( param_Text != null && param_Text.Length > 400 )
+            if ( param_Text != null && param_Text.Length > ConfigPdf.param_Text_Max_Length )
                 throw new ArgumentException( "Max length for param_Text is 400" );
 
             using (SQLiteCommand cmd = EntityBase.CreateCommand(Transaction))

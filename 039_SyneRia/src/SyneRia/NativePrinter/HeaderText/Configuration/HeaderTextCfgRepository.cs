@@ -50,15 +50,15 @@ namespace SyneRia.NativePrinter.HeaderText.Configuration
             // Lengths are checked before any SQL is built, so an overlong line throws
             // ArgumentException and nothing is written. Null lines pass. The limit must stay equal
             // to the column size in CreateTable.
-            if (item.Text1 != null && item.Text1.Length > 42)
+            if (item.Text1 != null && item.Text1.Length > HeaderTextCfg.Text1_Max_Length)
                 throw new ArgumentException("Max length for Text1 is 42");
-            if (item.Text2 != null && item.Text2.Length > 42)
+            if (item.Text2 != null && item.Text2.Length > HeaderTextCfg.Text2_Max_Length)
                 throw new ArgumentException("Max length for Text2 is 42");
-            if (item.Text3 != null && item.Text3.Length > 42)
+            if (item.Text3 != null && item.Text3.Length > HeaderTextCfg.Text3_Max_Length)
                 throw new ArgumentException("Max length for Text3 is 42");
-            if (item.Text4 != null && item.Text4.Length > 42)
+            if (item.Text4 != null && item.Text4.Length > HeaderTextCfg.Text4_Max_Length)
                 throw new ArgumentException("Max length for Text4 is 42");
-            if (item.Text5 != null && item.Text5.Length > 42)
+            if (item.Text5 != null && item.Text5.Length > HeaderTextCfg.Text5_Max_Length)
                 throw new ArgumentException("Max length for Text5 is 42");
 
             // Placeholders {0} to {6} follow the argument order below. Reordering either the
@@ -97,15 +97,15 @@ namespace SyneRia.NativePrinter.HeaderText.Configuration
             if (item == null || command == null)
                 return 0;
 
-            if (item.Text1 != null && item.Text1.Length > 42)
+            if (item.Text1 != null && item.Text1.Length > HeaderTextCfg.Text1_Max_Length)
                 throw new ArgumentException("Max length for Text1 is 42");
-            if (item.Text2 != null && item.Text2.Length > 42)
+            if (item.Text2 != null && item.Text2.Length > HeaderTextCfg.Text2_Max_Length)
                 throw new ArgumentException("Max length for Text2 is 42");
-            if (item.Text3 != null && item.Text3.Length > 42)
+            if (item.Text3 != null && item.Text3.Length > HeaderTextCfg.Text3_Max_Length)
                 throw new ArgumentException("Max length for Text3 is 42");
-            if (item.Text4 != null && item.Text4.Length > 42)
+            if (item.Text4 != null && item.Text4.Length > HeaderTextCfg.Text4_Max_Length)
                 throw new ArgumentException("Max length for Text4 is 42");
-            if (item.Text5 != null && item.Text5.Length > 42)
+            if (item.Text5 != null && item.Text5.Length > HeaderTextCfg.Text5_Max_Length)
                 throw new ArgumentException("Max length for Text5 is 42");
 
             // Instance is used only in WHERE, so Update never changes the key. It affects 0 rows
