@@ -102,9 +102,7 @@ namespace IO_Manager.Output.ScaleError.Configuration
         //------------------------------------------------------------------------
         public override ScaleErrorCfg Create()
         {
-            ScaleErrorCfg cfg = new ScaleErrorCfg();
-
-            return cfg;
+            return new ScaleErrorCfg();
 
         }
 

@@ -98,9 +98,7 @@ namespace IO_Manager.Output.ScaleSelected.Configuration
         //------------------------------------------------------------------------
         public override OutputScaleSelectedCfg Create()
         {
-            OutputScaleSelectedCfg cfg = new OutputScaleSelectedCfg();
-
-            return cfg;
+            return new OutputScaleSelectedCfg();
 
         }
 
