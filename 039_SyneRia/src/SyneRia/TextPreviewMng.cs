@@ -42,8 +42,7 @@ namespace SyneRia
         {
             get
             {
-                string rtn = new string(this.pTextPreview);
-                return rtn;
+                return new string(this.pTextPreview);
             }
         }
 
