@@ -78,8 +78,7 @@ namespace PrintedDataString.Configuration.DoubleWeighing
 
     public override DWeighingCfg Create()
     {
-      DWeighingCfg cfg = new DWeighingCfg();
-      return cfg;
+      return new DWeighingCfg();
     }
 
     #endregion
