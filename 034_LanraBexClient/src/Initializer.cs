@@ -85,9 +85,7 @@ namespace LanraBex.Client
        /// <returns>A default LoadCells object</returns>
        public static LoadCells GetLoadCellsData(NetSocket NetClient, string Alias)
        {
-           LoadCells ls = new LoadCells();
-
-           return ls;
+           return new LoadCells();
         }
 
        public static List<LoadCell> GetCells(NetSocket NetClient,List<string> lstAlias)

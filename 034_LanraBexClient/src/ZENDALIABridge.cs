@@ -951,8 +951,7 @@ namespace LanraBex.Client
                     ScaleId = scaleConfiguration.scales.Find(x => x.Alias.Equals(item.Alias)).SerialNumber });
             }
 
-            string scaleDiags = Serializer.SerializeClass<List<ScaleDiag>>(scaleDiag);
-            return scaleDiags;
+            return Serializer.SerializeClass<List<ScaleDiag>>(scaleDiag);
         }
 
         //Build a Class containing Cell Diag Data
@@ -1045,9 +1044,7 @@ namespace LanraBex.Client
             LastLCD = cellDiag;
             if (scaleError && readSuccess) ResetScaleErrorState();
 
-            string cd = Serializer.SerializeClass<List<LoadCellDiag>>(cellDiag);
-
-            return cd;
+            return Serializer.SerializeClass<List<LoadCellDiag>>(cellDiag);
         }
 
         private void Execute_CheckIn()
