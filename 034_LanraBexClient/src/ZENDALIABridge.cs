@@ -854,9 +854,9 @@ namespace LanraBex.Client
                 ConnectionRequest cr = state as ConnectionRequest;
 
                 if (cr.ConnectionTypeId == 2)
-                    NetClient.Connect(lastCheckInResponse.RelayServer, 80);
+                    NetClient.Connect(lastCheckInResponse.RelayServer, LanraBexConfiguration.LANRABEX_RELAY_PORT);
                 else if (cr.ConnectionTypeId == 3)
-                    NetClient.Connect(lastCheckInResponse.RelayServer, 80);
+                    NetClient.Connect(lastCheckInResponse.RelayServer, LanraBexConfiguration.LANRABEX_RELAY_PORT);
                 
             }
             catch (Exception ex)
