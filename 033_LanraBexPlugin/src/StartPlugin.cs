@@ -4,6 +4,7 @@ using System.Threading;
 
 using ManagedFramework.Plugin;
 using LanraBex.Client;
+using LanraBex.Shared.Data;
 
 namespace LanraBex.Plugin
 {
@@ -74,7 +75,7 @@ namespace LanraBex.Plugin
                 zendaLiaBridge.CloseRequested += new EventHandler<EventArgs>(zendaLiaBridge_CloseRequested);
 
                 // The port is fixed. A failure here is only traced, and the thread then ends.
-                zendaLiaBridge.Listen(4094);
+                zendaLiaBridge.Listen(LanraBexConfiguration.LOCAL_PTP_PORT);
 
                 Trace.WriteLine("LanraBex ZENDALIA Bridge Opened");
             }
