@@ -63,11 +63,11 @@ namespace FtpClient.Config
             System.Xml.XmlDocument xdoc = new System.Xml.XmlDocument();
             xdoc.XmlResolver = null;
             xdoc.Load(ConfigFile);
-            c.Host = ((XmlNode)xdoc.DocumentElement).Attributes["Host"].Value;
-            c.UserName = ((XmlNode)xdoc.DocumentElement).Attributes["UserName"].Value;
-            c.Password = ((XmlNode)xdoc.DocumentElement).Attributes["Password"].Value;
-            c.Port = !string.IsNullOrEmpty(((XmlNode)xdoc.DocumentElement).Attributes["Port"].Value) ? int.Parse(((XmlNode)xdoc.DocumentElement).Attributes["Port"].Value) : 21;
-            c.Protocol = ((XmlNode)xdoc.DocumentElement).Attributes["Protocol"] == null ? "FTP" : ((XmlNode)xdoc.DocumentElement).Attributes["Protocol"].Value;
+            c.Host = xdoc.DocumentElement.Attributes["Host"].Value;
+            c.UserName = xdoc.DocumentElement.Attributes["UserName"].Value;
+            c.Password = xdoc.DocumentElement.Attributes["Password"].Value;
+            c.Port = !string.IsNullOrEmpty(xdoc.DocumentElement.Attributes["Port"].Value) ? int.Parse(xdoc.DocumentElement.Attributes["Port"].Value) : 21;
+            c.Protocol = xdoc.DocumentElement.Attributes["Protocol"] == null ? "FTP" : xdoc.DocumentElement.Attributes["Protocol"].Value;
             return c;
         }
 
@@ -80,20 +80,20 @@ namespace FtpClient.Config
             xdoc.XmlResolver = null;
             xdoc.Load(ConfigFile);
 
-            ((XmlNode)xdoc.DocumentElement).Attributes["Host"].Value = item.Host;
-            ((XmlNode)xdoc.DocumentElement).Attributes["UserName"].Value = item.UserName;
-            ((XmlNode)xdoc.DocumentElement).Attributes["Password"].Value = item.Password;
-            ((XmlNode)xdoc.DocumentElement).Attributes["Port"].Value = item.Port.ToString();
-            if (((XmlNode)xdoc.DocumentElement).Attributes["Protocol"] == null)
+            xdoc.DocumentElement.Attributes["Host"].Value = item.Host;
+            xdoc.DocumentElement.Attributes["UserName"].Value = item.UserName;
+            xdoc.DocumentElement.Attributes["Password"].Value = item.Password;
+            xdoc.DocumentElement.Attributes["Port"].Value = item.Port.ToString();
+            if (xdoc.DocumentElement.Attributes["Protocol"] == null)
             {
                 var attribute = xdoc.CreateAttribute("Protocol");
                 attribute.Value = item.Protocol;
-                ((XmlNode)xdoc.DocumentElement).Attributes.Append(attribute);
-                ((XmlNode)xdoc.DocumentElement).Attributes["Protocol"].Value = item.Protocol;
+                xdoc.DocumentElement.Attributes.Append(attribute);
+                xdoc.DocumentElement.Attributes["Protocol"].Value = item.Protocol;
             }
             else
             {
-                ((XmlNode)xdoc.DocumentElement).Attributes["Protocol"].Value = item.Protocol;
+                xdoc.DocumentElement.Attributes["Protocol"].Value = item.Protocol;
             }
 
             xdoc.Save(ConfigFile);
