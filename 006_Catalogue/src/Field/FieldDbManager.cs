@@ -166,7 +166,7 @@ namespace Catalogue.Field
                 {
                     createdCommand = true;
                     command = pFieldDbMgr.ConnectionManager.CreateCommand();
-                    ((AManager<Field>)pFieldDbMgr).Init(pFieldDbMgr.ConnectionManager, command);
+                    pFieldDbMgr.Init(pFieldDbMgr.ConnectionManager, command);
                 }
             }
             catch (Exception ex)

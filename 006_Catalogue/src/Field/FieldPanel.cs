@@ -268,7 +268,7 @@ namespace Catalogue.Field
          this.uiTextBoxField7.Name = "uiTextBoxField7";
          this.uiTextBoxField7.TabIndex = 3;
          this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-         this.Children.Add((UIElement) this.UIGridPanelFields);
+         this.Children.Add(this.UIGridPanelFields);
          this.EnableScroll = false;
          this.Padding = new Thickness(3);
          this.RoundedCornerRadius = 3;

@@ -19,7 +19,7 @@ namespace Catalogue.Generic
         {
             // Screens at least 600 pixels tall get a page limit of 8. Shorter screens pass null
             // and leave paging to the list.
-            int? maxPage = null as int?;
+            int? maxPage = null;
             if (Screen.PrimaryScreen.Bounds.Height >= 600)
             {
                 maxPage = 8;
@@ -36,7 +36,7 @@ namespace Catalogue.Generic
         /// <param name="showAsDialog">States if the form shall be shown as dialog</param>
         public static void Show(bool closeFormOnSelectedItem, bool showAsDialog)
         {
-            int? maxPage = null as int?;
+            int? maxPage = null;
             if (Screen.PrimaryScreen.Bounds.Height >= 600)
             {
                 maxPage = 8;
@@ -54,7 +54,7 @@ namespace Catalogue.Generic
         /// <param name="command">The database command</param>
         public static void Show(bool closeFormOnSelectedItem, bool showAsDialog, IDbCommand command)
         {
-            int? maxPage = null as int?;
+            int? maxPage = null;
             if (Screen.PrimaryScreen.Bounds.Height >= 600)
             {
                 maxPage = 8;

@@ -34,7 +34,7 @@ namespace Catalogue.Plate
             {
                 maxRows = 8;
             }
-            Show(PlateDbManager.PlateDbMgr, closeFormOnSelectedItem, null, false, maxRows, (UIPanel)null, (UIPanel)null, (List<UIPanel>)null, (List<AdvUIDataManager.Item>)null, Catalogue.Configuration.Manager.Instance.PlateCfg);
+            Show(PlateDbManager.PlateDbMgr, closeFormOnSelectedItem, null, false, maxRows, null, null, null, null, Catalogue.Configuration.Manager.Instance.PlateCfg);
         }
         /// <summary>
         /// Same as above, but the caller chooses whether the list is shown as a dialog.
@@ -46,7 +46,7 @@ namespace Catalogue.Plate
             {
                 maxRows = 8;
             }
-            Show(PlateDbManager.PlateDbMgr, closeFormOnSelectedItem, null, showAsDialog, maxRows, (UIPanel)null, (UIPanel)null, (List<UIPanel>)null, (List<AdvUIDataManager.Item>)null, Catalogue.Configuration.Manager.Instance.PlateCfg);
+            Show(PlateDbManager.PlateDbMgr, closeFormOnSelectedItem, null, showAsDialog, maxRows, null, null, null, null, Catalogue.Configuration.Manager.Instance.PlateCfg);
         }
         /// <summary>
         /// Same as above, reusing the caller's database command.
@@ -58,7 +58,7 @@ namespace Catalogue.Plate
             {
                 maxRows = 8;
             }
-            Show(PlateDbManager.PlateDbMgr, closeFormOnSelectedItem, command, showAsDialog, maxRows, (UIPanel)null, (UIPanel)null, (List<UIPanel>)null, (List<AdvUIDataManager.Item>)null, Catalogue.Configuration.Manager.Instance.PlateCfg);
+            Show(PlateDbManager.PlateDbMgr, closeFormOnSelectedItem, command, showAsDialog, maxRows, null, null, null, null, Catalogue.Configuration.Manager.Instance.PlateCfg);
         }
     }
 }

@@ -27,12 +27,12 @@ namespace Catalogue.Product
         /// </summary>
         public static new void Show(Boolean closeFormOnSelectedItem)
         {
-            ProductList.Show(closeFormOnSelectedItem, false, (IDbCommand)null);
+            ProductList.Show(closeFormOnSelectedItem, false, null);
         }
 
         public static new void Show(Boolean closeFormOnSelectedItem, Boolean showAsDialog)
         {
-            ProductList.Show(closeFormOnSelectedItem, showAsDialog, (IDbCommand)null);
+            ProductList.Show(closeFormOnSelectedItem, showAsDialog, null);
         }
 
         #region Coeff

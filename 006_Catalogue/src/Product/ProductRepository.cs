@@ -91,7 +91,7 @@ namespace Catalogue.Product
             if (reader["Image"] != DBNull.Value)
                 item.Image = (string)reader["Image"];
             if (reader["CoeffCode"] != DBNull.Value)
-                item.CoeffCode = (int?)GetIntField(reader["CoeffCode"]);
+                item.CoeffCode = GetIntField(reader["CoeffCode"]);
             return item;
         }
 
