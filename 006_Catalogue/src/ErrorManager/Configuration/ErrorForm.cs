@@ -132,12 +132,12 @@ namespace Catalogue.ErrorManager.Configuration
             {
                 // Ceiling division: 9 rows give 9 / 4 = 2 plus 1 for the remainder, 3 pages; 0
                 // rows give 0 pages.
-                int num = this.smartGrid.Rows.Count / pMaxRows;
+                int pages = this.smartGrid.Rows.Count / pMaxRows;
 
                 if (this.smartGrid.Rows.Count % pMaxRows > 0)
-                    num++;
+                    pages++;
 
-                return num;
+                return pages;
             }
         }
         #endregion
