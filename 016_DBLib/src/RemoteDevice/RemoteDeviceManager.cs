@@ -225,7 +225,7 @@ namespace DBLib.RemoteDevice {
                                     sbtable.Append(RemoteDeviceConnection.RECORD_SEPARATOR_CHAR);
                                 }
 
-                                while ((dr.Read() && take > 0))
+                                while (dr.Read() && take > 0)
                                 {
                                     if (skip-- <= 0)
                                     {
