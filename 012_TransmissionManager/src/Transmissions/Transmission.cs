@@ -1155,7 +1155,7 @@ namespace TransmissionManager.Transmissions
                                     // 101, 201, 301 and 401 address block 1 (selected scale) and
                                     // scales A-D, with the same offsets for zero, tare and clear
                                     // tare.
-                                    switch ((e.StartAddress + i + 1))
+                                    switch (e.StartAddress + i + 1)
                                     {
                                         case 1:
                                             CbWeightViewer.Scale.Zero(weighing_scale);
