@@ -29,8 +29,8 @@ namespace DBLib.RemoteDevice {
                 pTcpServer = new TcpServer();
 
                 // set TCP server protocol
-                pTcpServer.StartChar = Convert.ToChar(1);
-                pTcpServer.StopChar = Convert.ToChar(4);
+                pTcpServer.StartChar = RemoteDeviceConnection.START_CHAR;
+                pTcpServer.StopChar = RemoteDeviceConnection.STOP_CHAR;
                 pTcpServer.Query = remoteDeviceQuery;
             }
 
