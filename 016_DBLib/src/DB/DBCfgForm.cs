@@ -259,7 +259,7 @@ namespace DBLib.DB
                             tcpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.OutOfBandInline, true);
                             // Connect throws if the peer refuses or cannot be reached. The catch
                             // below then shows the socket message instead of the warning.
-                            tcpClient.Connect(uiTextBoxRemoteGarbefenDataSource.Text, 2101);
+                            tcpClient.Connect(uiTextBoxRemoteGarbefenDataSource.Text, RemoteDevice.TcpServer.PORT);
                             isconnection = tcpClient.Client.Connected;
                             tcpClient.Close();
                         }
