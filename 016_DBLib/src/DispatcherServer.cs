@@ -43,7 +43,7 @@ namespace DBLib
                         continue;
                     }
                     listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                    var localEndPoint = new IPEndPoint(IPAddress.Any, 2201);
+                    var localEndPoint = new IPEndPoint(IPAddress.Any, DispatcherConst.DISPATCHER_PORT);
                     listener.Bind(localEndPoint);
                     listener.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
                     listener.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.OutOfBandInline, true);
@@ -115,7 +115,7 @@ namespace DBLib
                     pBufferStrings.Add(ipAddressString, string.Empty);
                 }
                 pBufferStrings[ipAddressString] += Encoding.UTF8.GetString(state.buffer, 0, bytesRead);
-                if (pBufferStrings[ipAddressString][pBufferStrings[ipAddressString].Length - 1] == '?')
+                if (pBufferStrings[ipAddressString][pBufferStrings[ipAddressString].Length - 1] == DispatcherConst.STOP_CHAR)
                 {
                     string outputString;
                     var completeString = pBufferStrings[ipAddressString];
@@ -123,7 +123,7 @@ namespace DBLib
                     var ipRequesting = ((IPEndPoint) srvSocket.RemoteEndPoint).Address.ToString();
                     try
                     {
-                        completeString = DispatcherEncryption.DecryptString(completeString.Replace('?'.ToString(), ""));
+                        completeString = DispatcherEncryption.DecryptString(completeString.Replace(DispatcherConst.STOP_CHAR.ToString(), ""));
                         outputString = JsonConvert.SerializeObject(
                             DispatcherProcessing.ProcessRequest(completeString, ipRequesting, state.ID),
                             Formatting.None, DispatcherConst.StandardJsonSettings);
@@ -134,7 +134,7 @@ namespace DBLib
                             DispatcherProcessing.ProcessError(null, $"Exception on Serialize-Deserialize: {ex.Message}"),
                             Formatting.None, DispatcherConst.StandardJsonSettings);
                     }
-                    outputString = DispatcherEncryption.EncryptString(outputString) + '?';
+                    outputString = DispatcherEncryption.EncryptString(outputString) + DispatcherConst.STOP_CHAR;
                     Send(srvSocket, outputString);
                 }
                 srvSocket.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0, readCallback, state);
