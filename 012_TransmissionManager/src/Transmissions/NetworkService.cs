@@ -189,7 +189,7 @@ namespace TransmissionManager.Transmissions
 
             StateObject state = new StateObject();
             state.workSocket = socket;
-            socket.BeginReceive(state.buffer, 0, 2048, 0, new AsyncCallback(Read_Callback), state);
+            socket.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0, new AsyncCallback(Read_Callback), state);
         }
 
         private void Read_Callback(IAsyncResult ar)
@@ -214,7 +214,7 @@ namespace TransmissionManager.Transmissions
                     ProcessData(state.buffer, read);
 
                     // fai un'altra chiamata, e segnati come il nuovo gestore di fine chiamata. 
-                    s.BeginReceive(state.buffer, 0, 2048, 0, new AsyncCallback(Read_Callback), state);
+                    s.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0, new AsyncCallback(Read_Callback), state);
                 }
                 else
                 {
