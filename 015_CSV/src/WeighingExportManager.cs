@@ -103,13 +103,13 @@ namespace CSV
                 {
                     switch (pMode)
                     {
-                        case 0:
+                        case DBStore.WeighingExport.Manager.FIXED_WEIGHING_NUMBER:
                             if (pWeighingNumber > 0)
                                 Export();
                             // Mode 0 exports once per signal, then waits for the next weighing.
                             pEvent.Reset();
                             break;
-                        case 1:
+                        case DBStore.WeighingExport.Manager.EVERY_X_HOURS:
                             // Mode 1 exports when no export has happened yet or at least
                             // pExportHours have passed, e.g. last export 08:00 with 3 hours gives
                             // the next one at 11:00.
@@ -125,7 +125,7 @@ namespace CSV
                                 Thread.Sleep(65000);
                             }
                             break;
-                        case 2:
+                        case DBStore.WeighingExport.Manager.FIXED_TIME:
                             // Mode 2 fires on an exact short-time match, on first run, or when
                             // today's scheduled time has passed since the last export; the string
                             // compare depends on pExportTime using the current culture's
@@ -153,7 +153,7 @@ namespace CSV
         {
             // Only mode 0 is signalled; the other modes run on the timed loop.
             if (pEnabled)
-                if (pMode == 0 && pWeighingNumber > 0)
+                if (pMode == DBStore.WeighingExport.Manager.FIXED_WEIGHING_NUMBER && pWeighingNumber > 0)
                     pEvent.Set();
         }
 
@@ -195,7 +195,7 @@ namespace CSV
 
             // In mode 0 nothing is written until at least pWeighingNumber new records exist since
             // the last export.
-            if (pMode == 0 && (dataList == null || dataList.Count < pWeighingNumber))
+            if (pMode == DBStore.WeighingExport.Manager.FIXED_WEIGHING_NUMBER && (dataList == null || dataList.Count < pWeighingNumber))
                 return;
 
             if (ExportInProgress != null)
@@ -289,7 +289,7 @@ namespace CSV
 
                 switch (pMode)
                 {
-                    case 0:
+                    case DBStore.WeighingExport.Manager.FIXED_WEIGHING_NUMBER:
                         pEvent.Reset();
                         // A missing or non-positive count disables export in this mode, and
                         // likewise for hours and time below.
@@ -298,7 +298,7 @@ namespace CSV
                         else
                             pWeighingNumber = config.Weighing.Value;
                         break;
-                    case 1:
+                    case DBStore.WeighingExport.Manager.EVERY_X_HOURS:
                         if (config.Hour == null || config.Hour.Value <= 0)
                             pEnabled = false;
                         else
@@ -307,7 +307,7 @@ namespace CSV
                             pEvent.Set();
                         }
                         break;
-                    case 2:
+                    case DBStore.WeighingExport.Manager.FIXED_TIME:
                         if (string.IsNullOrEmpty(config.Time))
                             pEnabled = false;
                         else
