@@ -145,9 +145,9 @@ namespace CSV.DBStore.WeighingExport
                 // unchecked, and manageRadioButton disables all three inputs.
                 if (_weighingExport.Enabled)
                 {
-                    pRadioNrWeighing.Checked = (_weighingExport.ExportType == 0);
-                    pRadioHour.Checked = (_weighingExport.ExportType == 1);
-                    pRadioTime.Checked = (_weighingExport.ExportType == 2);
+                    pRadioNrWeighing.Checked = (_weighingExport.ExportType == Manager.FIXED_WEIGHING_NUMBER);
+                    pRadioHour.Checked = (_weighingExport.ExportType == Manager.EVERY_X_HOURS);
+                    pRadioTime.Checked = (_weighingExport.ExportType == Manager.FIXED_TIME);
                 }
 
                 uiPagePanel2.DataContext = _weighingExport;
@@ -199,7 +199,7 @@ namespace CSV.DBStore.WeighingExport
             {
                 if (pRadioNrWeighing.Checked)
                 {
-                    _weighingExport.ExportType = 0;
+                    _weighingExport.ExportType = Manager.FIXED_WEIGHING_NUMBER;
                     // Null, 0 or a negative interval becomes 1, so the schedule never uses an
                     // interval below one weighing.
                     if (_weighingExport.Weighing == null || _weighingExport.Weighing <= 0)
@@ -207,14 +207,14 @@ namespace CSV.DBStore.WeighingExport
                 }
                 if (pRadioHour.Checked)
                 {
-                    _weighingExport.ExportType = 1;
+                    _weighingExport.ExportType = Manager.EVERY_X_HOURS;
                     // Same as above: null, 0 or a negative value becomes 1 hour.
                     if (_weighingExport.Hour == null || _weighingExport.Hour <= 0)
                         _weighingExport.Hour = 1;
                 }
                 if (pRadioTime.Checked)
                 {
-                    _weighingExport.ExportType = 2;
+                    _weighingExport.ExportType = Manager.FIXED_TIME;
                     // Uses the current culture's short time pattern, for example "14:30" on a
                     // 24-hour culture. pTxtTime_Click and manageRadioButton write the same kind of
                     // string.
