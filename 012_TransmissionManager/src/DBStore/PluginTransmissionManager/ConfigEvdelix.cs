@@ -9,8 +9,7 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
     {
         #region Constants
         /// <summary>
-        /// These limits mirror the column sizes of the ConfigEvdelix table. The string setters compare
-        /// with the literal 50, so editing a constant here does not change their checks.
+        /// These limits mirror the column sizes of the ConfigEvdelix table; the setters check against them.
         /// </summary>
         public const int Instance_Max_Length                        = 50;
         public const int param_TipoRisposta_Max_Length              = 50;
@@ -38,7 +37,7 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
                 // non-null string longer than 50 characters throws ArgumentException.
                 if(_Instance != null)
                 {
-                  if(Instance.Length > 50)
+                  if(Instance.Length > Instance_Max_Length)
                   {
                       throw new ArgumentException("Max length for Instance is 50");
                   }
@@ -64,7 +63,7 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
                 // holds for param_RichiestaPesatura, param_TrasmissioneDati and Transmission.
                 if(_param_TipoRisposta != null)
                 {
-                  if(param_TipoRisposta.Length > 50)
+                  if(param_TipoRisposta.Length > param_TipoRisposta_Max_Length)
                   {
                       throw new ArgumentException("Max length for param_TipoRisposta is 50");
                   }
@@ -87,9 +86,8 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
             {
                 // Out-of-range numbers are clamped instead of rejected: -5 is stored as 0 and 1500
                 // as 999. Null is stored as null, because lifted comparisons with null are false.
-                // The lower bound uses the literal 0, not param_NumeroTerminale_Min_Value.
-                if(value < 0)
-                    value = 0;
+                if(value < param_NumeroTerminale_Min_Value)
+                    value = param_NumeroTerminale_Min_Value;
                 if(value > param_NumeroTerminale_Max_Value)
                     value = param_NumeroTerminale_Max_Value;
 
@@ -163,7 +161,7 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
                 _param_RichiestaPesatura = value;
                 if(_param_RichiestaPesatura != null)
                 {
-                  if(param_RichiestaPesatura.Length > 50)
+                  if(param_RichiestaPesatura.Length > param_RichiestaPesatura_Max_Length)
                   {
                       throw new ArgumentException("Max length for param_RichiestaPesatura is 50");
                   }
@@ -187,7 +185,7 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
                 _param_TrasmissioneDati = value;
                 if(_param_TrasmissioneDati != null)
                 {
-                  if(param_TrasmissioneDati.Length > 50)
+                  if(param_TrasmissioneDati.Length > param_TrasmissioneDati_Max_Length)
                   {
                       throw new ArgumentException("Max length for param_TrasmissioneDati is 50");
                   }
@@ -211,7 +209,7 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
                 _Transmission = value;
                 if(_Transmission != null)
                 {
-                  if(Transmission.Length > 50)
+                  if(Transmission.Length > Transmission_Max_Length)
                   {
                       throw new ArgumentException("Max length for Transmission is 50");
                   }

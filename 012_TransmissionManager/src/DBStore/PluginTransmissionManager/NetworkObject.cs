@@ -16,9 +16,7 @@ using TransmissionManager.Transmissions;
             internal const int param_Sleep_MinValue             = 100;
             public const int Instance_Max_Length                = 50;
             /// <summary>
-            /// These limits mirror the NVARCHAR sizes of the Network table. Only the param_Scale
-            /// setter reads its constant; the others compare with literals, so editing a constant
-            /// here does not change those checks.
+            /// These limits mirror the NVARCHAR sizes of the Network table; the setters check against them.
             /// </summary>
             public const int param_Scale_Max_Length             = 15;
             public const int param_StringName_Max_Length        = 50;
@@ -48,7 +46,7 @@ using TransmissionManager.Transmissions;
                     _Instance = value;
                     if (_Instance != null)
                     {
-                        if (Instance.Length > 50)
+                        if (Instance.Length > Instance_Max_Length)
                         {
                             throw new ArgumentException("Max length for Instance is 50");
                         }
@@ -169,7 +167,7 @@ using TransmissionManager.Transmissions;
                     _param_StringName = value;
                     if (_param_StringName != null)
                     {
-                        if (param_StringName.Length > 50)
+                        if (param_StringName.Length > param_StringName_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_StringName is 50");
                         }
@@ -194,7 +192,7 @@ using TransmissionManager.Transmissions;
                     _param_Protocol = value;
                     if (_param_Protocol != null)
                     {
-                        if (param_Protocol.Length > 50)
+                        if (param_Protocol.Length > param_Protocol_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_Protocol is 50");
                         }
@@ -238,7 +236,7 @@ using TransmissionManager.Transmissions;
                     _param_DecimalSeparator = value;
                     if (_param_DecimalSeparator != null)
                     {
-                        if (param_DecimalSeparator.Length > 10)
+                        if (param_DecimalSeparator.Length > param_DecimalSeparator_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_DecimalSeparator is 10");
                         }
@@ -282,7 +280,7 @@ using TransmissionManager.Transmissions;
                     _param_TimeoutBrametro = value;
                     if (_param_TimeoutBrametro != null)
                     {
-                        if (param_TimeoutBrametro.Length > 6)
+                        if (param_TimeoutBrametro.Length > param_TimeoutBrametro_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_TimeoutBrametro is 6");
                         }
@@ -311,7 +309,7 @@ using TransmissionManager.Transmissions;
                     _param_InputTelecontr = value;
                     if (_param_InputTelecontr != null)
                     {
-                        if (param_InputTelecontr.Length > 10)
+                        if (param_InputTelecontr.Length > param_InputTelecontr_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_InputTelecontr is 10");
                         }
@@ -336,7 +334,7 @@ using TransmissionManager.Transmissions;
                     _param_XI10_response = value;
                     if (_param_XI10_response != null)
                     {
-                        if (param_XI10_response.Length > 50)
+                        if (param_XI10_response.Length > param_XI10_response_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_XI10_response is 50");
                         }

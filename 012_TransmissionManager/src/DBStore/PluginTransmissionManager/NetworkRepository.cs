@@ -123,13 +123,13 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
 			// too long is rejected with ArgumentException and nothing is written. The limits are
 			// 15 for Scale, 50 for StringName, Protocol and XI10_response, 10 for DecimalSeparator
 			// and InputTelecontr, and 6 for TimeoutBrametro. PfisterBrightness is not length-checked.
-			if (item.param_Scale != null && item.param_Scale.Length > 15) throw new ArgumentException("Max length for param_Scale is 15");
-			if (item.param_StringName != null && item.param_StringName.Length > 50) throw new ArgumentException("Max length for param_StringName is 50");
-			if (item.param_Protocol != null && item.param_Protocol.Length > 50) throw new ArgumentException("Max length for param_Protocol is 50");
-			if (item.param_DecimalSeparator != null && item.param_DecimalSeparator.Length > 10) throw new ArgumentException("Max length for param_DecimalSeparator is 10");
-			if (item.param_TimeoutBrametro != null && item.param_TimeoutBrametro.Length > 6) throw new ArgumentException("Max length for param_TimeoutBrametro is 6");
-			if (item.param_InputTelecontr != null && item.param_InputTelecontr.Length > 10) throw new ArgumentException("Max length for param_InputTelecontr is 10");
-			if (item.param_XI10_response != null && item.param_XI10_response.Length > 50) throw new ArgumentException("Max length for param_XI10_response is 50");
+			if (item.param_Scale != null && item.param_Scale.Length > NetworkObject.param_Scale_Max_Length) throw new ArgumentException("Max length for param_Scale is 15");
+			if (item.param_StringName != null && item.param_StringName.Length > NetworkObject.param_StringName_Max_Length) throw new ArgumentException("Max length for param_StringName is 50");
+			if (item.param_Protocol != null && item.param_Protocol.Length > NetworkObject.param_Protocol_Max_Length) throw new ArgumentException("Max length for param_Protocol is 50");
+			if (item.param_DecimalSeparator != null && item.param_DecimalSeparator.Length > NetworkObject.param_DecimalSeparator_Max_Length) throw new ArgumentException("Max length for param_DecimalSeparator is 10");
+			if (item.param_TimeoutBrametro != null && item.param_TimeoutBrametro.Length > NetworkObject.param_TimeoutBrametro_Max_Length) throw new ArgumentException("Max length for param_TimeoutBrametro is 6");
+			if (item.param_InputTelecontr != null && item.param_InputTelecontr.Length > NetworkObject.param_InputTelecontr_Max_Length) throw new ArgumentException("Max length for param_InputTelecontr is 10");
+			if (item.param_XI10_response != null && item.param_XI10_response.Length > NetworkObject.param_XI10_response_Max_Length) throw new ArgumentException("Max length for param_XI10_response is 50");
 		
 			using (SQLiteCommand command = EntityBase.CreateCommand(this.Transaction))
 			{

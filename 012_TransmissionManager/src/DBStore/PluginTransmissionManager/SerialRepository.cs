@@ -147,35 +147,35 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
         public void Create(SerialObject item)
         {
                         // A null string passes every length check and is stored as NULL.
-                        if(item.param_Scale != null && item.param_Scale.Length > 15)
+                        if(item.param_Scale != null && item.param_Scale.Length > SerialObject.param_Scale_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_Scale is 15");
                         }
-                        if(item.param_Port != null && item.param_Port.Length > 5)
+                        if(item.param_Port != null && item.param_Port.Length > SerialObject.param_Port_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_Port is 5");
                         }
-                        if(item.param_StringName != null && item.param_StringName.Length > 50)
+                        if(item.param_StringName != null && item.param_StringName.Length > SerialObject.param_StringName_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_StringName is 50");
                         }
-                        if(item.param_Protocol != null && item.param_Protocol.Length > 50)
+                        if(item.param_Protocol != null && item.param_Protocol.Length > SerialObject.param_Protocol_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_Protocol is 50");
                         }
-                        if(item.param_DecimalSeparator != null && item.param_DecimalSeparator.Length > 10)
+                        if(item.param_DecimalSeparator != null && item.param_DecimalSeparator.Length > SerialObject.param_DecimalSeparator_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_DecimalSeparator is 10");
                         }
-                        if(item.param_TimeoutBrametro != null && item.param_TimeoutBrametro.Length > 6)
+                        if(item.param_TimeoutBrametro != null && item.param_TimeoutBrametro.Length > SerialObject.param_TimeoutBrametro_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_TimeoutBrametro is 6");
                         }
-                        if(item.param_InputTelecontr != null && item.param_InputTelecontr.Length > 10)
+                        if(item.param_InputTelecontr != null && item.param_InputTelecontr.Length > SerialObject.param_InputTelecontr_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_InputTelecontr is 10");
                         }
-                        if(item.param_XI10_response != null && item.param_XI10_response.Length > 50)
+                        if(item.param_XI10_response != null && item.param_XI10_response.Length > SerialObject.param_XI10_response_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_XI10_response is 50");
                         }

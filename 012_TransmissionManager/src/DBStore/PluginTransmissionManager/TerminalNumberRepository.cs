@@ -67,7 +67,7 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
         /// </summary>
         public void Create(TerminalNumber item)
         {
-                        if(item.Instance != null && item.Instance.Length > 50)
+                        if(item.Instance != null && item.Instance.Length > TerminalNumber.Instance_Max_Length)
                         {
                             throw new ArgumentException("Max length for Instance is 50");
                         }
@@ -79,7 +79,7 @@ namespace TransmissionManager.DBStore.PluginTransmissionManager
                     item.param_TerminalNumber = 0;
                 if (item.param_TerminalNumber > 99 && item.param_TerminalNumber != null)
                     item.param_TerminalNumber = 99;
-                        if(item.param_ProgressivoBrametro != null && item.param_ProgressivoBrametro.Length > 6)
+                        if(item.param_ProgressivoBrametro != null && item.param_ProgressivoBrametro.Length > TerminalNumber.param_ProgressivoBrametro_Max_Length)
                         {
                             throw new ArgumentException("Max length for param_ProgressivoBrametro is 6");
                         }
