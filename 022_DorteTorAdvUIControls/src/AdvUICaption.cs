@@ -47,7 +47,7 @@ namespace DorteTor.AdvUIControls
             set
             {
                 // Null and empty pass through unchanged, so ToUpper is never called on null.
-                base.Text = string.IsNullOrEmpty(value) ? value : ((string)value).ToUpper();
+                base.Text = string.IsNullOrEmpty(value) ? value : value.ToUpper();
             }
         }
 

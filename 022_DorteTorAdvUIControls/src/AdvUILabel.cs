@@ -121,7 +121,7 @@ namespace DorteTor.AdvUIControls
                             // Two labels of this type with the same Name share one cache entry, so
                             // the second one reuses the first one's images.
                             cacheName = this.GetType().FullName + "." + this.Name;
-                            ButtonImageCacheObject cacheObj = FormManager.Instance.GetCacheObject(cacheName) as ButtonImageCacheObject;
+                            ButtonImageCacheObject cacheObj = FormManager.Instance.GetCacheObject(cacheName);
                             if (cacheObj != null)
                             {
                                 base.ImageTransparentColor = cacheObj.TransparentColor;

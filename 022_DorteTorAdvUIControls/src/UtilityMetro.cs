@@ -21,9 +21,9 @@ namespace DorteTor.AdvUIControls
             // Must match the 24bpp format requested in both LockBits calls.
             int bpp = 3;
 
-            byte B0 = *(byte*)((byte*)srcData.Scan0);
-            byte G0 = *(byte*)((byte*)srcData.Scan0 + 1);
-            byte R0 = *(byte*)((byte*)srcData.Scan0 + 2);
+            byte B0 = *(byte*)srcData.Scan0;
+            byte G0 = *((byte*)srcData.Scan0 + 1);
+            byte R0 = *((byte*)srcData.Scan0 + 2);
             Color stained = Color.FromArgb(R0, G0, B0);
 
 
@@ -35,7 +35,7 @@ namespace DorteTor.AdvUIControls
                 for (int x = 0; x < w; x++)
                 {
                     // Bytes are in B, G, R order; sbyte -1 stores 0xFF, giving R 255, G 0, B 255.
-                    if (*(byte*)(curSrcRow + x * bpp) == B0 && *(byte*)(curSrcRow + x * bpp + 1) == G0 && *(byte*)(curSrcRow + x * bpp + 2) == R0)
+                    if (*(curSrcRow + x * bpp) == B0 && *(curSrcRow + x * bpp + 1) == G0 && *(curSrcRow + x * bpp + 2) == R0)
                     {
                         *(sbyte*)(curDstRow + x * bpp) = -1;
                         *(sbyte*)(curDstRow + x * bpp + 1) = 0;
@@ -46,16 +46,16 @@ namespace DorteTor.AdvUIControls
                     // Inversion example: a channel of 200 becomes 55, so white turns black.
                     if (darkImage == true)
                     {
-                        *(byte*)(curDstRow + x * bpp) = (byte)(*(byte*)(curSrcRow + x * bpp));
-                        *(byte*)(curDstRow + x * bpp + 1) = (byte)(*(byte*)(curSrcRow + x * bpp + 1));
-                        *(byte*)(curDstRow + x * bpp + 2) = (byte)(*(byte*)(curSrcRow + x * bpp + 2));
+                        *(curDstRow + x * bpp) = *(curSrcRow + x * bpp);
+                        *(curDstRow + x * bpp + 1) = *(curSrcRow + x * bpp + 1);
+                        *(curDstRow + x * bpp + 2) = *(curSrcRow + x * bpp + 2);
                         continue;
                     }
                     else
                     {
-                        *(byte*)(curDstRow + x * bpp) = (byte)(255 - *(byte*)(curSrcRow + x * bpp));
-                        *(byte*)(curDstRow + x * bpp + 1) = (byte)(255 - *(byte*)(curSrcRow + x * bpp + 1));
-                        *(byte*)(curDstRow + x * bpp + 2) = (byte)(255 - *(byte*)(curSrcRow + x * bpp + 2));
+                        *(curDstRow + x * bpp) = (byte)(255 - *(curSrcRow + x * bpp));
+                        *(curDstRow + x * bpp + 1) = (byte)(255 - *(curSrcRow + x * bpp + 1));
+                        *(curDstRow + x * bpp + 2) = (byte)(255 - *(curSrcRow + x * bpp + 2));
                         continue;
                     }
                 }

@@ -164,7 +164,7 @@ namespace DorteTor.AdvUIControls.AlphaDraw
                     else if(DecoderType == Decoder.WIC)
                     {
                         Size imageSize;
-                        if (!WIC.GetImageInfo(m_EncodedDataBuffer.ByteArray, (int)m_EncodedDataBuffer.Length, out m_ImageChannels, out imageSize))
+                        if (!WIC.GetImageInfo(m_EncodedDataBuffer.ByteArray, m_EncodedDataBuffer.Length, out m_ImageChannels, out imageSize))
                         {
                             throw new Exception("Can't retrieve image info from the encoded image data buffer by WIC.");
                         }
