@@ -40,11 +40,11 @@ namespace AdvUIControls
         {
             if (pAutoColors)
             {
-                ((System.Windows.Forms.Control)this).BackColor = ColorSet.ThemeBackColor;
+                this.BackColor = ColorSet.ThemeBackColor;
                 this.BorderColor = ColorSet.ThemeBorderColor;
             }else
             {
-                ((System.Windows.Forms.Control)this).BackColor = DefaultColorSet.ThemeBackColor;
+                this.BackColor = DefaultColorSet.ThemeBackColor;
                 this.BorderColor = DefaultColorSet.ThemeBorderColor;
             }
         }
