@@ -88,7 +88,7 @@ namespace AccessLvl
         void pButton_Click(object sender, UIMouseEventArgs e)
         {
             // Tags "1".."4" match AccessLevelEnum values and Manager's range.
-            int level = Convert.ToInt32(((UIRectangle)((UIControl)sender)).Tag);
+            int level = Convert.ToInt32(((UIControl)sender).Tag);
 
 
             int pwdLevel = Manager.Instance.GetPwdLevel(level);
