@@ -61,9 +61,7 @@ namespace AccessLvl
         public Configuration.AccessLevel getConfiguration()
         {
             Configuration.Repository lRepository = Singleton<Configuration.Database>.Instance.Repository;
-            Configuration.AccessLevel result = lRepository.ToList()[0];
-
-            return result;
+            return lRepository.ToList()[0];
         }
 
         private int pMaxLevel = 4;
