@@ -27,8 +27,7 @@ namespace AdvUIDataManager.List
         /// </summary>
         public virtual DialogResult ShowListDialog()
         {
-            DialogResult result = Form.ShowDialog();
-            return result;  
+            return Form.ShowDialog();
         }
 
         /// <summary>
