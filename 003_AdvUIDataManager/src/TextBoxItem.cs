@@ -173,7 +173,7 @@ namespace AdvUIDataManager
             // Falls back to the terminal's metrology unit and then to grams when neither this item
             // nor the terminal sets one.
             pTextBox.DefaultUoM = DefaultUoM ?? DorteTor.AdvUIControls.AdvUITextBox.pMetrologyWeightUoM ?? WeightUoM.g;
-            pTextBox.DefaultVolumeUoM = DefaultVolumeUoM ?? (VolumeUoM)0;
+            pTextBox.DefaultVolumeUoM = DefaultVolumeUoM ?? VolumeUoM.L;
             pTextBox.ShowKeyboardOnFocus = ShowVirtualKeyboardOnFocus;
 
             pTextBox.FilterCharacter = FilterCharacter;
