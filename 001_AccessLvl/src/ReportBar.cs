@@ -91,7 +91,7 @@ namespace AccessLvl
     /// </summary>
     private void initColors()
     {
-        if ((AdvUIControls.Drawing.ColorSet.Theme == AdvUIControls.Drawing.ColorSet.ThemeShade.Dark))
+        if (AdvUIControls.Drawing.ColorSet.Theme == AdvUIControls.Drawing.ColorSet.ThemeShade.Dark)
         {
             if (pAutoColors)
             {
