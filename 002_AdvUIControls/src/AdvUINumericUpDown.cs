@@ -347,7 +347,7 @@ namespace AdvUIControls
         {
             if (ReadOnly)
                 base.OnLostFocus();
-            else if (!(((pVirtualKeyboard == null) || (pVirtualKeyboard.Visible == false))))
+            else if (!((pVirtualKeyboard == null) || (pVirtualKeyboard.Visible == false)))
             {
                 if (pPressedKey == (int)Keys.Tab)
                     base.OnLostFocus();
