@@ -253,7 +253,7 @@ namespace TaskManager
             if (pProcessesList == null) loadList();
             // Stops when TerminateProcess succeeds or the PID no longer appears in a new
             // snapshot, and returns false if the call fails while the PID remains.
-            while ((success == false))
+            while (success == false)
             {
                 //Check if the PID exists - if not, just return true because the process is not running
                 if (!pProcessesList.ContainsKey(PID))
