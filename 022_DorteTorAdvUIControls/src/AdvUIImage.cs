@@ -103,9 +103,9 @@ namespace DorteTor.AdvUIControls
                 base.Image = value;
                 // The first-pixel sampling below runs only at run time, not while the designer
                 // hosts the control.
-                if (((Site == null) || (Site != null && !Site.DesignMode)))
+                if ((Site == null) || (Site != null && !Site.DesignMode))
                 {
-                    if ((base.Image != null))
+                    if (base.Image != null)
                     {
                         // The pixel at (0, 0) is taken as the transparent key, so an image must
                         // have its background color in the top-left corner.

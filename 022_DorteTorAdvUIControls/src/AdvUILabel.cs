@@ -111,9 +111,9 @@ namespace DorteTor.AdvUIControls
             get { return base.Image; }
             set
             {
-                if (((Site == null) || (Site != null && !Site.DesignMode)))
+                if ((Site == null) || (Site != null && !Site.DesignMode))
                 {
-                    if ((value != null))
+                    if (value != null)
                     {
                         string cacheName = string.Empty;
                         if (!string.IsNullOrEmpty(this.Name) && !pDisableSmartImageCaching)
