@@ -502,7 +502,7 @@ namespace AdvUIDataManager.List
             // An external editor form is disposed with this form and then cleared.
             if (EditorForm != null)
             {
-                ((System.ComponentModel.Component)EditorForm).Dispose();
+                EditorForm.Dispose();
                 EditorForm = null;
             }
 
