@@ -85,7 +85,7 @@ namespace AccessLvl.Configuration
                 data.Password2 = string.Empty;
                 data.Password3 = string.Empty;
                 data.Password4 = string.Empty;
-                data.StartLevel = 1;
+                data.StartLevel = (int)AccessLevelEnum.BASE;
                 data.PermitEmptyPassword = false;
             }
             else
@@ -97,15 +97,15 @@ namespace AccessLvl.Configuration
 
 
                 if (!data.StartLevel.HasValue)
-                    data.StartLevel = 1;
+                    data.StartLevel = (int)AccessLevelEnum.BASE;
                 else if (data.PermitEmptyPassword == false && data.PermitEmptyPassword.HasValue)
                 {
                     bool emptyPassword = false;
                     switch (data.StartLevel.GetValueOrDefault())
                     {
-                        case 2: emptyPassword = string.IsNullOrEmpty(pTxtPwd2.Text); break;
-                        case 3: emptyPassword = string.IsNullOrEmpty(pTxtPwd3.Text); break;
-                        case 4: emptyPassword = string.IsNullOrEmpty(pTxtPwd4.Text); break;
+                        case (int)AccessLevelEnum.ADVANCED: emptyPassword = string.IsNullOrEmpty(pTxtPwd2.Text); break;
+                        case (int)AccessLevelEnum.SETUP: emptyPassword = string.IsNullOrEmpty(pTxtPwd3.Text); break;
+                        case (int)AccessLevelEnum.READONLY: emptyPassword = string.IsNullOrEmpty(pTxtPwd4.Text); break;
                     }
 
                     if (emptyPassword)
