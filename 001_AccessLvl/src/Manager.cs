@@ -234,10 +234,10 @@ namespace AccessLvl
             switch (level)
             {
                 // Level 1 depends only on Enabled and has no password.
-                case ((int)AccessLevelEnum.BASE): result = item.Enabled.HasValue ? item.Enabled.GetValueOrDefault() :  false; break;
-                case ((int)AccessLevelEnum.ADVANCED): result = (item.Enabled.HasValue ? item.Enabled.GetValueOrDefault():false) && ( string.IsNullOrEmpty(item.Password2) ?  ( item.PermitEmptyPassword.HasValue ?  item.PermitEmptyPassword.GetValueOrDefault():false) : true ); break;
-                case ((int)AccessLevelEnum.SETUP): result =  (item.Enabled.HasValue &&  item.Enabled.GetValueOrDefault())   &&     (string.IsNullOrEmpty(item.Password3) ?  (item.PermitEmptyPassword.HasValue ?  item.PermitEmptyPassword.GetValueOrDefault():false ) : true ); break;
-                case ((int)AccessLevelEnum.READONLY): result = ( item.Enabled.HasValue &&  item.Enabled.GetValueOrDefault())  && (string.IsNullOrEmpty(item.Password4) ?  (item.PermitEmptyPassword.HasValue ?  item.PermitEmptyPassword.GetValueOrDefault():false) : true ); break;
+                case (int)AccessLevelEnum.BASE: result = item.Enabled.HasValue ? item.Enabled.GetValueOrDefault() :  false; break;
+                case (int)AccessLevelEnum.ADVANCED: result = (item.Enabled.HasValue ? item.Enabled.GetValueOrDefault():false) && ( string.IsNullOrEmpty(item.Password2) ?  ( item.PermitEmptyPassword.HasValue ?  item.PermitEmptyPassword.GetValueOrDefault():false) : true ); break;
+                case (int)AccessLevelEnum.SETUP: result =  (item.Enabled.HasValue &&  item.Enabled.GetValueOrDefault())   &&     (string.IsNullOrEmpty(item.Password3) ?  (item.PermitEmptyPassword.HasValue ?  item.PermitEmptyPassword.GetValueOrDefault():false ) : true ); break;
+                case (int)AccessLevelEnum.READONLY: result = ( item.Enabled.HasValue &&  item.Enabled.GetValueOrDefault())  && (string.IsNullOrEmpty(item.Password4) ?  (item.PermitEmptyPassword.HasValue ?  item.PermitEmptyPassword.GetValueOrDefault():false) : true ); break;
 
 
             }
@@ -259,11 +259,11 @@ namespace AccessLvl
             switch (pwdLevel)
             {
 
-                case ((int)AccessLevelEnum.ADVANCED): pwd = item.Password2;
+                case (int)AccessLevelEnum.ADVANCED: pwd = item.Password2;
                     break;
-                case ((int)AccessLevelEnum.SETUP): pwd = item.Password3;
+                case (int)AccessLevelEnum.SETUP: pwd = item.Password3;
                     break;
-                case ((int)AccessLevelEnum.READONLY): 
+                case (int)AccessLevelEnum.READONLY: 
                     pwd = item.Password4;
                     break;
 
@@ -297,13 +297,13 @@ namespace AccessLvl
                 switch (pwdLevel)
                 {
 
-                    case ((int)AccessLevelEnum.ADVANCED):
+                    case (int)AccessLevelEnum.ADVANCED:
                         pwd = accessLevel.Password2;
                         break;
-                    case ((int)AccessLevelEnum.SETUP):
+                    case (int)AccessLevelEnum.SETUP:
                         pwd = accessLevel.Password3;
                         break;
-                    case ((int)AccessLevelEnum.READONLY):
+                    case (int)AccessLevelEnum.READONLY:
                         pwd = accessLevel.Password4;
                         break;
 

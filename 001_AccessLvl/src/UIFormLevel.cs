@@ -70,10 +70,10 @@ namespace AccessLvl
             AdvUIButton selected = null;
             switch (Manager.Instance.CurrentLevel)
             {
-                case ((int)AccessLevelEnum.BASE): selected = pButton1; break;
-                case ((int)AccessLevelEnum.ADVANCED): selected = pButton2; break;
-                case ((int)AccessLevelEnum.SETUP): selected = pButton3; break;
-                case ((int)AccessLevelEnum.READONLY): selected = pButton4; break;
+                case (int)AccessLevelEnum.BASE: selected = pButton1; break;
+                case (int)AccessLevelEnum.ADVANCED: selected = pButton2; break;
+                case (int)AccessLevelEnum.SETUP: selected = pButton3; break;
+                case (int)AccessLevelEnum.READONLY: selected = pButton4; break;
 
 
             }
