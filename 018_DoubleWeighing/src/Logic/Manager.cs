@@ -915,7 +915,7 @@ namespace DoubleWeighing.Logic
 						// (WorkerType = PW)
 						pWorker = createWorker(initialscommand);
 
-						// 2020-07-21 - FB#3160 The flow of ADR and QUALETRO requests stops.
+						// The flow of ADR and QUALETRO requests stops.
 						if (pWorker == null || string.IsNullOrEmpty(pWorker.Code) && pWorker is ADRWorker)
 						{
 							ErrorManager.ShowById("db_RecallCodeNotValid");
@@ -955,7 +955,7 @@ namespace DoubleWeighing.Logic
 
 					try
 					{
-						// #3180 Gestione della luce rossa bloccata in presenza di un avvio pesata non andato a buon fine 
+						// Gestione della luce rossa bloccata in presenza di un avvio pesata non andato a buon fine 
 						ErrorManager.ResetConfiguredOutputs();
 
 						pWorker.ChangeCommand(command);
