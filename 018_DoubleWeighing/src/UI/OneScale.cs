@@ -1070,7 +1070,7 @@ namespace DoubleWeighing.UI
 
             if (!string.IsNullOrEmpty(DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.NedapDeactivationOutput)) 
             {
-                IOManager.SetOutput(DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.NedapDeactivationOutput, Logic.Manager.Instance.Status != 4);
+                IOManager.SetOutput(DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.NedapDeactivationOutput, Logic.Manager.Instance.Status != Logic.Manager.InAttesaBadge);
             }
             onGotVisibility();
         }
@@ -1168,9 +1168,9 @@ namespace DoubleWeighing.UI
                         if (DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.NedapEnabled.GetValueOrDefault() && DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.NedapEnabled.HasValue)
                         {
                             DoubleWeighing.Logic.Manager.Instance.StopThread = false;
-                            if (DoubleWeighing.Logic.Manager.Instance.Status != -1)
+                            if (DoubleWeighing.Logic.Manager.Instance.Status != DoubleWeighing.Logic.Manager.AbortThread)
                             {
-                                DoubleWeighing.Logic.Manager.Instance.Status = 6;
+                                DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricare;
                             }
                         }
 
@@ -1399,7 +1399,7 @@ namespace DoubleWeighing.UI
                         // The vehicle is above the threshold and no badge has arrived yet. This is
                         // the only state that enables the manual button, and the only one in which
                         // the deactivation output is driven false.
-                        case 4:  //Sopra soglia - in attesa badge
+                        case DoubleWeighing.Logic.Manager.InAttesaBadge:  //Sopra soglia - in attesa badge
                             {
                                 SetReportText(Localization.Resource.txt_ThresholdExceededWaitBadge);
                                 CallonSetShortcutEnable(null, null);
@@ -1433,7 +1433,7 @@ namespace DoubleWeighing.UI
                                         // Status 7 is the no-badge alarm. It is left only when the
                                         // vehicle goes below the threshold, or when the scale
                                         // status becomes invalid.
-                                        DoubleWeighing.Logic.Manager.Instance.Status = 7;
+                                        DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricareTimeoutBadge;
                                         count = 0;
                                     }
                                     else
@@ -1446,7 +1446,7 @@ namespace DoubleWeighing.UI
                         // The vehicle is still above the threshold after a weighing, or was
                         // already above it at start-up. The text depends on PesataRiuscita, which
                         // weighingEnd sets on success and status 0 clears.
-                        case 6:  //Sopra soglia - RON
+                        case DoubleWeighing.Logic.Manager.BilanciaDaScaricare:  //Sopra soglia - RON
                             {
                                 CallonResetShortcutEnable(null, null);
                                 if (DoubleWeighing.Logic.Manager.Instance.PesataRiuscita)
@@ -1465,7 +1465,7 @@ namespace DoubleWeighing.UI
                                 }
                                 break;
                             }
-                        case 7:  //In allarme
+                        case DoubleWeighing.Logic.Manager.BilanciaDaScaricareTimeoutBadge:  //In allarme
                             {
                                 SetReportText(Localization.Resource.txt_NoBadgeWeighManually);
                                 CallonResetShortcutEnable(null, null);
@@ -1481,7 +1481,7 @@ namespace DoubleWeighing.UI
                         // Idle state, with the scale empty or below the threshold. It clears the
                         // display message and the success flag, so the next vehicle starts from a
                         // clean state.
-                        case 0:  //Cabina/veicolo
+                        case DoubleWeighing.Logic.Manager.BilanciaScarica:  //Cabina/veicolo
                             {
                                 SetReportText(string.Empty);
                                 CallonResetShortcutEnable(null, null);
@@ -1503,7 +1503,7 @@ namespace DoubleWeighing.UI
                                     // restarted.
                                     if (!ControlloSottoSoglia())
                                     {
-                                        DoubleWeighing.Logic.Manager.Instance.Status = 4;
+                                        DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.InAttesaBadge;
                                         count = 0;
 
                                     }
@@ -1514,7 +1514,7 @@ namespace DoubleWeighing.UI
                         // Invalid scale reading, normally set by CheckStatusBilancia. The error
                         // light is pulsed once, and the state moves straight to 10, so the light
                         // is not re-triggered on every pass.
-                        case 15:  //Stato bilancia non valido
+                        case DoubleWeighing.Logic.Manager.AttivaOutputErrore:  //Stato bilancia non valido
                             {
                                 if (!string.IsNullOrEmpty(DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.ErrorLightOutput))
                                 {
@@ -1526,7 +1526,7 @@ namespace DoubleWeighing.UI
                                         }
                                     }
                                 }
-                                DoubleWeighing.Logic.Manager.Instance.Status = 10;
+                                DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.ErroreBilancia;
                                 break;
                             }
 
@@ -1535,30 +1535,30 @@ namespace DoubleWeighing.UI
                         // right away, so the error light does not fire again. Once the reading is
                         // valid, the gross weight decides between 6 (above the threshold) and 0
                         // (below it).
-                        case 10:  //Peso non valido
+                        case DoubleWeighing.Logic.Manager.ErroreBilancia:  //Peso non valido
                             {
                                 SetReportText(Localization.Resource.txt_InvalidWeight);
                                 CallonResetShortcutEnable(null, null);
                                 DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = "333333";
                                 if (!CheckStatusBilancia())
                                 {
-                                    DoubleWeighing.Logic.Manager.Instance.Status = 10;
+                                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.ErroreBilancia;
                                 }
                                 else if (!ControlloSottoSoglia())
                                 {
-                                    DoubleWeighing.Logic.Manager.Instance.Status = 6;
+                                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricare;
                                     DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = string.Empty;
                                 }
                                 else
                                 {
-                                    DoubleWeighing.Logic.Manager.Instance.Status = 0;
+                                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaScarica;
                                     DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = string.Empty;
                                 }
                                 break;
                             }
                         // A badge has been accepted, and the state waits a set number of passes
                         // for the vehicle to climb on before the request stage.
-                        case 12:  //Sosta su pesa
+                        case DoubleWeighing.Logic.Manager.AttesaPosizionamento:  //Sosta su pesa
                             {
                                 // With "<=", WaitingVehicleClimb = 0 still gives one waiting pass
                                 // before status 8.
@@ -1569,7 +1569,7 @@ namespace DoubleWeighing.UI
                                 }
                                 else
                                 {
-                                    DoubleWeighing.Logic.Manager.Instance.Status = 8;
+                                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BadgeRicevuto;
                                     count2 = 0;
                                 }
                                 break;
@@ -1578,7 +1578,7 @@ namespace DoubleWeighing.UI
                         // weighing is started: "NO" waits for the enable input, "YES" only asks
                         // the operator, "PDR" and "QUALETRO" need a current record plus the enable
                         // input, and any other value weighs straight away.
-                        case 8:  //In allarme nr. richiesta
+                        case DoubleWeighing.Logic.Manager.BadgeRicevuto:  //In allarme nr. richiesta
                             {
                                 CallonResetShortcutEnable(null, null);
 
@@ -1593,7 +1593,7 @@ namespace DoubleWeighing.UI
                                             if (IO_Manager.Input.WeighingEnabled.InputWeighingEnableManager.WeighingEnabled(ScaleManager.ScaleManager.Current))
                                             {
                                                 DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = string.Empty;
-                                                DoubleWeighing.Logic.Manager.Instance.Status = 9;
+                                                DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.Pesata;
                                                 count3 = 0;
                                             }
                                             else
@@ -1619,7 +1619,7 @@ namespace DoubleWeighing.UI
                                                     // On timeout the state goes to 6 rather than 0. The
                                                     // vehicle then has to go below the threshold before
                                                     // a new cycle can start.
-                                                    DoubleWeighing.Logic.Manager.Instance.Status = 6;
+                                                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricare;
                                                     count3 = 0;
                                                 }
                                             }
@@ -1645,7 +1645,7 @@ namespace DoubleWeighing.UI
                                                 if (IO_Manager.Input.WeighingEnabled.InputWeighingEnableManager.WeighingEnabled(ScaleManager.ScaleManager.Current))
                                                 {
                                                     DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = string.Empty;
-                                                    DoubleWeighing.Logic.Manager.Instance.Status = 9;
+                                                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.Pesata;
                                                     count3 = 0;
                                                 }
                                                 else
@@ -1668,7 +1668,7 @@ namespace DoubleWeighing.UI
                                                             }
                                                         }
                                                         DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = "333333";
-                                                        DoubleWeighing.Logic.Manager.Instance.Status = 6;
+                                                        DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricare;
                                                         count3 = 0;
                                                     }
                                                 }
@@ -1688,7 +1688,7 @@ namespace DoubleWeighing.UI
                                                 if (IO_Manager.Input.WeighingEnabled.InputWeighingEnableManager.WeighingEnabled(ScaleManager.ScaleManager.Current))
                                                 {
                                                     DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = string.Empty;
-                                                    DoubleWeighing.Logic.Manager.Instance.Status = 9;
+                                                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.Pesata;
                                                     count3 = 0;
                                                 }
                                                 else
@@ -1711,7 +1711,7 @@ namespace DoubleWeighing.UI
                                                             }
                                                         }
                                                         DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = "333333";
-                                                        DoubleWeighing.Logic.Manager.Instance.Status = 6;
+                                                        DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricare;
                                                         count3 = 0;
                                                     }
                                                 }
@@ -1734,14 +1734,14 @@ namespace DoubleWeighing.UI
                                 {
                                     ControlloSottoSoglia();
                                 }
-                                if (DoubleWeighing.Logic.Manager.Instance.Status != 8) count3 = 0;
+                                if (DoubleWeighing.Logic.Manager.Instance.Status != DoubleWeighing.Logic.Manager.BadgeRicevuto) count3 = 0;
                                 break;
                             }
                         // The automatic weighing state. This code does not change Status here, so
                         // leaving state 9 depends on ExecuteWeighing and the
                         // WeighingStart/WeighingEnd events, which set StopThread and then Status =
                         // 6.
-                        case 9:  //Pesatura in corso --> AUTO su pesa
+                        case DoubleWeighing.Logic.Manager.Pesata:  //Pesatura in corso --> AUTO su pesa
                             {
                                 CallonResetShortcutEnable(null, null);
                                 if (DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.BypassTicketForAutomaticWeighing != null)
@@ -1762,20 +1762,20 @@ namespace DoubleWeighing.UI
                             }
                         // Set by the manual button from status 4. It waits for the vehicle to go
                         // below the threshold and then returns to idle.
-                        case 11:  //Pesa manuale
+                        case DoubleWeighing.Logic.Manager.Suspend:  //Pesa manuale
                             {
                                 CallonResetShortcutEnable(null, null);
                                 SetReportText(string.Empty);
                                 if (CheckStatusBilancia() && (ControlloSottoSoglia()))
                                 {
-                                    DoubleWeighing.Logic.Manager.Instance.Status = 0;
+                                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaScarica;
                                 }
                                 break;
                             }
                         // -1 is the start-up or unknown state. CheckCondizioniIniziali runs again
                         // on every pass until it can read a valid scale, a positive threshold and
                         // a valid status.
-                        case -1:
+                        case DoubleWeighing.Logic.Manager.AbortThread:
                         default:
                             {
                                 SetReportText(string.Empty);
@@ -1788,7 +1788,7 @@ namespace DoubleWeighing.UI
                     {
                         // The output is true in every state except 4. With this rewritten on every
                         // pass, changing it from elsewhere lasts only until the next pass.
-                        ManagedFramework.Device.IO.IOManager.SetOutput(DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.NedapDeactivationOutput, DoubleWeighing.Logic.Manager.Instance.Status != 4);
+                        ManagedFramework.Device.IO.IOManager.SetOutput(DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.NedapDeactivationOutput, DoubleWeighing.Logic.Manager.Instance.Status != DoubleWeighing.Logic.Manager.InAttesaBadge);
                     }
                     // Pass period. The counters above assume it, so changing it changes every
                     // timeout measured in passes.
@@ -1812,7 +1812,7 @@ namespace DoubleWeighing.UI
             try
             {
                 // setto lo stato iniziale del nedaptec
-                DoubleWeighing.Logic.Manager.Instance.Status = -1;
+                DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.AbortThread;
                 // -1 is written before these checks, so an early return leaves the machine in the
                 // retry state rather than in a previous state.
                 if (ScaleManager.ScaleManager.Current == null || !ScaleManager.ScaleManager.CurrentIsValid)
@@ -1835,17 +1835,17 @@ namespace DoubleWeighing.UI
                 // at start-up has to come down before it can be weighed automatically.
                 if (CbScale.ScaleDevice.GetGross(ScaleManager.ScaleManager.Current).fValue >= soglia)
                 {
-                    DoubleWeighing.Logic.Manager.Instance.Status = 6;
+                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricare;
                 }
                 else
                 {
-                    DoubleWeighing.Logic.Manager.Instance.Status = 0;
+                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaScarica;
                 }
             }
             catch (Exception ex)
             {
                 Log.LogFile.StoreError(ex);
-                DoubleWeighing.Logic.Manager.Instance.Status = -1;
+                DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.AbortThread;
             }
         }
 
@@ -1859,7 +1859,7 @@ namespace DoubleWeighing.UI
             ScaleDefinition.IScaleStatus scaleStatus = CbScale.ScaleDevice.GetStatus(ScaleManager.ScaleManager.Current);
             if (scaleStatus.OverWeight || scaleStatus.InvalidWeight)
             {
-                DoubleWeighing.Logic.Manager.Instance.Status = 15;
+                DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.AttivaOutputErrore;
                 return false;
             }
             return true;
@@ -1918,7 +1918,7 @@ namespace DoubleWeighing.UI
                 float soglia = float.Parse(DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.WeighingThreshold);
                 if (CbScale.ScaleDevice.GetGross(ScaleManager.ScaleManager.Current).fValue < soglia)  //VALORE LORDO INFERIORE ALLA SOGLIA
                 {
-                    DoubleWeighing.Logic.Manager.Instance.Status = 0;
+                    DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaScarica;
                     return true;
                 }
                 else
@@ -1941,7 +1941,7 @@ namespace DoubleWeighing.UI
         /// </summary>
         private void uiButtonManual_Click(object sender, Renvaren.UIElements.UIMouseEventArgs e)
         {
-            DoubleWeighing.Logic.Manager.Instance.Status = 11;
+            DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.Suspend;
         }
 
         /// <summary>
