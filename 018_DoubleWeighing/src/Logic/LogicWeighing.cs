@@ -400,7 +400,7 @@ namespace DoubleWeighing.Logic
             pWorker = worker;
 
             // GENERAL DATA
-            var generalData = GeneralDataManager.GeneralDataMgr.GetCurrent(command) as DoubleWeighing.GeneralData.GeneralData;
+            var generalData = GeneralDataManager.GeneralDataMgr.GetCurrent(command);
             if (generalData != null)
             {
                 if (!SecondWeighing)
