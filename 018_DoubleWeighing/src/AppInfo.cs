@@ -88,8 +88,7 @@ namespace DoubleWeighing
 			// The response carries a fresh AppInfo; building it also calls the constructor, which
 			// registers the command again.
 			AppInfo result = new AppInfo { InfoList = tmp };
-            Response rsp = new Response { Command = request.Command, Status = true, ID = 1, Object = result, ObjectType = result.GetType().Name };
-            return rsp;
+            return new Response { Command = request.Command, Status = true, ID = 1, Object = result, ObjectType = result.GetType().Name };
 		}
 
 		static private void GetNedap(PropertyInfo[] nedapProperties, SpecialConfigurationCfg tmpNedap, Dictionary<string, string> nedapDic)
