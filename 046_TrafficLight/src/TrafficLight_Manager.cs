@@ -695,13 +695,12 @@ namespace TrafficLight
                 LogFile.StoreError(exception);
             }
 
-            Response response = new Response
+            return new Response
             {
                 Command = request.Command,
                 Status = result,
                 ID = 1
             };
-            return response;
         }
 
         public void Start()

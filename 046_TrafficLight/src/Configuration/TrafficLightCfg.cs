@@ -290,7 +290,7 @@ namespace TrafficLight.Configuration
         /// </summary>
         protected override TrafficLightCfg GetItem(IDataReader reader)
 		{
-            TrafficLightCfg item = new TrafficLightCfg {
+            return new TrafficLightCfg {
 			Instance	=	GetStringField(reader["Instance"]),
 			GreenOutputNumber	=	GetStringField(reader["GreenOutputNumber"]),
 			RedOutputNumber	=	GetStringField(reader["RedOutputNumber"]),
@@ -303,8 +303,6 @@ namespace TrafficLight.Configuration
 			RemoteIp	=	GetStringField(reader["RemoteIp"]),
 			RemotePort	=	GetIntField(reader["RemotePort"])
 			};
-
-		return item;
 		}
 
         public override int Update(TrafficLightCfg item, System.Data.IDbCommand command)
