@@ -76,11 +76,11 @@ namespace TrafficLight.Configuration
             itemRemoteTL.BindingDataMember = "RemoteTL";
             TrafficLightCfgListMngr.AddItem(itemRemoteTL);
 
-            AdvUIDataManager.TextBoxItem itemxemoteIp = new AdvUIDataManager.TextBoxItem();
-            itemxemoteIp.BindingDataMember = "RemoteIp";
-            itemxemoteIp.BindingEnableControl = "RemoteEnable";
-            itemxemoteIp.MaxLength = TrafficLightCfg.RemoteIp_Max_Length;
-            TrafficLightCfgListMngr.AddItem(itemxemoteIp);
+            AdvUIDataManager.TextBoxItem itemRemoteIp = new AdvUIDataManager.TextBoxItem();
+            itemRemoteIp.BindingDataMember = "RemoteIp";
+            itemRemoteIp.BindingEnableControl = "RemoteEnable";
+            itemRemoteIp.MaxLength = TrafficLightCfg.RemoteIp_Max_Length;
+            TrafficLightCfgListMngr.AddItem(itemRemoteIp);
 
             AdvUIDataManager.TextBoxItem itemRemotePort = new AdvUIDataManager.TextBoxItem();
             itemRemotePort.BindingDataMember = "RemotePort";
