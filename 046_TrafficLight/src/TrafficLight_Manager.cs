@@ -336,11 +336,11 @@ namespace TrafficLight
             {
                 // The timer is stopped before STOP so that a late tick cannot light RED again
                 // after the reset.
-                pTimer.Change(-1, -1);
+                pTimer.Change(Timeout.Infinite, Timeout.Infinite);
                 changeState(EventEnum.STOP);
                 if (!string.IsNullOrEmpty(pGreenInput) && pRemoteEnable && pTimerInputRead != null)
                 {
-                    pTimerInputRead.Change(-1, -1);
+                    pTimerInputRead.Change(Timeout.Infinite, Timeout.Infinite);
                     pTimerInputRead.Dispose();
                     pTimerInputRead = null;
                 }
