@@ -312,12 +312,12 @@ namespace DoubleWeighing.Logic
                 return false;
             }
             IScaleStatus scaleStatus = ScaleDevice.GetStatus(scale);
-            bool b1 = scaleStatus.OverWeight;
-            bool b2 = scaleStatus.InvalidWeight;
+            bool overWeight = scaleStatus.OverWeight;
+            bool invalidWeight = scaleStatus.InvalidWeight;
             // A negative net weight is rejected together with overload and invalid weight. Passing
             // these checks does not guarantee a positive certified weight later.
-            bool b3 = ScaleDevice.GetNet(scale).fValue < 0.0;
-            if (b1 || b2 || b3)
+            bool negativeNet = ScaleDevice.GetNet(scale).fValue < 0.0;
+            if (overWeight || invalidWeight || negativeNet)
             {
                 IdError = "scale_WeightNotValid";
                 return false;
