@@ -35,34 +35,34 @@ namespace DoubleWeighing
 
         #region delegate/event
         public delegate void CardAcceptedHandler(string card);
-        private CardAcceptedHandler c;
+        private CardAcceptedHandler cardAccepted;
         public event CardAcceptedHandler CardAccepted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                c += value;
+                cardAccepted += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                c -= value;
+                cardAccepted -= value;
             }
         }
 
         public delegate void CardRejectedHandler(string card);
-        private CardRejectedHandler d;
+        private CardRejectedHandler cardRejected;
         public event CardRejectedHandler CardRejected
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                d += value;
+                cardRejected += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                d -= value;
+                cardRejected -= value;
             }
         }
         #endregion
@@ -284,7 +284,7 @@ namespace DoubleWeighing
             {
                 Log.LogFile.StoreError(e);
             }
-            if (c != null)
+            if (cardAccepted != null)
             {
 				if(SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.NedapEnabled == true)
 				{
@@ -297,7 +297,7 @@ namespace DoubleWeighing
 						case DoubleWeighing.Logic.Status.WaitN1Weigh:
 							// in questi stati l'invio di un ticket deve far partire la seconda pesata
 							DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Status.WaitN2Weigh;
-							c(card);	
+							cardAccepted(card);	
 						return;
 
 						// Other states in Nedap mode raise no event at all.
@@ -312,7 +312,7 @@ namespace DoubleWeighing
                 {
                     DoubleWeighing.Logic.Manager.Instance.ExecuteWeighing(true, 10);
                 }
-                c(card);
+                cardAccepted(card);
             }
         }
 
@@ -346,9 +346,9 @@ namespace DoubleWeighing
 				}
 			}
 			
-            if (d != null)
+            if (cardRejected != null)
             {
-                d(card);
+                cardRejected(card);
             }
         }
     }
