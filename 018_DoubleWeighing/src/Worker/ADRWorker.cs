@@ -104,15 +104,15 @@ namespace DoubleWeighing.Worker
                 ADRCfg adrCfg = Settings.Instance.ADRCfg;
                 if (adrCfg != null)
                 {
-                    bool? nullable = adrCfg.AlphanumericCode;
-                    bool flag = true;
+                    bool? setting = adrCfg.AlphanumericCode;
+                    bool on = true;
                     // The plate is looked up only when codes are not alphanumeric and PlateCode is
                     // true. A null flag counts as false.
-                    if (!(nullable.GetValueOrDefault() == flag && nullable.HasValue))
+                    if (!(setting.GetValueOrDefault() == on && setting.HasValue))
                     {
-                        nullable = adrCfg.PlateCode;
-                        flag = true;
-                        if (nullable.GetValueOrDefault() == flag && nullable.HasValue)
+                        setting = adrCfg.PlateCode;
+                        on = true;
+                        if (setting.GetValueOrDefault() == on && setting.HasValue)
                             PlateDbManager.PlateDbMgr.Current =
                                 PlateDbManager.PlateDbMgr.Repository.SelectByCode(code);
                     }
