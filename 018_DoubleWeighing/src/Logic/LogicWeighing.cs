@@ -734,7 +734,7 @@ namespace DoubleWeighing.Logic
                 {
                     switch (OperationType)
                     {
-                        case 1:
+                        case WeighingDbManager.OperationTypeADR:
                             // The recall code is wrapped by DBLib.Utility.GetValue and placed
                             // inside quotes in the WHERE text.
                             if (!ControlQueryResponse(ADRDbManager.ADRDbMgr.Repository.Delete(String.Format("WHERE RecallCode = '{0}'", DBLib.Utility.GetValue(RecallCode)), command)))
@@ -743,7 +743,7 @@ namespace DoubleWeighing.Logic
                                 return false;
                             }
                             break;
-                        case 2:
+                        case WeighingDbManager.OperationTypeQUALETRO:
                             if (!ControlQueryResponse(QUALETROWeighingDbManager.QUALETROWeighingDbMgr.Repository.Delete(string.Format("WHERE RecallCode = '{0}'", DBLib.Utility.GetValue(RecallCode)), command)))
                             {
                                 log.LogFile.StoreMessage("QUALETRO Error during Delete operation");
@@ -939,15 +939,15 @@ namespace DoubleWeighing.Logic
             get
             {
                 if (pWorker is ADRWorker)
-                    return 1;
+                    return WeighingDbManager.OperationTypeADR;
                 if (pWorker is QUALETROWorker)
-                    return 2;
+                    return WeighingDbManager.OperationTypeQUALETRO;
                 if (pWorker is PDRWorker)
-                    return 3;
+                    return WeighingDbManager.OperationTypePDR;
                 if (pWorker is PWWorker)
-                    return 4;
+                    return WeighingDbManager.OperationTypePW;
                 else
-                    return 0;
+                    return WeighingDbManager.OperationTypeNONE;
             }
         }
 

@@ -351,16 +351,16 @@ namespace DoubleWeighing.Logic
 
 			Worker worker = null;
 			switch( weigh.OperationType ) {
-				case 1:   // ADR
+				case DoubleWeighingCatalogue.Weighing.WeighingDbManager.OperationTypeADR:   // ADR
 					worker = new ADRWorker();
 					break;
-				case 2:   // QUALETRO
+				case DoubleWeighingCatalogue.Weighing.WeighingDbManager.OperationTypeQUALETRO:   // QUALETRO
 					worker = new QUALETROWorker();
 					break;
-				case 3:   // PDR
+				case DoubleWeighingCatalogue.Weighing.WeighingDbManager.OperationTypePDR:   // PDR
 					worker = new PDRWorker();
 					break;
-				case 4:   // PW
+				case DoubleWeighingCatalogue.Weighing.WeighingDbManager.OperationTypePW:   // PW
 					worker = new PWWorker();
 					break;
 			}
