@@ -578,17 +578,17 @@ namespace TrafficLight
                     throw new Exception("TrafficLight: m_client == null");
 
                 NetworkStream stream = m_client.GetStream();
-                byte[] Send = Encoding.UTF8.GetBytes(strRequest);
-                stream.Write(Send, 0, Send.Length);
-                Send = new byte[2048];
+                byte[] buffer = Encoding.UTF8.GetBytes(strRequest);
+                stream.Write(buffer, 0, buffer.Length);
+                buffer = new byte[2048];
 
                 // Reading goes on while more data arrives within 50 ms of the last read, so a
                 // reply split across packets is joined. Each read waits up to the 2000 ms
                 // ReceiveTimeout.
                 do
                 {
-                    int bytes = stream.Read(Send, 0, Send.Length);
-                    sb.Append(Encoding.UTF8.GetString(Send, 0, bytes));
+                    int bytes = stream.Read(buffer, 0, buffer.Length);
+                    sb.Append(Encoding.UTF8.GetString(buffer, 0, bytes));
                     Thread.Sleep(50);
                 }
                 while (stream.DataAvailable);
