@@ -113,7 +113,7 @@ namespace AxleWeighing.Strings
                 return null;
             }
 
-            string strXml= string.Empty;
+            string axleString= string.Empty;
 
             string Gross;
             IScaleData scaledata;
@@ -124,7 +124,7 @@ namespace AxleWeighing.Strings
 
                 // STX is added only after both reads succeed, so the early return never leaves a
                 // partial string.
-                strXml += Convert.ToChar(STX);
+                axleString += Convert.ToChar(STX);
             }
             catch (Exception exGetData)
             {
@@ -147,13 +147,13 @@ namespace AxleWeighing.Strings
                     // axle fields.
                     if (n_axle > 0)
                     {
-                        strXml += n_axle;
-                        strXml += ":";
+                        axleString += n_axle;
+                        axleString += ":";
                     }
                     else
                     {
-                        strXml += "0";
-                        strXml += ":";
+                        axleString += "0";
+                        axleString += ":";
                     }
 
                     for (int i = 0; i < n_axle; i++)
@@ -171,15 +171,15 @@ namespace AxleWeighing.Strings
                         {
                             axleWeight = axleWeight.PadLeft(5, ' ');
                         }
-                        strXml += axleWeight;
+                        axleString += axleWeight;
                         // Every axle field, the last one included, is followed by ','.
-                        strXml += ',';
+                        axleString += ',';
                     }
                 }
                 else
                 {
-                    strXml += "0";
-                    strXml += ":";
+                    axleString += "0";
+                    axleString += ":";
                 }
 
 
@@ -189,17 +189,17 @@ namespace AxleWeighing.Strings
                 Log.LogFile.StoreError(exAxle);
                 // On an axle error the count is written as "0:", but any axle fields already
                 // appended stay in the string.
-                strXml += "0";
-                strXml += ":";
+                axleString += "0";
+                axleString += ":";
             }
             finally
             {
                 // The gross part is always appended, even after an axle error. Gross and scaledata
                 // are both set here, because a failed read has already returned.
-                strXml += StringEnding(Gross, transmission.DecimalSeparator, scaledata);
+                axleString += StringEnding(Gross, transmission.DecimalSeparator, scaledata);
             }
             
-            return strXml;
+            return axleString;
         }
 
         /// <summary>
