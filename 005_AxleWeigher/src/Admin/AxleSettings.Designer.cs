@@ -71,7 +71,7 @@ namespace AxleWeigher.Admin
       this.lblSettle.Text = "5";
       this.lblSettle.TextPosition = SeltaTro.Controls.TextAlignment.Left;
       this.lblSettle.TextStyle = SeltaTro.Controls.TextStyle.Normal;
-      this.lblSettle.Click += new System.EventHandler(this.label3D2_Click);
+      this.lblSettle.Click += new System.EventHandler(this.lblSettle_Click);
       // 
       // lblThreshold
       // 
@@ -91,7 +91,7 @@ namespace AxleWeigher.Admin
       this.lblThreshold.TextPosition = SeltaTro.Controls.TextAlignment.Left;
       this.lblThreshold.TextStyle = SeltaTro.Controls.TextStyle.Normal;
       this.lblThreshold.Visible = false;
-      this.lblThreshold.Click += new System.EventHandler(this.label3D3_Click);
+      this.lblThreshold.Click += new System.EventHandler(this.lblThreshold_Click);
       // 
       // label3D4
       // 

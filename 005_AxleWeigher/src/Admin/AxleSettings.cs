@@ -73,7 +73,7 @@ namespace AxleWeigher.Admin
     /// Bound to lblSettle's Click in the designer. The dialog starts from the stored value, not the
     /// label text, so an unsaved edit is not carried over.
     /// </summary>
-    private void label3D2_Click(object sender, EventArgs e)
+    private void lblSettle_Click(object sender, EventArgs e)
     {
       int value = SettleTime;
 
@@ -84,7 +84,7 @@ namespace AxleWeigher.Admin
     /// <summary>
     /// Bound to lblThreshold's Click; the dialog is seeded from the stored value.
     /// </summary>
-    private void label3D3_Click(object sender, EventArgs e)
+    private void lblThreshold_Click(object sender, EventArgs e)
     {
       double value = Threshold;
 
