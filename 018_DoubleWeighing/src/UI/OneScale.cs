@@ -1371,14 +1371,14 @@ namespace DoubleWeighing.UI
             {
                 // Counts passes spent in status 4. It is reset to 0 on every entry into status 4
                 // from status 0, and again on the timeout that leads to status 7.
-                int count = 0;  //Messaggio in attesa ron passo se abilitazione senza badge
+                int badgeWaitPasses = 0;  //Messaggio in attesa ron passo se abilitazione senza badge
                 // Counts passes spent in status 12. It is compared with WaitingVehicleClimb using
                 // "<=", so a value of 3 gives 4 passes of waiting before status 8.
-                int count2 = 0;  //Stato attesa pesa auto
+                int climbWaitPasses = 0;  //Stato attesa pesa auto
                 // Counts passes spent in status 8 while the enable input stays off. It is shared
                 // by the "NO", "PDR" and "QUALETRO" branches and reset whenever one of them leaves
                 // status 8.
-                int count3 = 0;  //Messaggio in attesa posizionamento se abilitazione con badge
+                int vehicleWaitPasses = 0;  //Messaggio in attesa posizionamento se abilitazione con badge
 
                 while (true)
                 {
@@ -1414,7 +1414,7 @@ namespace DoubleWeighing.UI
                                     // BadgeWaitingTimeout = 10 gives about 10 passes (about 9.5 s
                                     // plus work) before the alarm. A value of 0 raises the alarm
                                     // on the first qualifying pass.
-                                    if (DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.BadgeWaitingTimeout <= count)
+                                    if (DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.BadgeWaitingTimeout <= badgeWaitPasses)
                                     {
                                         if (!string.IsNullOrEmpty(DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.ErrorLightOutput))
                                         {
@@ -1434,11 +1434,11 @@ namespace DoubleWeighing.UI
                                         // vehicle goes below the threshold, or when the scale
                                         // status becomes invalid.
                                         DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricareTimeoutBadge;
-                                        count = 0;
+                                        badgeWaitPasses = 0;
                                     }
                                     else
                                     {
-                                        count += 1;
+                                        badgeWaitPasses += 1;
                                     }
                                 }
                                 break;
@@ -1504,7 +1504,7 @@ namespace DoubleWeighing.UI
                                     if (!ControlloSottoSoglia())
                                     {
                                         DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.InAttesaBadge;
-                                        count = 0;
+                                        badgeWaitPasses = 0;
 
                                     }
                                 }
@@ -1562,15 +1562,15 @@ namespace DoubleWeighing.UI
                             {
                                 // With "<=", WaitingVehicleClimb = 0 still gives one waiting pass
                                 // before status 8.
-                                if (count2 <= DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.WaitingVehicleClimb)
+                                if (climbWaitPasses <= DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.WaitingVehicleClimb)
                                 {
                                     SetReportText(Localization.Resource.txt_BadgeOKWaitingForClimb);
-                                    count2 = count2 + 1;
+                                    climbWaitPasses = climbWaitPasses + 1;
                                 }
                                 else
                                 {
                                     DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BadgeRicevuto;
-                                    count2 = 0;
+                                    climbWaitPasses = 0;
                                 }
                                 break;
                             }
@@ -1594,14 +1594,14 @@ namespace DoubleWeighing.UI
                                             {
                                                 DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = string.Empty;
                                                 DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.Pesata;
-                                                count3 = 0;
+                                                vehicleWaitPasses = 0;
                                             }
                                             else
                                             {
-                                                if (count3 <= DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.AdditionalWaitingForVehicle)
+                                                if (vehicleWaitPasses <= DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.AdditionalWaitingForVehicle)
                                                 {
                                                     SetReportText(Localization.Resource.txt_WaitingForPositioning);
-                                                    count3 = count3 + 1;
+                                                    vehicleWaitPasses = vehicleWaitPasses + 1;
                                                 }
                                                 else
                                                 {
@@ -1620,7 +1620,7 @@ namespace DoubleWeighing.UI
                                                     // vehicle then has to go below the threshold before
                                                     // a new cycle can start.
                                                     DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricare;
-                                                    count3 = 0;
+                                                    vehicleWaitPasses = 0;
                                                 }
                                             }
                                             break;
@@ -1646,14 +1646,14 @@ namespace DoubleWeighing.UI
                                                 {
                                                     DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = string.Empty;
                                                     DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.Pesata;
-                                                    count3 = 0;
+                                                    vehicleWaitPasses = 0;
                                                 }
                                                 else
                                                 {
-                                                    if (count3 <= DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.AdditionalWaitingForVehicle)
+                                                    if (vehicleWaitPasses <= DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.AdditionalWaitingForVehicle)
                                                     {
                                                         SetReportText(Localization.Resource.txt_WaitingForPositioning);
-                                                        count3 = count3 + 1;
+                                                        vehicleWaitPasses = vehicleWaitPasses + 1;
                                                     }
                                                     else
                                                     {
@@ -1669,7 +1669,7 @@ namespace DoubleWeighing.UI
                                                         }
                                                         DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = "333333";
                                                         DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricare;
-                                                        count3 = 0;
+                                                        vehicleWaitPasses = 0;
                                                     }
                                                 }
                                             }
@@ -1689,14 +1689,14 @@ namespace DoubleWeighing.UI
                                                 {
                                                     DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = string.Empty;
                                                     DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.Pesata;
-                                                    count3 = 0;
+                                                    vehicleWaitPasses = 0;
                                                 }
                                                 else
                                                 {
-                                                    if (count3 <= DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.AdditionalWaitingForVehicle)
+                                                    if (vehicleWaitPasses <= DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.AdditionalWaitingForVehicle)
                                                     {
                                                         SetReportText(Localization.Resource.txt_WaitingForPositioning);
-                                                        count3 = count3 + 1;
+                                                        vehicleWaitPasses = vehicleWaitPasses + 1;
                                                     }
                                                     else
                                                     {
@@ -1712,7 +1712,7 @@ namespace DoubleWeighing.UI
                                                         }
                                                         DoubleWeighing.Logic.Manager.Instance.MessaggioVisualizzatore = "333333";
                                                         DoubleWeighing.Logic.Manager.Instance.Status = DoubleWeighing.Logic.Manager.BilanciaDaScaricare;
-                                                        count3 = 0;
+                                                        vehicleWaitPasses = 0;
                                                     }
                                                 }
                                             }
@@ -1734,7 +1734,7 @@ namespace DoubleWeighing.UI
                                 {
                                     ControlloSottoSoglia();
                                 }
-                                if (DoubleWeighing.Logic.Manager.Instance.Status != DoubleWeighing.Logic.Manager.BadgeRicevuto) count3 = 0;
+                                if (DoubleWeighing.Logic.Manager.Instance.Status != DoubleWeighing.Logic.Manager.BadgeRicevuto) vehicleWaitPasses = 0;
                                 break;
                             }
                         // The automatic weighing state. This code does not change Status here, so
