@@ -41,9 +41,9 @@ namespace DoubleWeighing
 		/// </summary>
 		static private Response Function(Request request, string ipRequesting)
 		{
-			List<CategoryInfo> tmp = new List<CategoryInfo>();
+			List<CategoryInfo> categories = new List<CategoryInfo>();
             CategoryInfo cateWeighing = new CategoryInfo();
-            CategoryInfo cateAutPrint = new CategoryInfo();
+            CategoryInfo cateAutoExp = new CategoryInfo();
             CategoryInfo cateNedap = new CategoryInfo();
 
 			// Properties are read by reflection, so a property added to any of these configuration
@@ -53,7 +53,7 @@ namespace DoubleWeighing
 			PropertyInfo[] weighingProperties = weighingCfg.GetProperties();
 
 			Type autoExportCfg = typeof(CSV.DBStore.WeighingExport.WeighingExport);
-			cateAutPrint.Name = DoubleWeighing.Localization.Resource.pBtnWeighingExport;
+			cateAutoExp.Name = DoubleWeighing.Localization.Resource.pBtnWeighingExport;
 			PropertyInfo[] autoExportProperties = autoExportCfg.GetProperties();
 
             Type nedapCfg = typeof(SpecialConfigurationCfg);
@@ -79,15 +79,15 @@ namespace DoubleWeighing
 			GetNedap(nedapProperties, tmpNedap, dicNedap);
 
 			cateWeighing.Properties = dicWeighing;
-			cateAutPrint.Properties = dicAutoExp;
+			cateAutoExp.Properties = dicAutoExp;
 			cateNedap.Properties = dicNedap; 
-			tmp.Add(cateWeighing);
-            tmp.Add(cateAutPrint);
-            tmp.Add(cateNedap); 
+			categories.Add(cateWeighing);
+            categories.Add(cateAutoExp);
+            categories.Add(cateNedap); 
 
 			// The response carries a fresh AppInfo; building it also calls the constructor, which
 			// registers the command again.
-			AppInfo result = new AppInfo { InfoList = tmp };
+			AppInfo result = new AppInfo { InfoList = categories };
             return new Response { Command = request.Command, Status = true, ID = 1, Object = result, ObjectType = result.GetType().Name };
 		}
 
