@@ -100,7 +100,7 @@ namespace TestSoltarex
                 int err = option_scale.Instance.leggi_statocel_realadr(n_cella, num_ser);
                 // A status result of 7 overrides the stored address with byte 6 of the buffer.
                 if (err == 7)
-                    nadr = (byte)num_ser[6];
+                    nadr = num_ser[6];
 
                 // An address above 127 is out of range, so the row keeps its cleared fields,
                 // except that the serial box also stays empty.

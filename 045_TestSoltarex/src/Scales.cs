@@ -137,7 +137,7 @@ namespace TestSoltarex
             // current_scale_found stays 0.
             for (byte scale_count = 1; scale_count <= 9; scale_count++)
             {
-                option_scale.Instance.selected_scale = (byte)(scale_count);
+                option_scale.Instance.selected_scale = scale_count;
                 if ((length = option_scale.Instance.leggi_serial_number(OptionsBuf)) > 0)
                 {
                     if (ser_nbr_empty == 1)

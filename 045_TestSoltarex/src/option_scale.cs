@@ -668,7 +668,7 @@ namespace TestSoltarex
             do
             {
                 inviati[0] = 0x7f;
-                inviati[1] = (byte)nc;
+                inviati[1] = nc;
                 inviati[2] = (byte)'B';        //vado in link a 19200 asincrono, 8, 1, nessuno
                 byte len = 3;
 
@@ -711,7 +711,7 @@ namespace TestSoltarex
             do
             {
                 inviati[0] = 0x7f;
-                inviati[1] = (byte)nc;
+                inviati[1] = nc;
                 inviati[2] = (byte)'C';
                 if (option_bil.Instance.manda_com_bil(n_bil, inviati, 3, ricevuti, 30) != 0)
                 {
@@ -741,7 +741,7 @@ namespace TestSoltarex
             do
             {
                     inviati[0] = 0x7f;
-                    inviati[1] = (byte)nc;
+                    inviati[1] = nc;
                     inviati[2] = (byte)0x40;
                     inviati[3] = (byte)(adr / 256);
                     inviati[4] = (byte)(adr % 256);
@@ -780,11 +780,11 @@ namespace TestSoltarex
             do
             {
                 inviati[0] = 0x7f;
-                inviati[1] = (byte)nc;
+                inviati[1] = nc;
                 inviati[2] = (byte)'A';
                 inviati[3] = (byte)(adr / 256);
                 inviati[4] = (byte)(adr % 256);
-                inviati[5] = (byte)size;
+                inviati[5] = size;
 
 
                 
