@@ -28,11 +28,11 @@ namespace CbScaleConfiguration.Form.Scale
         /// </summary>
         public void Init(Scale scale)
         {
-            ((UIControl) this.fieldsPanel1).DataContext = scale;
+            this.fieldsPanel1.DataContext = scale;
             this.fieldsPanel1.Init();
             this.InitKeyboard();
             AdvUICaption pLblTitle = this.fieldsPanel1.pLblTitle;
-            ((UIControl) pLblTitle).Text = ((UIControl) pLblTitle).Text + scale.InstanceName.ToString();
+            pLblTitle.Text = pLblTitle.Text + scale.InstanceName.ToString();
         }
 
         private void pBtnClose_Click(object sender, UIMouseEventArgs e)

@@ -78,13 +78,13 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             {
                 (uiGridPanelCells.ElementByName("uiLabelCell" + i) as Renvaren.UIElements.UIControl).Text = "X";
 
-                (uiGridPanelCells.ElementByName("uiLabelCell" + i) as Renvaren.UIElements.UIElement).Enabled = false;
+                uiGridPanelCells.ElementByName("uiLabelCell" + i).Enabled = false;
             }
 
             // Hide unused eccentric load row
             for (int i = pCellsNum; i < 16; i++)
             {
-                (pGridCoeff.ElementByName("eccentricLoadItem" + (i + 1)) as Renvaren.UIElements.UIRectangle).Visible = false;
+                pGridCoeff.ElementByName("eccentricLoadItem" + (i + 1)).Visible = false;
             }
         }
 

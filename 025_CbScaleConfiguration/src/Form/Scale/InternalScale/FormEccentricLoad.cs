@@ -220,7 +220,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
         {
             string[] actions = { Resource.Resource.msg_orderById, Resource.Resource.msg_orderBySide };
             // If the list returns anything other than 0 or 1, the order keeps its default, BYID.
-            switch (Messagebox.MessageBoxEx.ShowList(Resource.Resource.msg_chooseCalibrationOrder, (string)null, actions))
+            switch (Messagebox.MessageBoxEx.ShowList(Resource.Resource.msg_chooseCalibrationOrder, null, actions))
             {
                 case 0:
                     pSeqType = CellSequenceType.BYID;

@@ -46,7 +46,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
             }
             this.InitKeyboard();
             AdvUICaption caption1 = this.uiLabelZeroFullScale;
-            ((UIControl) caption1).Text = ((UIControl) caption1).Text + this.pScale.InstanceName.ToString();
+            caption1.Text = caption1.Text + this.pScale.InstanceName.ToString();
             GenericScalePanel panel1 = this.genericScalePanelZero;
             panel1.WeightName = panel1.WeightName + " (" + this.pScale.MainMeasureUnit + ")";
             this.genericScalePanelZero.ParamName = Resource.MyNameEmptyScale;

@@ -31,7 +31,7 @@ namespace CbScaleConfiguration.Form.Scale.SerialScale
             this.cbPanel1.DataContext = scale;
             cbPanel1.Init();
 
-            AdvUICaption lCaptionList = (AdvUICaption)this.cbPanel1.pLblTitle;
+            AdvUICaption lCaptionList = this.cbPanel1.pLblTitle;
             // The name is appended to the designer caption text, so calling Init twice would show
             // it twice.
             lCaptionList.Text += scale.InstanceName; ;

@@ -33,7 +33,7 @@ namespace CbScaleConfiguration.Form.Scale.SerialScale
             this.estesaPanel1.Init(netScale);
             this.estesaPanel1.InitKeyboard(new AdvKeyboard(this));
 
-            AdvUICaption lCaptionList = (AdvUICaption)this.estesaPanel1.pLblTitle;
+            AdvUICaption lCaptionList = this.estesaPanel1.pLblTitle;
             // Appended to the designer caption, so repeated Init calls accumulate names.
             lCaptionList.Text += scale.InstanceName; ;
 

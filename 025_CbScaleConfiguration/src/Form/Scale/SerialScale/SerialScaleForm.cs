@@ -15,7 +15,7 @@ namespace CbScaleConfiguration.Form.Scale.SerialScale
         public SerialScaleForm()
         {
             InitializeComponent();
-			(this.pComboProtocol as Renvaren.UIElements.UIComboBox).StringData = new String[]{ "ESTESA", "CB", "CMA", "GIBERT", "METTLER", "MT8530", "MTBBA462", "SARTORIUS", "FULGOR", "WW-P/C100", "PGE_EHP" };
+			this.pComboProtocol.StringData = new String[]{ "ESTESA", "CB", "CMA", "GIBERT", "METTLER", "MT8530", "MTBBA462", "SARTORIUS", "FULGOR", "WW-P/C100", "PGE_EHP" };
         }
 
         private void pBtnCancel_Click(object sender, Renvaren.UIElements.UIMouseEventArgs e)

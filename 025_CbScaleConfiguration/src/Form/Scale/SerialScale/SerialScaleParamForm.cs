@@ -33,7 +33,7 @@ namespace CbScaleConfiguration.Form.Scale.SerialScale
             this.serialPanel1.Init();
             this.serialPanel1.InitKeyboard(new AdvKeyboard(this));
 
-            AdvUICaption lCaptionList = (AdvUICaption)this.serialPanel1.pLblTitle;
+            AdvUICaption lCaptionList = this.serialPanel1.pLblTitle;
             // The name is appended, not assigned, so a second Init would repeat it in the caption.
             lCaptionList.Text += pScale.InstanceName; ;
         }
