@@ -82,12 +82,12 @@ namespace CbScaleConfiguration.Panel
             this.pLblTitle = new AdvUICaption();
             this.SuspendLayout();
             this.pGridTare.CellPadding = new Thickness(5);
-            this.pGridTare.Children.Add((UIElement)this.pLblActivation, 0, 0);
-            this.pGridTare.Children.Add((UIElement)this.pLblTare, 0, 1);
-            this.pGridTare.Children.Add((UIElement)this.pComboDistara, 1, 0);
-            this.pGridTare.Children.Add((UIElement)this.pComboMultipleTare, 1, 1);
-            this.pGridTare.Children.Add((UIElement)this.pLblKeepTare, 0, 2);
-            this.pGridTare.Children.Add((UIElement)this.pSwitchKeepTare, 1, 2);
+            this.pGridTare.Children.Add(this.pLblActivation, 0, 0);
+            this.pGridTare.Children.Add(this.pLblTare, 0, 1);
+            this.pGridTare.Children.Add(this.pComboDistara, 1, 0);
+            this.pGridTare.Children.Add(this.pComboMultipleTare, 1, 1);
+            this.pGridTare.Children.Add(this.pLblKeepTare, 0, 2);
+            this.pGridTare.Children.Add(this.pSwitchKeepTare, 1, 2);
             this.pGridTare.Columns.Add(new GridLinePosition(50.0, GridLineValueType.Percents, true));
             this.pGridTare.Columns.Add(new GridLinePosition(100.0, GridLineValueType.Percents, true));
             this.pGridTare.IsFocusable = true;
@@ -101,12 +101,12 @@ namespace CbScaleConfiguration.Panel
             this.pLblActivation.Layout = new ElementLayout(HAlignment.Center, VAlignment.Center, 0, 0, 0, 0, 200, 76);
             this.pLblActivation.Name = "pLblActivation";
             this.pLblActivation.TabIndex = 4;
-            resources.ApplyResources((object)this.pLblActivation, "pLblActivation");
+            resources.ApplyResources(this.pLblActivation, "pLblActivation");
             this.pLblActivation.TextAlignment = Alignment.CenterRight;
             this.pLblTare.Layout = new ElementLayout(HAlignment.Center, VAlignment.Center, 0, 0, 0, 0, 200, 76);
             this.pLblTare.Name = "pLblTare";
             this.pLblTare.TabIndex = 8;
-            resources.ApplyResources((object)this.pLblTare, "pLblTare");
+            resources.ApplyResources(this.pLblTare, "pLblTare");
             this.pLblTare.TextAlignment = Alignment.CenterRight;
             this.pComboDistara.DataBindings.Add(new ElementBinding("SelectedValue", "PARAM_DISTARA", DataSourceUpdateMode.OnPropertyChanged));
             this.pComboDistara.DisplayMember = "Translated";
@@ -125,7 +125,7 @@ namespace CbScaleConfiguration.Panel
             this.pLblKeepTare.Layout = new ElementLayout(HAlignment.Center, VAlignment.Center, 0, 0, 0, 0, 200, 76);
             this.pLblKeepTare.Name = "pLblKeepTare";
             this.pLblKeepTare.TabIndex = 8;
-            resources.ApplyResources((object)this.pLblKeepTare, "pLblKeepTare");
+            resources.ApplyResources(this.pLblKeepTare, "pLblKeepTare");
             this.pLblKeepTare.TextAlignment = Alignment.CenterRight;
             this.pSwitchKeepTare.Layout = new ElementLayout(HAlignment.Center, VAlignment.Center, 0, 0, 0, 0, 75, 24);
             this.pSwitchKeepTare.Name = "pSwitchKeepTare";
@@ -133,10 +133,10 @@ namespace CbScaleConfiguration.Panel
             this.pLblTitle.Layout = new ElementLayout(HAlignment.Center, VAlignment.Top, 0, 0, 0, 0, 640, 40);
             this.pLblTitle.Name = "pLblTitle";
             this.pLblTitle.TabIndex = 1;
-            resources.ApplyResources((object)this.pLblTitle, "pLblTitle");
+            resources.ApplyResources(this.pLblTitle, "pLblTitle");
             this.AutoScaleMode = AutoScaleMode.Inherit;
-            this.Children.Add((UIElement)this.pGridTare);
-            this.Children.Add((UIElement)this.pLblTitle);
+            this.Children.Add(this.pGridTare);
+            this.Children.Add(this.pLblTitle);
             this.Size = new Size(640, 480);
             this.ResumeLayout();
         }

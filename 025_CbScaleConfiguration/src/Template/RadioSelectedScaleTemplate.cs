@@ -42,7 +42,7 @@ namespace CbScaleConfiguration.Template
             this.AllowedScrollDirection = ScrollDirection.None;
             this.AutoScaleMode = AutoScaleMode.Inherit;
             this.BorderThickness = 1;
-            this.Children.Add((UIElement)this.uiRadioButton1);
+            this.Children.Add(this.uiRadioButton1);
             this.Padding = new Thickness(3);
             this.RoundedCornerRadius = 3;
             this.Size = new Size(600, 80);
