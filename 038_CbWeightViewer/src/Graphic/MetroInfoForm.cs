@@ -145,14 +145,14 @@ namespace CbWeightViewer.Graphic
             this.firmwarePanel1 = new FirmwarePanel();
             this.modulesPanel1 = new ModulesPanel();
             this.sealStatusPanel1 = new SealStatusPanel();
-            ((Renvaren.UIElements.Controls.UIElementControl)this.uiElementPanelControl1).SuspendElementLayout();
-            ((UIElement)this.serialNumber1).SuspendLayout();
-            ((UIElement)this.firmwarePanel1).SuspendLayout();
-            ((UIElement)this.modulesPanel1).SuspendLayout();
-            ((UIElement)this.sealStatusPanel1).SuspendLayout();
+            this.uiElementPanelControl1.SuspendElementLayout();
+            this.serialNumber1.SuspendLayout();
+            this.firmwarePanel1.SuspendLayout();
+            this.modulesPanel1.SuspendLayout();
+            this.sealStatusPanel1.SuspendLayout();
             base.SuspendLayout();
-            ((Renvaren.UIElements.Controls.UIElementPanelControl)this.uiElementPanelControl1).Children.Add(this.pGrid);
-            ((Renvaren.UIElements.Controls.UIElementPanelControl)this.uiElementPanelControl1).Children.Add(this.pPagePanel);
+            this.uiElementPanelControl1.Children.Add(this.pGrid);
+            this.uiElementPanelControl1.Children.Add(this.pPagePanel);
             componentResourceManager.ApplyResources(this.uiElementPanelControl1, "uiElementPanelControl1");
             this.uiElementPanelControl1.Name = "uiElementPanelControl1";
             this.pGrid.CellPadding = new Thickness(5);
@@ -230,11 +230,11 @@ namespace CbWeightViewer.Graphic
             base.WindowState = FormWindowState.Maximized;
             base.Load += new EventHandler(this.MetroInfoForm_Load);
             base.Closed += new EventHandler(this.MetroInfoForm_Closed);
-            ((Renvaren.UIElements.Controls.UIElementControl)this.uiElementPanelControl1).ResumeElementLayout(false);
-            ((UIElement)this.serialNumber1).ResumeLayout();
-            ((UIElement)this.firmwarePanel1).ResumeLayout();
-            ((UIElement)this.modulesPanel1).ResumeLayout();
-            ((UIElement)this.sealStatusPanel1).ResumeLayout();
+            this.uiElementPanelControl1.ResumeElementLayout(false);
+            this.serialNumber1.ResumeLayout();
+            this.firmwarePanel1.ResumeLayout();
+            this.modulesPanel1.ResumeLayout();
+            this.sealStatusPanel1.ResumeLayout();
             base.ResumeLayout(false);
         }
 

@@ -42,7 +42,7 @@ namespace CbWeightViewer.Graphic
                                         evdelixFileInfoTmp.From.ToString(), Resource.msg_EVDELIX_ToEVDELIX, evdelixFileInfoTmp.To.ToString()};
                     // Template 0 is the header, so rows alternate between templates 1 and 2. For
                     // example, i = 0 gives 1 (white) and i = 1 gives 2 (AliceBlue).
-                    pRecordsList.DataRows.Add(new Renvaren.Controls.AdvancedList.Row((int)(i % 2) + 1, 0, -1, -1, ListRow));
+                    pRecordsList.DataRows.Add(new Renvaren.Controls.AdvancedList.Row(i % 2 + 1, 0, -1, -1, ListRow));
                     i++;
                 }
                 pRecordsList.SetScrollPos((pRecordsList.DataRows.Count - 1), 0, 0);

@@ -152,7 +152,7 @@ namespace CbWeightViewer.GraphicControls
             get { return pRefreshTimer.Interval; }
             // The value goes straight to the timer interval; with the designer default of 300 the
             // display polls about three times per second.
-            set { pRefreshTimer.Interval = (int)value; }
+            set { pRefreshTimer.Interval = value; }
         }
 
         /// <summary>

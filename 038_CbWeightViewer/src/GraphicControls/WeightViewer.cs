@@ -76,7 +76,7 @@ namespace CbWeightViewer.GraphicControls
             {
                 if (item.Image == null && WeightViewerFunction.ImageResources.ContainsKey(resourceName))
                 {
-                    item.Image = (Image)WeightViewerFunction.ImageResources[resourceName];
+                    item.Image = WeightViewerFunction.ImageResources[resourceName];
                 }
             }
             else
@@ -130,20 +130,20 @@ namespace CbWeightViewer.GraphicControls
                     // check in refreshImage.
                     if (imgTareType.Image != WeightViewerFunction.ImageResources["PredTare"])
                     {
-                        imgTareType.Image = (Image)WeightViewerFunction.ImageResources["PredTare"];
+                        imgTareType.Image = WeightViewerFunction.ImageResources["PredTare"];
                     }
                     break;
                 case ScaleDefinition.TareTypeEnum.Preset:
                     if (imgTareType.Image != WeightViewerFunction.ImageResources["Tare"])
                     {
-                        imgTareType.Image = (Image)WeightViewerFunction.ImageResources["Tare"];
+                        imgTareType.Image = WeightViewerFunction.ImageResources["Tare"];
                     }
                     break;
 
                 case ScaleDefinition.TareTypeEnum.PresetPT:
                     if (imgTareType.Image != WeightViewerFunction.ImageResources["TareP"])
                     {
-                        imgTareType.Image = (Image)WeightViewerFunction.ImageResources["TareP"];
+                        imgTareType.Image = WeightViewerFunction.ImageResources["TareP"];
                     }
                     break;
 
