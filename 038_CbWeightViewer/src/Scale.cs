@@ -23,8 +23,7 @@ namespace CbWeightViewer
             var scales = ScaleManager.Instance.InternalScales;
             // ToDictionary throws ArgumentException if two internal scales share the same
             // InstanceName, so each instance name must be unique.
-            var firmwares = scales.Select(q => new { name = q.InstanceName, Firm = q.FirmwareRelease }).ToDictionary(q => q.name, y => y.Firm);
-            return firmwares;
+            return scales.Select(q => new { name = q.InstanceName, Firm = q.FirmwareRelease }).ToDictionary(q => q.name, y => y.Firm);
         }
 
         /// <summary>
