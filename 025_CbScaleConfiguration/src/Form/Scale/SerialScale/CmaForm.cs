@@ -107,8 +107,7 @@ namespace CbScaleConfiguration.Form.Scale.SerialScale
         {
             int limit = int.Parse(originalValue);
             string decSep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-            string newValue = string.Format("{0}{1}{2}", limit / 256, decSep, limit % 256);
-            return newValue;
+            return string.Format("{0}{1}{2}", limit / 256, decSep, limit % 256);
         }
 
         private string FormattaPerMem(string originalValue)
