@@ -844,8 +844,7 @@ namespace TestSoltarex
                     ric[2] = ric[1];
                     ric[1] = aux;
                 }
-                float a = BitConverter.ToSingle(ric, 0);
-                return a;
+                return BitConverter.ToSingle(ric, 0);
             }
             return (float)0.0;
         }
