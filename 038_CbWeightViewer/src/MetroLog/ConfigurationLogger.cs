@@ -522,24 +522,24 @@ namespace CbWeightViewer.MetroLog
       // Splits on space, '/', '\\', ',', '.' and ':'. The first five parts must be year, month,
       // day, hour and minute, otherwise indexing throws. A two-digit year gets "20" in front and
       // one-digit parts get a leading zero, so year 24 and month 3 become "2024/03".
-      string[] text1 = RawString.Trim().Split(new char[] { ' ', '/', '\\', ',', '.', ':' });
-		  string text2 = text1[0];
-      if (text2.Length == 2)
-        text2 = "20" + text2;
-		  string text3 = text1[1];
-      if (text3.Length == 1)
-        text3 = "0" + text3;
-      string text4 = text1[2];
-      if (text4.Length == 1)
-        text4 = "0" + text4;
-      string text5 = text1[3];
-      if (text5.Length == 1)
-        text5 = "0" + text5;
-      string text6 = text1[4];
-      if (text6.Length == 1)
-        text6 = "0" + text6;
+      string[] parts = RawString.Trim().Split(new char[] { ' ', '/', '\\', ',', '.', ':' });
+		  string year = parts[0];
+      if (year.Length == 2)
+        year = "20" + year;
+		  string month = parts[1];
+      if (month.Length == 1)
+        month = "0" + month;
+      string day = parts[2];
+      if (day.Length == 1)
+        day = "0" + day;
+      string hour = parts[3];
+      if (hour.Length == 1)
+        hour = "0" + hour;
+      string minute = parts[4];
+      if (minute.Length == 1)
+        minute = "0" + minute;
 
-      return string.Format("{0}/{1}/{2} {3}.{4}", text2, text3, text4, text5, text6);
+      return string.Format("{0}/{1}/{2} {3}.{4}", year, month, day, hour, minute);
     }
 
     /// <summary>
