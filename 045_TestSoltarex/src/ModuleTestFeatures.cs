@@ -52,7 +52,7 @@ namespace TestSoltarex {
 
                 // * * * * * Configure I2C * * * * *
 
-                tdxHandle = gpioTDX.I2c_Init(("I2C1"));
+                tdxHandle = gpioTDX.I2c_Init("I2C1");
 
                 if (tdxHandle == IntPtr.Zero) {
                     MessageBox.Show("Error in I2c_Init()");
