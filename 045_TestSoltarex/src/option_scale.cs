@@ -117,15 +117,13 @@ namespace TestSoltarex
         /// </summary>
         static public float leggi_conversione(byte n_bil)
         {
-            float l;
             byte[] erecettbuf = new byte[40];
             byte[] sinviabuf = new byte[40];
             sinviabuf[0] = 0x2b;
             if (option_bil.Instance.manda_com_bil(n_bil, sinviabuf, 1, erecettbuf, 5) == 0)
                 return (float)0.00; //errore di lettura
             // The float sits right after the count byte, in host byte order.
-            l = BitConverter.ToSingle(erecettbuf, 1);
-            return l;
+            return BitConverter.ToSingle(erecettbuf, 1);
         }
 
         /// <summary>
