@@ -322,6 +322,26 @@ namespace CbScaleCommunication
                         entryWeight = "HIRES TARE";
                         break;
                     }
+                case ScaleProperties.ScalesPropertiesType.INTERMEDIATE1_LOAD_WEIGHT:
+                    {
+                        entryWeight = "INTERMEDIATE1 LOAD WEIGHT";
+                        break;
+                    }
+                case ScaleProperties.ScalesPropertiesType.INTERMEDIATE2_LOAD_WEIGHT:
+                    {
+                        entryWeight = "INTERMEDIATE2 LOAD WEIGHT";
+                        break;
+                    }
+                case ScaleProperties.ScalesPropertiesType.INTERMEDIATE1_UNLOAD_WEIGHT:
+                    {
+                        entryWeight = "INTERMEDIATE1 UNLOAD WEIGHT";
+                        break;
+                    }
+                case ScaleProperties.ScalesPropertiesType.INTERMEDIATE2_UNLOAD_WEIGHT:
+                    {
+                        entryWeight = "INTERMEDIATE2 UNLOAD WEIGHT";
+                        break;
+                    }
                 case ScaleProperties.ScalesPropertiesType.INTERNAL_CONVERSION:
                     {
                         entryWeight = "INTERNAL CONVERSION";

@@ -171,6 +171,13 @@ public class ScaleCommunicationTests : IDisposable
         Assert.Equal(1.5m, CB_Convert.ToDecimalNumber("1.5"));
     }
 
+    [Fact]
+    public void EveryDeclaredProperty_HasALabel()
+    {
+        foreach (P property in Enum.GetValues(typeof(P)))
+            Assert.False(string.IsNullOrEmpty(ScaleProperties.ConvertEnum(property)), property.ToString());
+    }
+
     public void Dispose()
     {
         File.Delete(state);
