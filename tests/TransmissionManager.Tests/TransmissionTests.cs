@@ -413,6 +413,14 @@ public class TransmissionTests
             for (int i = 0; i < 10 && line != "L2\r"; i++)
                 line = Devices.ReadLine(lightClient.GetStream());
             Assert.Equal("L2\r", line);
+            // With the value 0 the command switches its light off: no light, bit 0.
+            foreach (string[] step in new[] { new[] { "TR 0", "L0\r" }, new[] { "TG 1", "L1\r" }, new[] { "TG 0", "L0\r" } })
+            {
+                Assert.Equal("Ok\r", Devices.Ask(client, step[0]));
+                for (int i = 0; i < 10 && line != step[1]; i++)
+                    line = Devices.ReadLine(lightClient.GetStream());
+                Assert.Equal(step[1], line);
+            }
         }
     }
 }

@@ -801,16 +801,16 @@ namespace TransmissionManager.Commands
         #region comandi relè semaforo
         private static string setGreenLight(string bilancia, string valore)
         {
-            // Bit "1" selects the green light, as "2" selects the red one below. The reply "Ok"
-            // differs in case from the "OK" returned by other commands, and is sent without
-            // checking the light's state.
-            TransmissionManager.Instance.OnChangeTrafficLightBit(bilancia, "1");
+            // Bit "1" selects the green light, as "2" selects the red one below; the value "0"
+            // switches the light off, bit "0". The reply "Ok" differs in case from the "OK"
+            // returned by other commands, and is sent without checking the light's state.
+            TransmissionManager.Instance.OnChangeTrafficLightBit(bilancia, valore == "0" ? "0" : "1");
             return "Ok";
         }
 
         private static string setRedLight(string bilancia, string valore)
         {
-            TransmissionManager.Instance.OnChangeTrafficLightBit(bilancia, "2");
+            TransmissionManager.Instance.OnChangeTrafficLightBit(bilancia, valore == "0" ? "0" : "2");
             return "Ok";
         }
         #endregion
