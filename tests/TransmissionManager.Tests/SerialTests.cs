@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using TransmissionManager.DBStore.PluginTransmissionManager;
@@ -117,6 +118,35 @@ public class SerialTests : IDisposable
         finally
         {
             TransmissionManager.TransmissionManager.Instance.Ack -= ack;
+        }
+    }
+
+    [Fact]
+    public void SerialForm_SavingAnotherPort_ReleasesTheOldPortAndReservesTheNewOne()
+    {
+        string config = DorteTor.Path.EnvironmentInfo.Instance.UMFConfigFolder;
+        string[] files = { config + "\\_COM8.txt", config + "\\_COM9.txt" };
+        File.WriteAllText(files[0], "Enabled=False;\r\nDescription=com4;\r\n");
+        File.WriteAllText(files[1], "Enabled=True;\r\nDescription=NULL;\r\n");
+        try
+        {
+            SerialObject row = Serial("ARichiesta", "ExtendedString");
+            row.param_Port = "COM8";
+            TransmissionManager.ConfigFunctions.Instance.ConfigRepository.Serial.Create(row);
+            Type type = typeof(TransmissionManager.StartPlugin).Assembly.GetType("TransmissionManager.Configuration.SerialForm");
+            using (var form = (IDisposable)Activator.CreateInstance(type, "com4"))
+            {
+                ((SerialObject)type.GetField("pItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).param_Port = "COM9";
+                type.GetMethod("Save", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            }
+            Assert.True(CbHardwareConfiguration.Command.GetCOMConfiguration("COM8").Enabled);
+            Assert.False(CbHardwareConfiguration.Command.GetCOMConfiguration("COM9").Enabled);
+            Assert.Equal("com4", CbHardwareConfiguration.Command.GetCOMConfiguration("COM9").Description);
+        }
+        finally
+        {
+            foreach (string file in files)
+                File.Delete(file);
         }
     }
 

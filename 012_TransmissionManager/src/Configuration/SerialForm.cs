@@ -172,8 +172,8 @@ namespace TransmissionManager.Configuration
             try
             {
                 // A missing record means this is a new instance built by CreateDefaultInstance in
-                // init. It is created and its port is bound to it. An existing record is updated
-                // and its port is reassigned.
+                // init. It is created and its port is bound to it. An existing record is updated,
+                // the port it was stored with is released and its port is reserved.
                 if (ConfigFunctions.Instance.ConfigRepository.Serial.SelectByInstance(pItem.Instance) == null)
                 {
                     ConfigFunctions.Instance.ConfigRepository.Serial.Create(pItem);
@@ -181,8 +181,9 @@ namespace TransmissionManager.Configuration
                 }
                 else
                 {
+                    string oldPort = ConfigFunctions.Instance.ConfigRepository.Serial.SelectByInstance(pItem.Instance).param_Port;
                     ConfigFunctions.Instance.ConfigRepository.Serial.Update(pItem);
-                    CbHardwareConfiguration.Command.ResetCOMConfiguration(ConfigFunctions.Instance.ConfigRepository.Serial.SelectByInstance(pItem.Instance).param_Port);
+                    CbHardwareConfiguration.Command.ResetCOMConfiguration(oldPort);
                     CbHardwareConfiguration.Command.SetCOMConfiguration(pItem.param_Port, pItem.Instance);
                 }
             }
