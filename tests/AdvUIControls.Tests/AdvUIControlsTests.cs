@@ -180,21 +180,21 @@ public class ClockTests : IDisposable
         }
     }
 
-    /// <summary>A one-answer SNTP server on 127.0.0.1:123 that reports utc.</summary>
-    static Thread NtpServer(DateTime utc)
+    /// <summary>A one-answer SNTP server on at:123 (127.0.0.1 unless told) that reports utc in a reply of length bytes.</summary>
+    static Thread NtpServer(DateTime utc, string at = "127.0.0.1", int length = 48)
     {
-        var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 123));
+        var server = new UdpClient(new IPEndPoint(IPAddress.Parse(at), 123));
         var thread = new Thread(() =>
         {
             using (server)
             {
                 server.Client.ReceiveTimeout = 10000;
                 var from = new IPEndPoint(IPAddress.Any, 0);
-                server.Receive(ref from);
-                var reply = new byte[48];
+                try { server.Receive(ref from); } catch (SocketException) { return; }
+                var reply = new byte[length];
                 reply[0] = 0x1C;
                 ulong seconds = (ulong)(utc - new DateTime(1900, 1, 1)).TotalSeconds;
-                for (int i = 0; i < 4; i++) reply[40 + i] = (byte)(seconds >> (24 - 8 * i));
+                for (int i = 0; i < 4 && 40 + i < length; i++) reply[40 + i] = (byte)(seconds >> (24 - 8 * i));
                 server.Send(reply, reply.Length, from);
             }
         });
@@ -226,6 +226,12 @@ public class ClockTests : IDisposable
             var server = NtpServer(utc);
             DateTime synced = DateTimeManager.Sync();
             server.Join();
+            Assert.Equal(utc.ToLocalTime().ToString("s"), synced.ToString("s"));
+
+            // A short reply from the first server: the next one is asked.
+            var servers = new[] { NtpServer(utc, length: 20), NtpServer(utc, "127.0.0.2") };
+            synced = DateTimeManager.Sync(new[] { IPAddress.Loopback, IPAddress.Parse("127.0.0.2") });
+            Array.ForEach(servers, t => t.Join());
             Assert.Equal(utc.ToLocalTime().ToString("s"), synced.ToString("s"));
         }
         finally

@@ -150,18 +150,19 @@ namespace AdvUIControls.DateTimeComponent.TimeZones
 
                 bool isComplete = false;
                 byte[] data;
-                using (var s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
-                {
-                    var stateObj = new StateObject();
-                    stateObj.workSocket = s;                    
-                    data = new byte[48];
-                    // 0x1B in the first byte of the 48-byte NTP packet sets leap indicator 0,
-                    // version 3 and mode 3 (client). The rest of the request stays zero.
-                    data[0] = 0x1b;
+                var stateObj = new StateObject();
+                data = new byte[48];
+                // 0x1B in the first byte of the 48-byte NTP packet sets leap indicator 0,
+                // version 3 and mode 3 (client). The rest of the request stays zero.
+                data[0] = 0x1b;
 
-                    foreach (var iP in NTP.ToList())
+                foreach (var iP in NTP.ToList())
+                {
+                    isComplete = false;
+                    // Each server is asked on a socket of its own: the one before is closed.
+                    using (var s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
                     {
-                        isComplete = false;
+                        stateObj.workSocket = s;
                         try
                         {
                             // Each server gets up to two 2-second waits, one for the connect and
