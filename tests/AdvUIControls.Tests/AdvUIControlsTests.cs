@@ -228,11 +228,14 @@ public class ClockTests : IDisposable
             server.Join();
             Assert.Equal(utc.ToLocalTime().ToString("s"), synced.ToString("s"));
 
-            // A short reply from the first server: the next one is asked.
+            // A short reply from the first server: the next one is asked; from the only one: no time.
             var servers = new[] { NtpServer(utc, length: 20), NtpServer(utc, "127.0.0.2") };
             synced = DateTimeManager.Sync(new[] { IPAddress.Loopback, IPAddress.Parse("127.0.0.2") });
             Array.ForEach(servers, t => t.Join());
             Assert.Equal(utc.ToLocalTime().ToString("s"), synced.ToString("s"));
+            server = NtpServer(utc, length: 20);
+            Assert.Equal(DateTime.MinValue, DateTimeManager.Sync(new[] { IPAddress.Loopback }));
+            server.Join();
         }
         finally
         {

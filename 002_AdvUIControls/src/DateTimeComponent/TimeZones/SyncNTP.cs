@@ -195,6 +195,7 @@ namespace AdvUIControls.DateTimeComponent.TimeZones
                         }
                         catch (Exception ex)
                         {
+                            isComplete = false;
                             LogFile.ReportError(ex, "Error while syncing NTP from " + iP);
                         }
                     }
