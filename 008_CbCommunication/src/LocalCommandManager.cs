@@ -58,8 +58,8 @@ namespace CbCommunication
             }
             set
             {
-                _Authenticated = value;
-                if (_Authenticated)
+                _Authenticated = false;
+                if (value)
                 {
                     Authenticate();
                 }

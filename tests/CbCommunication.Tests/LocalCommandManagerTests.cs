@@ -34,6 +34,14 @@ public class LocalCommandManagerTests : IDisposable
         Assert.False(LocalCommandManager.Authenticated);
     }
 
+    [Fact]
+    public void SettingAuthenticated_SendsTheHandshake_WhichIsRefused()
+    {
+        StartFramework();
+        LocalCommandManager.Authenticated = true;
+        Assert.False(LocalCommandManager.Authenticated);
+    }
+
     /// <summary>
     /// Two threads sending at once, as ManagedFramework's start does (the Modbus register task asks
     /// the sealing while the screens ask the framework): each gets the reply to its own command,
@@ -76,6 +84,7 @@ public class LocalCommandManagerTests : IDisposable
 
     public void Dispose()
     {
+        LocalCommandManager.Authenticated = false;
         LocalCommandManager.Close();
         if (framework != null)
         {
