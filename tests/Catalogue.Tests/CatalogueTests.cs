@@ -100,6 +100,19 @@ public class CatalogueTests : IClassFixture<Printer>, IDisposable
     }
 
     [Fact]
+    public void FieldSettings_SavedWithACommand_SetTheFieldsValueLength()
+    {
+        var cfg = Catalogue.Configuration.Manager.Instance.FieldCfg;
+        cfg.ValueMaxLength = 12;
+        var conn = DispatcherManager.Instance["appconfig"];
+        var cmd = conn.BeginTransaction();
+        FieldCfgDbManager.FieldCfgDbMgr.Update(cfg, cmd);
+        conn.Commit(true, cmd);
+        Assert.Equal(12, FieldDbManager.FieldDbMgr.Value_Max_Length);
+        FieldDbManager.FieldDbMgr.Value_Max_Length = 30;
+    }
+
+    [Fact]
     public void ErrorManager_SeedsEveryMessage_StatusCategoryRaisesItsText()
     {
         Assert.Equal(46, ErrorManagerCfgDbManager.ErrorManagerCfgDbMgr.Repository.Count(string.Empty));

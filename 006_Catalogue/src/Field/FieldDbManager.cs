@@ -161,13 +161,13 @@ namespace Catalogue.Field
             try
             {
                 // A null command means the event came without a command. A temporary one is built
-                // and initialized here, then disposed in finally.
+                // here, then disposed in finally.
                 if (command == null)
                 {
                     createdCommand = true;
                     command = pFieldDbMgr.ConnectionManager.CreateCommand();
-                    pFieldDbMgr.Init(pFieldDbMgr.ConnectionManager, command);
                 }
+                pFieldDbMgr.Init(pFieldDbMgr.ConnectionManager, command);
             }
             catch (Exception ex)
             {
