@@ -124,10 +124,10 @@ namespace DoubleWeighingCatalogue.Weighing
             }
         }
         /// <summary>
-        /// Static handler: it uses the singleton instance. It acts only when the field
-        /// configuration raises the update without a command. In that case it creates its own
-        /// command to recheck the field lengths and disposes of it afterwards. A command passed by
-        /// the caller is never disposed here.
+        /// Static handler: it uses the singleton instance. It rechecks the field lengths after each
+        /// update of the field configuration. When the update comes without a command it creates
+        /// its own and disposes of it afterwards. A command passed by the caller is never disposed
+        /// here.
         /// </summary>
         private static void FieldCfgDbMgr_UpdateExecuted(IDbCommand command)
         {
@@ -138,8 +138,8 @@ namespace DoubleWeighingCatalogue.Weighing
                 {
                     bCleanupCommand = true;
                     command = pWeighingDbMgr.ConnectionManager.CreateCommand();
-                    pWeighingDbMgr.Repository.CheckFieldMaxLength(command);
                 }
+                pWeighingDbMgr.Repository.CheckFieldMaxLength(command);
             }
             catch (Exception ex)
             {
