@@ -121,15 +121,20 @@ public class DBLibTests : IDisposable
         Open("csv", ConnectionTypeEnum.LOCAL_SQLITE);
         Cfg.Repository.Create(Row("A", 1));
         Cfg.Repository.Create(Row("B", 2));
+        var c = Row("C", 3);
+        c.param_DataSource = "ds;C";
+        c.param_InitCatalog = "cat C";
+        Cfg.Repository.Create(c);
         var done = new ManualResetEvent(false);
         Cfg.EndDataLoading += r => done.Set();
         Assert.True(Cfg.ExportCSV(Dir));
         Assert.True(done.WaitOne(10000));
         // The end of loading is raised just before the file is closed.
         string[] lines = null;
-        for (int i = 0; i < 50 && (lines == null || lines.Length < 3); i++) { Thread.Sleep(100); try { lines = File.ReadAllLines(Dir + "/DB.csv"); } catch (IOException) { } }
-        Assert.Equal(3, lines.Length);
+        for (int i = 0; i < 50 && (lines == null || lines.Length < 4); i++) { Thread.Sleep(100); try { lines = File.ReadAllLines(Dir + "/DB.csv"); } catch (IOException) { } }
+        Assert.Equal(4, lines.Length);
         Assert.StartsWith("A;ds A;", lines[1]);
+        Assert.StartsWith("C;\"ds;C\";cat C;", lines[3]);
 
         Cfg.Repository.Purge();
         done.Reset();
@@ -139,7 +144,8 @@ public class DBLibTests : IDisposable
         for (int i = 0; i < 100 && shown == null; i++) { Thread.Sleep(100); shown = Application.OpenForms.Cast<Form>().FirstOrDefault(); }
         if (shown != null) shown.Invoke(new Action(shown.Close));
         Assert.True(done.WaitOne(10000));
-        Assert.Equal(new[] { "ds A", "ds B" }, Cfg.Repository.ToList(0, 0, "Instance", true, "").Select(r => r.param_DataSource));
+        Assert.Equal(new[] { "ds A", "ds B", "ds;C" }, Cfg.Repository.ToList(0, 0, "Instance", true, "").Select(r => r.param_DataSource));
+        Assert.Equal("cat C", Cfg.Repository.Select("WHERE Instance = 'C'").param_InitCatalog);
     }
 
     [Fact]

@@ -458,7 +458,9 @@ namespace DBLib.DataManager
 						if (!string.IsNullOrEmpty(line))
 						{
 							bool? result = false;
-							result = Import(command, line.Split(Separator), tableName, codeColumnName, ref yesToAll, ref noToAll, ref itemNumber);
+							// A value holding the separator is exported between quotes (GetWriteableValue): it stays one field.
+							string[] fields = Regex.Matches(line, string.Format("(?<=^|{0})(\".*?\"(?={0}|$)|[^{0}]*)", Separator)).Cast<Match>().Select(m => m.Value).ToArray();
+							result = Import(command, fields, tableName, codeColumnName, ref yesToAll, ref noToAll, ref itemNumber);
 							//True -> Importato
 							//False -> Not Importato
 							//Null -> Non Da Importare
