@@ -33,9 +33,9 @@ namespace ScaleDefinition
                 int indx = tmp.LastIndexOf(' ');
                 if (indx != -1)
                     tmp = tmp.Substring(0, indx);
-                // Convert.ToSingle uses the current culture, so the decimal separator depends on
-                // the machine. Text that is not numeric throws FormatException.
-                return Convert.ToSingle(tmp.Trim());
+                // The decimal separator is read as a dot or a comma whatever the machine's culture.
+                // Text that is not numeric throws FormatException.
+                return Convert.ToSingle(tmp.Trim().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 

@@ -74,6 +74,20 @@ public class StatusWordTests
     }
 
     [Fact]
+    public void WeightValue_ReadsTheDecimalsOnACommaCulture()
+    {
+        var old = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+        try
+        {
+            Assert.Equal(12.5f, WeightValue.FromString("12.5 kg").fValue);
+            Assert.Equal(-0.25f, WeightValue.FromString("PT -0.25 kg").fValue);
+            Assert.Equal(12.5f, WeightValue.FromString("12,5 kg").fValue);
+        }
+        finally { Thread.CurrentThread.CurrentCulture = old; }
+    }
+
+    [Fact]
     public void AlibiRecord_TextAndStatusMessage()
     {
         Assert.Equal("1;100;80;20;;", new EVDELIXWeightInfo("1", "100", "80", "20", "", null).GetString());
