@@ -232,11 +232,11 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
         {
             pScale.StartCellSampling();
 
+            // The status is read after this first wait, so the scale has left the previous pass's
+            // state. A pass that completes at once may still show STAT_RUNNING for one more cycle.
+            Thread.Sleep(pWaitInterval);
             // esco se il processo è concluso
             SamplingStatusDCStruct tmpStatus = pScale.GetSamplingStatusDC;
-            // The status is read before this first wait, so the loop starts from a possibly stale
-            // value. A pass that completes at once may still show STAT_RUNNING for one more cycle.
-            Thread.Sleep(pWaitInterval);
 
             while (tmpStatus.Status == SamplingStatus.STAT_RUNNING)
             {

@@ -167,12 +167,13 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
                 // MEASURING state that the refresh thread checks, so the thread stops drawing live
                 // cell values over the sampling contributions.
                 CurrentSamplingStatus = pScale.GetSamplingStatusDC;
-                CurrentSamplingStatus = pScale.GetSamplingStatusDC;
                 for (int i = 0; i < pCellsNum; i++)
                 {
                     ((pGridCoeff.ElementByName("eccentricLoadItem" + (i + 1))) as EccentricLoadItem).UpdateCurrentContribution(CurrentSamplingStatus.Value[i], Color.LightGray);
                 }
                 Thread.Sleep(pWaitInterval);
+                // Read again after the first wait: the scale may still have shown the previous pass's state.
+                CurrentSamplingStatus = pScale.GetSamplingStatusDC;
                 // This loop runs on the UI thread. Each Update() call repaints the progress,
                 // because the message loop is blocked until sampling ends.
                 while (CurrentSamplingStatus.Status == SamplingStatus.MEASURING)
