@@ -155,42 +155,50 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
         {
             // Each press runs one sampling step and then advances pStatus. If a step throws,
             // pStatus is not advanced, so the same step repeats on the next press.
-            switch (pStatus)
+            try
             {
-                case ReplaceStatus.DEAD_LOAD:
-                    this.uiLabelDL.BackColor = Color.Yellow;
+                switch (pStatus)
+                {
+                    case ReplaceStatus.DEAD_LOAD:
+                        this.uiLabelDL.BackColor = Color.Yellow;
 
-                    // Only the first step clears earlier sampling data; the later steps add to it.
-                    pScale.ResetSampling();
+                        // Only the first step clears earlier sampling data; the later steps add to it.
+                        pScale.ResetSampling();
 
-                    CellsSamplingStatus();
+                        CellsSamplingStatus();
 
-                    pStatus = ReplaceStatus.REPLACE_CELL;
+                        pStatus = ReplaceStatus.REPLACE_CELL;
 
-                    break;
+                        break;
 
-                case ReplaceStatus.REPLACE_CELL:
-                    CellsSamplingStatus();
+                    case ReplaceStatus.REPLACE_CELL:
+                        CellsSamplingStatus();
 
-                    pStatus = ReplaceStatus.OPPOSITE_CELL;
+                        pStatus = ReplaceStatus.OPPOSITE_CELL;
 
-                    break;
+                        break;
 
-                case ReplaceStatus.OPPOSITE_CELL:
-                    CellsSamplingStatus();
+                    case ReplaceStatus.OPPOSITE_CELL:
+                        CellsSamplingStatus();
 
-                    // StatusOppositeCell sets END_PROCESS itself, after showing the results.
-                    StatusOppositeCell();
+                        // StatusOppositeCell sets END_PROCESS itself, after showing the results.
+                        StatusOppositeCell();
 
-                    break;
+                        break;
 
-                case ReplaceStatus.END_PROCESS:
-                    this.StatusConfirm();
+                    case ReplaceStatus.END_PROCESS:
+                        this.StatusConfirm();
 
-                    break;
+                        break;
 
-                default:
-                    break;
+                    default:
+                        break;
+                }
+            }
+            catch (Exception exception)
+            {
+                // The step is not advanced: the next press repeats it.
+                LogFile.ShowError(exception);
             }
         }
 
@@ -259,8 +267,8 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
                     setNewSample();
                     break;
                     
-                // These exceptions reach the button handler uncaught, and setNewSample is skipped.
-                // pStatus is therefore not advanced.
+                // These exceptions reach the button handler, which shows them, and setNewSample is
+                // skipped. pStatus is therefore not advanced.
                 case SamplingStatus.STAT_ERROR:
                     throw new Exception(Resource.Resource.err_SamplingProc);
 
@@ -309,7 +317,7 @@ namespace CbScaleConfiguration.Form.Scale.InternalScale
                 case ReplaceStatus.DEAD_LOAD:
                     // Dead load is recorded first, so the later cell loads are taken against the
                     // empty platform.
-                    pScale.RecordDeadLoad();
+                    validateRecordCell(pScale.RecordDeadLoad());
 
                     (uiGridPanelCells.ElementByName("uiLabelCell" + pIDReplaceCell) as DorteTor.AdvUIControls.AdvUILabel).BackColor = Color.Yellow;
 
