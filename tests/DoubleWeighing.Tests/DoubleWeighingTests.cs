@@ -248,6 +248,39 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         }
     }
 
+    /// <summary>A Data view started while a PDR record is picked, with the ADR tile on, shows only the PDR tile in the
+    /// worker cell.</summary>
+    [Fact]
+    public void DataView_StartedWithAPdrPicked_ShowsOnlyThePdrTile()
+    {
+        var adr = ADRCfgDbManager.ADRCfgDbMgr.Configuration;
+        bool? enabled = adr.Enabled;
+        adr.Enabled = true;
+        ADRCfgDbManager.ADRCfgDbMgr.Update(adr);
+        if (PDRDbManager.PDRDbMgr.Repository.SelectByCode("4714") == null)
+            PDRDbManager.PDRDbMgr.Insert(new PDR { Code = "4714", PresetWeight = "500 kg" });
+        PDRDbManager.PDRDbMgr.Current = PDRDbManager.PDRDbMgr.Repository.SelectByCode("4714");
+        var screen = DesignPatterns.Singleton<DoubleWeighing.UI.OneScale>.Instance;
+        try
+        {
+            var shown = (List<string>)screen.Invoke(new Func<object>(() =>
+            {
+                using (var view = new DoubleWeighing.UI.DataView())
+                {
+                    view.Init();
+                    return All(view).OfType<DoubleWeighingCatalogue.WorkerZoomOutTemplate>().Where(t => t.Visible).Select(t => t.GetType().Name).ToList();
+                }
+            }));
+            Assert.Equal(new[] { "PDRZoomOutTemplate" }, shown);
+        }
+        finally
+        {
+            PDRDbManager.PDRDbMgr.Current = null;
+            adr.Enabled = enabled;
+            ADRCfgDbManager.ADRCfgDbMgr.Update(adr);
+        }
+    }
+
     /// <summary>With badges read as neutral codes and PDR record code (its preset weight) in the base: the Data view is
     /// tapped open, the badge read, then after is run; the card settings are put back and the PDR picked forgotten.</summary>
     void WithPdrBadgeRead(string code, string presetWeight, Action after)

@@ -107,11 +107,11 @@ namespace DoubleWeighing.UI
             // CheckItem must run before initWorker, because initWorker reads the Enabled flags
             // that CheckItem sets.
             CheckItem();
-            // checkWorker runs before initWorker, so when no current item exists initWorker
+            // checkWorker runs after initWorker, so when no current item exists initWorker
             // decides which tile is visible; initWorker only sets one tile visible and never hides
-            // any.
-            checkWorker(this, null);
+            // any, and checkWorker hides it again for the tile of a current item.
             initWorker();
+            checkWorker(this, null);
 
             #region Set EventsHandlers
             // Handlers are attached last, after the tiles are in their initial state; calling Init
