@@ -481,6 +481,9 @@ public class DoubleWeighingCatalogueTests : IClassFixture<Devices>, IDisposable
         Assert.True(QUALETRODbManager.QUALETRODbMgr.SetCurrentByCode("Q1", cmd));
         Assert.Equal("700 kg", WeighingDbManager.WeighingDbMgr.Current.FirstWeight);
         Assert.False(QUALETRODbManager.QUALETRODbMgr.SetCurrentByCode("Q2", cmd));
+        // Cleared on a caller's command (as a list does), the recalled weighing goes with it.
+        QUALETRODbManager.QUALETRODbMgr.SetCurrent(null, cmd);
+        Assert.Null(WeighingDbManager.WeighingDbMgr.Current);
     }
 
     [Fact]

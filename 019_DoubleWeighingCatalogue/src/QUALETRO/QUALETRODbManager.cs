@@ -242,9 +242,6 @@ namespace DoubleWeighingCatalogue.QUALETRO
 
             base.currentChanged(command);
 
-            // The base call may have cleared Current. In that case there is nothing to link.
-            if (Current == null)
-                return;
             onCurrentChanged(command);
         }
 
