@@ -262,6 +262,9 @@ public class DoubleWeighingCatalogueTests : IClassFixture<Devices>, IDisposable
     [Fact]
     public void Screens_ShowTheirData()
     {
+        var details = new WeighingZoomInTemplate5 { DataContext = new Weighing { FirstScale = "0", FirstWeight = "0.50 kg", SecondWeight = "  1250 kg" } };
+        Assert.Equal(new[] { "0", "0.50 kg", "1250 kg" }, new[] { "uiLabelFirstScaleValue", "uiLabelFirstWeightValue", "uiLabelSecondWeightValue" }
+            .Select(n => ((AdvUIControls.AdvUILabel)typeof(WeighingZoomInTemplate5).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(details)).Text));
         var cmd = app.CreateCommand();
         Completed("C1", "10 kg", DateTime.Now);
         Weighings.Repository.Create(new Weighing { RecallCode = "R1", OperationType = WeighingDbManager.OperationTypeADR, Status = WeighingDbManager.StatusFirstWeighing }, cmd);

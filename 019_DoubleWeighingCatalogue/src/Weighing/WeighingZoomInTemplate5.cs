@@ -72,69 +72,68 @@ namespace DoubleWeighingCatalogue.Weighing
                 // DataContext stays visible.
                 if (!string.IsNullOrEmpty(item.FirstScale))
                 {
-                    // TrimStart strips every leading '0': "00120" shows as "120", "0.5" as ".5",
-                    // and "000" becomes an empty label.
-                    uiLabelFirstScaleValue.Text = item.FirstScale.TrimStart('0');
+                    // TrimStart(null) strips only leading white space, so "   0.5" shows as "0.5".
+                    uiLabelFirstScaleValue.Text = item.FirstScale.TrimStart(null);
                 }
                 else uiLabelFirstScaleValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondScale))
                 {
-                    uiLabelSecondScaleValue.Text = item.SecondScale.TrimStart('0');
+                    uiLabelSecondScaleValue.Text = item.SecondScale.TrimStart(null);
                 }
                 else uiLabelSecondScaleValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeight))
                 {
-                    uiLabelFirstWeightValue.Text = item.FirstWeight.TrimStart('0');
+                    uiLabelFirstWeightValue.Text = item.FirstWeight.TrimStart(null);
                 }
                 else uiLabelFirstWeightValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeightA))
                 {
-                    uiLabelFirstWeightAValue.Text = item.FirstWeightA.TrimStart('0');
+                    uiLabelFirstWeightAValue.Text = item.FirstWeightA.TrimStart(null);
                 }
                 else uiLabelFirstWeightAValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeightB))
                 {
-                    uiLabelFirstWeightBValue.Text = item.FirstWeightB.TrimStart('0');
+                    uiLabelFirstWeightBValue.Text = item.FirstWeightB.TrimStart(null);
                 }
                 else uiLabelFirstWeightBValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeightC))
                 {
-                    uiLabelFirstWeightCValue.Text = item.FirstWeightC.TrimStart('0');
+                    uiLabelFirstWeightCValue.Text = item.FirstWeightC.TrimStart(null);
                 }
                 else uiLabelFirstWeightCValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.FirstWeightD))
                 {
-                    uiLabelFirstWeightDValue.Text = item.FirstWeightD.TrimStart('0');
+                    uiLabelFirstWeightDValue.Text = item.FirstWeightD.TrimStart(null);
                 }
                 else uiLabelFirstWeightDValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondWeight))
                 {
-                    uiLabelSecondWeightValue.Text = item.SecondWeight.TrimStart('0');
+                    uiLabelSecondWeightValue.Text = item.SecondWeight.TrimStart(null);
                 }
                 else uiLabelSecondWeightValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondWeightA))
                 {
-                    uiLabelSecondWeightAValue.Text = item.SecondWeightA.TrimStart('0');
+                    uiLabelSecondWeightAValue.Text = item.SecondWeightA.TrimStart(null);
                 }
                 else uiLabelSecondWeightAValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondWeightB))
                 {
-                    uiLabelSecondWeightBValue.Text = item.SecondWeightB.TrimStart('0');
+                    uiLabelSecondWeightBValue.Text = item.SecondWeightB.TrimStart(null);
                 }
                 else uiLabelSecondWeightBValue.Text = string.Empty;
 
                 if (!string.IsNullOrEmpty(item.SecondWeightC))
                 {
-                    uiLabelSecondWeightCValue.Text = item.SecondWeightC.TrimStart('0');
+                    uiLabelSecondWeightCValue.Text = item.SecondWeightC.TrimStart(null);
                 }
                 else uiLabelSecondWeightCValue.Text = string.Empty;
             }
