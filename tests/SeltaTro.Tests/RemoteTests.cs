@@ -98,6 +98,32 @@ public class RemoteTests : IDisposable
         Assert.Throws<DBException>(() => remote.ExecSQL("SELECT * FROM [NoSuchTable]"));
     }
 
+    [Fact]
+    public void RemoteProvider_AppliesDeletedAndChangedRows()
+    {
+        string name = "APPLY" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        Guid kept = selta.Sequence(name + "A"), deleted = selta.Sequence(name + "B");
+        DataTable table = new DataTable("Sequences");
+        table.Columns.Add("Oid", typeof(Guid));
+        table.Columns.Add("Name", typeof(string));
+        table.PrimaryKey = new DataColumn[] { table.Columns["Oid"] };
+        table.Rows.Add(kept, name + "A");
+        table.Rows.Add(deleted, name + "B");
+        table.AcceptChanges();
+        table.Rows[0]["Name"] = name + "X";
+        table.Rows[1].Delete();
+        Session remote = new Session();
+        remote.Provider = Session.Providers.Remote;
+        remote.DataSource = "127.0.0.1";
+        remote.Port = 8095;
+        remote.Catalog = ZendaliaApplication.Session.Catalog;
+        remote.ApplyUpdates(table.GetChanges());
+        DataTable rows = ZendaliaApplication.Session.GetRecords("SELECT [Name] FROM [Sequences] WHERE [Name] LIKE @Param1 ORDER BY [Name]", name + "%");
+        ZendaliaApplication.Session.ExecSQL("DELETE FROM [Sequences] WHERE [Name] LIKE @Param1", name + "%");
+        Assert.Single(rows.Rows);
+        Assert.Equal(name + "X", rows.Rows[0]["Name"]);
+    }
+
     static string Post(string dispatcher, string body)
     {
         HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8095/" + dispatcher);

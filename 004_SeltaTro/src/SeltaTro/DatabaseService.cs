@@ -373,6 +373,15 @@ namespace SeltaTro
           serverReponse.Error = "Primary key missing";
           return serverReponse;
         }
+        // Rows deleted on the client are deleted here by their original key; AcceptChanges then
+        // drops them from the table.
+        foreach (DataRow row in table.Select(null, null, DataViewRowState.Deleted))
+        {
+          object[] keyvalues = new object[table.PrimaryKey.Length];
+          for (int index = 0; index < keyvalues.Length; index++)
+            keyvalues[index] = row[table.PrimaryKey[index], DataRowVersion.Original];
+          session.DeleteRecords(table.TableName, GetKeyColumns(table), keyvalues);
+        }
         table.AcceptChanges();
         Trace.WriteLine(string.Format("Update table '{0}'", table.TableName));
         string[] keycolumns = GetKeyColumns(table);

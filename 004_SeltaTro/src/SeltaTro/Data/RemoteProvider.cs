@@ -341,15 +341,21 @@ namespace SeltaTro.Data {
         }
 
         /// <summary>
-        /// The table travels as XML with its schema embedded, so the server can rebuild column
-        /// types and row states. Server errors surface as a plain Exception, not a DBException.
+        /// The table travels as XML, its schema followed by a DiffGram of its rows, so the server
+        /// can rebuild column types and row states (deleted rows included). Server errors surface
+        /// as a plain Exception, not a DBException.
         /// </summary>
         public override void ApplyUpdates(System.Data.DataTable table) {
             Binary b = new Binary();
             try {
 
                 Open();
-                table.WriteXml(b, XmlWriteMode.WriteSchema);
+                System.Xml.XmlTextWriter w = new System.Xml.XmlTextWriter(b, Encoding.UTF8);
+                w.WriteStartElement("DocumentElement");
+                table.WriteXmlSchema(w);
+                table.WriteXml(w, XmlWriteMode.DiffGram);
+                w.WriteEndElement();
+                w.Flush();
                 ServerResponse response = lService.ApplyUpdates(this.Session.Catalog, b);
                 if (!string.IsNullOrEmpty(response.Error))
                     throw new Exception(response.Error);
