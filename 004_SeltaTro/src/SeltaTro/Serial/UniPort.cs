@@ -525,7 +525,8 @@ namespace SeltaTro.Serial
             {
                 String str;
 
-                str = serial_port.ReadExisting();
+                // ReadByte takes bytes from the same port under the same lock.
+                lock (serial_port) str = serial_port.ReadExisting();
                 for(int i=0; i<str.Length; i++)
                 {
                     DoCharacterReceived(str[i]);
@@ -691,12 +692,16 @@ namespace SeltaTro.Serial
                     Thread.Sleep(25); //prevent high cpu usage
                     if (datastream.DataAvailable)
                     {
-                        // Reads exactly the byte count available at this moment; later arrivals
+                        // Reads at most the byte count available at this moment; later arrivals
                         // wait for the next 25 ms pass.
                         long toGet = this.client.Client.Available;
                         for (long i = 0; i < toGet; i++)
                         {
-                            char c = System.Convert.ToChar(datastream.ReadByte());
+                            // ReadByte may take some of them meanwhile, so each byte is read under
+                            // the lock ReadByte takes, and only while one is still waiting.
+                            int b;
+                            lock (datastream) { if (client.Client.Available == 0) break; b = datastream.ReadByte(); }
+                            char c = System.Convert.ToChar(b);
                             // Invoke blocks the worker until the handler returns on the UI thread,
                             // so characters reach subscribers one at a time and in order.
                             if ((InvokeThrough != null) && InvokeThrough.InvokeRequired)
@@ -720,17 +725,18 @@ namespace SeltaTro.Serial
         public int ReadByte()
         {
             // Throws when nothing is waiting rather than blocking; SERVER mode has no read branch
-            // and always ends at the throw.
+            // and always ends at the throw. The receiving side reads under the same lock, so the
+            // count is checked again under it.
             if (BytesAvailable > 0)
             {
                 if (Mode == PortMode.COM)
                 {
-                    return serial_port.ReadByte();
+                    lock (serial_port) if (BytesAvailable > 0) return serial_port.ReadByte();
                 }
                 else if (Mode == PortMode.TCP)
                 {
                     if (datastream != null)
-                        return datastream.ReadByte();
+                        lock (datastream) if (BytesAvailable > 0) return datastream.ReadByte();
                 }
             }
             throw new Exception("Unable to read byte");
