@@ -89,9 +89,10 @@ namespace SeltaTro.Controls
 			LocalSettings.WriteInt(KeyName,"EntryContact",comboBoxEntry.SelectedIndex);
 			LocalSettings.WriteInt(KeyName,"ExitContact",comboBoxExit.SelectedIndex);
 
-			// Empty or non-integer text throws here, after the earlier keys are written and before
-			// InvertLights.
-			LocalSettings.WriteInt(KeyName,"MinWeight",Convert.ToInt32(editBoxWeightThreshold.Text));
+			// Empty or non-integer text keeps the stored MinWeight.
+			int minWeight;
+			if (int.TryParse(editBoxWeightThreshold.Text, out minWeight))
+				LocalSettings.WriteInt(KeyName,"MinWeight",minWeight);
 			
 			LocalSettings.WriteBool(KeyName,"InvertLights",cbInvert.Checked);
 		}

@@ -1,0 +1,37 @@
+using System;
+using System.Windows.Forms;
+using SeltaTro.Controls;
+using SeltaTro.Utility;
+using Xunit;
+
+/// <summary>Controls of the settings pages and prompts: the I/O page.</summary>
+[Collection("Selta")]
+public class ControlTests
+{
+    readonly Selta selta;
+
+    public ControlTests(Selta selta)
+    {
+        this.selta = selta;
+        selta.Reset();
+    }
+
+    [Fact]
+    public void IOPage_SavedWithAnEmptyThreshold_KeepsTheThresholdAndSavesTheRest()
+    {
+        LocalSettings.WriteInt("IOPage", "MinWeight", 300);
+        LocalSettings.WriteBool("IOPage", "InvertLights", false);
+        selta.Ui(() =>
+        {
+            IOControl page = new IOControl();
+            page.KeyName = "IOPage";
+            page.LoadSettings();
+            ((Control)Selta.Field(page, "editBoxWeightThreshold")).Text = "";
+            ((CheckBox)Selta.Field(page, "cbInvert")).Checked = true;
+            page.SaveSettings();
+            page.Dispose();
+        });
+        Assert.Equal(300, LocalSettings.ReadInt("IOPage", "MinWeight", 500));
+        Assert.True(LocalSettings.ReadBool("IOPage", "InvertLights", false));
+    }
+}
