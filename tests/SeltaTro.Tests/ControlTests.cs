@@ -4,7 +4,7 @@ using SeltaTro.Controls;
 using SeltaTro.Utility;
 using Xunit;
 
-/// <summary>Controls of the settings pages and prompts: the I/O page.</summary>
+/// <summary>Controls of the settings pages and prompts: the I/O page and the on-screen keyboard.</summary>
 [Collection("Selta")]
 public class ControlTests
 {
@@ -33,5 +33,21 @@ public class ControlTests
         });
         Assert.Equal(300, LocalSettings.ReadInt("IOPage", "MinWeight", 500));
         Assert.True(LocalSettings.ReadBool("IOPage", "InvertLights", false));
+    }
+
+    [Fact]
+    public void Keyboard_BackspaceOnAnEmptyMaskedEntry_LeavesItEmpty()
+    {
+        selta.Ui(() =>
+        {
+            zendalia.Panels.ucKeyboard keyboard = new zendalia.Panels.ucKeyboard();
+            keyboard.Mask = "##-##";
+            keyboard.ProcessKey(new KeyPressEventArgs((char)8));
+            Assert.Equal("", keyboard.Entry);
+            keyboard.ProcessKey(new KeyPressEventArgs('4'));
+            keyboard.ProcessKey(new KeyPressEventArgs((char)8));
+            Assert.Equal("", keyboard.Entry);
+            keyboard.Dispose();
+        });
     }
 }

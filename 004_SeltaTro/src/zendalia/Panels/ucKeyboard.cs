@@ -299,11 +299,11 @@ namespace zendalia.Panels
                 FillMask();
             }
             // Use hit backspace to step-back in entry
-            else if (args.key.SpecialKey == SeltaTro.Controls.KeyboardKey.SpecialKeyCode.BACKSPACE && !string.IsNullOrEmpty(Entry))
+            else if (args.key.SpecialKey == SeltaTro.Controls.KeyboardKey.SpecialKeyCode.BACKSPACE)
             {
-                // Backspace on an empty entry is not matched here. It falls through to the
-                // character branch below.
-                Entry = Entry.Substring(0, Entry.Length - 1);
+                // Backspace on an empty entry does nothing.
+                if (!string.IsNullOrEmpty(Entry))
+                    Entry = Entry.Substring(0, Entry.Length - 1);
             }
 
             //Process characters entered by the keyboard
