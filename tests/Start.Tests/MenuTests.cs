@@ -44,6 +44,32 @@ public class MenuTests : StartTest
         }
         finally { key.DeleteValue("CB"); }
     }
+
+    [Fact]
+    public void ScaledTextIsDrawnInTheScaledFont()
+    {
+        // The menus' text: a scale factor of 192 doubles the font, so 10 pt scaled draws as 20 pt unscaled.
+        Func<float, System.Drawing.SizeF?, System.Drawing.Bitmap> draw = (size, scale) =>
+        {
+            var bmp = new System.Drawing.Bitmap(200, 80);
+            using (var g = System.Drawing.Graphics.FromImage(bmp))
+            using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, size))
+            {
+                g.Clear(System.Drawing.Color.White);
+                Type helper = typeof(UIPaintEventArgs).Assembly.GetType("Renvaren.UIElements.DrawTextHelper");
+                object selection = Activator.CreateInstance(helper.Assembly.GetType("Renvaren.UIElements.TextSelection"), new object[] { null });
+                Call(helper, "DrawAlignedString", new UIPaintEventArgs(g, null, new System.Drawing.Rectangle(0, 0, 200, 80)), "Wg", font,
+                    new System.Drawing.SolidBrush(System.Drawing.Color.Black), null, selection, new System.Drawing.Rectangle(0, 0, 200, 80),
+                    Renvaren.Drawing.Alignment.TopLeft, Renvaren.Drawing.DrawStringOptions.NoClip, scale, System.Drawing.Point.Empty, null);
+            }
+            return bmp;
+        };
+        using (var scaled = draw(10f, new System.Drawing.SizeF(192f, 192f)))
+        using (var plain = draw(20f, null))
+            for (int x = 0; x < 200; x++)
+                for (int y = 0; y < 80; y++)
+                    Assert.Equal(plain.GetPixel(x, y), scaled.GetPixel(x, y));
+    }
 }
 
 /// <summary>The functions of the System tab.</summary>

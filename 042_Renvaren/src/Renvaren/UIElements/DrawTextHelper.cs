@@ -568,6 +568,13 @@ namespace Renvaren.UIElements
             UIClip previousClip = e.Clip;
             UIClip clip = UIClip.Empty;
 
+            if (scaleFactor != null && scaleFactor.HasValue
+                && scaleFactor.Value.Height != 1.0f)
+            {
+                scaledFont = new Font(textFont.Name, textFont.Size * scaleFactor.Value.Height * 1.0f / 96f, textFont.Style);
+                isScaledFont = true;
+            }
+
 
             IDrawText textDrawing = null;
             if (Environment.OSVersion.Platform != PlatformID.WinCE)
@@ -605,13 +612,6 @@ namespace Renvaren.UIElements
                     clip = new UIClip(layoutRectangle);
                     clip.Region.Intersect(previousClip.Region);
                     e.SetClip(clip);
-                }
-
-                if (scaleFactor != null && scaleFactor.HasValue
-                    && scaleFactor.Value.Height != 1.0f)
-                {
-                    scaledFont = new Font(textFont.Name, textFont.Size * scaleFactor.Value.Height * 1.0f / 96f, textFont.Style);
-                    isScaledFont = true;
                 }
 
                 // The font is already scaled here, so a (1,1) factor is passed to stop WrapText
