@@ -612,8 +612,8 @@ namespace Start
 
             }
 
-            GpioTDX.I2c_Deinit(pIc);
             GpioTDX.I2c_Close(pIc);
+            GpioTDX.I2c_Deinit(pIc);
 
             for (i = 0; i < OptManager.MAX_SLOT; i++)
             {

@@ -45,8 +45,8 @@ namespace Start
 					ok = GpioTDX.I2c_Read(pIc, (IntPtr)pRx, (uint)n) == n;
 				}
 			}
-			GpioTDX.I2c_Deinit(pIc);
 			GpioTDX.I2c_Close(pIc);
+			GpioTDX.I2c_Deinit(pIc);
 			return ok ? 1 : 0;
 		}
 
