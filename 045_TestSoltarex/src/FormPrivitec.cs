@@ -383,8 +383,8 @@ namespace TestSoltarex
             catch (ArgumentOutOfRangeException)
             {
                 labelClock.Text = "Invalid clock data";
-                gpioTDX.I2c_Deinit(i2cHandle);
                 gpioTDX.I2c_Close(i2cHandle);
+                gpioTDX.I2c_Deinit(i2cHandle);
                 return;
             }
 
@@ -392,8 +392,8 @@ namespace TestSoltarex
                           "Date (DD/MM/YY): " + dt.ToShortDateString() + Environment.NewLine +
                           "Today is: " + dt.DayOfWeek;
 
-            gpioTDX.I2c_Deinit(i2cHandle);
             gpioTDX.I2c_Close(i2cHandle);
+            gpioTDX.I2c_Deinit(i2cHandle);
         }
 
         #endregion
@@ -565,8 +565,8 @@ namespace TestSoltarex
                 label_test_fram.Text = "Write failed";
             }
 
-            gpioTDX.I2c_Deinit(i2cHandle);
             gpioTDX.I2c_Close(i2cHandle);
+            gpioTDX.I2c_Deinit(i2cHandle);
         }
 
         /// <summary>
@@ -624,8 +624,8 @@ namespace TestSoltarex
             // with whatever is in the buffer. On failure that is zeros or a partial read.
             label_test_fram.Text = System.Text.Encoding.UTF8.GetString(readBuffer, 0, (int)bfLen);
 
-            gpioTDX.I2c_Deinit(i2cHandle);
             gpioTDX.I2c_Close(i2cHandle);
+            gpioTDX.I2c_Deinit(i2cHandle);
         }
         #endregion
 
@@ -892,8 +892,8 @@ namespace TestSoltarex
                 }
             }
 
-            gpioTDX.I2c_Deinit(rdHandle);
             gpioTDX.I2c_Close(rdHandle);
+            gpioTDX.I2c_Deinit(rdHandle);
 
             #region Get nfo from registry
 

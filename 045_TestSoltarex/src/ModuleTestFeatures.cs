@@ -117,8 +117,8 @@ namespace TestSoltarex {
                     }
                 }
 
-                gpioTDX.I2c_Deinit(tdxHandle);
                 gpioTDX.I2c_Close(tdxHandle);
+                gpioTDX.I2c_Deinit(tdxHandle);
 
                 //controllo se la lettura è andata a buon fine 
 
