@@ -48,16 +48,13 @@ namespace ManagedFramework.Sys.DataTypes
 
         public override IType specifyInitData(XmlReader reader)
         {
-            // Symmetric is read only when the reader starts away from the element; when it starts
-            // on Password the flag stays false.
+            // Moves onto the Password element unless the reader starts on it, then reads Symmetric.
             if (reader.LocalName != name)
-            {
                 reader.ReadToFollowing(name);
-                string symmetric = reader.GetAttribute("Symmetric");
-                // Case-insensitive: "True" and "TRUE" also set the flag.
-                if (!string.IsNullOrEmpty(symmetric) && symmetric.ToLower() == "true")
-                    pSymmetric = true;
-            }
+            string symmetric = reader.GetAttribute("Symmetric");
+            // Case-insensitive: "True" and "TRUE" also set the flag.
+            if (!string.IsNullOrEmpty(symmetric) && symmetric.ToLower() == "true")
+                pSymmetric = true;
             // Moves past the element so the caller continues with the next node.
             reader.Read();
             return this;
