@@ -26,4 +26,25 @@ public class RuleTests
             Assert.True(((PasswordType)new PasswordType().specifyInitData(reader)).Symmetric);
         }
     }
+
+    [Fact]
+    public void TcpOperation_Test_AnswersAtOnceAndKeepsTheDataThatArrived()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        var operation = new ManagedFramework.Net.Sockets.TcpOperation();
+        System.Net.Sockets.TcpClient client;
+        Assert.True(operation.Open(out client, "127.0.0.1", ((System.Net.IPEndPoint)listener.LocalEndpoint).Port));
+        using (var peer = listener.AcceptTcpClient())
+        {
+            var test = System.Threading.Tasks.Task.Run(() => operation.Test(client));
+            Assert.True(test.Wait(2000) && test.Result);
+            peer.GetStream().Write(new byte[] { 0x4F, 0x4B, 0 }, 0, 3);
+            System.Threading.Thread.Sleep(200);
+            Assert.True(operation.Test(client));
+            Assert.Equal("OK", operation.Read(client));
+        }
+        client.Close();
+        listener.Stop();
+    }
 }

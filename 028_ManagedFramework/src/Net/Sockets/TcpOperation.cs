@@ -66,15 +66,16 @@ namespace ManagedFramework.Net.Sockets
       }
 
       /// <summary>
-      /// A readable socket after a 1 µs poll counts as disconnected here; otherwise one byte is
-      /// read and appended to completeMessage, where the next Read returns it.
+      /// A socket that polls readable with no data to read counts as disconnected here; otherwise
+      /// one byte, if one has arrived, is read and appended to completeMessage, where the next Read
+      /// returns it.
       /// </summary>
       public bool Test(System.Net.Sockets.TcpClient item)
       {
          var buffer = new byte[1];
          try
          {
-            if (item.Client.Poll(1, SelectMode.SelectRead))
+            if (item.Client.Poll(1, SelectMode.SelectRead) && item.Client.Available == 0)
             {
                var endpoint = ((IPEndPoint)item.Client.RemoteEndPoint).Address.ToString();
                var port = ((IPEndPoint)item.Client.RemoteEndPoint).Port.ToString(CultureInfo.InvariantCulture);
@@ -82,7 +83,7 @@ namespace ManagedFramework.Net.Sockets
                return false;
             }
             var netStream = item.GetStream();
-            var readSize = netStream.Read(buffer, 0, 1);
+            var readSize = netStream.DataAvailable ? netStream.Read(buffer, 0, 1) : 0;
 
             completeMessage.Append(Encoding.UTF8.GetString(buffer, 0, readSize));
          }
