@@ -32,6 +32,15 @@ public class WeightViewerTests : IClassFixture<Devices>
     }
 
     [Fact]
+    public void WeightViewer_WithoutItsWeightService_StartsAndTakesAScaleName()
+    {
+        var viewer = new UIWeightViewer();
+        typeof(UIWeightViewer).GetField("pWeightService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(viewer, null);
+        viewer.ScaleInstanceName = "A";
+        viewer.Start();
+    }
+
+    [Fact]
     public void ScaleList_ComesFromTheBaseSoftware()
     {
         Assert.Equal(new[] { "A" }, Scale.GetScaleList());

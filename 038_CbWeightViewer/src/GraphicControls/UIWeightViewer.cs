@@ -193,9 +193,9 @@ namespace CbWeightViewer.GraphicControls
             {
                 _ScaleInstanceName = value;
                 uiLabelScaleName.Text = value;
-                // The service is only told on the device platform, matching the constructor, which
-                // creates it only there; on the device it is null when its construction failed.
-                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                // The service is only told when the constructor made it: only on the device
+                // platform, and not when its construction failed.
+                if (pWeightService != null)
                 {
                     pWeightService.ScaleInstance = value;
                 }
@@ -813,7 +813,8 @@ namespace CbWeightViewer.GraphicControls
                 return;
             }
             pGrossSymbol = Configuration.GrossSymbol;
-            pWeightService.HRFixMode = Configuration.HRFixMode;
+            if (pWeightService != null)
+                pWeightService.HRFixMode = Configuration.HRFixMode;
             // Polling starts only after a verified checksum; otherwise init is still set and the
             // display keeps its reset state.
             if (MetroVersionManager.Instance.ChecksumVerified)
