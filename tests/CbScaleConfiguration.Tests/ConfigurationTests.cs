@@ -272,6 +272,21 @@ public partial class ConfigurationTests : IClassFixture<Devices>
         }
     }
 
+    [Fact]
+    public void CmaForm_CloseWithASetpointThatIsNoNumber_ShowsTheErrorAndStaysOpen()
+    {
+        Answer(DialogResult.OK);
+        var form = (System.Windows.Forms.Form)Activator.CreateInstance(typeof(MetroMenuForm).Assembly.GetType("CbScaleConfiguration.Form.Scale.SerialScale.CmaForm"), true);
+        object scale = ScaleA();
+        Ui.Call(scale, "LoadParameters");
+        Ui.Call(form, "Init", scale);
+        form.Show();
+        Ui.Field<DorteTor.AdvUIControls.AdvUITextBox>(Ui.Field<object>(form, "cmaPanel1"), "pTxtDest").Text = "5.x";
+        Ui.Call(form, "pBtnClose_Click", null, null);
+        Assert.True(form.Visible);
+        form.Dispose();
+    }
+
     /// <summary>Deletes every scale but A, last first, as the scale list's Del does.</summary>
     static void DeleteScales()
     {

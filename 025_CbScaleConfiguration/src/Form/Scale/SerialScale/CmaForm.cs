@@ -38,10 +38,10 @@ namespace CbScaleConfiguration.Form.Scale.SerialScale
 
         private void pBtnClose_Click(object sender, UIMouseEventArgs e)
         {
-            string newSSDValue = this.FormattaPerMem(this.cmaPanel1.pTxtDest.Text);
-
             try
             {
+                string newSSDValue = this.FormattaPerMem(this.cmaPanel1.pTxtDest.Text);
+
                 // Unsaved changes are either scale configuration changes or a setpoint text that
                 // differs from the stored value.
                 if (this.pScale.IsConfigurationModified || this.pScale.PARAM_DEST != newSSDValue)
