@@ -119,6 +119,31 @@ public class DACTests : IClassFixture<Devices>, IDisposable
         Assert.True(new ConfigDACRepository().SelectBySlot(1).Enabled);
     }
 
+    [Fact]
+    public void Form_WhoseSaveFails_StaysOpen()
+    {
+        using (var form = new DACForm())
+        {
+            form.Init(1);
+            Sql("ALTER TABLE ConfigDAC RENAME TO ConfigDAC_");   // the save fails: its table is not there
+            int ticks = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                if (ticks++ == 0) Find<AccessLvl.AdvUIButton>(form).Single(b => b.Name == "btnSave").PerformClick();
+                else { timer.Stop(); form.Close(); }
+            };
+            timer.Start();
+            try { Assert.Equal(System.Windows.Forms.DialogResult.Cancel, form.ShowDialog()); }
+            finally { timer.Dispose(); Sql("ALTER TABLE ConfigDAC_ RENAME TO ConfigDAC"); }
+        }
+    }
+
+    static void Sql(string text)
+    {
+        using (var command = EntityBase.CreateCommand(null)) { command.CommandText = text; command.ExecuteNonQuery(); }
+    }
+
     /// <summary>Every T below root, through WinForms controls and Renvaren element children.</summary>
     static IEnumerable<T> Find<T>(object root)
     {

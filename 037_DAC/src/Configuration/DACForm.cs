@@ -35,13 +35,13 @@ namespace DAC.Configuration
         {
             try
             {
-                DialogResult = System.Windows.Forms.DialogResult.OK;
                 dacPanel1.Save();
+                DialogResult = System.Windows.Forms.DialogResult.OK;
                 Close();
             }
             catch (Exception ex)
             {
-                // If Save throws, the error is logged and Close is not reached.
+                // If Save throws, the error is logged and the dialog stays open.
                 Log.LogFile.ReportError(ex);
                 return;
             }
