@@ -160,12 +160,12 @@ namespace AxleWeighing.Strings
                     {
                         string axleWeight = ManagedFramework.Utility.MathStr.GetWeight(ax.AxlesWeight[i].Weight);
                         axleWeight = axleWeight.TrimStart(' ');
-                        // Every axle field is exactly 5 characters. A longer value keeps the five
-                        // characters that start six from the end, so "123456" becomes "12345". A
-                        // shorter value is left-padded, so "850" becomes "  850".
+                        // Every axle field is exactly 5 characters. A longer value keeps its last
+                        // five characters, so "123456" becomes "23456". A shorter value is
+                        // left-padded, so "850" becomes "  850".
                         if (axleWeight.Length > 5)
                         {
-                            axleWeight = axleWeight.Substring(axleWeight.Length - 6, 5);
+                            axleWeight = axleWeight.Substring(axleWeight.Length - 5, 5);
                         }
                         else
                         {
