@@ -148,16 +148,14 @@ namespace AdvUIControls
                     if (value != null)
                     {
                         var key = string.Empty;
-                        // The cache key is the full type name plus the control name, so all labels
-                        // of the same type and Name share one converted image, even if they are
-                        // given different images.
+                        // The cache key is the full type name plus the control name; an entry is
+                        // taken only when it was made from this same image.
                         if (!string.IsNullOrEmpty(Name) && pDisableSmartImageCaching == false)
                         {
                             key = GetType().FullName + "." + Name;
                             var foundObject = FormManager.Instance.GetCacheObject(key);
-                            // A cache hit skips conversion, so a new image assigned to the same
-                            // name is ignored while an entry exists.
-                            if (foundObject != null)
+                            // A cache hit skips conversion; another image is converted anew.
+                            if (foundObject != null && foundObject.Source == value)
                             {
                                 this.ImageTransparentColor = foundObject.TransparentColor;
 
@@ -176,7 +174,7 @@ namespace AdvUIControls
                         // When Name is empty the key stays empty and all unnamed labels store
                         // under that one key, which they never read back.
                         if (pDisableSmartImageCaching == false)
-                            FormManager.Instance.StoreCacheObject(key, new ButtonImageCacheObject(standardImage, disabledImage, transparentColor));
+                            FormManager.Instance.StoreCacheObject(key, new ButtonImageCacheObject(value, standardImage, disabledImage, transparentColor));
 
                         this.ImageTransparentColor = transparentColor;
 

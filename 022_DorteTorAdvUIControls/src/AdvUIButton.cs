@@ -190,13 +190,14 @@ namespace AdvUIControls
                     {
                         string key = string.Empty;
                         // The cache key is the type's full name plus Name, so two named buttons of
-                        // the same type share one cached image pair whatever their colours.
+                        // the same type share one cached image pair whatever their colours; it is
+                        // taken only for the image it was made from.
                         if (!string.IsNullOrEmpty(Name) && !pDisableSmartImageCaching)
                         {
                             key = GetType().FullName + "." + Name;
 
                             var retrieved = FormManager.Instance.GetCacheObject(key);
-                            if (retrieved != null)
+                            if (retrieved != null && retrieved.Source == value)
                             {
                                 ImageTransparentColor = retrieved.TransparentColor;
                                 Image = retrieved.StandardImage;
@@ -218,7 +219,7 @@ namespace AdvUIControls
 
                         // Caching stores under the empty key when Name is empty.
                         if (!pDisableSmartImageCaching)
-                            FormManager.Instance.StoreCacheObject(key, new ButtonImageCacheObject(image, disabled, transparentColor));
+                            FormManager.Instance.StoreCacheObject(key, new ButtonImageCacheObject(value, image, disabled, transparentColor));
 
                         ImageTransparentColor = transparentColor;
                         Image = image;

@@ -118,11 +118,11 @@ namespace DorteTor.AdvUIControls
                         string cacheName = string.Empty;
                         if (!string.IsNullOrEmpty(this.Name) && !pDisableSmartImageCaching)
                         {
-                            // Two labels of this type with the same Name share one cache entry, so
-                            // the second one reuses the first one's images.
+                            // Labels of this type with the same Name share one cache entry, which
+                            // is taken only for the image it was made from.
                             cacheName = this.GetType().FullName + "." + this.Name;
                             ButtonImageCacheObject cacheObj = FormManager.Instance.GetCacheObject(cacheName);
-                            if (cacheObj != null)
+                            if (cacheObj != null && cacheObj.Source == value)
                             {
                                 base.ImageTransparentColor = cacheObj.TransparentColor;
                                 base.Image = cacheObj.StandardImage;
@@ -142,7 +142,7 @@ namespace DorteTor.AdvUIControls
                         if (!pDisableSmartImageCaching)
                         {
                             // When Name is empty, the cache key here is the empty string.
-                            FormManager.Instance.StoreCacheObject(cacheName, new ButtonImageCacheObject(StandardImage, DisabledImage, transparentColor));
+                            FormManager.Instance.StoreCacheObject(cacheName, new ButtonImageCacheObject(value, StandardImage, DisabledImage, transparentColor));
                         }
                         base.ImageTransparentColor = transparentColor;
                         base.Image = StandardImage;

@@ -124,16 +124,19 @@ namespace AdvUIControls
 
 	/// <summary>
 	/// Holds private copies of the images and hands out a new clone on every read, so callers may
-	/// dispose what they get without harming the cache.
+	/// dispose what they get without harming the cache. Source is the image they were made from:
+	/// only a control given that same image again may take them.
 	/// </summary>
 	internal class ButtonImageCacheObject
 	{
 		private readonly Bitmap pStandardImage;
 		private readonly Bitmap pDisabledImage;
 		private readonly Color pTransparentColor;
+		private readonly Image pSource;
 
-		public ButtonImageCacheObject(Bitmap standardImage, Bitmap disabledImage, Color trColor)
+		public ButtonImageCacheObject(Image source, Bitmap standardImage, Bitmap disabledImage, Color trColor)
 		{
+			pSource = source;
 			pStandardImage = (Bitmap)standardImage.Clone();
 			pDisabledImage = (Bitmap)disabledImage.Clone();
 			pTransparentColor = trColor;
@@ -152,6 +155,11 @@ namespace AdvUIControls
 		public Color TransparentColor
 		{
 			get { return pTransparentColor; }
+		}
+
+		public Image Source
+		{
+			get { return pSource; }
 		}
 	}
 }

@@ -299,3 +299,31 @@ public class UpDownAndFolderTests : IDisposable
         Assert.Equal(1, picked);
     }
 }
+
+public class SmartImageTests
+{
+    static System.Drawing.Bitmap Filled(System.Drawing.Color colour)
+    {
+        var image = new System.Drawing.Bitmap(4, 4);
+        using (var g = System.Drawing.Graphics.FromImage(image))
+            g.Clear(colour);
+        return image;
+    }
+
+    static int Shown(AdvUILabel label)
+    {
+        return ((System.Drawing.Bitmap)label.Image).GetPixel(1, 1).ToArgb();
+    }
+
+    /// <summary>A named label given another image, and another label of the same name, show the image each was given.</summary>
+    [Fact]
+    public void NamedLabel_ShowsTheImageItIsGiven()
+    {
+        var label = new AdvUILabel { Name = "pStateIcon" };
+        label.SmartImage = Filled(System.Drawing.Color.Red);
+        label.SmartImage = Filled(System.Drawing.Color.Blue);
+        Assert.Equal(System.Drawing.Color.Blue.ToArgb(), Shown(label));
+        var other = new AdvUILabel { Name = "pStateIcon", SmartImage = Filled(System.Drawing.Color.Lime) };
+        Assert.Equal(System.Drawing.Color.Lime.ToArgb(), Shown(other));
+    }
+}

@@ -219,3 +219,32 @@ public class UpDownAndSegmentTests : IDisposable
         Assert.Equal(new[] { false, true, false }, bar.Items.Cast<UIBarItem>().Select(i => i.Check));
     }
 }
+
+public class SmartImageTests
+{
+    static System.Drawing.Bitmap Filled(System.Drawing.Color colour)
+    {
+        var image = new System.Drawing.Bitmap(4, 4);
+        using (var g = System.Drawing.Graphics.FromImage(image))
+            g.Clear(colour);
+        return image;
+    }
+
+    static int Shown(System.Drawing.Image image)
+    {
+        return ((System.Drawing.Bitmap)image).GetPixel(1, 1).ToArgb();
+    }
+
+    /// <summary>With caching on, labels (and buttons) of one name on two forms show the image each was given.</summary>
+    [Fact]
+    public void CachedNamedControls_ShowTheImageEachIsGiven()
+    {
+        var first = new AdvUILabel { Name = "pStateIcon", DisableSmartImageCaching = false, SmartImage = Filled(System.Drawing.Color.Red) };
+        var second = new AdvUILabel { Name = "pStateIcon", DisableSmartImageCaching = false, SmartImage = Filled(System.Drawing.Color.Blue) };
+        Assert.Equal(System.Drawing.Color.Red.ToArgb(), Shown(first.Image));
+        Assert.Equal(System.Drawing.Color.Blue.ToArgb(), Shown(second.Image));
+        var button = new AdvUIButton { Name = "pStateButton", DisableSmartImageCaching = false, SmartImage = Filled(System.Drawing.Color.Red) };
+        button.SmartImage = Filled(System.Drawing.Color.Blue);
+        Assert.Equal(System.Drawing.Color.Blue.ToArgb(), Shown(button.Image));
+    }
+}

@@ -83,8 +83,8 @@ namespace AdvUIControls.Keyboard
 			//DesignMode engine test
 			if (i_buttonInfo.KeyImage != null)
 			{
-				// Outside design mode, key images are processed once per key code and then reused
-				// from the FormManager cache.
+				// Outside design mode, key images are processed once per key code and image and then
+				// reused from the FormManager cache.
 				if (Site == null || Site != null && !Site.DesignMode)
 				{
 					string keyCacheName = string.Empty;
@@ -96,7 +96,7 @@ namespace AdvUIControls.Keyboard
 						// Example: key 0x41 uses the name "<full type name>.41".
 						keyCacheName = this.GetType().FullName + "." + i_buttonInfo.Key.ToString("x");
 						ButtonImageCacheObject obj = FormManager.Instance.GetCacheObject(keyCacheName);
-						if (obj != null)
+						if (obj != null && obj.Source == i_buttonInfo.KeyImage)
 						{
 							ImageTransparentColor = obj.TransparentColor;
 							Image = obj.StandardImage;
@@ -120,7 +120,7 @@ namespace AdvUIControls.Keyboard
 											out standardBitMap,
 											out disabledBitMap);
 
-					FormManager.Instance.StoreCacheObject(keyCacheName, new ButtonImageCacheObject(standardBitMap, disabledBitMap, imageColor));
+					FormManager.Instance.StoreCacheObject(keyCacheName, new ButtonImageCacheObject(i_buttonInfo.KeyImage, standardBitMap, disabledBitMap, imageColor));
 
 					ImageTransparentColor = imageColor;
 					Image = standardBitMap;
