@@ -80,8 +80,11 @@ namespace CbCommunication
                 ptrT = AUTHKEY(out codewin);
                 chave = Marshal.PtrToStringBSTR(ptrT);
                 // The code from the native library and the key it returns are placed into the
-                // authentication command.
-                string strResult = WriteSocket(Encoding.UTF8.GetBytes(String.Format(authCommand, codewin, chave)));
+                // authentication command, sent under the commands' lock (the socket and buffers
+                // are shared).
+                string strResult;
+                lock (pLock)
+                    strResult = WriteSocket(Encoding.UTF8.GetBytes(String.Format(authCommand, codewin, chave)));
                 if (string.IsNullOrEmpty(strResult) || strResult.Length < 36 || !strResult.Contains("</ResultOperation>"))
                     LogFile.StoreMessage("CBCommunication - AuthCommand: Corrupted response.");
                 Marshal.FreeBSTR(ptrT);

@@ -62,6 +62,24 @@ public class LocalCommandManagerTests : IDisposable
         Assert.Equal(0, wrong);
     }
 
+    /// <summary>
+    /// ManagedFramework's authentication (AuthenticationManager, at the start and after a restart
+    /// of the native framework) while another thread sends: each command still gets its own reply.
+    /// </summary>
+    [Fact]
+    public void Authenticate_WhileAnotherThreadSends_EachCommandGetsItsOwnReply()
+    {
+        StartFramework();
+        int wrong = 0;
+        var other = new Thread(() => { for (int i = 0; i < 100; i++) LocalCommandManager.Authenticate(); });
+        other.Start();
+        for (int i = 0; i < 100; i++)
+            if (!(LocalCommandManager.SendCommand(GetComList) ?? "").StartsWith("<Item Instance=\"COM1\" />"))
+                wrong++;
+        other.Join();
+        Assert.Equal(0, wrong);
+    }
+
     [Fact]
     public void SendCommand_WithoutTheNativeFramework_ReturnsNull()
     {
