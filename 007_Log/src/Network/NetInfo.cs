@@ -64,11 +64,10 @@ namespace Network
        public static string GetEthIpAddress()
        {
 
-           // Takes the first IPv4 address of the host. First throws if there is none, so the
-           // caller gets an exception, not an empty string.
+           // Takes the first IPv4 address of the host, or null when it has none (network down).
            string adddress = Dns.GetHostEntry(Dns.GetHostName()).AddressList
                              .Where(a => a.AddressFamily == AddressFamily.InterNetwork)
-                             .First().ToString();
+                             .Select(a => a.ToString()).FirstOrDefault();
 
            return adddress;
        }
@@ -78,8 +77,7 @@ namespace Network
            get
            {
                string IpAddress = GetEthIpAddress();
-               // Any IPv4 address other than loopback counts as connected. With no IPv4 address,
-               // the exception above comes through instead of false.
+               // Any IPv4 address other than loopback counts as connected.
                return !string.IsNullOrEmpty(IpAddress) && IpAddress != "127.0.0.1" && IpAddress != "localhost";
            }
        }
