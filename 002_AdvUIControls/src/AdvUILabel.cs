@@ -149,13 +149,13 @@ namespace AdvUIControls
                     {
                         var key = string.Empty;
                         // The cache key is the full type name plus the control name; an entry is
-                        // taken only when it was made from this same image.
+                        // taken only when it was made from an image with the same pixels.
                         if (!string.IsNullOrEmpty(Name) && pDisableSmartImageCaching == false)
                         {
                             key = GetType().FullName + "." + Name;
                             var foundObject = FormManager.Instance.GetCacheObject(key);
                             // A cache hit skips conversion; another image is converted anew.
-                            if (foundObject != null && foundObject.Source == value)
+                            if (foundObject != null && foundObject.IsMadeFrom(value))
                             {
                                 this.ImageTransparentColor = foundObject.TransparentColor;
 

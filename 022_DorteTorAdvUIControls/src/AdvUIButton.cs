@@ -191,13 +191,13 @@ namespace AdvUIControls
                         string key = string.Empty;
                         // The cache key is the type's full name plus Name, so two named buttons of
                         // the same type share one cached image pair whatever their colours; it is
-                        // taken only for the image it was made from.
+                        // taken only for an image with the same pixels as the one it was made from.
                         if (!string.IsNullOrEmpty(Name) && !pDisableSmartImageCaching)
                         {
                             key = GetType().FullName + "." + Name;
 
                             var retrieved = FormManager.Instance.GetCacheObject(key);
-                            if (retrieved != null && retrieved.Source == value)
+                            if (retrieved != null && retrieved.IsMadeFrom(value))
                             {
                                 ImageTransparentColor = retrieved.TransparentColor;
                                 Image = retrieved.StandardImage;

@@ -119,10 +119,10 @@ namespace DorteTor.AdvUIControls
                         if (!string.IsNullOrEmpty(this.Name) && !pDisableSmartImageCaching)
                         {
                             // Labels of this type with the same Name share one cache entry, which
-                            // is taken only for the image it was made from.
+                            // is taken only for an image with the same pixels as the one it was made from.
                             cacheName = this.GetType().FullName + "." + this.Name;
                             ButtonImageCacheObject cacheObj = FormManager.Instance.GetCacheObject(cacheName);
-                            if (cacheObj != null && cacheObj.Source == value)
+                            if (cacheObj != null && cacheObj.IsMadeFrom(value))
                             {
                                 base.ImageTransparentColor = cacheObj.TransparentColor;
                                 base.Image = cacheObj.StandardImage;

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
 
 #if DORTETOR
 namespace DorteTor.AdvUIControls
@@ -124,19 +127,19 @@ namespace AdvUIControls
 
 	/// <summary>
 	/// Holds private copies of the images and hands out a new clone on every read, so callers may
-	/// dispose what they get without harming the cache. Source is the image they were made from:
-	/// only a control given that same image again may take them.
+	/// dispose what they get without harming the cache. Only a control given an image with the same
+	/// pixels as the one they were made from may take them (IsMadeFrom).
 	/// </summary>
 	internal class ButtonImageCacheObject
 	{
 		private readonly Bitmap pStandardImage;
 		private readonly Bitmap pDisabledImage;
 		private readonly Color pTransparentColor;
-		private readonly Image pSource;
+		private readonly byte[] pSourceBytes;
 
 		public ButtonImageCacheObject(Image source, Bitmap standardImage, Bitmap disabledImage, Color trColor)
 		{
-			pSource = source;
+			pSourceBytes = bytesOf(source);
 			pStandardImage = (Bitmap)standardImage.Clone();
 			pDisabledImage = (Bitmap)disabledImage.Clone();
 			pTransparentColor = trColor;
@@ -157,9 +160,18 @@ namespace AdvUIControls
 			get { return pTransparentColor; }
 		}
 
-		public Image Source
+		public bool IsMadeFrom(Image image)
 		{
-			get { return pSource; }
+			return bytesOf(image).SequenceEqual(pSourceBytes);
+		}
+
+		private static byte[] bytesOf(Image image)
+		{
+			using (var stream = new MemoryStream())
+			{
+				image.Save(stream, ImageFormat.Bmp);
+				return stream.ToArray();
+			}
 		}
 	}
 }

@@ -96,7 +96,7 @@ namespace AdvUIControls.Keyboard
 						// Example: key 0x41 uses the name "<full type name>.41".
 						keyCacheName = this.GetType().FullName + "." + i_buttonInfo.Key.ToString("x");
 						ButtonImageCacheObject obj = FormManager.Instance.GetCacheObject(keyCacheName);
-						if (obj != null && obj.Source == i_buttonInfo.KeyImage)
+						if (obj != null && obj.IsMadeFrom(i_buttonInfo.KeyImage))
 						{
 							ImageTransparentColor = obj.TransparentColor;
 							Image = obj.StandardImage;
