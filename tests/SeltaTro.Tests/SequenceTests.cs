@@ -184,6 +184,23 @@ public class SequenceTests
         }
     }
 
+    int dropped;
+    void Changed(string Name, object Value) { if (Name == "DROPPED") dropped++; }
+    void Needed(SeltaTro.Serial.VarRequestArguments args) { if (args.Name == "DROPPED") dropped++; }
+
+    /// <summary>A widget removes its handlers with new delegates of the same methods when it closes.</summary>
+    [Fact]
+    public void Variables_HandlersRemovedThroughNewDelegates_AreNoLongerCalled()
+    {
+        ZendaliaApplication.OnVariableChanged += new ZendaliaApplication.VariableDelegate(Changed);
+        ZendaliaApplication.OnVariableNeeded += new ZendaliaApplication.VarRequestHandler(Needed);
+        ZendaliaApplication.OnVariableChanged -= new ZendaliaApplication.VariableDelegate(Changed);
+        ZendaliaApplication.OnVariableNeeded -= new ZendaliaApplication.VarRequestHandler(Needed);
+        ZendaliaApplication.SetValue("DROPPED", 1);
+        ZendaliaApplication.GetValue("DROPPED");
+        Assert.Equal(0, dropped);
+    }
+
     [Fact]
     public void ScaleManager_ReadsAndTaresTheScale()
     {

@@ -28,13 +28,11 @@ namespace SeltaTro.Template.Application
         {
             add
             {
-                // The handler is wrapped in a new delegate. Removal still matches because delegate
-                // equality compares target and method.
-                _VariableChanged += new VariableDelegate(value);
+                _VariableChanged += value;
             }
             remove
             {
-                _VariableChanged -= new VariableDelegate(value);
+                _VariableChanged -= value;
             }
         }
 
@@ -46,11 +44,11 @@ namespace SeltaTro.Template.Application
         {
             add
             {
-                _VariableNeeded += new VarRequestHandler(value);
+                _VariableNeeded += value;
             }
             remove
             {
-                _VariableNeeded -= new VarRequestHandler(value);
+                _VariableNeeded -= value;
             }
         }
         static void DoVariableChanged(string Name, Object Value)
