@@ -89,6 +89,47 @@ public class OutputTests
         }
     }
 
+    /// <summary>
+    /// A VKP80II on the network asked for its status: it answers the full-status request with six
+    /// bytes, which the test hands to the driver as the printer's replies.
+    /// </summary>
+    [Fact]
+    public void PrinterStatus_AsksTheVkp80ForItsFullStatus()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        SeltaTro.Serial.Printer printer = null;
+        selta.Ui(() => printer = new SeltaTro.Serial.Printer());
+        printer.Mode = SeltaTro.Serial.UniPort.PortMode.TCP;
+        printer.Host = "127.0.0.1";
+        printer.Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        printer.SelectPrinter("VKP80II");
+        printer.Open();
+        try
+        {
+            using (TcpClient c = listener.AcceptTcpClient())
+            {
+                Thread reply = new Thread(() =>
+                {
+                    byte[] request = new byte[3];
+                    for (int n = 0; n < 3; ) { int r = c.GetStream().Read(request, n, 3 - n); if (r <= 0) return; n += r; }
+                    if (Encoding.ASCII.GetString(request) == "\x10\x04\x14")
+                        foreach (char ch in "\x10\x0f\x04\0\0\0") printer.Driver.ProcessCharacter(ch);
+                }) { IsBackground = true };
+                reply.Start();
+                printer.CheckStatus();
+                Assert.True(printer.Driver.IsOnline);
+                Assert.True(printer.Driver.IsPaperLow);
+                Assert.False(printer.Driver.IsPaperOut);
+            }
+        }
+        finally
+        {
+            printer.Close();
+            listener.Stop();
+        }
+    }
+
     [Fact]
     public void Report_ExportsItsRowsAsCsv()
     {

@@ -331,7 +331,7 @@ namespace SeltaTro.Serial
             DateTime timeout = DateTime.Now.AddSeconds(2.0);
 
             this.index = 0;
-            this.Printer.Send("");
+            this.Printer.Send("\x10\x04\x14");
 
             while (DateTime.Now <= timeout)
             {
