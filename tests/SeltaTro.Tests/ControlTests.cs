@@ -50,4 +50,20 @@ public class ControlTests
             keyboard.Dispose();
         });
     }
+
+    /// <summary>A list prompt with its extra button, shown a second time.</summary>
+    [Fact]
+    public void List_ButtonShownAgain_KeepsAnImageThatDraws()
+    {
+        selta.Ui(() =>
+        {
+            zendalia.Panels.ucList list = new zendalia.Panels.ucList();
+            list.ButtonText = "NEW";
+            list.ButtonText = null;
+            list.ButtonText = "NEW";
+            ButtonBar bar = (ButtonBar)Selta.Field(list, "ButtonBar");
+            using (new System.Drawing.Bitmap(bar.Items[2].Image)) { }
+            list.Dispose();
+        });
+    }
 }

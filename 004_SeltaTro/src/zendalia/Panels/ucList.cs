@@ -53,7 +53,7 @@ namespace zendalia.Panels
                     }
                 }
                 else
-                    ButtonBar.AddItem(value, ButtonImage);
+                    ButtonBar.AddItem(value, new Bitmap(ButtonImage));
                 
                 ButtonBar.ButtonsPerPage = ButtonBar.Items.Count; //resolvido que aki, faço a atualização dos tamanhos da CTBar
             }
