@@ -91,7 +91,7 @@ public class OutputTests
 
     /// <summary>
     /// A VKP80II on the network asked for its status: it answers the full-status request with six
-    /// bytes, which the test hands to the driver as the printer's replies.
+    /// bytes on its connection.
     /// </summary>
     [Fact]
     public void PrinterStatus_AsksTheVkp80ForItsFullStatus()
@@ -114,7 +114,7 @@ public class OutputTests
                     byte[] request = new byte[3];
                     for (int n = 0; n < 3; ) { int r = c.GetStream().Read(request, n, 3 - n); if (r <= 0) return; n += r; }
                     if (Encoding.ASCII.GetString(request) == "\x10\x04\x14")
-                        foreach (char ch in "\x10\x0f\x04\0\0\0") printer.Driver.ProcessCharacter(ch);
+                        c.GetStream().Write(new byte[] { 0x10, 0x0f, 0x04, 0, 0, 0 }, 0, 6);
                 }) { IsBackground = true };
                 reply.Start();
                 printer.CheckStatus();

@@ -108,7 +108,11 @@ namespace SeltaTro.Serial
         public virtual void Open()
         {
             if (this.Connection == null)
+            {
                 this.Connection = new UniPort();
+                // What the port receives is handed on to DoCharacterReceived (the printer's replies).
+                this.Connection.OnCharacterReceived += new UniPort.CharacterReceivedHandler(this.DoCharacterReceived);
+            }
 
             if (!this.IsOpen)
             {
