@@ -135,11 +135,11 @@ namespace AdvUIControls
 		private readonly Bitmap pStandardImage;
 		private readonly Bitmap pDisabledImage;
 		private readonly Color pTransparentColor;
-		private readonly byte[] pSourceBytes;
+		private readonly Image pSource;
 
 		public ButtonImageCacheObject(Image source, Bitmap standardImage, Bitmap disabledImage, Color trColor)
 		{
-			pSourceBytes = bytesOf(source);
+			pSource = source;
 			pStandardImage = (Bitmap)standardImage.Clone();
 			pDisabledImage = (Bitmap)disabledImage.Clone();
 			pTransparentColor = trColor;
@@ -162,7 +162,7 @@ namespace AdvUIControls
 
 		public bool IsMadeFrom(Image image)
 		{
-			return bytesOf(image).SequenceEqual(pSourceBytes);
+			return image == pSource || bytesOf(image).SequenceEqual(bytesOf(pSource));
 		}
 
 		private static byte[] bytesOf(Image image)
