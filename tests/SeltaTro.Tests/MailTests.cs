@@ -73,4 +73,18 @@ public class MailTests : IDisposable
         Assert.Contains("\"MAIL_VAR\",\"HELLO\"", mail);
         Assert.Equal("office@site.example", LocalSettings.ReadString("Email", "SendTo", ""));
     }
+
+    [Fact]
+    public void SendReport_CancelledAddress_SendsNothing()
+    {
+        LocalSettings.WriteString("Email", "SendTo", "office@site.example");
+        string report = "UNSENT" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        ZendaliaApplication.Session.ExecSQL("INSERT INTO [Reports] ([Oid],[Name],[SQL]) VALUES (@Param1,@Param2,@Param3)",
+            Guid.NewGuid(), report, "SELECT [Name] FROM [Variables]");
+        selta.OnDialog = f => { ((ReportManager)Selta.Field(f, "editor")).Selected = report; return DialogResult.OK; };
+        selta.Answer = dialog => DialogResult.Cancel;
+        AdminPageItem send = AdminDialog.RegisteredPanels.Find(i => i.GroupName == "Reports" && i.Caption == "Send");
+        selta.Ui(() => send.DoCallback());
+        Assert.Empty(MailRelayStandIn.Sent);
+    }
 }

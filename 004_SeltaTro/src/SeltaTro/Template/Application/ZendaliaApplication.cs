@@ -418,10 +418,9 @@ namespace SeltaTro.Template.Application
             if (Report == null)
                 return;
             string send_to = LocalSettings.ReadString("Email", "SendTo", String.Empty);
-            // Only an empty address cancels. The entered address is remembered for next time
+            // Cancel or an empty address cancels. The entered address is remembered for next time
             // before sending.
-            frmDialog.Instance.GetStringValue("Send To", ref send_to);
-            if (String.IsNullOrEmpty(send_to))
+            if (frmDialog.Instance.GetStringValue("Send To", ref send_to) != System.Windows.Forms.DialogResult.OK || String.IsNullOrEmpty(send_to))
                 return;
             LocalSettings.WriteString("Email", "SendTo", send_to);
             string ExternPath = Path.Combine(ScaleManager.ExternFolder, "Reports");
