@@ -108,6 +108,22 @@ public class SequenceTests
     }
 
     [Fact]
+    public void GotoLine_ToAReturnStep_EndsTheSequence()
+    {
+        string name = Unique("GOTOEND");
+        selta.Sequence(name,
+            new object[] { Actions.GotoLine, "3" },
+            new object[] { Actions.SetVar, "X", "SKIPPED" },
+            new object[] { Actions.Return },
+            new object[] { Actions.SetVar, "X", "AFTER" });
+        ZendaliaApplication.ClearVariable("SKIPPED");
+        ZendaliaApplication.ClearVariable("AFTER");
+        ZendaliaApplication.ExecuteSequence(name);
+        Assert.Null(ZendaliaApplication.GetValue("SKIPPED"));
+        Assert.Null(ZendaliaApplication.GetValue("AFTER"));
+    }
+
+    [Fact]
     public void Prompt_TakesTheOperatorsEntry()
     {
         string name = Unique("ASK");

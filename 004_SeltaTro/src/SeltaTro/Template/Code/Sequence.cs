@@ -605,6 +605,9 @@ namespace SeltaTro.Template.Code
                 case Actions.ShowWeight:
                     ucMain.Instance.ShowWeight();
                     break;
+                case Actions.Return:
+                    index = steps.Rows.Count;
+                    break;
                 default:
                     // An unknown action code stops the sequence with an exception rather than
                     // skipping the step.
@@ -774,8 +777,8 @@ namespace SeltaTro.Template.Code
                 if (stepId == lineNumber)
                 {
                     index = i;
-                    // The target runs through DoStep directly, so a Return target reaches
-                    // DoStep's default case rather than the loop's break.
+                    // The target runs through DoStep directly, so a Return target ends the
+                    // sequence there rather than at the loop's break.
                     DoStep(steps.Rows[i]);
                     return;
                 }
