@@ -200,6 +200,15 @@ public class SequenceTests
         }
     }
 
+    [Fact]
+    public void Variables_DottedNameOverAPlainOrClearedValue_IsNotFound()
+    {
+        ZendaliaApplication.SetValue("PLAIN", "ANN");
+        Assert.Null(ZendaliaApplication.GetValue("PLAIN.NAME"));
+        ZendaliaApplication.ClearVariable("PLAIN");
+        Assert.Null(ZendaliaApplication.GetValue("PLAIN.NAME"));
+    }
+
     int dropped;
     void Changed(string Name, object Value) { if (Name == "DROPPED") dropped++; }
     void Needed(SeltaTro.Serial.VarRequestArguments args) { if (args.Name == "DROPPED") dropped++; }

@@ -1076,8 +1076,8 @@ namespace SeltaTro.Template.Application
                     if (q.Length == 2)
                         if (Variables.ContainsKey(q[0]))
                         {
-                            DataRow table = (DataRow)Variables[q[0]];
-                            if (table.Table.Columns.IndexOf(q[1]) >= 0)
+                            DataRow table = Variables[q[0]] as DataRow;
+                            if (table != null && table.Table.Columns.IndexOf(q[1]) >= 0)
                                 if (table.IsNull(q[1]))
                                 {
                                     // A null column comes back as DBNull.Value rather than null,
