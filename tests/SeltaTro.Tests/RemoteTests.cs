@@ -52,6 +52,13 @@ public class RemoteTests : IDisposable
     }
 
     [Fact]
+    public void Bin_TareOfAScaleThatCannotBeRead_IsAnError()
+    {
+        IScaleService scale = CoScaleService.Create(new BinMessage(), Channel("bin"));
+        Assert.ThrowsAny<Exception>(() => scale.GetTare("Q"));
+    }
+
+    [Fact]
     public void Soap_ReadsSettings()
     {
         LocalSettings.WriteInt("Remote", "Copies", 3);

@@ -75,7 +75,7 @@ namespace SeltaTro {
             }
             catch (Exception ex) {
                 Trace.WriteLine( ex.Message );
-                return -1;
+                throw;
             }
         }
 

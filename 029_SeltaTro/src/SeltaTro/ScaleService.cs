@@ -86,7 +86,7 @@ namespace SeltaTro
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
-                return -1.0;
+                throw;
             }
         }
 
