@@ -66,8 +66,9 @@ namespace zendalia.Panels
         public Image byteArrayToImage(byte[] byteArrayIn)
         {
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream(byteArrayIn))
+            using (Bitmap B = new Bitmap(ms))
             {
-                return new Bitmap(ms);
+                return new Bitmap(B);
             }
         }
         public string Caption
@@ -837,9 +838,11 @@ namespace zendalia.Panels
                 string Path = System.IO.Path.Combine(ScaleManager.ExternFolder, string.Format("Icons\\{0}.jpg", Caption));
                 if (System.IO.File.Exists(Path))
                 {
+                    // A bitmap reads its stream as long as it lives: the copy needs no stream.
                     using (System.IO.Stream S = System.IO.File.Open(Path, System.IO.FileMode.Open))
+                    using (Bitmap B = new Bitmap(S))
                     {
-                        return new Bitmap(S);
+                        return new Bitmap(B);
                     }
                 }
                 else return null;
