@@ -51,6 +51,25 @@ public class ControlTests
         });
     }
 
+    /// <summary>The lower half of an ellipse: 0 to 180 degrees, clockwise from the right.</summary>
+    [Fact]
+    public void DrawArc_DrawsTheArcOfItsRectangle()
+    {
+        using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(120, 80))
+        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b))
+        {
+            g.Clear(System.Drawing.Color.White);
+            GraphicsExtension.DrawArc(g, System.Drawing.Pens.Black, 10, 10, 100, 60, 0, 180);
+            int top = b.Height, bottom = -1;
+            for (int y = 0; y < b.Height; y++)
+                for (int x = 0; x < b.Width; x++)
+                    if (b.GetPixel(x, y).R < 128) { top = Math.Min(top, y); bottom = Math.Max(bottom, y); }
+            Assert.InRange(top, 38, 42);
+            Assert.InRange(bottom, 68, 70);
+            Assert.True(b.GetPixel(60, 70).R < 128 || b.GetPixel(60, 69).R < 128);
+        }
+    }
+
     /// <summary>A list prompt with its extra button, shown a second time.</summary>
     [Fact]
     public void List_ButtonShownAgain_KeepsAnImageThatDraws()

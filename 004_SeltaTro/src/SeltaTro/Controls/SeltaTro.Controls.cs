@@ -94,8 +94,12 @@ namespace SeltaTro.Controls
 										int startAngle,
 										int sweepAngle) 
 		{
-			// just use the configurable arc bit for now
-			Point [] pts = CreateArc (startAngle, sweepAngle, 10, 10, x, y, 1);
+			// CreateArc's angle 0 points up and DrawArc's points right, hence the 90. Its circle of
+			// radius width / 2 is scaled to the height, and with no line width it traces the arc alone.
+			Point [] pts = CreateArc (startAngle + 90, sweepAngle, 360, width / 2, x, y, 0);
+			if (width > 0)
+				for (int i = 0; i < pts.Length; ++i)
+					pts [i].Y = y + (pts [i].Y - y) * height / width;
 			graphics.DrawLines(pen, pts);
 		}
 		
