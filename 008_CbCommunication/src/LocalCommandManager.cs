@@ -43,11 +43,12 @@ namespace CbCommunication
                 return;
 
             // Shutdown is only called on a connected socket, and the client is cleared so the next
-            // send reconnects.
+            // send reconnects, and authenticates first on the new connection.
             if (client.Client.Connected)
                 client.Client.Shutdown(SocketShutdown.Both);
             client.Close();
             client = null;
+            _Authenticated = false;
         }
 
 		public static bool Authenticated
