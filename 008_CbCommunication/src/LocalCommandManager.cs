@@ -160,7 +160,9 @@ namespace CbCommunication
             {
                 if (client == null || !client.Client.Connected)
 				{
+					// A new connection is not yet authenticated: the next command authenticates first.
 					client = new TcpClient();
+					_Authenticated = false;
                     // Timeouts are in milliseconds, so 30000 is 30 seconds.
                     client.ReceiveTimeout = 30000;
                     client.SendTimeout = 30000;
@@ -182,9 +184,11 @@ namespace CbCommunication
 				catch (IOException)
 				{
 					// A failed write is retried once on a fresh connection, so a connection that
-					// dropped is rebuilt without the caller's help.
+					// dropped is rebuilt without the caller's help; the next command authenticates
+					// first on it.
 					client.Close();
 					client = new TcpClient();
+					_Authenticated = false;
                     client.ReceiveTimeout = 30000;
                     client.SendTimeout = 30000;
 					try
