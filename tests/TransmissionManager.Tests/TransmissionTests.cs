@@ -298,6 +298,45 @@ public class TransmissionTests
         Assert.Equal("ModbusRTU", row.param_Protocol);
     }
 
+    /// <summary>A new network or serial link whose row cannot be stored: a tap on Save leaves its screen open with its values.</summary>
+    [Fact]
+    public void LinkScreens_WhoseSaveFails_StayOpen()
+    {
+        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        foreach (var (name, table) in new[] { ("NetworkForm", "Network"), ("SerialForm", "Serial") })
+        {
+            Type type = typeof(TransmissionManager.Configuration.TransmissionForm).Assembly.GetType("TransmissionManager.Configuration." + name);
+            Sql("CREATE TRIGGER Refused BEFORE INSERT ON [" + table + "] BEGIN SELECT RAISE(ABORT, 'disk full'); END");
+            try
+            {
+                using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type, "refused"))
+                {
+                    form.Show();
+                    ((Renvaren.UIElements.UIComboBox)type.GetField("pComboScale", flags).GetValue(form)).SelectedValue = "A";
+                    if (name == "SerialForm")
+                        ((CbHardwareConfiguration.AdvUICOMComboBox)type.GetField("pComboPort", flags).GetValue(form)).SelectedCOM = "COM4";
+                    var save = (Renvaren.UIElements.UIElement)type.GetField("pBtnSave", flags).GetValue(form);
+                    var r = (System.Drawing.Rectangle)typeof(Renvaren.UIElements.UIRectangle).GetMethod("ElementToContainer", flags, null, Type.EmptyTypes, null).Invoke(save, null);
+                    var tap = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+                    foreach (var m in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(System.Windows.Forms.Control).GetMethod(m, flags).Invoke(save.ElementContainer, new object[] { tap });
+                    Assert.False(form.IsDisposed, name);
+                }
+            }
+            finally
+            {
+                Sql("DROP TRIGGER Refused");
+            }
+        }
+        Assert.Null(ConfigFunctions.Instance.ConfigRepository.Network.SelectByInstance("refused"));
+        Assert.Null(ConfigFunctions.Instance.ConfigRepository.Serial.SelectByInstance("refused"));
+    }
+
+    static void Sql(string text)
+    {
+        using (var command = EntityBase.CreateCommand()) { command.CommandText = text; command.ExecuteNonQuery(); }
+    }
+
     /// <summary>A network and a serial link saved with Remote commands reopen showing Remote commands.</summary>
     [Fact]
     public void SavedRemoteCommands_ReopenAsRemoteCommands()

@@ -248,7 +248,7 @@ namespace TransmissionManager.Configuration
         }
 
         /// <summary>
-        /// Errors while writing are logged and swallowed, so the caller closes the form even when
+        /// Errors while writing are logged and thrown on, so the caller keeps the form open when
         /// the row was not stored.
         /// </summary>
         private void Save()
@@ -267,6 +267,7 @@ namespace TransmissionManager.Configuration
             catch (Exception ex)
             {
                 Log.LogFile.StoreError(ex);
+                throw;
             }
         }
 

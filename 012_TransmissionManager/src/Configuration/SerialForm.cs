@@ -190,6 +190,7 @@ namespace TransmissionManager.Configuration
             catch (Exception ex)
             {
                 Log.LogFile.StoreError(ex);
+                throw;
             }
         }
 
