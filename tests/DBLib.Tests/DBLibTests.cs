@@ -167,6 +167,20 @@ public class DBLibTests : IDisposable
     }
 
     [Fact]
+    public void CsvExport_ToAFolderThatIsNotThere_ShowsTheErrorAndEnds()
+    {
+        Open("csv", ConnectionTypeEnum.LOCAL_SQLITE);
+        var done = new ManualResetEvent(false);
+        Cfg.EndDataLoading += r => { if (r == null) done.Set(); };
+        Assert.True(Cfg.ExportCSV(Dir + "/gone"));
+        // The error is shown in a message box: wait for it and close it.
+        Form shown = null;
+        for (int i = 0; i < 100 && shown == null; i++) { Thread.Sleep(100); shown = Application.OpenForms.Cast<Form>().FirstOrDefault(); }
+        if (shown != null) shown.Invoke(new Action(shown.Close));
+        Assert.True(done.WaitOne(10000));
+    }
+
+    [Fact]
     public void SqlCeRows_AreCopiedIntoTheNewSqliteFile()
     {
         var ce = Open("AccessLevel", ConnectionTypeEnum.SDF);

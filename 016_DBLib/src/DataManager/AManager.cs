@@ -309,10 +309,18 @@ namespace DBLib.DataManager
 
 		private void produceCSV(object state)
 		{
-			using (StreamWriter file = new StreamWriter((string)((object[])state)[0]))
+			try
 			{
-				produceCSV((string)((object[])state)[1], file, true);
-				file.Close();
+				using (StreamWriter file = new StreamWriter((string)((object[])state)[0]))
+				{
+					produceCSV((string)((object[])state)[1], file, true);
+					file.Close();
+				}
+			}
+			catch (Exception ex)
+			{
+				LogFile.ShowError(ex);
+				onEndLoading(null);
 			}
 		}
 
