@@ -181,6 +181,31 @@ public class DBLibTests : IDisposable
     }
 
     [Fact]
+    public void CsvImport_OfAFileHeldByAnotherProgram_Ends()
+    {
+        Open("csv", ConnectionTypeEnum.LOCAL_SQLITE);
+        File.WriteAllLines(Dir + "/DB.csv", new[] { "Instance;Data source;Catalog;User;Security;Password;Provider;Remote", "Z;ds Z;;;False;;;3" });
+        var done = new ManualResetEvent(false);
+        Cfg.EndDataLoading += r => done.Set();
+        using (new FileStream(Dir + "/DB.csv", FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+        {
+            Assert.True(Cfg.ImportCSV(Dir + "/DB.csv"));
+            Assert.True(done.WaitOne(10000));
+        }
+        Assert.Equal(0, Cfg.Repository.Count("WHERE Instance = 'Z'"));
+    }
+
+    [Fact]
+    public void CsvImport_OfAFileNoLongerThere_Ends()
+    {
+        Open("csv", ConnectionTypeEnum.LOCAL_SQLITE);
+        var done = new ManualResetEvent(false);
+        Cfg.EndDataLoading += r => done.Set();
+        Assert.True(Cfg.ImportCSV(Dir + "/gone.csv"));
+        Assert.True(done.WaitOne(10000));
+    }
+
+    [Fact]
     public void SqlCeRows_AreCopiedIntoTheNewSqliteFile()
     {
         var ce = Open("AccessLevel", ConnectionTypeEnum.SDF);

@@ -443,10 +443,22 @@ namespace DBLib.DataManager
 			if (!File.Exists(fileName))
 			{
 				LogFile.StoreMessage(Resource.msg_FileNotExists);
+				onEndLoading(null);
 				return;
 			}
 			DispatcherConnection connectionManager = (DispatcherConnection)((object[])state)[0];
-			using (StreamReader file = new StreamReader(fileName))
+			StreamReader reader;
+			try
+			{
+				reader = new StreamReader(fileName);
+			}
+			catch (Exception ex)
+			{
+				LogFile.StoreError(ex);
+				onEndLoading(null);
+				return;
+			}
+			using (StreamReader file = reader)
 			{
 				IDbCommand command = connectionManager.BeginTransaction();
 				try
