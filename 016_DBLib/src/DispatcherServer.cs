@@ -1,6 +1,7 @@
 #region Usings
 
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -20,7 +21,7 @@ namespace DBLib
         #region Fields
 
         private readonly ManualResetEvent pResetEvent = new ManualResetEvent(false);
-        private readonly Dictionary<string, string> pBufferStrings = new Dictionary<string, string>();
+        private readonly ConcurrentDictionary<string, string> pBufferStrings = new ConcurrentDictionary<string, string>();
         private Thread pDispatcherThread;
         private bool pStarted;
 
@@ -106,13 +107,14 @@ namespace DBLib
                 if (bytesRead <= 0)
                 { // Connection Closed
                     DispatcherManager.Instance.RemoveRemoteCommands(state.ID);
+                    pBufferStrings.TryRemove(srvSocket.RemoteEndPoint.ToString(), out _);
                     return;
                 }
 
-                var ipAddressString = ((IPEndPoint) srvSocket.RemoteEndPoint).Address.ToString();
+                var ipAddressString = srvSocket.RemoteEndPoint.ToString();
                 if (!pBufferStrings.ContainsKey(ipAddressString))
                 {
-                    pBufferStrings.Add(ipAddressString, string.Empty);
+                    pBufferStrings.TryAdd(ipAddressString, string.Empty);
                 }
                 pBufferStrings[ipAddressString] += Encoding.UTF8.GetString(state.buffer, 0, bytesRead);
                 if (pBufferStrings[ipAddressString][pBufferStrings[ipAddressString].Length - 1] == DispatcherConst.STOP_CHAR)

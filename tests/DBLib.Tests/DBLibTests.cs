@@ -283,6 +283,39 @@ public class DBLibTests : IDisposable
     }
 
     [Fact]
+    public void DispatcherServer_TwoLinksFromOneAddress_AreEachAnsweredTheirOwnRequest()
+    {
+        Open("app", ConnectionTypeEnum.LOCAL_SQLITE);
+        DispatcherManager.Instance.StartServer();
+        try
+        {
+            WaitForPort(DispatcherConst.DISPATCHER_PORT);
+            var encryption = typeof(DispatcherConst).Assembly.GetType("DBLib.DispatcherEncryption");
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(new Request { Command = "DB_ListDatabase" }, Newtonsoft.Json.Formatting.None, DispatcherConst.StandardJsonSettings);
+            byte[] request = System.Text.Encoding.UTF8.GetBytes(encryption.GetMethod("EncryptString", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { json }) + "?");
+            using (var first = new TcpClient("127.0.0.1", DispatcherConst.DISPATCHER_PORT) { ReceiveTimeout = 5000 })
+            {
+                // The first link has sent part of its request when the second one sends its own.
+                first.GetStream().Write(request, 0, 10);
+                Thread.Sleep(500);
+                var second = new DBLib.Dispatcher.DispatcherDbConnection("127.0.0.1");
+                Assert.Contains("app", ((Newtonsoft.Json.Linq.JArray)second.Send(new Request { Command = "DB_ListDatabase" }).Object).ToObject<string[]>());
+                second.Close();
+                first.GetStream().Write(request, 10, request.Length - 10);
+                string answer = "";
+                while (!answer.EndsWith("?")) { var buffer = new byte[2048]; answer += System.Text.Encoding.UTF8.GetString(buffer, 0, first.GetStream().Read(buffer, 0, buffer.Length)); }
+                string plain = (string)encryption.GetMethod("DecryptString", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { answer.TrimEnd('?') });
+                Assert.Contains("app", ((Newtonsoft.Json.Linq.JArray)Newtonsoft.Json.JsonConvert.DeserializeObject<Response>(plain, DispatcherConst.StandardJsonSettings).Object).ToObject<string[]>());
+            }
+        }
+        finally
+        {
+            var server = typeof(DispatcherManager).GetField("pServer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(DispatcherManager.Instance);
+            server.GetType().GetMethod("Stop").Invoke(server, null);
+        }
+    }
+
+    [Fact]
     public void LegacyDeviceServer_ServesPagedRowsToARemoteDevice()
     {
         Open("app", ConnectionTypeEnum.LOCAL_SQLCE, true);
