@@ -148,12 +148,15 @@ namespace PrintedDataString
 
             int ackCounter = 0;
             string pds = PrDataStrDbManager.PrDataStrDbMgr.CreatePrDataStrFromCurrentWeighing(pChecksum, pDecimalSeparator);
-            writeString(pds);
-            // With ACK/NACK excluded, success is reported right after the write without reading
-            // any reply.
+            bool written = writeString(pds);
+            // With ACK/NACK excluded, success is reported right after a write that went through,
+            // without reading any reply; a failed write is reported as no ACK.
             if (pExcludeACKNACK)
             {
-                PrintedDataString.Manager.Instance.OnAck(this, new EventArgs());
+                if (written)
+                    PrintedDataString.Manager.Instance.OnAck(this, new EventArgs());
+                else
+                    PrintedDataString.Manager.Instance.OnNoAck(this, new EventArgs());
                 return;
             }
 
@@ -233,12 +236,19 @@ namespace PrintedDataString
                             break;
                         }
                         
-                        writeString(pds);
+                        bool written = writeString(pds);
                         if (pExcludeACKNACK)
                         {
+                            // A record whose write failed stays stored for the next request.
+                            if (!written)
+                            {
+                                PrintedDataString.Manager.Instance.OnNoAck(this, new EventArgs());
+                                startRead();
+                                return;
+                            }
                             PrintedDataString.Manager.Instance.OnAck(this, new EventArgs());
-                            // Without ACK/NACK, every record is treated as delivered and is
-                            // removed at once.
+                            // Without ACK/NACK, every record written is treated as delivered
+                            // and is removed at once.
                             PrDataStrDbManager.PrDataStrDbMgr.IRepository.Delete(data);
                             continue;
                         }
@@ -362,12 +372,12 @@ namespace PrintedDataString
             }
         }
 
-        private void writeString(String msg)
+        private bool writeString(String msg)
         {
             // A null message or a stopped port is ignored without logging.
             if (msg == null || pSerialPort == null)
             {
-                return;
+                return false;
             }
 
             try
@@ -385,10 +395,12 @@ namespace PrintedDataString
                 }
 
                 pSerialPort.Write(msg);
+                return true;
             }
             catch (Exception e)
             {
                 Log.LogFile.StoreError(e);
+                return false;
             }
         }
     }

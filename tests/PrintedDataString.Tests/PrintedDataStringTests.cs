@@ -18,8 +18,9 @@ using Xunit;
 /// <summary>The weighings archive's side (019 WeighingDbManager): the string of weighing N is "$N".</summary>
 class Weighings : PrDataStrDbManager
 {
+    public Action<int> Creating = id => { };
     public Weighings() { SetManager(this); }
-    public override string CreatePrDataStr(int idWeighing, bool checksum, string decimalSeparator) { return "$" + idWeighing; }
+    public override string CreatePrDataStr(int idWeighing, bool checksum, string decimalSeparator) { Creating(idWeighing); return "$" + idWeighing; }
     public override string CreatePrDataStrFromCurrentWeighing(bool checksum, string decimalSeparator) { return "$7"; }
     protected override void writeCSVHeader(StreamWriter file, IDbCommand command) { }
     protected override void writeCSVItem(StreamWriter file, PrDataStr item, IDbCommand command) { }
@@ -183,6 +184,32 @@ public class PrintedDataStringTests : IDisposable
                 socat.Kill();
                 socat.WaitForExit();
             }
+        }
+    }
+
+    [Fact]
+    public void SerialPort_WithoutAckNak_KeepsTheWeighingsItCouldNotWrite()
+    {
+        File.Delete("COM5.peer");
+        var socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat", "PTY,link=COM5,raw,echo=0 PTY,link=COM5.peer,raw,echo=0") { UseShellExecute = false });
+        for (int i = 0; i < 50 && !File.Exists("COM5.peer"); i++) Thread.Sleep(100);
+        var cfg = PrintedDataString.Configuration.Serial.SerialCfgDbManager.SerialCfgDbMgr.Configuration;
+        cfg.param_Enabled = true; cfg.param_Port = "COM5"; cfg.param_Protocol = ConfigManager.Spool; cfg.param_ExcludeACKNACK = true;
+        PrintedDataString.Configuration.Serial.SerialCfgDbManager.SerialCfgDbMgr.Repository.Update(cfg);
+        try
+        {
+            Manager.Instance.Start();
+            weighings.Repository.Create(new PrDataStr { IdWeighing = 3 });
+            weighings.Repository.Create(new PrDataStr { IdWeighing = 4 });
+            // The device on the port goes away after the first weighing: the second one cannot be written.
+            weighings.Creating = id => { if (id == 4) { socat.Kill(); socat.WaitForExit(); } };
+            Manager.Instance.SendPrintedData();
+            Assert.Equal(new int?[] { 4 }, weighings.Repository.ToList()?.Select(w => w.IdWeighing));
+            Assert.Equal(1, noAck);
+        }
+        finally
+        {
+            Manager.Instance.Stop();
         }
     }
 
