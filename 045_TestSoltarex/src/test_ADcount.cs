@@ -74,13 +74,14 @@ namespace TestSoltarex
             
             // Register 92 holds both modes in one byte: bits 4-5 are the output mode and bits 0-1
             // the input mode. For example, 0x21 gives output 2 (counts) and input 1 (current).
+            current_sel=Voltage_inc_val;
             if(i2c_slot.Instance.I2CReadByte(i2c_slot.Instance.addr_exp(n_slot),92,c)==1)
             {
             	dac_config_val=(byte)((c[0]/16) &3);
             	adc_config_val=(byte)( c[0]     & 3);
             	
-            	// When this read fails, sel_dac_config is never called and current_sel stays null,
-            	// so the coarse and fine buttons would throw until a mode is selected.
+            	// When this read fails, sel_dac_config is never called and the coarse and fine
+            	// buttons keep the voltage steps of output mode 0, set above.
             	sel_dac_config(dac_config_val);
             	sel_adc_config(adc_config_val);
             }
@@ -242,7 +243,7 @@ namespace TestSoltarex
         
         /// <summary>
         /// Every path resets the step to the finest entry of the new table. Any code other than
-        /// 0..3 leaves current_sel as it was, which is null on first use.
+        /// 0..3 leaves current_sel as it was.
         /// </summary>
         private void sel_dac_config(byte cfg_reg)
         {

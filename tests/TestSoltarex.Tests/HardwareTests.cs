@@ -212,6 +212,16 @@ namespace TestSoltarex.Tests
         }
 
         [Fact]
+        public void CoarseStepsTheOutputWhenTheModesCannotBeRead()
+        {
+            using (test_ADcount f = new test_ADcount(2))
+            {
+                Click(f, "dacincbutton_Click");
+                Assert.Equal(10, Get<NumericUpDown>(f, "dacValueUpDown").Increment);
+            }
+        }
+
+        [Fact]
         public void IoCardTestShowsTheCardAnswerAndAnEmptySlot()
         {
             using (test_406851 f = new test_406851())
