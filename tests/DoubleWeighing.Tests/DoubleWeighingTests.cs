@@ -324,7 +324,8 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
     }
 
     /// <summary>With the Nedap weighing on (taken up as the main screen comes back from Tools), a vehicle above
-    /// the threshold waits for a badge; the badge of a customer makes the threshold thread weigh it in.</summary>
+    /// the threshold waits for a badge; the badge of a customer makes the threshold thread weigh it in, waiting
+    /// up to the configured StableWeightTimeout seconds for a stable weight.</summary>
     [Fact]
     public void Nedap_AboveThresholdABadgeWeighsIn()
     {
@@ -336,6 +337,7 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
         nedap.NedapEnabled = true;
         nedap.WeighingThreshold = "10";
         nedap.WaitingVehicleClimb = 0;
+        nedap.StableWeightTimeout = 5;
         nedapMgr.Update(nedap);
         int? last = LastId();
         try
@@ -356,6 +358,7 @@ public class DoubleWeighingTests : IClassFixture<Plugin>
             Assert.Equal("4711", weighing.CustomerCode);
             Assert.Equal("30.00 kg", weighing.FirstWeight.Trim());
             Assert.Equal(DoubleWeighing.Logic.Manager.BilanciaDaScaricare, DoubleWeighing.Logic.Manager.Instance.Status);
+            Assert.Equal(5, DoubleWeighing.Logic.Manager.Instance.TempoDaAttendere);
         }
         finally
         {

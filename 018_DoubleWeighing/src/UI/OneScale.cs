@@ -1747,15 +1747,14 @@ namespace DoubleWeighing.UI
                                 if (DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.BypassTicketForAutomaticWeighing != null)
                                 {
                                     // When BypassTicketForAutomaticWeighing is set, its negation
-                                    // goes in as the first argument, and StableWeightTimeout is
-                                    // multiplied by 1000. If StableWeightTimeout has no value,
-                                    // .Value throws, which ends this thread.
-                                    DoubleWeighing.Logic.Manager.Instance.ExecuteWeighing(!DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.BypassTicketForAutomaticWeighing.Value, DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.StableWeightTimeout.Value * 1000);
+                                    // goes in as the first argument. StableWeightTimeout goes in
+                                    // seconds, as the scale's wait for stability takes it. If
+                                    // StableWeightTimeout has no value, .Value throws, which ends
+                                    // this thread.
+                                    DoubleWeighing.Logic.Manager.Instance.ExecuteWeighing(!DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.BypassTicketForAutomaticWeighing.Value, DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.StableWeightTimeout.Value);
                                 }
                                 else
                                 {
-                                    // This branch passes StableWeightTimeout without multiplying
-                                    // it by 1000.
                                     DoubleWeighing.Logic.Manager.Instance.ExecuteWeighing(true, DoubleWeighing.SpecialConfiguration.SpecialConfigurationCfgDbManager.SpecialConfigurationCfgDbMgr.Configuration.StableWeightTimeout.Value);
                                 }
                                 break;
