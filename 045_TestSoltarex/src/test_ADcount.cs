@@ -212,7 +212,8 @@ namespace TestSoltarex
         
         /// <summary>
         /// Ticking "counts (calib)" forces the input into mode 2 whatever the selector shows. The
-        /// register is written only when the mode actually changes, with the store bit clear.
+        /// register is written only when the mode actually changes, with the store bit clear, and
+        /// unticking it writes nothing while the selector shows no mode (a counts mode read at open).
         /// </summary>
         private void set_adc_configuration()
         {
@@ -223,7 +224,7 @@ namespace TestSoltarex
             else
                val=2; // counts
            
-            if(adc_config_val!=val)
+            if(val>=0 && adc_config_val!=val)
             {
                 adc_config_val=(byte)val;
                 
@@ -308,8 +309,8 @@ namespace TestSoltarex
         }
         
         /// <summary>
-        /// Same rule as the input side: the counts checkbox forces mode 2 and only a change is
-        /// written.
+        /// Same rule as the input side: the counts checkbox forces mode 2 and only a change to a
+        /// shown mode is written.
         /// </summary>
         private void set_dac_configuration()
         {
@@ -324,7 +325,7 @@ namespace TestSoltarex
 			    val=2; //counts
 			}
 	
-			if(dac_config_val != val)
+			if(val >= 0 && dac_config_val != val)
 			{
                 dac_config_val=(byte)val;				
 				
@@ -357,7 +358,8 @@ namespace TestSoltarex
         
         /// <summary>
         /// Leaves calibration by clearing both counts boxes, falls back to the selected voltage or
-        /// current modes, and then writes register 92 once more with the store bit set.
+        /// current modes (a side with none selected keeps its mode), and then writes register 92
+        /// once more with the store bit set.
         /// </summary>
         void button_store_Click(object sender, EventArgs e)
         {

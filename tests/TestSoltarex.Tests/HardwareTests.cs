@@ -222,6 +222,31 @@ namespace TestSoltarex.Tests
         }
 
         [Fact]
+        public void CountsOnAndOffAgainKeepsTheCountsModesReadFromTheCard()
+        {
+            byte[] mode = new byte[1];
+            i2c_slot.Instance.I2CReadByte(Analog, 92, mode);
+            i2c_slot.Instance.I2CWriteMultipleByte(Analog, 92, new byte[] { 0x22 }, 1);
+            try
+            {
+                using (test_ADcount f = new test_ADcount(1))
+                {
+                    foreach (bool on in new[] { true, false })
+                    {
+                        Get<CheckBox>(f, "daccount_en").Checked = on;
+                        Click(f, "daccount_en_CheckStateChanged");
+                        Get<CheckBox>(f, "adccount_en").Checked = on;
+                        Click(f, "adccount_en_Click");
+                    }
+                }
+                byte[] b = new byte[1];
+                i2c_slot.Instance.I2CReadByte(Analog, 92, b);
+                Assert.Equal(0x22, b[0]);
+            }
+            finally { i2c_slot.Instance.I2CWriteMultipleByte(Analog, 92, mode, 1); }
+        }
+
+        [Fact]
         public void IoCardTestShowsTheCardAnswerAndAnEmptySlot()
         {
             using (test_406851 f = new test_406851())
