@@ -74,4 +74,22 @@ public class StartTests
             node.Stop();
         }
     }
+
+    [Fact]
+    public void TcpServer_EndsItsServiceWhenItsSocketIsClosed()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        using (var peer = new TcpClient())
+        {
+            peer.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+            var closed = new System.Threading.ManualResetEvent(false);
+            var server = new ManagedFramework.Net.Sockets.TcpServer(listener.AcceptTcpClient(), null, "Test");
+            server.ServiceClosed += (sender, key) => closed.Set();
+            System.Threading.Thread.Sleep(300);
+            server.Close();
+            Assert.True(closed.WaitOne(3000));
+        }
+        listener.Stop();
+    }
 }

@@ -15,6 +15,7 @@ namespace ManagedFramework.Net.Sockets
       public delegate void CloseService(TcpServer sender, string remoteIpAddress);
 
       private System.Net.Sockets.TcpClient tcpClient;
+      private System.Net.IPEndPoint remoteEndPoint;
       private TcpOperation operation = new TcpOperation();
       private IProtocolManager protocolManager;
 
@@ -25,6 +26,7 @@ namespace ManagedFramework.Net.Sockets
       {
          this.tcpClient = tcpClient;
          this.protocolManager = protocolManager;
+         remoteEndPoint = (System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint;
          pName = thName;
          tcpClient.Client.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.KeepAlive, 1);
          System.Threading.Thread myThread = new System.Threading.Thread(ServerServiceThread) { Name = thName };
@@ -41,8 +43,8 @@ namespace ManagedFramework.Net.Sockets
       /// </summary>
       private void EndService()
       {
-         //deregister connection
-         EventManager.Instance.Unregister(((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Address.ToString(), ((System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint).Port);
+         //deregister connection (by the endpoint taken at the start: a closed socket no longer tells it)
+         EventManager.Instance.Unregister(remoteEndPoint.Address.ToString(), remoteEndPoint.Port);
          Log.LogFile.StoreMessage(pName + " " + operation.ErrorMessage, Log.DebugLVL.OVERVIEW);
          if (ServiceClosed != null)
          {
