@@ -47,4 +47,35 @@ public class RuleTests
         client.Close();
         listener.Stop();
     }
+
+    [Fact]
+    public void TcpOperation_Read_ReturnsEachMessageUpToItsZeroByte()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        var operation = new ManagedFramework.Net.Sockets.TcpOperation();
+        System.Net.Sockets.TcpClient client;
+        Assert.True(operation.Open(out client, "127.0.0.1", ((System.Net.IPEndPoint)listener.LocalEndpoint).Port));
+        using (var peer = listener.AcceptTcpClient())
+        {
+            var stream = peer.GetStream();
+            stream.Write(new byte[] { 0x4F }, 0, 1);
+            var read = System.Threading.Tasks.Task.Run(() => operation.Read(client, 2000, 20));
+            System.Threading.Thread.Sleep(300);
+            stream.Write(new byte[] { 0x4B, 0, 0x41, 0, 0x42, 0 }, 0, 6);
+            Assert.Equal("OK", read.Result);
+            Assert.Equal("A", operation.Read(client, 2000, 20));
+            Assert.Equal("B", operation.Read(client));
+
+            // The server's read keeps a message whose zero byte has not come yet.
+            stream.Write(new byte[] { 0x4F }, 0, 1);
+            System.Threading.Thread.Sleep(200);
+            Assert.Equal("", operation.Read(client));
+            stream.Write(new byte[] { 0x4B, 0 }, 0, 2);
+            System.Threading.Thread.Sleep(200);
+            Assert.Equal("OK", operation.Read(client));
+        }
+        client.Close();
+        listener.Stop();
+    }
 }

@@ -8,8 +8,8 @@ namespace ManagedFramework.Net.Sockets
 {
    /// <summary>
    /// Socket helpers shared by client and server. Messages are UTF-8 bytes followed by one zero
-   /// byte; completeMessage collects received text across calls and is emptied each time a message
-   /// is returned.
+   /// byte; completeMessage collects received text across calls, each message returned is taken
+   /// out of it with its zero byte, and what follows stays there for the next call.
    /// </summary>
    internal class TcpOperation
    {
@@ -27,6 +27,7 @@ namespace ManagedFramework.Net.Sockets
       public bool Open(out System.Net.Sockets.TcpClient item, string ipAddress, int port)
       {
          item = new System.Net.Sockets.TcpClient();
+         completeMessage.Length = 0;
 
          if (ipAddress.Equals("localhost", StringComparison.OrdinalIgnoreCase))
          {
@@ -99,8 +100,8 @@ namespace ManagedFramework.Net.Sockets
       }
 
       /// <summary>
-      /// Non-blocking variant: returns null on disconnect or error, an empty string when nothing
-      /// has arrived, otherwise the received text without its last character.
+      /// Non-blocking variant: returns null on disconnect or error, an empty string when no whole
+      /// message has arrived, otherwise the first message without its zero byte.
       /// </summary>
       public string Read(System.Net.Sockets.TcpClient item)
       {
@@ -149,11 +150,12 @@ namespace ManagedFramework.Net.Sockets
          }
 
          //complete message - return it
-         if (completeMessage.Length > 0)
+         var end = completeMessage.ToString().IndexOf('\0');
+         if (end >= 0)
          {
             //also remove the [end-char]
-            var result = completeMessage.Remove(completeMessage.Length - 1, 1).ToString();
-            completeMessage.Length = 0;
+            var result = completeMessage.ToString(0, end);
+            completeMessage.Remove(0, end + 1);
             return result;
          }
 
@@ -188,23 +190,27 @@ namespace ManagedFramework.Net.Sockets
                // and the loop waits until data arrives.
                var loops = timeout / looptime;
 
-               //wait until data are available or the timeout has passed
-               while (!netStream.DataAvailable)
+               //read on until the [end-char] has come
+               while (completeMessage.ToString().IndexOf('\0') < 0)
                {
-                  System.Threading.Thread.Sleep(looptime);
-                  if (--loops == 0)
+                  //wait until data are available or the timeout has passed
+                  while (!netStream.DataAvailable)
                   {
-                     pErrorMessage = string.Format("Read timeout! [Endpoint:{0} Port:{1}]", endpoint, port);
-                     return null;
+                     System.Threading.Thread.Sleep(looptime);
+                     if (--loops == 0)
+                     {
+                        pErrorMessage = string.Format("Read timeout! [Endpoint:{0} Port:{1}]", endpoint, port);
+                        return null;
+                     }
                   }
-               }
 
-               //loop until all data are available
-               while (netStream.DataAvailable)
-               {
-                  var readSize = netStream.Read(buffer, 0, buffer.Length);
-                  completeMessage.Append(Encoding.UTF8.GetString(buffer, 0, readSize));
-                  System.Threading.Thread.Sleep(20);
+                  //loop until all data are available
+                  while (netStream.DataAvailable)
+                  {
+                     var readSize = netStream.Read(buffer, 0, buffer.Length);
+                     completeMessage.Append(Encoding.UTF8.GetString(buffer, 0, readSize));
+                     System.Threading.Thread.Sleep(20);
+                  }
                }
             }
             else
@@ -222,11 +228,12 @@ namespace ManagedFramework.Net.Sockets
          }
 
          //complete message - return it
-         if (completeMessage.Length > 0)
+         var end = completeMessage.ToString().IndexOf('\0');
+         if (end >= 0)
          {
             //also remove the [end-char]
-            var result = completeMessage.Remove(completeMessage.Length - 1, 1).ToString();
-            completeMessage.Length = 0;
+            var result = completeMessage.ToString(0, end);
+            completeMessage.Remove(0, end + 1);
             return result;
          }
 
