@@ -78,4 +78,21 @@ public class RuleTests
         client.Close();
         listener.Stop();
     }
+
+    [Fact]
+    public void NativePrinterParser_EscapesTheRecordValueOfMobileFieldsAndBarcodes()
+    {
+        var table = new System.Data.DataTable();
+        table.Columns.Add("Code");
+        var row = table.Rows.Add("A&B<1>");
+        var parser = new ManagedFramework.Device.Printer.NativePrinter.NativePrinterParser();
+        var mobile = new ManagedFramework.Device.Printer.Field.Mobile { Field = new ManagedFramework.Device.Printer.Field.Value { Name = "Code" } };
+        Assert.Equal("A&B<1>", System.Xml.Linq.XElement.Parse(parser.printMobileField(mobile, row)).Value);
+        var barcode = new ManagedFramework.Device.Printer.Command.Barcode { Type = ManagedFramework.Device.Printer.BarcodeType.Code128 };
+        barcode.FieldsList.Add(new ManagedFramework.Device.Printer.Field.ValueBarcode { Name = "Code" });
+        Assert.Equal("A&B<1>", System.Xml.Linq.XElement.Parse(parser.printBarcode(barcode, row)).Value);
+        var mobileBarcode = new ManagedFramework.Device.Printer.Command.MobileBarcode { Type = ManagedFramework.Device.Printer.BarcodeType.Code128 };
+        mobileBarcode.FieldsList.Add(new ManagedFramework.Device.Printer.Field.ValueBarcode { Name = "Code" });
+        Assert.Equal("A&B<1>", System.Xml.Linq.XElement.Parse(parser.printMobileBarcode(mobileBarcode, row)).Value);
+    }
 }

@@ -544,7 +544,7 @@ namespace ManagedFramework.Device.Printer.NativePrinter
         }
         /// <summary>
         /// Text shorter than Len is padded with spaces according to Justify, and is placed at
-        /// PositionX/PositionY. The text is inserted without XML escaping.
+        /// PositionX/PositionY. The text is XML-escaped.
         /// </summary>
         private string _PrintMobileField(Mobile field, string buffer)
         {
@@ -586,24 +586,24 @@ namespace ManagedFramework.Device.Printer.NativePrinter
                     }
                 }
                 command = "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><MobileField Font=\"" + getFont(field.Font) + "\" TypeFont=\"" + getTypeFont(field.TypeFont) + "\" Height=\"" + field.ExpY + "\" Width=\"" + field.ExpX +
-                        "\" Rotation=\"" + getRotation(field.Rotaz) + "\" Margin=\"" + field.Margin + "\" OffsetX=\"" + field.PositionX.ToString() + "\" OffsetY=\"" + field.PositionY.ToString() + "\"><Field>" + buffer + "</Field></MobileField></Item>";
+                        "\" Rotation=\"" + getRotation(field.Rotaz) + "\" Margin=\"" + field.Margin + "\" OffsetX=\"" + field.PositionX.ToString() + "\" OffsetY=\"" + field.PositionY.ToString() + "\"><Field>" + ManagedFramework.Utility.Xml.ConvertSpecialXmlChar(buffer) + "</Field></MobileField></Item>";
             }
 
             return command;
         }
 
         /// <summary>
-        /// The barcode data goes into the markup without XML escaping, and it is emitted even when
-        /// the data is empty.
+        /// The barcode data goes into the markup XML-escaped, and it is emitted even when the data
+        /// is empty.
         /// </summary>
         private string _PrintBarcode(Barcode field, string buffer)
         {
-            return "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><Barcode xml:space=\"preserve\" Type=\"" + getBarcodeType(field.Type) + "\" HRI=\"" + getBarcodeHRI(field.HRI) + "\" Height=\"" + field.Height + "\" ModuleWidth=\"" + field.ModuleWidth + "\" BarRatio=\"" + field.BarRatio + "\">" + buffer + "</Barcode></Item>";
+            return "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><Barcode xml:space=\"preserve\" Type=\"" + getBarcodeType(field.Type) + "\" HRI=\"" + getBarcodeHRI(field.HRI) + "\" Height=\"" + field.Height + "\" ModuleWidth=\"" + field.ModuleWidth + "\" BarRatio=\"" + field.BarRatio + "\">" + ManagedFramework.Utility.Xml.ConvertSpecialXmlChar(buffer) + "</Barcode></Item>";
         }
 
         private string _PrintMobileBarcode(MobileBarcode field, string buffer)
         {
-            return "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><MobileBarcode xml:space=\"preserve\" Type=\"" + getBarcodeType(field.Type) + "\" HRI=\"" + getBarcodeHRI(field.HRI) + "\" Height=\"" + field.Height.ToString() + "\" Width=\"" + field.Width.ToString() + "\" Rotation=\"" + getRotation(field.Rotaz) + "\" Justify=\"" + getJustify(field.Justify) + "\" OffsetY=\"" + field.PositionY.ToString() + "\">" + buffer + "</MobileBarcode></Item>";
+            return "<Item CommandName=\"" + NativePrinterDriver.GetCommand(NativePrinterDriver.CommandType.NewPrint) + "\"><MobileBarcode xml:space=\"preserve\" Type=\"" + getBarcodeType(field.Type) + "\" HRI=\"" + getBarcodeHRI(field.HRI) + "\" Height=\"" + field.Height.ToString() + "\" Width=\"" + field.Width.ToString() + "\" Rotation=\"" + getRotation(field.Rotaz) + "\" Justify=\"" + getJustify(field.Justify) + "\" OffsetY=\"" + field.PositionY.ToString() + "\">" + ManagedFramework.Utility.Xml.ConvertSpecialXmlChar(buffer) + "</MobileBarcode></Item>";
         }
         #endregion
 
