@@ -74,6 +74,13 @@ public class RuleTests
             stream.Write(new byte[] { 0x4B, 0 }, 0, 2);
             System.Threading.Thread.Sleep(200);
             Assert.Equal("OK", operation.Read(client));
+
+            // A character whose bytes come in two pieces is read whole.
+            stream.Write(new byte[] { 0xC3 }, 0, 1);
+            read = System.Threading.Tasks.Task.Run(() => operation.Read(client, 2000, 20));
+            System.Threading.Thread.Sleep(300);
+            stream.Write(new byte[] { 0xA8, 0 }, 0, 2);
+            Assert.Equal("\u00E8", read.Result);
         }
         client.Close();
         listener.Stop();

@@ -14,6 +14,8 @@ namespace ManagedFramework.Net.Sockets
    internal class TcpOperation
    {
       readonly StringBuilder completeMessage = new StringBuilder();
+      // Keeps the first bytes of a character whose last bytes have not been read yet.
+      readonly Decoder decoder = Encoding.UTF8.GetDecoder();
       private string pErrorMessage;
 
       public string ErrorMessage
@@ -28,6 +30,7 @@ namespace ManagedFramework.Net.Sockets
       {
          item = new System.Net.Sockets.TcpClient();
          completeMessage.Length = 0;
+         decoder.Reset();
 
          if (ipAddress.Equals("localhost", StringComparison.OrdinalIgnoreCase))
          {
@@ -86,7 +89,8 @@ namespace ManagedFramework.Net.Sockets
             var netStream = item.GetStream();
             var readSize = netStream.DataAvailable ? netStream.Read(buffer, 0, 1) : 0;
 
-            completeMessage.Append(Encoding.UTF8.GetString(buffer, 0, readSize));
+            var chars = new char[decoder.GetCharCount(buffer, 0, readSize)];
+            completeMessage.Append(chars, 0, decoder.GetChars(buffer, 0, readSize, chars, 0));
          }
          catch (Exception ex)
          {
@@ -129,7 +133,8 @@ namespace ManagedFramework.Net.Sockets
                while (netStream.DataAvailable)
                {
                   var readSize = netStream.Read(buffer, 0, buffer.Length);
-                  completeMessage.Append(Encoding.UTF8.GetString(buffer, 0, readSize));
+                  var chars = new char[decoder.GetCharCount(buffer, 0, readSize)];
+                  completeMessage.Append(chars, 0, decoder.GetChars(buffer, 0, readSize, chars, 0));
                   // The short pause gives the rest of a message time to arrive before
                   // DataAvailable is checked again, so one message is not split across two calls.
                   System.Threading.Thread.Sleep(20);
@@ -208,7 +213,8 @@ namespace ManagedFramework.Net.Sockets
                   while (netStream.DataAvailable)
                   {
                      var readSize = netStream.Read(buffer, 0, buffer.Length);
-                     completeMessage.Append(Encoding.UTF8.GetString(buffer, 0, readSize));
+                     var chars = new char[decoder.GetCharCount(buffer, 0, readSize)];
+                     completeMessage.Append(chars, 0, decoder.GetChars(buffer, 0, readSize, chars, 0));
                      System.Threading.Thread.Sleep(20);
                   }
                }
