@@ -89,8 +89,7 @@ namespace ManagedFramework.Net.Sockets
             var netStream = item.GetStream();
             var readSize = netStream.DataAvailable ? netStream.Read(buffer, 0, 1) : 0;
 
-            var chars = new char[decoder.GetCharCount(buffer, 0, readSize)];
-            completeMessage.Append(chars, 0, decoder.GetChars(buffer, 0, readSize, chars, 0));
+            Append(buffer, readSize);
          }
          catch (Exception ex)
          {
@@ -133,8 +132,7 @@ namespace ManagedFramework.Net.Sockets
                while (netStream.DataAvailable)
                {
                   var readSize = netStream.Read(buffer, 0, buffer.Length);
-                  var chars = new char[decoder.GetCharCount(buffer, 0, readSize)];
-                  completeMessage.Append(chars, 0, decoder.GetChars(buffer, 0, readSize, chars, 0));
+                  Append(buffer, readSize);
                   // The short pause gives the rest of a message time to arrive before
                   // DataAvailable is checked again, so one message is not split across two calls.
                   System.Threading.Thread.Sleep(20);
@@ -213,8 +211,7 @@ namespace ManagedFramework.Net.Sockets
                   while (netStream.DataAvailable)
                   {
                      var readSize = netStream.Read(buffer, 0, buffer.Length);
-                     var chars = new char[decoder.GetCharCount(buffer, 0, readSize)];
-                     completeMessage.Append(chars, 0, decoder.GetChars(buffer, 0, readSize, chars, 0));
+                     Append(buffer, readSize);
                      System.Threading.Thread.Sleep(20);
                   }
                }
@@ -273,6 +270,16 @@ namespace ManagedFramework.Net.Sockets
             return false;
          }
          return true;
+      }
+
+      /// <summary>
+      /// Appends the text of the bytes read to completeMessage; the first bytes of a character
+      /// whose last bytes have not come yet wait in the decoder.
+      /// </summary>
+      private void Append(byte[] buffer, int count)
+      {
+         var chars = new char[decoder.GetCharCount(buffer, 0, count)];
+         completeMessage.Append(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0));
       }
 
       #region ATTACH_END_CHARACTER
