@@ -112,10 +112,7 @@ namespace DBLib
                 }
 
                 var ipAddressString = srvSocket.RemoteEndPoint.ToString();
-                if (!pBufferStrings.ContainsKey(ipAddressString))
-                {
-                    pBufferStrings.TryAdd(ipAddressString, string.Empty);
-                }
+                pBufferStrings.TryAdd(ipAddressString, string.Empty);
                 pBufferStrings[ipAddressString] += Encoding.UTF8.GetString(state.buffer, 0, bytesRead);
                 if (pBufferStrings[ipAddressString][pBufferStrings[ipAddressString].Length - 1] == DispatcherConst.STOP_CHAR)
                 {
